@@ -4,8 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using UnityEngine.Networking;
-using SimpleJSON;
-using ActionTest;
 
 public partial class CameraMain_S : MonoBehaviour
 {

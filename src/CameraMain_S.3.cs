@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using vJiGl01UUJfXfNWas3;
-using Valve.VR.InteractionSystem;
-using HTC.UnityPlugin.Vive;
 using Valve.VR;
 using UnityEngine.EventSystems;
 

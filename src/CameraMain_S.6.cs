@@ -1,11 +1,9 @@
 using UnityEngine;
 using Valve.VR;
 using UnityEngine.Networking;
-using SimpleJSON;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
-using Valve.VR.InteractionSystem;
 using System;
 
 /// <summary>

@@ -77,6 +77,7 @@ public partial class CameraMain_S : MonoBehaviour
     private GameObject R_UI;
     private GameObject EnveManger;
     public static Boolean IsChange;          //切换
+    public static CameraMain_S instance;
     private float d1;           //距离
     private float s1;           //比例
     private GameObject gmeCanvas_VR;
@@ -114,6 +115,7 @@ public partial class CameraMain_S : MonoBehaviour
     Vector2 lastTouchPos2;                              //多触摸的前一个点记录
 
     GameObject selectedRootGameObject;
+    Vector3 hitoffset, RayCastPointToPosition, RayCastPoint, oldPositionUsedByMove, LefeLow;
 
     GameObject gme_CanvasVR;
     GameObject gme_CanvasTB;
@@ -166,6 +168,7 @@ public partial class CameraMain_S : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     void Awake()
     {
+        instance = this;
         UnityEngine.SceneManagement.Scene vCurScene = SceneManager.GetActiveScene();
         // Languages are keyed by the active scene's name, so they load before any UI component
         // added below can read text.

@@ -31,6 +31,7 @@ public partial class CreateCubeCtrl : MonoBehaviour
     /// 是否物体可移动
     /// </summary>
     public bool IsCanMove;
+    public Vector3 CubeLocalScale, MoveStartPos, MoveEndPos;
 
     //主控制器
     private phy_gao_095 _phy_gao_095;

@@ -42,6 +42,7 @@ public partial class CubeMoveCtrl : MonoBehaviour
     /// 移动速度
     /// </summary>
     public float MoveSpeed;
+    public Vector3 MoveStartPos, MoveStartScale, MoveEndPos;
     /// <summary>
     /// 减去的尺寸
     /// </summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using DG.Tweening.Core;
-using DG.Tweening.Plugins;
 using UnityEngine.SceneManagement;
 
 public class DataCtrl092 : MonoBehaviour

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using EncryptedStrings = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
 
 /// <summary>
 /// Lays water pieces along a quadratic Bezier curve from V0 to V1 with A0 as the control point, and

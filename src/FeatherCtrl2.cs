@@ -27,6 +27,7 @@ public partial class FeatherCtrl2 : MonoBehaviour
     public float posZ;
 
     private Rigidbody featherRigid;
+    Vector3 scale;
 
     /// <summary>
     /// Shared by every feather; true means it is resting at a tube end and the scripted fall is

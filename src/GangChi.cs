@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.VR.WSA;
 using UnityEngine.EventSystems;
 using DG.Tweening;
 using UnityEngine.UI;
@@ -11,6 +10,7 @@ public partial class GangChi : MonoBehaviour
 {
     public static GangChi instance;
 
+    public Vector3 originalPosition, resetPosition;
     public Quaternion originalRotation;
 
     private float stayDeskTime;

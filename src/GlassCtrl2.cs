@@ -1,12 +1,12 @@
 using System.Runtime.CompilerServices;
 using UnityEngine;
 
-public class GlassCtrl2 : MonoBehaviour
+public class GlassCtrl : MonoBehaviour
 {
 	/// <summary>
-	/// Static handle to the last GlassCtrl2 that ran Start.
+	/// Static handle to the last GlassCtrl that ran Start.
 	/// </summary>
-	public static GlassCtrl2 instance;
+	public static GlassCtrl instance;
 
 	public float glassSpeed;
 

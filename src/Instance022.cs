@@ -1,4 +1,3 @@
-using phy_gao_veh;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using Invector.vCharacterController;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

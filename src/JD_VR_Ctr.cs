@@ -49,6 +49,9 @@ public partial class JD_VR_Ctr : MonoBehaviour
 
     [Range(0, 10)]
     float startVelocity = 10;
+    Vector3 arcSpeed;
+    Vector3 localPosition;
+    Vector3 pos0;
 
     float currentTime;
     float currentTimeOffset;

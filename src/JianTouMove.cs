@@ -4,6 +4,7 @@ public partial class JianTouMove : MonoBehaviour
 {
     Tweener T_tween;
     public float MoveZ;
+    Vector3 RecordPos;
     void Start()
     {
         // Restarts the one-second slide every second, so the marker loops continuously.

@@ -72,6 +72,7 @@ public static partial class Lab3D
         public int type;
         public bool isLocal;
         public bool isCheckMinMax;
+        public Vector3 position, rotate, min, max, lineBegin, lineEnd;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Copy(TranslateControl from)
         {
@@ -649,7 +650,7 @@ public static partial class Lab3D
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]//弹出消息为关闭  层级问题
-    public static int ShowMessageBoxForClose(string strTitle, string strMessage, int type, InputField inputFiled)
+    public static int ShowMessageBoxForClose(string strTitle, string strMessage, int type = 0, InputField inputFiled = null)
     {
         if (isShowingDialog)
         {

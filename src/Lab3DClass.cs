@@ -11,6 +11,7 @@ public static partial class Lab3D
         public string linkNameSW;
         public int maxLinkCount;
         public bool isEnable;
+        public Vector3 position, eulerAngles, scale, rangeMin, rangeMax;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save(BinaryWriter bw)
         {
@@ -78,6 +79,7 @@ public static partial class Lab3D
         public bool isEnable;
         public bool isStrong;
         public bool isCheckByColliderTrigger;
+        public Vector3 position, rangeMin, rangeMax, _rangeMin, _rangeMax;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save(BinaryWriter bw)
@@ -180,6 +182,7 @@ public static partial class Lab3D
         public LinkByProperty linkByProperty;
         public LinkToProperty linkToProperty;
         public bool isNew;
+        public Vector3 relativePosition, relativeRotation, relativeScale;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save(BinaryWriter bw)

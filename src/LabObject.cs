@@ -1,4 +1,4 @@
-using Lab3D;
+using static Lab3D;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
@@ -16,6 +16,8 @@ public partial class LabObject
     public string settingDialogName;
     public string type;
     public string guid;
+    public string linkType;
+    public Vector3 position0, eulerAngles0, scale0, centerOfMass;
 
     public bool isCastShadows;
     public bool isCollider;
@@ -46,6 +48,7 @@ public partial class LabObject
     public int limitAVXType = 0;
     public int limitAVYType = 0;
     public int limitAVZType = 0;
+    public Vector3 limitMinPosition, limitMaxPosition, limitMinEulerAngles, limitMaxEulerAngles, limitMinVelocity, limitMaxVelocity, limitMinAngleVelocity, limitMaxAngleVelocity;
     /// <summary>
     /// Each of these lists is saved as a count followed by its items, in this order:
     /// linkByPropertys, linkToPropertys, linkedTos, then linkedBys.
@@ -64,6 +67,7 @@ public partial class LabObject
     public List<float> floatDates= new List<float>();
     public List<string> strDates= new List<string>();
     public List<bool> boolDates= new List<bool>();
+    public List<Vector3> vector3Dates= new List<Vector3>();
     public List<Color> colorDates= new List<Color>();
 
     public bool isMouseOperateEnable;//能否响应鼠标点击事件

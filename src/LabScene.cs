@@ -13,6 +13,7 @@ public partial class LabScene
 
     public string cameraType1, cameraType2;
     public float cameraDistance31, cameraDistance32;
+    public Vector3 initCameraPosition1, initCameraPosition2, initLookAtPosition1, initLookAtPosition2, lookAtPositionNow1, maxCameraPosition1;
 
     public float initfieldOfView1, initfieldOfView2;
     public float minfieldOfView1, maxfieldOfView1;
@@ -31,8 +32,11 @@ public partial class LabScene
 
     public float cameraCount;
     public string desktopName;
+    public Vector3 desktopPosition, desktopScale, desktopMin, desktopMax;
 
     public bool isTCBoxA;
+    public bool isMouseRotate;
+    public Transform cameraMain;
 
     public PanelProperty panelTopProperty;
     public PanelProperty panelBottomProperty;

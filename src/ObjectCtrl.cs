@@ -5,6 +5,7 @@ using UnityEngine;
 /// </summary>
 public partial class ObjectCtrl : MonoBehaviour
 {
+    Vector3 originalPosition;
     // Start is called before the first frame update
     void Start()
     {

@@ -12,6 +12,8 @@ public partial class PStext : MonoBehaviour
 
     public Transform WaterPS = default;
 
+    private Vector3 LightSoptPos;
+
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	private void Start()
 	{

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GraphAlgorithm;
 using System.Runtime.CompilerServices;
 
 

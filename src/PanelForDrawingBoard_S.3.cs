@@ -1,4 +1,3 @@
-using DrawablePlane_2023OctNew;
 using UnityEngine;
 
 public partial class PanelForDrawingBoard_S : MonoBehaviour

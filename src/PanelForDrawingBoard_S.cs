@@ -1,7 +1,6 @@
 using DG.Tweening;
 using System.Collections.Generic;
 using UnityEngine;
-using HTC.UnityPlugin.Vive;
 using UnityEngine.UI;
 
 public partial class PanelForDrawingBoard_S : MonoBehaviour {

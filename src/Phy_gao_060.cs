@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using DG.Tweening.Core.Easing;
 
 public partial class phy_gao_060 : MonoBehaviour
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
+using EncryptedStrings = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
 
 public partial class ShaoBeiCtrl : MonoBehaviour
 {

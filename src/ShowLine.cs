@@ -39,6 +39,7 @@ public partial class ShowLine : MonoBehaviour
     public static GameObject VRKeyBoard;
     public static Transform KeyBoardTra;
     public static Quaternion VRcontroller_rot;
+    public static Vector3 VRcontroller_pos, VRcontroller_dir, VRcontroller_Lastpos, relativeVector3, UIPoint, RayCastPoint, Drop_point, Move_Dir, oldPositionUsedByMove;
     public static GameObject RayOrigin;
     public static GameObject VRcontroller_obj;
     public static string VRcontroller_name;

@@ -31,6 +31,7 @@ public partial class StartButton : MonoBehaviour
     public Text countDownText;
     public Text vrcountDownText;
     Rigidbody gangchiRigid;
+    Vector3 startPosition;
     public bool isStart;
     public bool catched;
     public Text releaseButtonText;

@@ -7,6 +7,7 @@ public partial class TCControler : MonoBehaviour
     public int tcType;
     public bool isLocal;
     public bool isCheckMinMax;
+    public Vector3 min, max, lineBegin, lineEnd, tcPosition, tcRotate, localPosition;
     private void Awake()
     {
         // Registers this object once on wake so Lab3D can find it later through

@@ -11,7 +11,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
-using Framework;
 
 using UnityEngine.Networking;
 

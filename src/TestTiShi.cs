@@ -32,20 +32,20 @@ public class TestTiShi : MonoBehaviour {
     static void TiShiYiTiaoPing()
     {
         // Calls every frame within the window, so the message is re-sent repeatedly.
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[3355], 3f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(3355)], 3f);
 
     }
     public void NoBalanceTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[3356], 3f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(3356)], 3f);
     }
     static void TiShiFangShangCiTie()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[3357], 5);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(3357)], 5);
          
     }
     public void ResetTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[3358], 7);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(3358)], 7);
     }
 }

@@ -1,12 +1,9 @@
-using cm.common.gui;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using Mr;
-using TMPro;
 
 public class TiShiCtrl : MonoBehaviour
 {

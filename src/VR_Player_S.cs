@@ -1,4 +1,3 @@
-using Ricimi;
 using UnityEngine;
 
 /// <summary>

@@ -6,7 +6,6 @@ using UnityEngine.EventSystems;
 using Valve.VR;
 using System.IO.Ports;
 using System;
-using Valve.VR.InteractionSystem;
 using API;
 using HighlightingSystem;
 /// <summary>

@@ -9,9 +9,7 @@ using System.Diagnostics;
 using Valve.VR;
 using DG.Tweening;
 using System.IO.Compression;
-using ES3Internal;
 using UnityEngine.Rendering;
-using ES2Internal;
 using UnityEngine.EventSystems;
 
 public partial class _CanvasHomeTongBu_S : MonoBehaviour

@@ -36,6 +36,7 @@ public partial class _HelpPanel_S : MonoBehaviour {
     public float lerpSpeed = 0.1f;
     public float offsetDis = 0.0001f;
     public int curDotButton = 0;
+    Vector3 targetLinePos;
 
     void Update()
     {

@@ -16,6 +16,7 @@ public partial class _HuoChai_S : MonoBehaviour
 	public int iDianRanState;
 	private float distance;
 	private float OldTime;
+	private Vector3 OldPos;
 	private float fCmol;
 	private GameObject gmeWhichRongQiIn;
 	private GameObject gmeController;

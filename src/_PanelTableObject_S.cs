@@ -1,12 +1,8 @@
 using HighlightingSystem;
-using MEC;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
-using Valve.VR.InteractionSystem;
-using VRTK;
-using static VRTK.VRTK_Pointer;
 
 /// <summary>
 /// Table panel with two layouts. "ZaoZhiJi_D4" uses the first set of objects, with one record per

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Valve.Newtonsoft.Json;
 
 public class _SN_MessageBox_S : MonoBehaviour
 {

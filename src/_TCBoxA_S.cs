@@ -13,23 +13,23 @@ public class _TCBoxA_S : MonoBehaviour {
 
         gmeObjMain = GameObject.Find(name);
 
-        TelroDex.TranslateControl tranCtrl = new TelroDex.TranslateControl();
+        Lab3D.TranslateControl tranCtrl = new Lab3D.TranslateControl();
         tranCtrl.type = 3;
         tranCtrl.gameObject = gameObject;
         // The 0.075 inset on each end keeps the slide line 0.075 inside the desktop's Z bounds,
         // matching the ±0.075 link range below.
-        tranCtrl.lineBegin = new Vector3(0,-0.0004f, TelroDex.labScene.desktopMin.z + 0.075f);
-        tranCtrl.lineEnd = new Vector3(0,-0.0004f, TelroDex.labScene.desktopMax.z - 0.075f);
+        tranCtrl.lineBegin = new Vector3(0,-0.0004f, Lab3D.labScene.desktopMin.z + 0.075f);
+        tranCtrl.lineEnd = new Vector3(0,-0.0004f, Lab3D.labScene.desktopMax.z - 0.075f);
 
         tranCtrl.position = new Vector3(0, -0.0004f, 0);
         tranCtrl.rotate = new Vector3(0, 0, 0);
         tranCtrl.isCheckMinMax = false;
-        TelroDex.tranCtrls.Add(tranCtrl);
+        Lab3D.tranCtrls.Add(tranCtrl);
 
 
         // Appends the running counter so each instance gets a distinct name; labObj.name is copied
         // only after this, so both carry the suffix.
-        gmeObjMain.name += TelroDex.ObjNameNO++;
+        gmeObjMain.name += Lab3D.ObjNameNO++;
 
 
         labObj = new LabObject();
@@ -47,8 +47,8 @@ public class _TCBoxA_S : MonoBehaviour {
         labObj.isRigidbody = false;
         
         //限定移动方向为Z轴方向
-        labObj.limitMinPosition = new Vector3(0, -0.0004f, TelroDex.labScene.desktopMin.z + 0.075f);
-        labObj.limitMaxPosition = new Vector3(0, -0.0004f, TelroDex.labScene.desktopMax.z - 0.075f);
+        labObj.limitMinPosition = new Vector3(0, -0.0004f, Lab3D.labScene.desktopMin.z + 0.075f);
+        labObj.limitMaxPosition = new Vector3(0, -0.0004f, Lab3D.labScene.desktopMax.z - 0.075f);
         labObj.limitMinEulerAngles = new Vector3(0, 0, 0);
 
         labObj.prefabName = "";
@@ -65,7 +65,7 @@ public class _TCBoxA_S : MonoBehaviour {
         labObj.limitEYType = 1;
         labObj.isSeparateXZ = false;
 
-        TelroDex.LinkByProperty lbToProperty = new TelroDex.LinkByProperty();
+        Lab3D.LinkByProperty lbToProperty = new Lab3D.LinkByProperty();
         lbToProperty.linkType = "";
         lbToProperty.maxLinkCount = 10000;
         lbToProperty.linkNameSW = "";
@@ -73,15 +73,15 @@ public class _TCBoxA_S : MonoBehaviour {
         lbToProperty.rangeMin.z = -0.075f;
         lbToProperty.rangeMax.z =  0.075f;
 
-        lbToProperty.rangeMin.x = TelroDex.labScene.desktopMin.x;
-        lbToProperty.rangeMax.x = TelroDex.labScene.desktopMax.x;
+        lbToProperty.rangeMin.x = Lab3D.labScene.desktopMin.x;
+        lbToProperty.rangeMax.x = Lab3D.labScene.desktopMax.x;
 
         lbToProperty.rangeMin.y = -3f;
         lbToProperty.rangeMax.y = 3f;
 
         labObj.linkByPropertys.Add(lbToProperty);
 
-        TelroDex.labObjs.Add(labObj);
+        Lab3D.labObjs.Add(labObj);
     }
 
     void Start()
@@ -96,8 +96,8 @@ public class _TCBoxA_S : MonoBehaviour {
         labObj.gmeObj.transform.localScale = labObj.scale0;
         if (labObj.isRigidbody)
         {
-            TelroDex.FixVelocity(labObj);
-        }else TelroDex.FixPosition(labObj);
+            Lab3D.FixVelocity(labObj);
+        }else Lab3D.FixPosition(labObj);
 
         UpdateLinkByPropertys();
         UpdateLinkToPropertys();
@@ -107,7 +107,7 @@ public class _TCBoxA_S : MonoBehaviour {
 
     void Update()
     {
-     if (TelroDex.mouseState == 1)
+     if (Lab3D.mouseState == 1)
         {
             // While dragging on this layer the body is kept non-kinematic with zero velocity, and
             // the early return skips the link and sleep steps below.
@@ -122,17 +122,17 @@ public class _TCBoxA_S : MonoBehaviour {
             }
             else
             {
-                TelroDex.FixPosition(labObj);
+                Lab3D.FixPosition(labObj);
             }
             UpdateLinkToPropertys();
-            TelroDex.UpdateLinkTos(labObj);          
+            Lab3D.UpdateLinkTos(labObj);          
             UpdateLinkByPropertys();
         }
         else
         {
             if (labObj.gmeObj.GetComponent<Rigidbody>() != null)
             {
-                TelroDex.FixVelocity(labObj);
+                Lab3D.FixVelocity(labObj);
                 // Off the drag, only the Y component of velocity survives, so the body can move
                 // only vertically.
                 labObj.gmeObj.GetComponent<Rigidbody>().velocity = new Vector3(0, labObj.gmeObj.GetComponent<Rigidbody>().velocity.y, 0);

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using UnityEngine.Profiling;
 
 public class _WELMETIAMgr_S: MonoBehaviour
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using _WELMETIACanvasRayCast = CanvasRayCast;
 
 public partial class _WELMETIAWorldCanvasMgr_S : MonoBehaviour
 {
@@ -25,6 +26,9 @@ public partial class _WELMETIAWorldCanvasMgr_S : MonoBehaviour
     private float maxScale = 1.2f; //最大缩放比例
     private float lerpSpeed; //差值速度
     private float offsetScale; //开始和结束的偏移量
+    private Vector3 localScale;
+    private Vector3 beforeClickPos;
+    public Vector3 offsetWorld;
 
     void Start()
     {

@@ -68,6 +68,8 @@ public partial class _WELMETIAWorldCanvasSingleLabs_S : MonoBehaviour
 
         [Header("该UIWorldCanvas中的按钮信息")]
         public ButtonEvent[] buttonEvents; //需要创建的各个Button
+
+        public Vector3 offsetWorldCanvas;
     }
 
     [System.Serializable]

@@ -65,6 +65,8 @@ public partial class _YiDong_S : MonoBehaviour
     private Color colXZ;
     private Color colYZ;
     Quaternion oldQuaternion;
+    Vector3 hitPosition;
+    Vector3 mouseOldPosition;
 
     void InLateUpdate()
     {

@@ -71,6 +71,7 @@ public partial class phy_gao_001 : MonoBehaviour
     public bool isSelectLookMove;//正在选择目标方向
     public float moveSpeed;//演示器转动速度
     public Quaternion targetRot;
+    public Vector3 targetPos, gangchiResetLocalScale, gangchiResetPos, resetGangChiPos, resetZhiDaiPos;
 
     public Text kaiGuanSliderText;
     public Text vrkaiGuanSliderText;
@@ -97,22 +98,22 @@ public partial class phy_gao_001 : MonoBehaviour
     public Text biaoGe2Zuo1Text;
     public void ChangeLanguage()
     {
-        kaiGuanSliderText.text = Lab3D.languagesDic[116];
-        vrkaiGuanSliderText.text = Lab3D.languagesDic[116];
-        changeButtonText.text = Lab3D.languagesDic[123];
-        vrchangeButtonText.text = Lab3D.languagesDic[123];
-        restartText.text = Lab3D.languagesDic[129];
-        vrrestartText.text = Lab3D.languagesDic[129];
+        kaiGuanSliderText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(116)];
+        vrkaiGuanSliderText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(116)];
+        changeButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(123)];
+        vrchangeButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(123)];
+        restartText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(129)];
+        vrrestartText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(129)];
         // Uses += so each call adds the text again to what is already there.
-        tuTitalText.text += Lab3D.languagesDic[219];
-        biaoRecordText.text = Lab3D.languagesDic[161];//记录实验数据
-        biaoClearText.text = Lab3D.languagesDic[162];//清除实验数据
-        biaoVTText.text += Lab3D.languagesDic[219];
-        biaoGe1TitalText.text = Lab3D.languagesDic[51];
-        biaoGe2TitalText.text = Lab3D.languagesDic[52];
-        biaoGeChangeButtonText.text = Lab3D.languagesDic[201];
-        biaoGe1Zuo1Text.text = Lab3D.languagesDic[202];
-        biaoGe2Zuo1Text.text = Lab3D.languagesDic[202];
+        tuTitalText.text += Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(219)];
+        biaoRecordText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(161)];//记录实验数据
+        biaoClearText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(162)];//清除实验数据
+        biaoVTText.text += Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(219)];
+        biaoGe1TitalText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(51)];
+        biaoGe2TitalText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(52)];
+        biaoGeChangeButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(201)];
+        biaoGe1Zuo1Text.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(202)];
+        biaoGe2Zuo1Text.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(202)];
     }
     private void Start()
     {
@@ -135,10 +136,10 @@ public partial class phy_gao_001 : MonoBehaviour
         //场景名
         Lab3D.currentSceneName = "phy_gao_001";
         //实验名
-        Lab3D.currentSceneTitleName = Lab3D.languagesDic[930];
-        Lab3D.currentSceneNotesName = Lab3D.languagesDic[852];
+        Lab3D.currentSceneTitleName = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(930)];
+        Lab3D.currentSceneNotesName = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(852)];
         //标题
-        Lab3D.titleNamePY = Lab3D.languagesDic[907];
+        Lab3D.titleNamePY = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(907)];
         isSet = false;
         isStart = false;
         isChooseWeiZhiDian = false;
@@ -415,9 +416,9 @@ public partial class phy_gao_001 : MonoBehaviour
                     InfoPanel.gameObject.SetActive(true);
                     InfoPanel.transform.position = new Vector3((dotTra.GetChild(startDot).position.x + dotTra.GetChild(endDot).position.x) / 2f,
                         InfoPanel.transform.position.y, InfoPanel.transform.position.z);
-                    InfoPanel.GetChild(0).GetComponent<TextMesh>().text = string.Format(Lab3D.languagesDic[134], Mathf.Abs(greenDotPosX[0] - greenDotPosX[1]));
-                    InfoPanel.GetChild(1).GetComponent<TextMesh>().text = string.Format(Lab3D.languagesDic[135], timeValue);
-                    InfoPanel.GetChild(2).GetComponent<TextMesh>().text = string.Format(Lab3D.languagesDic[136] + "m/s", velocityValue);
+                    InfoPanel.GetChild(0).GetComponent<TextMesh>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134)], Mathf.Abs(greenDotPosX[0] - greenDotPosX[1]));
+                    InfoPanel.GetChild(1).GetComponent<TextMesh>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135)], timeValue);
+                    InfoPanel.GetChild(2).GetComponent<TextMesh>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(136)] + "m/s", velocityValue);
                     detalX.gameObject.SetActive(true);
                     detalX.GetChild(0).position = new Vector3(dotTra.GetChild(startDot).position.x,
                         detalX.GetChild(0).position.y, detalX.GetChild(0).position.z);
@@ -465,9 +466,9 @@ public partial class phy_gao_001 : MonoBehaviour
                     InfoPanel.gameObject.SetActive(true);
                     InfoPanel.transform.position = new Vector3((dotTra.GetChild(startDot).position.x + dotTra.GetChild(endDot).position.x) / 2f,
                         InfoPanel.transform.position.y, InfoPanel.transform.position.z);
-                    InfoPanel.GetChild(0).GetComponent<TextMesh>().text = string.Format(Lab3D.languagesDic[134], Mathf.Abs(greenDotPosX[0] - greenDotPosX[1]));
-                    InfoPanel.GetChild(1).GetComponent<TextMesh>().text = string.Format(Lab3D.languagesDic[135], timeValue);
-                    InfoPanel.GetChild(2).GetComponent<TextMesh>().text = string.Format(Lab3D.languagesDic[136] + "m/s", velocityValue);
+                    InfoPanel.GetChild(0).GetComponent<TextMesh>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134)], Mathf.Abs(greenDotPosX[0] - greenDotPosX[1]));
+                    InfoPanel.GetChild(1).GetComponent<TextMesh>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135)], timeValue);
+                    InfoPanel.GetChild(2).GetComponent<TextMesh>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(136)] + "m/s", velocityValue);
                     detalX.gameObject.SetActive(true);
                     detalX.GetChild(0).position = new Vector3(dotTra.GetChild(startDot).position.x,
                         detalX.GetChild(0).position.y, detalX.GetChild(0).position.z);
@@ -920,11 +921,11 @@ public partial class phy_gao_001 : MonoBehaviour
                             distanceTem = dotTra.GetChild(dotTra.childCount - 1).localPosition.x - dotTra.GetChild(i + ceLiangDianOffset[0]).localPosition.x;
                             timeTem = 0.02f * (1 - ceLiangDianOffset[0]);
                         }
-                        tem.GetChild(2).GetChild(row + 1).GetChild(0).GetComponent<InputField>().text = string.Format(Lab3D.languagesDic[137], distanceTem);
-                        tem.GetChild(3).GetChild(row + 1).GetChild(0).GetComponent<InputField>().text = string.Format(Lab3D.languagesDic[138], timeTem);
+                        tem.GetChild(2).GetChild(row + 1).GetChild(0).GetComponent<InputField>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(137)], distanceTem);
+                        tem.GetChild(3).GetChild(row + 1).GetChild(0).GetComponent<InputField>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(138)], timeTem);
                         // Velocity is always divided by 0.04, two dot intervals, even when timeTem
                         // differs.
-                        tem.GetChild(4).GetChild(row + 1).GetChild(0).GetChild(1).GetComponent<Text>().text = string.Format(Lab3D.languagesDic[137], distanceTem / 0.04f);
+                        tem.GetChild(4).GetChild(row + 1).GetChild(0).GetChild(1).GetComponent<Text>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(137)], distanceTem / 0.04f);
                     }
                     row++;
                 }
@@ -942,9 +943,9 @@ public partial class phy_gao_001 : MonoBehaviour
                     // i-1 and i+1, two intervals apart, hence "0.04".
                     float distanceTem = dotTra.GetChild(i + 1).localPosition.x - dotTra.GetChild(i - 1).localPosition.x;
                     row++;
-                    tem.GetChild(2).GetChild(row).GetChild(0).GetComponent<InputField>().text = string.Format(Lab3D.languagesDic[137], distanceTem);
+                    tem.GetChild(2).GetChild(row).GetChild(0).GetComponent<InputField>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(137)], distanceTem);
                     tem.GetChild(3).GetChild(row).GetChild(0).GetComponent<InputField>().text = "0.04";
-                    tem.GetChild(4).GetChild(row).GetChild(0).GetChild(1).GetComponent<Text>().text = string.Format(Lab3D.languagesDic[137], distanceTem / 0.04f);
+                    tem.GetChild(4).GetChild(row).GetChild(0).GetChild(1).GetComponent<Text>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(137)], distanceTem / 0.04f);
                 }
             }
         }
@@ -1108,9 +1109,9 @@ public partial class phy_gao_001 : MonoBehaviour
         time[weiZhiDianNum - 1] = 0.02f * (endDot - startDot);
         // Zero when both green dots coincide, which makes the velocity infinite.
         velocity[weiZhiDianNum - 1] = distance[weiZhiDianNum - 1] / time[weiZhiDianNum - 1];
-        bg.GetChild(2).GetChild(weiZhiDianNum).GetChild(0).GetComponent<InputField>().text = string.Format(Lab3D.languagesDic[137], distance[weiZhiDianNum - 1]);
-        bg.GetChild(3).GetChild(weiZhiDianNum).GetChild(0).GetComponent<InputField>().text = string.Format(Lab3D.languagesDic[138], time[weiZhiDianNum - 1]);
-        bg.GetChild(4).GetChild(weiZhiDianNum).GetChild(0).GetChild(1).GetComponent<Text>().text = string.Format(Lab3D.languagesDic[137], velocity[weiZhiDianNum - 1]);
+        bg.GetChild(2).GetChild(weiZhiDianNum).GetChild(0).GetComponent<InputField>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(137)], distance[weiZhiDianNum - 1]);
+        bg.GetChild(3).GetChild(weiZhiDianNum).GetChild(0).GetComponent<InputField>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(138)], time[weiZhiDianNum - 1]);
+        bg.GetChild(4).GetChild(weiZhiDianNum).GetChild(0).GetChild(1).GetComponent<Text>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(137)], velocity[weiZhiDianNum - 1]);
         if (weiZhiDianNum < 6)
         {
             ChooseNextCeLiangDianTiShi();
@@ -1196,7 +1197,7 @@ public partial class phy_gao_001 : MonoBehaviour
                 else
                 {
                     phy_gao_001_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[row - 1].fDataX = 0.02f * (endDot - startDot);
-                    bg2.GetChild(2).GetChild(row).GetChild(0).GetChild(1).GetComponent<Text>().text = string.Format(Lab3D.languagesDic[138], 0.02f * (endDot - startDot));
+                    bg2.GetChild(2).GetChild(row).GetChild(0).GetChild(1).GetComponent<Text>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(138)], 0.02f * (endDot - startDot));
                 }
                 row++;
             }
@@ -1264,74 +1265,74 @@ public partial class phy_gao_001 : MonoBehaviour
     }
     public void BuZhouYi()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[84], Lab3D.languagesDic[88]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(84)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(88)]);
         buZhouNum = 1;
     }
     public void BuZhouEr()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[85], Lab3D.languagesDic[89]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(85)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(89)]);
         buZhouNum = 2;
     }
     public void BuZhouSan()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[85], Lab3D.languagesDic[89]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(85)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(89)]);
         buZhouNum = 3;
     }
     public void BuZhouSi()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[86], Lab3D.languagesDic[90]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(86)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(90)]);
         buZhouNum = 4;
     }
     public void BuZhouWu()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[87], Lab3D.languagesDic[91]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(87)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(91)]);
         buZhouNum = 5;
     }
     public void BuZhouLiu()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[87], Lab3D.languagesDic[91]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(87)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(91)]);
         buZhouNum = 6;
     }
     public void BuZhouQi()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[102], Lab3D.languagesDic[103]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(102)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(103)]);
         buZhouNum = 7;
     }
     public void CloseJiShiQiTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[418], 3f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(418)], 3f);
     }
     public void NeedMoreDataTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[121], 3f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(121)], 3f);
     }
     public void ChangeZhiDaiTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[110], 3f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(110)], 3f);
     }
     public void SetZhiDaiTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[111], 3f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(111)], 3f);
     }
     public void SelectTwoSide()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[124], 3f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(124)], 3f);
     }
     public void GoToStepThreeTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[125], 3f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(125)], 3f);
     }
     public void GoToStepFourTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[153], 3f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(153)], 3f);
     }
     public void NearJiShuDianTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[99], 5f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(99)], 5f);
     }
     public void NoRightDot()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[130], 3f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(130)], 3f);
     }
     public void WuChaTiShi()
     {
@@ -1339,19 +1340,19 @@ public partial class phy_gao_001 : MonoBehaviour
     }
     public void WeiZhiErrorTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[104], 3f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(104)], 3f);
     }
     public void DataErrorTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[105], 3f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(105)], 3f);
     }
     public void VTQieHuanTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[559], 8f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(559)], 8f);
     }
     public void RecordDataTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[109], 3f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(109)], 3f);
     }
     public void ChooseNextCeLiangDianTiShi()
     {
@@ -1360,11 +1361,11 @@ public partial class phy_gao_001 : MonoBehaviour
     public void ClickZhiDaiTiShi()
     {
         // Shown for 0.1 s because it is raised every frame while the condition holds.
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[442], 0.1f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(442)], 0.1f);
     }
     public void ZhiDaiDotLessTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[453], 5);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(453)], 5);
     }
     #region Unity生命周期方法
     public void OnApplicationQuit()

@@ -1,7 +1,6 @@
 using DG.Tweening;
 using System;
 using System.Collections.Generic;
-using UnityEngine.PostProcessing;
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;

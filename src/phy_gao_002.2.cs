@@ -3,72 +3,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 
 public partial class phy_gao_002 : MonoBehaviour {
-    public static phy_gao_002 instance;
-
-    #region 2 控件引用
-
-    //实验操作
-    private Button againButton, vragainButton;
-    private bool isOn_KaiGuan;
-    public Slider slider_KaiGuan;
-    public Slider slider_KaiGuanVR;
-    [Header("GameObject_滑块")]
-    public GameObject go_HuaKuai;
-    public HuaKuaiState state_HuaKuai;
-    public Button button_HuaKuai;
-    public Button button_HuaKuaiVR;
-    public Slider slider_HuaKuai;
-    public Slider slider_HuaKuaiVR;
-    private string s_ShiFang; //射放选项
-    private Collider cd_HuaKuai;
-    public float curDeg_DaoGui;
-    public float maxDeg_DaoGui;
-    private float deltaDeg_CuTiao, deltaDeg_XiTiao;
-    private bool doesCuTiao, doesXiTiao;
-    public GameObject tr_TiaoPing;
-    public GameObject tr_TiaoPingAnNiu;
-    public Button button_XiTiao;
-    public Button button_XiTiaoVR;
-    [Header("GameObject_遮光片")]
-    public GameObject go_ZheGuangPian;
-    [Header("GameObject_HandStay")]
-    public GameObject go_HandStay;
-    [Header("GameObject_HandPush")]
-    public GameObject go_HandPush; //手掌推放遮光片
-    private Coroutine ct_HandPush;
-    public Slider slider_Play;
-    public Slider slider_PlayVR;
-    [Header("State_实验分步")]
-    public FunBuState state_FenBu;
-
-    #endregion
-
     #region 游览模式
-
-    //视角位置
-    public Transform guangDianMenLeftCp;//光电门左视角位置
-    public Transform guangDianMenRightCp;//光电门右视角位置+默认
-    public Transform jiShiQiLeftCp;//记时器左视角位置
-    public Transform jiShiQiMidCp;//记时器中视角位置
-    public Transform jiShiQiRightCp;//记时器右视角位置
-    public Transform qiYuanCp;//起源器视角位置
-    //跟随点位置
-    public Transform guangDianMenLeftFollow;//光电门左视角位置
-    public Transform guangDianMenRightFollow;//光电门右视角位置
-    public Transform jiShiQiLeftFollow;//记时器左视角位置
-    public Transform jiShiQiMidFollow;//记时器中视角位置
-    public Transform jiShiQiRightFollow;//记时器右视角位置
-    public Transform qiYuanFollow;//起源器视角位置
-
-    public Transform yanShiQi;//延时器视角位置
-    public Transform jiShiQi;//记时器视角位置
-
-    public bool isSelectLookMove;//是否选择视角移动
-
-    public float moveSpeed;
-
-    public Quaternion targetRot;
-
     /// <summary>
     /// In VR the delay and timer instruments are tagged "InNormal" only while the slider is in its
     /// Init state. Once it leaves Init, or VR is off, they are tagged "BScene" and snapped to their

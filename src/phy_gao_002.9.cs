@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using DYmo;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using DG.Tweening;
@@ -298,38 +297,38 @@ public partial class phy_gao_002 : MonoBehaviour
     {
         // Each step shows a title and body text from languagesDic; the keys of consecutive steps
         // are 24 apart, and the title and body keys are 10 apart.
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[1], Lab3D.languagesDic[11]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(11)]);
         step = Step.step1;
     }
 
     void StartStep2()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[25], Lab3D.languagesDic[35]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(25)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(35)]);
         step = Step.step2;
     }
 
     void StartStep3()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[49], Lab3D.languagesDic[59]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(49)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59)]);
         step = Step.step3;
     }
 
     void StartStep4()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[73], Lab3D.languagesDic[83]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(73)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(83)]);
         step = Step.step4;
         TiShiKongZhiYanShiGuoCheng();
     }
 
     void StartStep5()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[97], Lab3D.languagesDic[107]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(97)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(107)]);
         step = Step.step5;
     }
 
     void StartStep6()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[121], Lab3D.languagesDic[131]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(121)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(131)]);
         step = Step.step6;
     }
 
@@ -339,42 +338,42 @@ public partial class phy_gao_002 : MonoBehaviour
     /// </summary>
     static void TiShiQiYuanWeiDaKai()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[122], 5f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(122)], 5f);
     }
 
     static void TiShiKeDongTaiTiaoJie()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[123], 5f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(123)], 5f);
     }
 
     static void TiShiYiWanChengXiTiao()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[124], 5f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(124)], 5f);
     }
 
     static void TiShiBuKeGuanBiQiYuan()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[125], 5f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(125)], 5f);
     }
 
     static void TiShiQingXianWanChengCuTiao()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[126], 3f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(126)], 3f);
     }
 
     static void TiShiWeiWanChengCuTiao()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[127], 5f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(127)], 5f);
     }
 
     static void TiShiJiangHuaKuaiFuWei()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[128], 5f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(128)], 5f);
     }
 
     static void TiShiKongZhiYanShiGuoCheng()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[129], 8f);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(129)], 8f);
     }
 
     void RestartScene()

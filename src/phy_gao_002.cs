@@ -1,4 +1,3 @@
-using Lean.Touch;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

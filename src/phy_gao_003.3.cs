@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using DG.Tweening;
 using UnityEngine;
-using Valve.VR.InteractionSystem;
+using EncryptedStrings = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
 
 public partial class phy_gao_003 : MonoBehaviour
 {

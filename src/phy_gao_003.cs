@@ -1,12 +1,9 @@
-using PaintIn3D;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
 using UnityEngine.Rendering;
 using System.Collections.Generic;
-using Valve.VR.InteractionSystem;
-using HedgehogTeam.EasyTouch;
 
 public partial class phy_gao_003 : MonoBehaviour
 {

@@ -5,8 +5,6 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using ZY;
-using Valve.VR.InteractionSystem;
 
 public class phy_gao_004 : MonoBehaviour
 {

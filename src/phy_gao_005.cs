@@ -5,7 +5,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using DG.Tweening;
 using Valve.VR;
-using Valve.VR.Stage;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 public class phy_gao_005 : MonoBehaviour

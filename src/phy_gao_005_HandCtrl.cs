@@ -1,5 +1,4 @@
 using Valve.VR;
-using Valve.VR.Stage;
 using UnityEngine;
 using DG.Tweening;
 
@@ -21,6 +20,7 @@ public partial class phy_gao_005_HandCtrl : MonoBehaviour
 
     public Quaternion shouOriginalRotation;
     public Quaternion shouClickRotation;
+    public Vector3 offset, resetOffset;
 
     private float y;
 

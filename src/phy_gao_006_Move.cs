@@ -1,4 +1,3 @@
-using PathologicalGames;
 using UnityEngine;
 
 public class phy_gao_006_Move : MonoBehaviour

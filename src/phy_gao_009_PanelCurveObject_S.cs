@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using myFunc;
 using System.Runtime.CompilerServices;
 using UnityEngine.UI;
 

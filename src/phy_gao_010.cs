@@ -102,22 +102,22 @@ public partial class phy_gao_010 : MonoBehaviour
 
     public void ChangeLanguage()
     {
-        restartText.text = Lab3D.languagesDic[35642];
-        vrrestartText.text = Lab3D.languagesDic[35642];
+        restartText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(35642)];
+        vrrestartText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(35642)];
 
-        averageVelocityText.text = Lab3D.languagesDic[42866];
-        vraverageVelocityText.text = Lab3D.languagesDic[42866];
+        averageVelocityText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42866)];
+        vraverageVelocityText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42866)];
 
-        showFText.text = Lab3D.languagesDic[42882];
-        vrshowFText.text = Lab3D.languagesDic[42882];
+        showFText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42882)];
+        vrshowFText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42882)];
 
         // The "0.00#" format shows two or three decimals: 0.25 shows as "0.25", 0.483 as "0.483".
-        FrictionSliderText.GetComponent<Text>().text = string.Format(Lab3D.languagesDic[42902] + "{0:0.00#}", frictionNum);
-        vrFrictionSliderText.GetComponent<Text>().text = string.Format(Lab3D.languagesDic[42902] + "{0:0.00#}", frictionNum);
+        FrictionSliderText.GetComponent<Text>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42902)] + "{0:0.00#}", frictionNum);
+        vrFrictionSliderText.GetComponent<Text>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42902)] + "{0:0.00#}", frictionNum);
 
-        tuTitleText.text = "实验记录  " + Lab3D.languagesDic[35658];
-        tuClearButtonText.text = Lab3D.languagesDic[35686];
-        startRecordText.text = Lab3D.languagesDic[42956];
+        tuTitleText.text = "实验记录  " + Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(35658)];
+        tuClearButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(35686)];
+        startRecordText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42956)];
 
         Lab3D.ChangePanelControlButton(vrrestartText);
         Lab3D.ChangePanelControlButton(vraverageVelocityText);
@@ -393,8 +393,8 @@ public partial class phy_gao_010 : MonoBehaviour
         // Maps the slider's 0..1 range onto a friction value of 0.25..0.71. For example, f = 0.5
         // gives 0.25 + 0.23 = 0.48.
         frictionNum = 0.25f + 0.46f * f;
-        FrictionSliderText.GetComponent<Text>().text = string.Format(Lab3D.languagesDic[42902] + "{0:0.00#}", frictionNum);
-        vrFrictionSliderText.GetComponent<Text>().text = string.Format(Lab3D.languagesDic[42902] + "{0:0.00#}", frictionNum);
+        FrictionSliderText.GetComponent<Text>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42902)] + "{0:0.00#}", frictionNum);
+        vrFrictionSliderText.GetComponent<Text>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42902)] + "{0:0.00#}", frictionNum);
 
         Lab3D.isMouseCtrlButton = true;
         // Darkens the track from white (1.0) at f = 0 to grey (0.7) at f = 1, so rougher friction
@@ -415,17 +415,17 @@ public partial class phy_gao_010 : MonoBehaviour
         // The toggle state is read from the displayed text, so the text and isShowF must be
         // changed together. ChangeLanguage resets the text to 42882, which is the state that
         // matches isShowF = false.
-        if (showFText.text == Lab3D.languagesDic[43110])
+        if (showFText.text == Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(43110)])
         {
-            showFText.text = Lab3D.languagesDic[42882];
-            vrshowFText.text = Lab3D.languagesDic[42882];
+            showFText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42882)];
+            vrshowFText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42882)];
 
             isShowF = false;
         }
-        else if (showFText.text == Lab3D.languagesDic[42882])
+        else if (showFText.text == Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42882)])
         {
-            showFText.text = Lab3D.languagesDic[43110];
-            vrshowFText.text = Lab3D.languagesDic[43110];
+            showFText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(43110)];
+            vrshowFText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(43110)];
 
             isShowF = true;
         }
@@ -438,17 +438,17 @@ public partial class phy_gao_010 : MonoBehaviour
     {
         // As with ShowFButton, the mode is taken from the label text, and both labels are
         // rewritten so desktop and VR stay in step.
-        if (averageVelocityText.text == Lab3D.languagesDic[42866])
+        if (averageVelocityText.text == Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42866)])
         {
-            averageVelocityText.text = Lab3D.languagesDic[43130];
-            vraverageVelocityText.text = Lab3D.languagesDic[43130];
+            averageVelocityText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(43130)];
+            vraverageVelocityText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(43130)];
 
             phy_gao_010_Car.instance.isAverageVelocity = true;
         }
-        else if (averageVelocityText.text == Lab3D.languagesDic[43130])
+        else if (averageVelocityText.text == Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(43130)])
         {
-            averageVelocityText.text = Lab3D.languagesDic[42866];
-            vraverageVelocityText.text = Lab3D.languagesDic[42866];
+            averageVelocityText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42866)];
+            vraverageVelocityText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42866)];
 
             phy_gao_010_Car.instance.isAverageVelocity = false;
 
@@ -512,7 +512,7 @@ public partial class phy_gao_010 : MonoBehaviour
     /// </summary>
     public void DataStartOnClick()
     {
-        if (startRecordText.text == Lab3D.languagesDic[42956])
+        if (startRecordText.text == Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42956)])
         {
             // Once curveNum has gone past 8, starting a new recording is refused and only the
             // limit notice is shown.
@@ -525,12 +525,12 @@ public partial class phy_gao_010 : MonoBehaviour
                 return;
             }
 
-            startRecordText.text = Lab3D.languagesDic[43146];
+            startRecordText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(43146)];
             phy_gao_010_DataSetting.instance.panelSetting.labObjCurve.iRecordState = 1;
         }
-        else if (startRecordText.text == Lab3D.languagesDic[43146])
+        else if (startRecordText.text == Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(43146)])
         {
-            startRecordText.text = Lab3D.languagesDic[42956];
+            startRecordText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42956)];
             phy_gao_010_DataSetting.instance.startTime = 0;
 
             // Below 8 a new curve is created. At exactly 8 no curve is created; curveNum is pushed
@@ -551,8 +551,8 @@ public partial class phy_gao_010 : MonoBehaviour
             phy_gao_010_DataSetting.instance.panelSetting.labObjCurve.iRecordState = 2;
 
             //结束记录后，恢复瞬时速度
-            averageVelocityText.text = Lab3D.languagesDic[42866];
-            vraverageVelocityText.text = Lab3D.languagesDic[42866];
+            averageVelocityText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42866)];
+            vraverageVelocityText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42866)];
 
             phy_gao_010_Car.instance.isAverageVelocity = false;
 
@@ -580,7 +580,7 @@ public partial class phy_gao_010 : MonoBehaviour
     /// </summary>
     public static void TiShiHuanManLa()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[43212], 3);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(43212)], 3);
     }
 
     /// <summary>
@@ -588,7 +588,7 @@ public partial class phy_gao_010 : MonoBehaviour
     /// </summary>
     static void BuZhouYi()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[36244], Lab3D.languagesDic[36254]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36244)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36254)]);
     }
 
     /// <summary>
@@ -596,7 +596,7 @@ public partial class phy_gao_010 : MonoBehaviour
     /// </summary>
     public static void BuZhouEr()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[36268], Lab3D.languagesDic[36278]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36268)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36278)]);
     }
 
     public void OnDestroy()

@@ -1,5 +1,4 @@
 using UnityEngine.UI;
-using Valve.VR.InteractionSystem;
 using UnityEngine;
 
 public partial class phy_gao_011_GouMa : MonoBehaviour

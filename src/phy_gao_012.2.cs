@@ -7,7 +7,6 @@ using UnityEngine.Rendering;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.Video;
-using Valve.VR.InteractionSystem;
 using Random = UnityEngine.Random;
 
 public partial class phy_gao_012 : MonoBehaviour

@@ -5,8 +5,6 @@ using vJiGl01UUJfXfNWas3;
 using UnityEngine;
 using UnityEngine.UI;
 using Valve.VR;
-using Valve.VR.Extras;
-using Valve.VR.InteractionSystem;
 
 public partial class phy_gao_012 : MonoBehaviour
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using StringTable = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
 
 public partial class phy_gao_012 : MonoBehaviour
 {

@@ -124,14 +124,14 @@ public partial class phy_gao_013 : MonoBehaviour
     //切换语言时及时改变当前页文本
     public void ChangeLanguage()
     {
-        restartText.text = Lab3D.languagesDic[35642];
-        vrrestartText.text = Lab3D.languagesDic[35642];
+        restartText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(35642)];
+        vrrestartText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(35642)];
 
-        fText.text = Lab3D.languagesDic[43110];
-        tuTitleText.text = Lab3D.languagesDic[38726];
-        vrfText.text = Lab3D.languagesDic[43110];
-        tuRecordText.text = Lab3D.languagesDic[45280];
-        tuClearText.text = Lab3D.languagesDic[35686];
+        fText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(43110)];
+        tuTitleText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(38726)];
+        vrfText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(43110)];
+        tuRecordText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(45280)];
+        tuClearText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(35686)];
         Lab3D.ChangePanelControlButton(vrfText);
         Lab3D.ChangePanelControlButton(vrrestartText);
     }
@@ -466,17 +466,17 @@ public partial class phy_gao_013 : MonoBehaviour
 
         // The record button's state is read from its label text, so the label must match the
         // current language strings for a click to take effect.
-        if (recordButtonText.text == Lab3D.languagesDic[45280])
+        if (recordButtonText.text == Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(45280)])
         {
             phy_gao_013_DataSetting.instance.panelSetting.labObjCurve.iRecordState = 1;
-            recordButtonText.text = Lab3D.languagesDic[45442];
+            recordButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(45442)];
         }
         else
         {
-            if (recordButtonText.text == Lab3D.languagesDic[45442])
+            if (recordButtonText.text == Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(45442)])
             {
                 phy_gao_013_DataSetting.instance.panelSetting.labObjCurve.iRecordState = 2;
-                recordButtonText.text = Lab3D.languagesDic[45280];
+                recordButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(45280)];
             }
 
         }
@@ -488,7 +488,7 @@ public partial class phy_gao_013 : MonoBehaviour
         // zero.
         phy_gao_013_DataSetting.instance.panelSetting.labObjCurve.iRecordState = 2;
         startTime = 0;
-        recordButtonText.text = Lab3D.languagesDic[45280];
+        recordButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(45280)];
         phy_gao_013_DataSetting.instance.panelSetting.labObjCurve.curves.Clear();
         phy_gao_013_DataSetting.instance.CreateCurves();
         phy_gao_013_DataSetting.instance.panelSetting.OnButtonRefreshClick();
@@ -506,25 +506,25 @@ public partial class phy_gao_013 : MonoBehaviour
         isHideF = !isHideF;
         if (isHideF)
         {
-            hideButtonText.text = Lab3D.languagesDic[42882];
-            vrhideButtonText.text = Lab3D.languagesDic[42882];
+            hideButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42882)];
+            vrhideButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42882)];
         }
         if (!isHideF)
         {
-            hideButtonText.text = Lab3D.languagesDic[43110];
-            vrhideButtonText.text = Lab3D.languagesDic[43110];
+            hideButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(43110)];
+            vrhideButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(43110)];
         }
     }
 
     public void BuZhouYi()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[36244], Lab3D.languagesDic[36254]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36244)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36254)]);
         isShowTiShi = false;
     }
 
     public void BuZhouEr()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[36268], Lab3D.languagesDic[36278]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36268)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36278)]);
     }
     //弹簧测力计的显示
     IEnumerator TiShiTanHuangCeLiJi()
@@ -534,7 +534,7 @@ public partial class phy_gao_013 : MonoBehaviour
         yield return new WaitForEndOfFrame();
 
         yield return new WaitForEndOfFrame();
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[45458], 5);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(45458)], 5);
         isShowTiShi = true;
     }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using LanguageTianJia = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
 
 public partial class phy_gao_016 : MonoBehaviour
 {

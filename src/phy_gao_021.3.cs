@@ -1,5 +1,4 @@
-using Lab3D;
-using Nobi;
+using static Lab3D;
 using UnityEngine;
 using UnityEngine.UI;
 

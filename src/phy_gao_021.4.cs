@@ -3,9 +3,7 @@ using System.Collections;
 using System;
 using DG.Tweening;
 using System.Collections.Generic;
-using SimpleJSON;
 using UnityEngine.UI;
-using Tacticsoft;
 
 
 public partial class phy_gao_021 : MonoBehaviour {

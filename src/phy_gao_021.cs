@@ -3,6 +3,7 @@ using DG.Tweening;
 using UnityEngine;
 using System.Runtime.CompilerServices;
 using UnityEngine.UI;
+using initLanguageOnly = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
 
 
 public partial class phy_gao_021 : MonoBehaviour

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using Valve.VR.InteractionSystem;
 using DG.Tweening;
 
 public class phy_gao_024 : MonoBehaviour {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using Valve.VR.InteractionSystem;
 
 public class phy_gao_024_Bang : MonoBehaviour {
     public bool doesDaiDian;

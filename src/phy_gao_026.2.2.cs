@@ -1,5 +1,4 @@
 using UnityEngine;
-using game;
 
 public partial class phy_gao_026
 {

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DG.Tweening;
-using ChuJi;
 
 public partial class phy_gao_026 : MonoBehaviour
 {

@@ -1,4 +1,3 @@
-using Lean.Touch;
 using UnityEngine;
 
 //电容器（可拖动）

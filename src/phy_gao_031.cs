@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using DG.Tweening;
 using System.Runtime.CompilerServices;
-using Lab3DPublic;
+using alneVikSM2 = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
 
 public class phy_gao_031 : MonoBehaviour
 {

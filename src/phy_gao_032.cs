@@ -167,34 +167,34 @@ using UnityEngine.SceneManagement;
 
         public void ChangeLanguage()
         {
-            tuFitBtnTx.text =        Lab3D.languagesDic[2];
-            restartText.text =       Lab3D.languagesDic[61];
-            N5Tx.text =              Lab3D.languagesDic[23];
-            biaoLeft4.text =         Lab3D.languagesDic[8];
-            Fe6Tx.text =             Lab3D.languagesDic[29];
-            Cu6Tx.text =             Lab3D.languagesDic[30];
-            fenBu1Text.text =        Lab3D.languagesDic[10];
-            vrfenBu1Text.text =      Lab3D.languagesDic[10];
-            biaoRecordBtnTx.text =   Lab3D.languagesDic[51];
-            biaoChangeBtnTx.text =   Lab3D.languagesDic[17];
-            biaoTitle.text =         Lab3D.languagesDic[6];
-            vrfenBu2Text.text =      Lab3D.languagesDic[13];
-            biaoLeft6.text =         Lab3D.languagesDic[16];
-            N3Tx.text =              Lab3D.languagesDic[22];
-            dianZuDingLvTx.text =    Lab3D.languagesDic[9];
-            biaoDeleteBtnTx.text =   Lab3D.languagesDic[1];
-            tuTitleTx.text =         Lab3D.languagesDic[3];
-            tuChangeBtnTx.text =     Lab3D.languagesDic[14];
-            fenBu2Text.text =        Lab3D.languagesDic[13];
-            N2Tx.text =              Lab3D.languagesDic[20];
-            biaoLeft1.text =         Lab3D.languagesDic[5];
-            vrrestartText.text =     Lab3D.languagesDic[61];
-            biaoLeft5.text =         Lab3D.languagesDic[7];
-            biaoClearBtnTx.text =    Lab3D.languagesDic[53];
-            biaoLeft3.text =         Lab3D.languagesDic[15];
-            N6Tx.text =              Lab3D.languagesDic[24];
-            biaoLeft2.text =         Lab3D.languagesDic[4];
-            biaoAddBtnTx.text =      Lab3D.languagesDic[0];
+            tuFitBtnTx.text =        Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(2)];
+            restartText.text =       Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61)];
+            N5Tx.text =              Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(23)];
+            biaoLeft4.text =         Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8)];
+            Fe6Tx.text =             Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(29)];
+            Cu6Tx.text =             Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(30)];
+            fenBu1Text.text =        Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(10)];
+            vrfenBu1Text.text =      Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(10)];
+            biaoRecordBtnTx.text =   Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(51)];
+            biaoChangeBtnTx.text =   Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(17)];
+            biaoTitle.text =         Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(6)];
+            vrfenBu2Text.text =      Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(13)];
+            biaoLeft6.text =         Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(16)];
+            N3Tx.text =              Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(22)];
+            dianZuDingLvTx.text =    Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9)];
+            biaoDeleteBtnTx.text =   Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1)];
+            tuTitleTx.text =         Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(3)];
+            tuChangeBtnTx.text =     Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(14)];
+            fenBu2Text.text =        Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(13)];
+            N2Tx.text =              Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(20)];
+            biaoLeft1.text =         Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(5)];
+            vrrestartText.text =     Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61)];
+            biaoLeft5.text =         Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(7)];
+            biaoClearBtnTx.text =    Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(53)];
+            biaoLeft3.text =         Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(15)];
+            N6Tx.text =              Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(24)];
+            biaoLeft2.text =         Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(4)];
+            biaoAddBtnTx.text =      Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(0)];
         }
 
 
@@ -208,9 +208,9 @@ using UnityEngine.SceneManagement;
             canvas = GameObject.Find(Lab3D.currentSceneTitleName).transform;
             vrcanvas = GameObject.Find(Lab3D.currentSceneCanvasName).transform;
 
-            againButton = canvas.Find(Lab3D.languagesDic[40]).GetComponent<Button>();
+            againButton = canvas.Find(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(40)]).GetComponent<Button>();
             againButton.onClick.AddListener(RestartScene);
-            vragainButton = vrcanvas.Find(Lab3D.languagesDic[40]).GetComponent<Button>();
+            vragainButton = vrcanvas.Find(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(40)]).GetComponent<Button>();
             vragainButton.onClick.AddListener(RestartScene);
 
             Lab3D.labScene.initCameraPosition1 = new Vector3(0, 0.92f, -1.47f);
@@ -219,9 +219,9 @@ using UnityEngine.SceneManagement;
             Lab3D.currentSceneName = "phy_gao_032";
             // The scene title fields are overwritten after the canvas lookup, which used the
             // previous title name.
-            Lab3D.currentSceneTitleName = Lab3D.languagesDic[0];
-            Lab3D.currentSceneNotesName = Lab3D.languagesDic[0]; ;
-            Lab3D.titleNamePY = Lab3D.languagesDic[1];
+            Lab3D.currentSceneTitleName = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(0)];
+            Lab3D.currentSceneNotesName = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(0)]; ;
+            Lab3D.titleNamePY = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1)];
 
             moveR = 0;
             isClose01 = false;
@@ -284,9 +284,9 @@ using UnityEngine.SceneManagement;
             if (CameraMain_S.IsVR)
             {
                 canvasTB.GetComponent<Canvas>().renderMode = RenderMode.WorldSpace;
-                if (GameObject.Find(Lab3D.languagesDic[70]) != null)
+                if (GameObject.Find(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(70)]) != null)
                 {
-                    canvasTB.GetComponent<Canvas>().worldCamera = GameObject.Find(Lab3D.languagesDic[70]).GetComponent<Camera>();
+                    canvasTB.GetComponent<Canvas>().worldCamera = GameObject.Find(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(70)]).GetComponent<Camera>();
                 }
                 canvasTB.position = new Vector3(0, 0.781f, 0.584f);
                 canvasTB.localScale = new Vector3(0.0035f, 0.0035f, 0.0035f);
@@ -585,8 +585,8 @@ using UnityEngine.SceneManagement;
                         // to 55.6 here, and 3 A or 3 V map to 55.6 on the other two.
                         float angleA = dianliu * 556f / 6f;
                         float angleV = dianya * 55.6f / 3f;
-                        dianliuA.GetComponent<TextMesh>().text = dianliu.ToString(Lab3D.languagesDic[57]) + Lab3D.languagesDic[121];
-                        dianyaV.GetComponent<TextMesh>().text = dianya.ToString(Lab3D.languagesDic[61]) + Lab3D.languagesDic[165];
+                        dianliuA.GetComponent<TextMesh>().text = dianliu.ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(57)]) + Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(121)];
+                        dianyaV.GetComponent<TextMesh>().text = dianya.ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61)]) + Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(165)];
                         zhizhenRotateV.transform.localEulerAngles = new Vector3(zhizhenRotateV.transform.localEulerAngles.x, zhizhenRotateV.transform.localEulerAngles.y, angleV);
                         zhizhenRotateA.transform.localEulerAngles = new Vector3(zhizhenRotateA.transform.localEulerAngles.x, zhizhenRotateA.transform.localEulerAngles.y, angleA);
                     }
@@ -609,8 +609,8 @@ using UnityEngine.SceneManagement;
                     {
                         float angleA = dianliu * 55.6f / 3f;
                         float angleV = dianya * 55.6f / 3f;
-                        dianliuA.GetComponent<TextMesh>().text = dianliu.ToString(Lab3D.languagesDic[61]) + Lab3D.languagesDic[121];
-                        dianyaV.GetComponent<TextMesh>().text = dianya.ToString(Lab3D.languagesDic[61]) + Lab3D.languagesDic[165];
+                        dianliuA.GetComponent<TextMesh>().text = dianliu.ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61)]) + Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(121)];
+                        dianyaV.GetComponent<TextMesh>().text = dianya.ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61)]) + Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(165)];
                         zhizhenRotateV.transform.localEulerAngles = new Vector3(zhizhenRotateV.transform.localEulerAngles.x, zhizhenRotateV.transform.localEulerAngles.y, angleV);
                         zhizhenRotateA.transform.localEulerAngles = new Vector3(zhizhenRotateA.transform.localEulerAngles.x, zhizhenRotateA.transform.localEulerAngles.y, angleA);
                     }
@@ -628,8 +628,8 @@ using UnityEngine.SceneManagement;
             }
             else
             {
-                dianliuA.GetComponent<TextMesh>().text = Lab3D.languagesDic[128];
-                dianyaV.GetComponent<TextMesh>().text = Lab3D.languagesDic[140];
+                dianliuA.GetComponent<TextMesh>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(128)];
+                dianyaV.GetComponent<TextMesh>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(140)];
                 zhizhenRotateV.transform.localEulerAngles = new Vector3(zhizhenRotateV.transform.localEulerAngles.x, zhizhenRotateV.transform.localEulerAngles.y, 0f);
                 zhizhenRotateA.transform.localEulerAngles = new Vector3(zhizhenRotateA.transform.localEulerAngles.x, zhizhenRotateA.transform.localEulerAngles.y, 0f);
             }
@@ -787,21 +787,21 @@ using UnityEngine.SceneManagement;
                 {
                     if (content.transform.GetChild(i).GetChild(4).GetChild(0).GetComponent<InputField>().text == "")
                     {
-                        content.transform.GetChild(i).GetChild(1).GetChild(0).GetComponent<InputField>().text = voltage[i].ToString(Lab3D.languagesDic[61]);
+                        content.transform.GetChild(i).GetChild(1).GetChild(0).GetComponent<InputField>().text = voltage[i].ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61)]);
 
                         // The current uses the finer format string on the small range.
                         if (numA == 0)
                         {
-                            content.transform.GetChild(i).GetChild(2).GetChild(0).GetComponent<InputField>().text = electric[i].ToString(Lab3D.languagesDic[57]);
+                            content.transform.GetChild(i).GetChild(2).GetChild(0).GetComponent<InputField>().text = electric[i].ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(57)]);
                         }
                         else
                         {
-                            content.transform.GetChild(i).GetChild(2).GetChild(0).GetComponent<InputField>().text = electric[i].ToString(Lab3D.languagesDic[61]);
+                            content.transform.GetChild(i).GetChild(2).GetChild(0).GetComponent<InputField>().text = electric[i].ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61)]);
                         }
 
-                        content.transform.GetChild(i).GetChild(3).GetChild(0).GetComponent<InputField>().text = resistance[i].ToString(Lab3D.languagesDic[61]);
-                        content.transform.GetChild(i).GetChild(4).GetChild(0).GetComponent<InputField>().text = impurity[i].ToString(Lab3D.languagesDic[61]);
-                        content.transform.GetChild(i).GetChild(5).GetChild(0).GetComponent<InputField>().text = areas[i].ToString(Lab3D.languagesDic[57]);
+                        content.transform.GetChild(i).GetChild(3).GetChild(0).GetComponent<InputField>().text = resistance[i].ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61)]);
+                        content.transform.GetChild(i).GetChild(4).GetChild(0).GetComponent<InputField>().text = impurity[i].ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61)]);
+                        content.transform.GetChild(i).GetChild(5).GetChild(0).GetComponent<InputField>().text = areas[i].ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(57)]);
                     }
                 }
                 else
@@ -827,24 +827,24 @@ using UnityEngine.SceneManagement;
         {
             if (fenbu == 0)
             {
-                TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[112], Lab3D.languagesDic[98]);
+                TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(112)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(98)]);
                 return;
 
             }
             if (fenbu != 1)
             {
-                TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[112], Lab3D.languagesDic[58]);
+                TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(112)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(58)]);
                 return;
 
             }
 
-            TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[112], Lab3D.languagesDic[102]);
+            TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(112)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(102)]);
 
         }
 
         public void StepTwo()
         {
-            TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[110], Lab3D.languagesDic[120]);
+            TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(110)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(120)]);
         }
 
         public void StepThree()
@@ -852,19 +852,19 @@ using UnityEngine.SceneManagement;
 
             if (fenbu == 0)
             {
-                TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[111], Lab3D.languagesDic[80]);
+                TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(111)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(80)]);
 
 
                 return;
             }
             if (fenbu != 1)
             {
-                TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[111], Lab3D.languagesDic[44]);
+                TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(111)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(44)]);
                 return;
 
             }
 
-            TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[111], Lab3D.languagesDic[66]);
+            TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(111)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(66)]);
 
         }
 
@@ -875,15 +875,15 @@ using UnityEngine.SceneManagement;
                 case 0:
 
 
-                    TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[115], Lab3D.languagesDic[38]);
+                    TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(115)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(38)]);
 
                     break;
                 case 1:
-                    TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[115], Lab3D.languagesDic[37]);
+                    TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(115)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(37)]);
                     break;
 
                 default:
-                    TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[115], Lab3D.languagesDic[36]);
+                    TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(115)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36)]);
                     break;
 
             }
@@ -899,7 +899,7 @@ using UnityEngine.SceneManagement;
         public void StepFive()
         {
 
-            TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[118], Lab3D.languagesDic[101]);
+            TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(118)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(101)]);
 
             if (isTishiFive)
             {
@@ -913,85 +913,85 @@ using UnityEngine.SceneManagement;
         public void TishiEume()
         {
 
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[12], 5);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(12)], 5);
         }
 
         private static void TiShiChaoChuLiangCheng()
         {
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[2019], 5f);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(2019)], 5f);
         }
 
         private static void TiShiXiangTongZhiJing()
         {
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[9], 3f);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(9)], 3f);
 
         }
 
         private static void TiShiXuanZeNieGeSi()
         {
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[21], 3f);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(21)], 3f);
 
         }
         private static void TiShiQieHuanLiangCheng()
         {
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[35], 4f);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(35)], 4f);
 
         }
 
         private static void TiShiTiaoJieHuaDongBianZuQi()
         {
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[47], 5f);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(47)], 5f);
 
         }
 
         public static void TiShiXianCeShuJu()
         {
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[73], 3f);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(73)], 3f);
         }
 
         public static void TiShiShuJuWeiZhiCuoWu()
         {
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[89], 4f);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(89)], 4f);
         }
 
         public static void TiShiTianRuZhengQueShuZhi()
         {
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[109], 3f);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(109)], 3f);
         }
 
         public static void TiShiJieTongDianLu()
         {
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[129], 3f);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(129)], 3f);
         }
 
         public static void TiShiXiangTongShuJu()
         {
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[145], 3f);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(145)], 3f);
         }
 
         public static void TiShiXuanZeShanChuShuJu()
         {
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[161], 4f);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(161)], 4f);
         }
 
         public static void TiShiShuJuWeiKong()
         {
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[181], 4f);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(181)], 4f);
         }
 
         public static void TiShiSanGeShuJuDian()
         {
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[197], 4f);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(197)], 4f);
         }
 
         public static void TiShiShuJuDianBuZu()
         {
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[215], 5f);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(215)], 5f);
         }
 
         public static void TiShiYiDaZuiDaHuaXianShu()
         {
-            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[233], 4f);
+            TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(233)], 4f);
         }
 
 

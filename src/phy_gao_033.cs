@@ -9,7 +9,6 @@ using UnityEngine.SceneManagement;
 using System.Collections;
 using System.Runtime.CompilerServices;
 
-using HedgehogTeam.EasyTouch;
 using DG.Tweening;
 
 public class phy_gao_033 : MonoBehaviour

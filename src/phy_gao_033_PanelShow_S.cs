@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
-using SimpleFileBrowser;
 
 public partial class phy_gao_033_PanelShow_S : MonoBehaviour
 {

@@ -4,7 +4,6 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using Valve.VR.InteractionSystem;
 using Valve.VR;
 
 public partial class phy_gao_038_old : MonoBehaviour

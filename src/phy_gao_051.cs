@@ -4,7 +4,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using System.Collections;
 using Valve.VR;
-using Valve.VR.Extras;
 
 public class phy_gao_051 : MonoBehaviour
 {

@@ -30,10 +30,10 @@ public class phy_gao_052 : MonoBehaviour
 
     public void ChangeLanguage()
     {
-        restartText.text = Lab3D.languagesDic[35642];
-        vrrestartText.text = Lab3D.languagesDic[35642];
-        kaiGuanTx.text = Lab3D.languagesDic[70306];
-        vrkaiGuanTx.text = Lab3D.languagesDic[70306];
+        restartText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(35642)];
+        vrrestartText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(35642)];
+        kaiGuanTx.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(70306)];
+        vrkaiGuanTx.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(70306)];
         Lab3D.ChangePanelControlTextTop(kaiGuanTx);
         Lab3D.ChangePanelControlTextTop(vrkaiGuanTx);
     }
@@ -51,8 +51,8 @@ public class phy_gao_052 : MonoBehaviour
         Lab3D.labScene.initCameraPosition1 = new Vector3(0, 0.35f, -0.9f);
         Lab3D.labScene.initLookAtPosition1 = new Vector3(0, 0.3f, 0);
         Lab3D.currentSceneName = "phy_gao_052";
-        Lab3D.currentSceneTitleName = Lab3D.languagesDic[70536];
-        Lab3D.currentSceneNotesName = Lab3D.languagesDic[70564];
+        Lab3D.currentSceneTitleName = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(70536)];
+        Lab3D.currentSceneNotesName = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(70564)];
         Lab3D.titleNamePY = "";//用拼音取名Lab3D.titleName
         isTishi = false;
         intensity = 6;
@@ -206,21 +206,21 @@ public class phy_gao_052 : MonoBehaviour
     /// </summary>
     void BuZhouYi()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[36244], Lab3D.languagesDic[36254]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36244)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36254)]);
     }
     /// <summary>
     /// 步骤二
     /// </summary>
     void BuZhouEr()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[36268], Lab3D.languagesDic[36278]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36268)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36278)]);
     }
     /// <summary>
     ///步骤三
     /// </summary>
     void BuZhouSan()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[36292], Lab3D.languagesDic[36302]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36292)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36302)]);
     }
     /// <summary>
     /// Copies the value across so the desktop and VR sliders match. Unity raises no change event

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using gameLanguage = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
 
 /// <summary>
 /// 曲线面板的坐标轴与数据设置

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using gameLanguage = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
 
 /// <summary>
 /// Input cell of the measurement table. It keeps the paired cell in the same row and the matching

@@ -1,4 +1,3 @@
-using Obi;
 using System;
 using System.Collections;
 using System.Collections.Generic;

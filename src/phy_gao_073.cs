@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using FlashEntity = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
 
 
 public partial class phy_gao_073 : MonoBehaviour

@@ -5,7 +5,6 @@ using System.Collections;
 using UnityEngine.Video;
 using UnityEngine.Events;
 using DG.Tweening;
-using SimplePath;
 
 public class phy_gao_075 : MonoBehaviour
 {
@@ -62,11 +61,11 @@ public class phy_gao_075 : MonoBehaviour
     }
     public void ChangeLanguage()
     {
-        restartText.text = Lab3D.languagesDic[35642];
-        vrrestartText.text =  Lab3D.languagesDic[35642];
-        tuRecordTx.text = Lab3D.languagesDic[69870];
-        tuDeleteTx.text = Lab3D.languagesDic[42260];
-        tuTitle.text = Lab3D.languagesDic[42248];
+        restartText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(35642)];
+        vrrestartText.text =  Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(35642)];
+        tuRecordTx.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(69870)];
+        tuDeleteTx.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42260)];
+        tuTitle.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(42248)];
     }
     void Start()
     {
@@ -271,17 +270,17 @@ public class phy_gao_075 : MonoBehaviour
         // The record button's state is read from its label, so the label must be exactly one of
         // these two dictionary strings; after a language change to a text outside both, clicks do
         // nothing.
-        if (recordButtonText.text == Lab3D.languagesDic[69870])
+        if (recordButtonText.text == Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(69870)])
         {
             //开始录制  
             phy_gao_075_DataSetting.instance.panelSetting.labObjCurve.iRecordState = 1;
-            recordButtonText.text = Lab3D.languagesDic[70080];
+            recordButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(70080)];
         }
-        else if (recordButtonText.text == Lab3D.languagesDic[70080])
+        else if (recordButtonText.text == Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(70080)])
         {
             //暂停录制  
             phy_gao_075_DataSetting.instance.panelSetting.labObjCurve.iRecordState = 2;
-            recordButtonText.text = Lab3D.languagesDic[69870];
+            recordButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(69870)];
         }
     }
 
@@ -291,7 +290,7 @@ public class phy_gao_075 : MonoBehaviour
         // zero.
         phy_gao_075_DataSetting.instance.panelSetting.labObjCurve.iRecordState = 2;
         startTime = 0f;
-        recordButtonText.text = Lab3D.languagesDic[69870];
+        recordButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(69870)];
         //清除坐标记录
         phy_gao_075_DataSetting.instance.panelSetting.labObjCurve.curves.Clear();
         //清除曲线显示
@@ -329,7 +328,7 @@ public class phy_gao_075 : MonoBehaviour
     }
     public void BuZhouYi()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[36244], Lab3D.languagesDic[36254]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36244)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(36254)]);
     }
     public void OnApplicationQuit()
     {

@@ -5,6 +5,7 @@ using DG.Tweening;
 using LitJson;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using StringTable = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
 
 
 public partial class phy_gao_079 : MonoBehaviour

@@ -59,12 +59,12 @@ public class phy_gao_079_AddData : MonoBehaviour
                 }
 
                 phy_gao_079_TableData.instance.transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(1).GetChild(0).
-                    GetComponent<InputField>().text = x.ToString(Lab3D.languagesDic[1003]);
+                    GetComponent<InputField>().text = x.ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1003)]);
                 // Column 2 shows x + 1 and column 4 its square root, e.g. x = 3 gives 4 and 2.
                 phy_gao_079_TableData.instance.transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(2).GetChild(0).
-                    GetComponent<InputField>().text = (x + 1).ToString(Lab3D.languagesDic[1003]);
+                    GetComponent<InputField>().text = (x + 1).ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1003)]);
                 phy_gao_079_TableData.instance.transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(4).GetChild(0).
-                    GetComponent<InputField>().text = Mathf.Sqrt(x + 1).ToString(Lab3D.languagesDic[1003]);
+                    GetComponent<InputField>().text = Mathf.Sqrt(x + 1).ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1003)]);
 
                 if (!phy_gao_079_TableData.instance.isTime)
                 {
@@ -90,7 +90,7 @@ public class phy_gao_079_AddData : MonoBehaviour
                         if (phy_gao_079.instance.lengths[i] != 0)
                         {
                             phy_gao_079_TableData.instance.transform.GetChild(2).GetChild(0).GetChild(0).GetChild(i).GetChild(1).GetChild(0).
-                                GetComponent<InputField>().text = phy_gao_079.instance.lengths[i].ToString(Lab3D.languagesDic[1003]);
+                                GetComponent<InputField>().text = phy_gao_079.instance.lengths[i].ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1003)]);
                         }
                     }
                 }
@@ -109,7 +109,7 @@ public class phy_gao_079_AddData : MonoBehaviour
             {
                 if (phy_gao_079.instance.lengths[index - 1] != 0)
                 {
-                    GetComponent<InputField>().text = phy_gao_079.instance.lengths[index - 1].ToString(Lab3D.languagesDic[1003]);
+                    GetComponent<InputField>().text = phy_gao_079.instance.lengths[index - 1].ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1003)]);
                 }
                 else
                 {
@@ -123,7 +123,7 @@ public class phy_gao_079_AddData : MonoBehaviour
                     if (phy_gao_079.instance.lengths[i] != 0)
                     {
                         phy_gao_079_TableData.instance.transform.GetChild(2).GetChild(0).GetChild(0).GetChild(i).GetChild(1).GetChild(0).
-                            GetComponent<InputField>().text = phy_gao_079.instance.lengths[i].ToString(Lab3D.languagesDic[1003]);
+                            GetComponent<InputField>().text = phy_gao_079.instance.lengths[i].ToString(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1003)]);
                     }
                 }
             }

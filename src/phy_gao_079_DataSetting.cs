@@ -20,7 +20,7 @@ public class phy_gao_079_DataSetting : MonoBehaviour
         // Only curve 0 is ever created; all later code indexes curves[0] directly.
         panelSetting.labObjCurve.curves.Add(new LabObjectCurve.Curve());
 
-        panelSetting.labObjCurve.curves[0].strShowName = Lab3D.languagesDic[1022] + "X" + Lab3D.languagesDic[1023];
+        panelSetting.labObjCurve.curves[0].strShowName = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1022)] + "X" + Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1023)];
         panelSetting.labObjCurve.curves[0].strDrawType = "Line";
         panelSetting.labObjCurve.curves[0].strDataSourceType = "custom";
         panelSetting.labObjCurve.curves[0].strNameX = "";

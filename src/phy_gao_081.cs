@@ -44,6 +44,7 @@ public partial class phy_gao_081 : MonoBehaviour
 	public Transform yanShiQi;
 	public bool isSelectLookMove;
 	public float moveSpeed;
+	public Vector3 targetPos;
 	public Quaternion targetRot;
 
 	public Text restartText;

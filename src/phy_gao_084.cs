@@ -110,18 +110,18 @@ public partial class phy_gao_084 : MonoBehaviour
 
     public void ChangeLanguage()
     {
-        restart.text = Lab3D.languagesDic[10794];
-        vrrestart.text = Lab3D.languagesDic[10794];
-        kaiShiYanShiText.text = Lab3D.languagesDic[165];
-        vrkaiShiYanShiText.text = Lab3D.languagesDic[165];
-        ((button_ShowHide.transform.GetChild(0)).GetComponent<Text>().text) = Lab3D.languagesDic[463];
-        ((button_ShowHideVR.transform.GetChild(0)).GetComponent<Text>().text) = Lab3D.languagesDic[463];
-        ((slider_PlaySpeed).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[124];
-        ((slider_PlaySpeedVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[124];
-        ((button_Scene).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[220];
-        ((button_SceneVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[220];
-        danWeiText.text = Lab3D.languagesDic[13529];
-        vrdanWeiText.text = Lab3D.languagesDic[13529];
+        restart.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(10794)];
+        vrrestart.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(10794)];
+        kaiShiYanShiText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(165)];
+        vrkaiShiYanShiText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(165)];
+        ((button_ShowHide.transform.GetChild(0)).GetComponent<Text>().text) = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(463)];
+        ((button_ShowHideVR.transform.GetChild(0)).GetComponent<Text>().text) = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(463)];
+        ((slider_PlaySpeed).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(124)];
+        ((slider_PlaySpeedVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(124)];
+        ((button_Scene).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(220)];
+        ((button_SceneVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(220)];
+        danWeiText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(13529)];
+        vrdanWeiText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(13529)];
     }
     [ContextMenu("SetPos")]
     void Editor_SetLine()
@@ -265,12 +265,12 @@ public partial class phy_gao_084 : MonoBehaviour
         isChanging_UI = true;
         slider_PlaySpeed.value = 1f;
         slider_PlaySpeedVR.value = 1f;
-        ((slider_PlaySpeed).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[124];
-        ((slider_PlaySpeedVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[124];
+        ((slider_PlaySpeed).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(124)];
+        ((slider_PlaySpeedVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(124)];
         Time.timeScale = 1f;
         isClassroom = true;
-        ((button_Scene).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[220];
-        ((button_SceneVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[220];
+        ((button_Scene).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(220)];
+        ((button_SceneVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(220)];
         isChanging_UI = false;
 
         image_TiShi = canvas_World.GetChild(3);
@@ -1041,13 +1041,13 @@ public partial class phy_gao_084 : MonoBehaviour
         {
             ((canvas_World.GetChild(0)).GetComponent<Image>()).sprite = sprite_Play;
             pm = PlayModel.Stop;
-            ((image_TiShi.GetChild(0)).GetComponent<Text>()).text = Lab3D.languagesDic[57];
+            ((image_TiShi.GetChild(0)).GetComponent<Text>()).text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(57)];
         }
         else if (pm == PlayModel.Stop)
         {
             ((canvas_World.GetChild(0)).GetComponent<Image>()).sprite = sprite_Stop;
             pm = PlayModel.Normal;
-            ((image_TiShi.GetChild(0)).GetComponent<Text>()).text = Lab3D.languagesDic[221];
+            ((image_TiShi.GetChild(0)).GetComponent<Text>()).text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(221)];
         }
         lr_XuXian.gameObject.SetActive(false);
     }
@@ -1092,20 +1092,20 @@ public partial class phy_gao_084 : MonoBehaviour
             case 0:
                 if (((canvas_World.GetChild(0)).GetComponent<Image>()).sprite == sprite_Play)
                 {
-                    ((image_TiShi.GetChild(0)).GetComponent<Text>()).text = Lab3D.languagesDic[57];
+                    ((image_TiShi.GetChild(0)).GetComponent<Text>()).text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(57)];
                 }
                 else if (((canvas_World.GetChild(0)).GetComponent<Image>()).sprite == sprite_Stop)
                 {
-                    ((image_TiShi.GetChild(0)).GetComponent<Text>()).text = Lab3D.languagesDic[221];
+                    ((image_TiShi.GetChild(0)).GetComponent<Text>()).text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(221)];
                 }
                 image_TiShi.localPosition = new Vector3(0f, -50f, 0f);
                 break;
             case 1:
-                ((image_TiShi.GetChild(0)).GetComponent<Text>()).text = Lab3D.languagesDic[155];
+                ((image_TiShi.GetChild(0)).GetComponent<Text>()).text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(155)];
                 image_TiShi.localPosition = new Vector3(66f, -50f, 0f);
                 break;
             case 2:
-                ((image_TiShi.GetChild(0)).GetComponent<Text>()).text = Lab3D.languagesDic[45756];
+                ((image_TiShi.GetChild(0)).GetComponent<Text>()).text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(45756)];
                 image_TiShi.localPosition = new Vector3(-66f, -50f, 0f);
                 break;
         }
@@ -1371,8 +1371,8 @@ public partial class phy_gao_084 : MonoBehaviour
         slider_PlaySpeed.value = (value - 0.2f) / 0.8f;
         slider_PlaySpeedVR.value = (value - 0.2f) / 0.8f;
 
-        ((slider_PlaySpeed).transform.GetChild(0)).GetComponent<Text>().text = string.Format(Lab3D.languagesDic[511] + "{0}", value);
-        ((slider_PlaySpeedVR).transform.GetChild(0)).GetComponent<Text>().text = string.Format(Lab3D.languagesDic[511] + "{0}", value);
+        ((slider_PlaySpeed).transform.GetChild(0)).GetComponent<Text>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(511)] + "{0}", value);
+        ((slider_PlaySpeedVR).transform.GetChild(0)).GetComponent<Text>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(511)] + "{0}", value);
         isChanging_UI = false;
     }
 
@@ -1431,16 +1431,16 @@ public partial class phy_gao_084 : MonoBehaviour
         {
             isShow_Ball = true;
             go_Balls.gameObject.SetActive(true);
-            ((button_ShowHide).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[467];
-            ((button_ShowHideVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[467];
+            ((button_ShowHide).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(467)];
+            ((button_ShowHideVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(467)];
             Lab3D.UpdatePlayerAndPlayerControl();
         }
         else
         {
             isShow_Ball = false;
             go_Balls.gameObject.SetActive(false);
-            ((button_ShowHide).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[463];
-            ((button_ShowHideVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[463];
+            ((button_ShowHide).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(463)];
+            ((button_ShowHideVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(463)];
         }
     }
 
@@ -1463,8 +1463,8 @@ public partial class phy_gao_084 : MonoBehaviour
             }
             classroom1.SetActive(false);
 
-            ((button_Scene).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[466];
-            ((button_SceneVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[466];
+            ((button_Scene).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(466)];
+            ((button_SceneVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(466)];
         }
         else
         {
@@ -1478,8 +1478,8 @@ public partial class phy_gao_084 : MonoBehaviour
                 classroom1.SetActive(true);
             }
 
-            ((button_Scene).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[220];
-            ((button_SceneVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[220];
+            ((button_Scene).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(220)];
+            ((button_SceneVR).transform.GetChild(0)).GetComponent<Text>().text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(220)];
         }
     }
     #region TC
@@ -1524,7 +1524,7 @@ public partial class phy_gao_084 : MonoBehaviour
     #region Teach
     void StartStep1()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[56827], Lab3D.languagesDic[56837]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(56827)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(56837)]);
         step = Step.step1;
     }
     #endregion

@@ -156,6 +156,7 @@ public partial class phy_gao_085 : MonoBehaviour {
 	public Transform yanShiQi;
 	public bool isSelectLookMove = false;
 	public float moveSpeed = 5f;
+	public Vector3 targetPos;
 	public Quaternion targetRot;
 	#endregion
 

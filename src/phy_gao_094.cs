@@ -106,6 +106,7 @@ public partial class phy_gao_094 : MonoBehaviour
     public Transform yanShiQi;//演示器
     public bool isSelectLookMove = false;    //查看时是否移动
     public float moveSpeed = 0.5f;           
+    public Vector3 targetPos;
     public Quaternion targetRot;
     public Text restart;
     public Text vrrestart;

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
 using UnityEngine.UI;
-using UnityEngine.Playables;
 
 public partial class phy_gao_097_PanelShow_S : MonoBehaviour
 {

@@ -57,6 +57,7 @@ public partial class phy_gao_098 : MonoBehaviour
 
     public float moveSpeed;  //转动物体位置的速度
 
+    public Vector3 targetPos;
     public Quaternion targetRot;
 
     public Text restartText;

@@ -137,6 +137,7 @@ public partial class phy_gao_099 : MonoBehaviour
     public bool isSelectLookMove;
     //仪器后排到面前来
     public float moveSpeed;
+    public Vector3 targetPosYSQ, targetPosJSQ;
     public Quaternion targetRot;
 
     //表格

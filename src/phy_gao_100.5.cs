@@ -7,11 +7,6 @@ using UnityEngine.UI;
 
 public partial class phy_gao_100 : MonoBehaviour
 {
-    IEnumerator Start()
-    {
-        yield return new WaitForSeconds(0.1f);
-    }
-
     // 清空数据表格
     public void OnClickBiaoClearButton()
     {
@@ -73,10 +68,10 @@ public partial class phy_gao_100 : MonoBehaviour
 
         // The mode is read back from the button label, so the two dictionary entries must stay
         // distinct and the text must hold one of them, or nothing changes.
-        if (changeButtonText.text == Lab3D.languagesDic[74])
+        if (changeButtonText.text == Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(74)])
         {
-            changeButtonText.text = Lab3D.languagesDic[92];
-            vrchangeButtonText.text = Lab3D.languagesDic[92];
+            changeButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(92)];
+            vrchangeButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(92)];
 
             // Full bounciness with the tapes hidden gives the elastic case.
             huanPhysicMaterial.bounciness = 1;
@@ -87,10 +82,10 @@ public partial class phy_gao_100 : MonoBehaviour
             return;
         }
 
-        if (changeButtonText.text == Lab3D.languagesDic[92])
+        if (changeButtonText.text == Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(92)])
         {
-            changeButtonText.text = Lab3D.languagesDic[74];
-            vrchangeButtonText.text = Lab3D.languagesDic[74];
+            changeButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(74)];
+            vrchangeButtonText.text = Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(74)];
 
             // Bounciness 0.9 with the tapes shown gives the sticky case.
             huanPhysicMaterial.bounciness = 0.9f;
@@ -130,7 +125,7 @@ public partial class phy_gao_100 : MonoBehaviour
     /// </summary>
     public void KaiGuanTurnOnTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[144], 5);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(144)], 5);
     }
 
     /// <summary>
@@ -138,7 +133,7 @@ public partial class phy_gao_100 : MonoBehaviour
     /// </summary>
     public void MissDataTiShi()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[314], 5);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(314)], 5);
     }
 
     /// <summary>
@@ -146,7 +141,7 @@ public partial class phy_gao_100 : MonoBehaviour
     /// </summary>
     public void TiShiStop()
     {
-        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[88], 4);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(88)], 4);
     }
 
     /// <summary>
@@ -154,7 +149,7 @@ public partial class phy_gao_100 : MonoBehaviour
     /// </summary>
     public void BuZhouYi()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[244], Lab3D.languagesDic[254]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(244)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(254)]);
 
         // buZhouNum tracks the current step for other code in this class.
         buZhouNum = 1;
@@ -165,7 +160,7 @@ public partial class phy_gao_100 : MonoBehaviour
     /// </summary>
     public void BuZhouEr()
     {
-        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[268], Lab3D.languagesDic[278]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(268)], Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(278)]);
 
         buZhouNum = 2;
     }

@@ -5,9 +5,7 @@ using DG.Tweening;
 using UnityEngine.UI;
 using HighlightingSystem;
 using UnityEngine.Networking;
-using SimpleJSON;
 using Valve.VR;
-using Valve.VR.InteractionSystem;
 using System.Runtime.CompilerServices;
 
 public partial class phy_gao_100 : MonoBehaviour
@@ -62,6 +60,7 @@ public partial class phy_gao_100 : MonoBehaviour
 
     public bool isSelectLookMove;
     public float moveSpeed;
+    public Vector3 targetPosYSQ, targetPosJSQ;
     public Quaternion targetRot;
 
     public PhysicMaterial huanPhysicMaterial;

@@ -75,11 +75,6 @@ public void OnDestroy()
         Time.fixedDeltaTime = 0.02f;
     }
 
-    IEnumerator Start()
-    {
-        yield return new WaitForSeconds(0.1f);
-    }
-
      [MethodImpl(MethodImplOptions.NoInlining)]
 public void KaiGuanTurnOnTiShi()
     {

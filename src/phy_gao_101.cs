@@ -257,6 +257,7 @@ public partial class phy_gao_101 : MonoBehaviour
     /// <summary>
     /// 目标角度
     /// </summary>
+    public Vector3 targetPosYSQ, targetPosJSQ;
     public Quaternion targetRot;
 
     #region 表格数据根节点

@@ -29,6 +29,7 @@ public partial class phy_gao_102 : MonoBehaviour {
     public bool isChongQi;//是否重新松手
     public bool isSelectLookMove;
     public float moveSpeed;
+    public Vector3 targetPos;
     public Quaternion targetRot;
     public TCControler handTc;
     public Text restartText;

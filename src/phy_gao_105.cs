@@ -38,6 +38,7 @@ public partial class phy_gao_105 : MonoBehaviour
     public bool isSelectLookMove;
     public float moveSpeed = 0.05f;
 
+    public Vector3 targetPos;
     public Quaternion targetRot;
 
     public Text restartText;

@@ -1,4 +1,3 @@
-using Lean;
 using UnityEngine;
 
 public partial class phy_gao_DianXian : MonoBehaviour {
@@ -8,6 +7,7 @@ public partial class phy_gao_DianXian : MonoBehaviour {
     private Ray ray;
     private RaycastHit hit;
     private bool canAddPoint;
+    public Vector3 startPos;
 
 	void Start () {
         isLianXian = false;

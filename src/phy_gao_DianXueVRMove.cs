@@ -17,6 +17,7 @@ public partial class phy_gao_DianXueVRMove : MonoBehaviour {
     }
     [Header("需要移动的所有器件")]
     public MoveObjects[] moveObjs;//所有的移动物体
+    public List<Vector3> resetPosList;
 
    /// <summary>
    /// Indices match moveObjs. The list is filled only in Start, so the resting pose is the pose at

@@ -8,6 +8,8 @@ public partial class phy_gao_QingChuDianHe : MonoBehaviour
     public partial class ObjectOfCanvas
     {
         public Transform worldCanvasOwner;
+        public Vector3 startPos;
+        public Vector3 endPos;
     }
     public ObjectOfCanvas[] objectOfCanvas;
 

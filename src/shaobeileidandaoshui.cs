@@ -1,5 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
+using EncryptedStrings = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
 
 /// <summary>
 /// Bends the cup's 2x2x2 lattice in stages to look like a pour, but only while the object has the

@@ -1,0 +1,7 @@
+// Missing project class: the running platform (Instance087.cs:40). Nothing here sets it, so it stays
+// the desktop value 0, which is not the two-player VR value.
+public static class Platform
+{
+    public const int Vr2Player = 1;
+    public static int fePlatform = 0;
+}

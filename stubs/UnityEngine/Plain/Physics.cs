@@ -1,0 +1,137 @@
+// Stand-in for Unity's physics (UnityEngine.Rigidbody, Collider and subclasses, joints, Physics, RaycastHit,
+// Collision) — engine not available here. Plain data: bodies never move by themselves; ray and overlap
+// queries hit only the object the scripted mouse is on (Input.ScriptedHit).
+using System;
+
+namespace UnityEngine
+{
+    public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
+    [Flags] public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionZ = 8, FreezeRotation = 112, FreezeAll = 126 }
+
+    public class Rigidbody : Component
+    {
+        internal Vector3 force, torque;
+        internal bool sleeping;
+        public Vector3 velocity { get; set; }
+        public Vector3 angularVelocity { get; set; }
+        public bool useGravity { get; set; } = true;
+        public bool isKinematic { get; set; }
+        public float mass { get; set; } = 1;
+        public float drag { get; set; }
+        public float maxAngularVelocity { get; set; } = 7;
+        public RigidbodyConstraints constraints { get; set; }
+        public bool freezeRotation
+        {
+            get => (constraints & RigidbodyConstraints.FreezeRotation) == RigidbodyConstraints.FreezeRotation;
+            set => constraints = value ? constraints | RigidbodyConstraints.FreezeRotation : constraints & ~RigidbodyConstraints.FreezeRotation;
+        }
+        public Vector3 position { get => transform.position; set => transform.position = value; }
+        public void AddForce(Vector3 f, ForceMode mode = ForceMode.Force) => force += f;
+        public void AddForce(float x, float y, float z, ForceMode mode = ForceMode.Force) => AddForce(new Vector3(x, y, z), mode);
+        public void AddTorque(Vector3 t) => torque += t;
+        public void Sleep() => sleeping = true;
+        public void WakeUp() => sleeping = false;
+    }
+
+    public class PhysicMaterial : Object
+    {
+        public float bounciness { get; set; }
+        public float dynamicFriction { get; set; } = 0.6f;
+    }
+
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+        public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
+    }
+    public class BoxCollider : Collider
+    {
+        public Vector3 size { get; set; } = new Vector3(1, 1, 1);
+        public Vector3 center { get; set; }
+    }
+    public class SphereCollider : Collider { public float radius { get; set; } = 0.5f; }
+    public class CapsuleCollider : Collider { }
+    public class MeshCollider : Collider { public Mesh sharedMesh { get; set; } }
+
+    public struct JointMotor { public float targetVelocity { get; set; } }
+    public class Joint : Component
+    {
+        public Rigidbody connectedBody { get; set; }
+        public Vector3 connectedAnchor { get; set; }
+        public Vector3 axis { get; set; } = new Vector3(1, 0, 0);
+    }
+    public class HingeJoint : Joint
+    {
+        public bool useMotor { get; set; }
+        public JointMotor motor { get; set; }
+    }
+    public class SpringJoint : Joint { public float spring { get; set; } = 10; }
+
+    public struct ContactPoint
+    {
+        public Vector3 point { get; internal set; }
+        public Vector3 normal { get; internal set; }
+    }
+
+    public class Collision
+    {
+        GameObject go; Transform t; Collider c;
+        internal Collision() { }
+        public GameObject gameObject { get => go != null ? go : c != null ? c.gameObject : null; internal set => go = value; }
+        public Transform transform { get => t != null ? t : gameObject != null ? gameObject.transform : null; internal set => t = value; }
+        public Collider collider { get => c != null ? c : gameObject != null ? gameObject.GetComponent<Collider>() : null; internal set => c = value; }
+        public Rigidbody rigidbody { get; internal set; }
+        public Vector3 relativeVelocity { get; internal set; }
+        public ContactPoint[] contacts { get; internal set; } = new ContactPoint[0];
+    }
+
+    public struct RaycastHit
+    {
+        internal Collider c;
+        public Collider collider => c;
+        public Transform transform => c != null ? c.transform : null;
+        public Vector3 point { get; set; }
+        public Vector3 normal { get; set; }
+        public float distance { get; set; }
+    }
+
+    public static class Physics
+    {
+        public static Vector3 gravity { get; set; }
+        public static float sleepThreshold { get; set; }
+        public static float defaultContactOffset { get; set; }
+        public static float bounceThreshold { get; set; }
+        public static int defaultSolverIterations { get; set; }
+        public static bool queriesHitTriggers { get; set; }
+        static Physics() => Reset();
+        internal static void Reset()
+        {
+            gravity = new Vector3(0, -9.81f, 0); sleepThreshold = 0.005f; defaultContactOffset = 0.01f;
+            bounceThreshold = 2; defaultSolverIterations = 6; queriesHitTriggers = true;
+        }
+
+        static Collider Target()
+        {
+            var go = Input.ScriptedHit;
+            if (go == null || !go.activeInHierarchy) return null;
+            var c = go.GetComponent<Collider>();
+            return c != null ? c : go.AddComponent<BoxCollider>();
+        }
+        static bool Hit(Vector3 origin, Vector3 dir, out RaycastHit hit)
+        {
+            hit = default;
+            var c = Target();
+            if (c == null) return false;
+            var p = c.transform.position;
+            hit = new RaycastHit { c = c, point = p, normal = -dir.normalized, distance = Vector3.Distance(origin, p) };
+            return true;
+        }
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = -5) => Hit(ray.origin, ray.direction, out hitInfo);
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = -5) => Hit(origin, direction, out hitInfo);
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) => Hit(ray.origin, ray.direction, out var h) ? new[] { h } : new RaycastHit[0];
+        public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask) => Hit(start, end - start, out hitInfo);
+        public static Collider[] OverlapSphere(Vector3 position, float radius) { var c = Target(); return c != null ? new[] { c } : new Collider[0]; }
+    }
+}

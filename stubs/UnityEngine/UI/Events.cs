@@ -1,0 +1,33 @@
+// Stand-in for Unity's UnityEngine.Events (engine not available here): UnityAction delegates and UnityEvent with
+// runtime listeners; each listener runs in turn, one that throws is reported (Host.ReportException) and the rest still run.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+
+    public abstract class UnityEventBase
+    {
+        readonly List<Delegate> calls = new List<Delegate>();
+        private protected void Add(Delegate d) { if (d != null) calls.Add(d); }
+        private protected void Fire<D>(Action<D> run) where D : Delegate
+        {
+            foreach (var d in calls.ToArray())
+                try { run((D)d); } catch (Exception e) { Host.ReportException(e); }
+        }
+    }
+
+    public class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call) => Add(call);
+        public void Invoke() => Fire<UnityAction>(d => d());
+    }
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0> call) => Add(call);
+        public void Invoke(T0 arg0) => Fire<UnityAction<T0>>(d => d(arg0));
+    }
+}
