@@ -12,6 +12,7 @@ public partial class CeLiangObjCtrl : MonoBehaviour
     private Ray ray;
     private RaycastHit hit;
     public float RecordSliderValue;
+    public Vector3 RecordMoveObjPos, RecordMoveObjRot, RecordObjCanvasPos, DownMousePos;
     private float num;
     private void Awake()
     {

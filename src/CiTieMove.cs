@@ -7,6 +7,7 @@ public partial class CiTieMove : MonoBehaviour
     public int Index;
     public Transform MoveMidTrans;
     bool IsMoveEnd;
+    public Vector3 MoveEndTrans, MoveAwakePos;
 
     TCControler ThisCiTieTC;
 

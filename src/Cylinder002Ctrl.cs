@@ -10,6 +10,7 @@ public partial class Cylinder002Ctrl : MonoBehaviour
 
 	bool IsFirstFrameUp;
     bool IsFirstFrameDown;
+    Vector3 MousePos;
     // Start is called before the first frame update
     void Start()
 	{

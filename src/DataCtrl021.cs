@@ -6,6 +6,7 @@ public class DataCtrl021 : MonoBehaviour
 {
     //输入框的 声明
     public GameObject Content;
+    public string UnTagvPQ8TBlN9nW;
     //1== 距离
     private InputField JuLi_0;
     private InputField JuLi_1;

@@ -80,4 +80,6 @@ public partial class GouMaMoveCtrl021 : MonoBehaviour
 	private bool GouMaMove;
 
 	private bool IsFirstFrameUp;
+
+	private Vector3 MoveAwakePos, MoveStaPos;
 }

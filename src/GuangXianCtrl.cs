@@ -831,4 +831,8 @@ public partial class GuangXianCtrl : MonoBehaviour
 	private Ray Newray;
 
 	public float Angle;
+
+	private Vector3 Hit_Point, inDirection, OldNormal, Ray_star, AngleRay_R, AngleRay_F, indirection, Pos0_R, Pos1_R, Pos2_R, Pos0_F, Pos1_F, Pos2_F;
+
+	private Vector3[] controlPoints_R = new Vector3[3], controlPoints_F = new Vector3[3];
 }

@@ -54,6 +54,8 @@ public partial class GuangXianCtrl088 : MonoBehaviour
     public float rusheangle;
     Ray Newray;
     public float Angle;
+    Vector3 Hit_Point, inDirection, OldNormal, Ray_star, AngleRay_R, AngleRay_F, indirection;
+    Vector3[] controlPoints_R = new Vector3[3], controlPoints_F = new Vector3[3];
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     void Awake()

@@ -18,6 +18,7 @@ public partial class HandCtrl : MonoBehaviour
 
     private Ray ray;
     private RaycastHit hit;
+    private Vector3 HandlocalPosition;
 
     // Start is called before the first frame update
     void Start()
@@ -38,7 +39,6 @@ public partial class HandCtrl : MonoBehaviour
         finger1.localRotation  = finger1ClickRotation;
         finger11.localRotation = finger11ClickRotation;
 
-        // HandlocalPosition is declared in another part of this partial class.
         HandlocalPosition = transform.localPosition;
     }
 

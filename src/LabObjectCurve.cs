@@ -13,6 +13,8 @@ public class LabObjectCurve : LabObject
 			public float fDataX;
 
 			public float fDataY;
+
+			public bool isEliminate;
 		}
 
 		public string strShowName;

@@ -28,6 +28,8 @@ public partial class LineCtrl : MonoBehaviour {
     List<GameObject> SpherePerfabList;//分段球体对象池
 
     int hitcountrecord;//记录当前帧(和上帧相比）碰撞点的个数
+    List<Vector3> hitpointlist = new List<Vector3>();
+    Vector3 vecA, vecB, vecM, vecN, indirection, indirectionNew;
     void Awake()
     {
         Instance = this;

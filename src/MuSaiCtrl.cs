@@ -5,6 +5,7 @@ public partial class MuSaiCtrl : MonoBehaviour
     private bool IsMove;
     public phy_gao_090 phygao090;
     private bool IsFirstFrameUp; // 标记是否是 MouseUp 后的第一帧
+    private Vector3 DownPosition;
 
     // Start is called before the first frame update
     void Start()

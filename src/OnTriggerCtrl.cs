@@ -6,6 +6,7 @@ public partial class OnTriggerCtrl : MonoBehaviour
     public bool CanEnter001;
     public bool CanEnter002;
     private bool IsFirstFrameUp = false;
+    private Vector3 PianZhenPian001StartLocalPos, PianZhenPian002StartLocalPos;
 
     void Start()
     {

@@ -45,6 +45,7 @@ public partial class phy_gao_039 : MonoBehaviour
 	public Transform line2Point1;
 	public Transform line2Point2;
 	public bool doesZheng;
+	public Vector3[] fuPos = new Vector3[4], zhengPos = new Vector3[4];
 	public Transform[] lines;
 	public Transform dianLiuLine;
 	private bool isChanging;
@@ -54,6 +55,7 @@ public partial class phy_gao_039 : MonoBehaviour
 	public Transform shiYiTu;
 	public Transform showName;
 	private bool isMoving_ShiYiTu;
+	private Vector3 startPos_ShiYiTu, startRot_ShiYiTu;
 	public Transform ciZhen;
 	public Transform hand;
 	public Text restart;

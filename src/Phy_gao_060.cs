@@ -89,6 +89,7 @@ public partial class phy_gao_060 : MonoBehaviour
 
     public bool isSelectLookMove;
     public float moveSpeed;
+    public Vector3 targetPos;
     public Quaternion targetRot;
 
     public Text restartText;

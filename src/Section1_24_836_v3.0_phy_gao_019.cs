@@ -39,6 +39,7 @@ public partial class phy_gao_019 : MonoBehaviour
     public TCControler rightTC;
     public Transform lineTra;
     public Transform yanShiQi;
+    public Vector3 targetPos;
     public bool isSelectLookMove = false;          //选中镜头是否移动
     public float moveSpeed;
     public Quaternion targetRot;

@@ -9,6 +9,7 @@ public partial class ShaoBeiCtrl : MonoBehaviour
     private bool ClickMove = default;
 
     private bool IsFirstFrameUp = default;
+    private Vector3 CurrPos;
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	private void Start()

@@ -20,6 +20,8 @@ public partial class ShaoBeiCtrl072 : MonoBehaviour
 
 	private bool IsFirstFrameUp;
 
+	private Vector3 CurrPos;
+
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void Start()
 	{

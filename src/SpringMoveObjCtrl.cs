@@ -15,6 +15,7 @@ public partial class SpringMoveObjCtrl : MonoBehaviour
    bool SpringMove;
    public bool IsSpringInTheCar;
    bool IsFirstFrameDown;
+   Vector3 MoveAwakePos, MoveStaPos, MoveEndPos;
    void Start()
    {
       SpringMoveObj = this.gameObject;

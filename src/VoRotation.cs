@@ -27,7 +27,7 @@ public class VoRotation : MonoBehaviour
     void Update()
     {
         // Both flags clear only here, so each handler applies at most one change per frame.
-        if (Lab3D.mouseState == default(Lab3D.eMouseState))
+        if ((Lab3D.eMouseState)Lab3D.mouseState == default(Lab3D.eMouseState))
         {
             IsSliderValueChange = false;
             IsSliderVRValueChange = false;

@@ -305,5 +305,9 @@ public partial class YLscripts : MonoBehaviour
 
 	private List<GameObject> linelist = new List<GameObject>();
 
+	private List<Vector3> hitpointlist = new List<Vector3>();
+
+	private Vector3 vecA, vecB, vecM, vecN, indirection, indirectionNew;
+
 	private int hitcountrecord;
 }

@@ -22,6 +22,7 @@ public partial class YbkcSelect : MonoBehaviour
     public ReadData readData;
     
     public bool IsVertical = false;
+    public Vector3 Obj002Pos, Obj002partPos;
 
     private GameObject JingDuTip10, JingDuTip20, JingDuTip50;
 

@@ -73,6 +73,10 @@ public partial class _GUangXian_S : MonoBehaviour {
     //用于绘制贝塞尔曲线
     private LineRenderer[] AngleLineRenderer_R;
     private LineRenderer[] AngleLineRenderer_F;
+    private Vector3[] controlPoints_R = new Vector3[3];
+    private Vector3[] controlPoints_F = new Vector3[3];
+    private Vector3 inDirection, Hit_Point, Ray_star, AngleRay_R, AngleRay_F;
+    private Vector3 Pos0_R, Pos1_R, Pos2_R, Pos0_F, Pos1_F, Pos2_F;
 
     private Ray ray;
     private RaycastHit hit;

@@ -445,7 +445,7 @@ public class _PanelCurveObject_S : MonoBehaviour
         }
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
-    void ReFreshCurveList()
+    public void ReFreshCurveList()
     {
         int a;
         int count = 0;

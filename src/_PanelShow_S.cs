@@ -19,6 +19,8 @@ public partial class _PanelShow_S : MonoBehaviour
     public Texture2D cursorTexture3;
     public Texture2D cursorTexture4;
     public bool isDraging = false;
+    Vector3 v3OldPosition;
+    Vector3 v3MouseWhenDown;
 
     /// <summary>
     /// Loads the edge and corner cursor images from a Resources folder. A missing asset, or one

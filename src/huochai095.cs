@@ -30,6 +30,7 @@ public partial class huochai095 : MonoBehaviour
 	private float distance;
 
 	private float OldTime;
+	private Vector3 OldPos;
 
 	private float fCmol;
 

@@ -8,6 +8,7 @@ public partial class huochaihe095 : MonoBehaviour
 	private LabObject labObj;
 
 	private GameObject GmeHuoChai;
+	private Vector3 vecLocalScale, oldPos;
 
 	private GameObject Dot;
 
@@ -40,7 +41,7 @@ public partial class huochaihe095 : MonoBehaviour
 		this.labObj.isSeparateXZ = true;
 		this.labObj.isCastShadows = true;
 		this.labObj.parentName = "";
-		this.GmeHuoChai = base.gameObject.GetChildGameObjectStartsWith("火柴棍");
+		this.GmeHuoChai = Lab3D.GetChildGameObjectStartsWith(base.gameObject, "火柴棍");
 		this.GmeHuoChai.name = "火柴棍";
 		this.HuoChaiObj = base.transform.Find("火柴棍变材料-旧").gameObject;
 		// Original scale and position are captured before anything is moved, so the menu branch in
@@ -68,7 +69,7 @@ public partial class huochaihe095 : MonoBehaviour
 		this.labObj.gmeObj.transform.position = this.labObj.position0;
 		this.labObj.gmeObj.transform.localScale = this.labObj.scale0;
 		this.UpdateLinkToPropertys();
-		this.Dot = base.gameObject.GetChildGameObjectStartsWith("火柴棍尖光");
+		this.Dot = Lab3D.GetChildGameObjectStartsWith(base.gameObject, "火柴棍尖光");
 		// Running Update once here applies the layer-dependent state before the first rendered
 		// frame.
 		this.Update();

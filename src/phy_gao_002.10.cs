@@ -4,7 +4,6 @@ using System;
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
-using LitJson;
 
 public partial class phy_gao_002 :MonoBehaviour
 {

@@ -15,7 +15,8 @@ public partial class phy_gao_002 : MonoBehaviour
         step3,
         step4,
         step5,
-        step6
+        step6,
+        none
     }
     public enum FunBuState
     {
@@ -24,6 +25,7 @@ public partial class phy_gao_002 : MonoBehaviour
         YuanLi = 2,
         YunSu = 3,
         JiaSu = 4,
+        YunSu2, up, down,
     }
 
     public enum HuaKuaiState
@@ -33,6 +35,7 @@ public partial class phy_gao_002 : MonoBehaviour
         Wait,
         Moving,
         Stop,
+        None,
     }
     public enum DataType
     {

@@ -575,4 +575,11 @@ public partial class phy_gao_002 : MonoBehaviour {
                 break;
         }
     }
+
+    // Lost members, declared from their call sites: the timer start of the coarse/uniform runs, the
+    // travel-time annotation, and the sample list of the YunSu2 diagram (no code sets FunBuState.YunSu2).
+    void OpenAndStarCountTime() { }
+    void Record_One_Annotation_Once(string annotation) { }
+    void ShiYiTu_StarRecord() { }
+    List<Vector3> ShiYiTu_List = new List<Vector3>();
 }

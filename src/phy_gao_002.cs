@@ -40,6 +40,7 @@ public partial class phy_gao_002 : MonoBehaviour
     public bool isSelectLookMove;
     public float moveSpeed;
     public Quaternion targetRot;
+    public Vector3 targetPosYSQ, targetPosJSQ, initCameraPosition1, initLookAtPosition1, initPos_HuaKuai, startPos_HuaKuai, waitPos_HuaKuai, posLocal_PushStart, posLocal_PushEnd, startPos_Fama;
 
     #region Lab3D文本
     public Text  restartText, vrrestartText, kaiGuanSliderText, vrkaiGuanSliderText, fenbu1Text,vrfenbu1Text,

@@ -64,6 +64,11 @@ public partial class phy_gao_003 : MonoBehaviour {
     public void OnApplicationQuit()
     {
     }
+    IEnumerator DelateImage()
+    {
+        yield return new WaitForSeconds(0.5f);
+        image.SetActive(false);
+    }
     #endregion
     #region 打点按钮方法
     public void CreatPoints()

@@ -186,7 +186,7 @@ public partial class phy_gao_003 : MonoBehaviour
 
     public int numDistance;
 
-    public celiang celiangNum;
+    public int celiangNum;
 
     public int celiangN;
 
@@ -278,6 +278,7 @@ public partial class phy_gao_003 : MonoBehaviour
     public float moveSpeed = 0.5f; // 移动速度
 
     public Quaternion targetRot; // 目标角度
+    public Vector3 targetPos;
 
     public Text restartText;
     public Text vrrestartText;

@@ -4,6 +4,7 @@ using UnityEngine;
 public partial class phy_gao_003_GouMa2g : MonoBehaviour {
 
 	public Transform gouMaTra;
+	Vector3 resetPos;
 
 	public static int gouMaNum;
 

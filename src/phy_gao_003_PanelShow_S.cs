@@ -18,6 +18,7 @@ public partial class phy_gao_003_PanelShow_S : MonoBehaviour
 
     public Texture2D cursorTexture1, cursorTexture2, cursorTexture3, cursorTexture4;
     public bool isDraging;   //是否精确拖动
+    Vector3 v3OldPosition, v3MouseWhenDown;
 
     private void Awake()
     {

@@ -25,7 +25,7 @@ public class phy_gao_003_curve : MonoBehaviour
     public float oldWidth;
     public float oldHeight;
 
-    public LabCurveTable labCurveTable;
+    public LabObjectCurve labCurveTable;
 
     float fStepTimeForRecord = 0;
     float fOldTime;
@@ -54,7 +54,7 @@ public class phy_gao_003_curve : MonoBehaviour
         if (labCurveTable.iRecordState == 1)
         {
             fRecordTime = (float)Lab3D.fTimeUpdate - fStartRecordTime;
-            CurveData data = new CurveData();
+            LabObjectCurve.Curve.CurveData data = new LabObjectCurve.Curve.CurveData();
             data.fTime = fRecordTime;
             if (fRecordTime - fOldTime > fStepTimeForRecord)
             {

@@ -46,6 +46,7 @@ public partial class phy_gao_006 : MonoBehaviour
 
     //是否正在落下
     public bool isDroping;
+    public Vector3 dropPosition, lastDropPosition, yanShiQiResetPos;
 
     public Text vrHelpLineButtonText;
     public Text vrPictureButtonText;

@@ -30,6 +30,7 @@ public partial class phy_gao_006_BallCtrl : MonoBehaviour {
     public float moveScale;//物块移动时的宽度缩放系数
     private RaycastHit ballHit;
     public float xishu;
+    public Vector3 originalPosition, resetPosition;
 
     private void Start() {
         instance = this;

@@ -58,6 +58,7 @@ public partial class phy_gao_007 : MonoBehaviour
     public bool isSelectLookMove;
     public float moveSpeed;//λƶٶ
     public Quaternion targetRot;//泯Ƕ
+    public Vector3 targetPos;
 
     //UIı
     public Text restartText;

@@ -24,6 +24,7 @@ public partial class phy_gao_007_Board : MonoBehaviour
     public bool isShowCenter;
     public bool canDrag;
     public Quaternion originalRotation;
+    public Vector3 originalPosition, pointerDown, pointerStay, pointerDownLeft, pointerStayLeft, pointerDownRight, pointerStayRight;
     public int kongNum;
     public float posZ, posX, posY;
     Ray ray, rayRight, rayLeft;

@@ -9,6 +9,7 @@ public partial class phy_gao_007_Kong : MonoBehaviour {
     public HingeJoint hingeJoint;
     public Transform boardTra;
     Rigidbody rigid;
+    Vector3 offset;
     public static bool isAlreadyDaKong;
     public static bool isAlreadyGaoliang;
     public bool isSelected;

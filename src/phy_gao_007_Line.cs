@@ -10,6 +10,7 @@ public partial class phy_gao_007_Line : MonoBehaviour
     private int count;
     public float biLi;
     public Transform lineUp;
+    Vector3 centerPos, centerLocalPos, kongLocalPos, kongcenterLocalPos, zhuanHuanPos, finalPos;
     [MethodImpl(MethodImplOptions.NoInlining)]
     void Start()
     {

@@ -21,6 +21,7 @@ public partial class phy_gao_008_Mirror : MonoBehaviour
 
     public float moveSpeed;
     Quaternion resetRotation;
+    Vector3 targetPos;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     void Start()

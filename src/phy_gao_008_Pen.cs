@@ -33,6 +33,7 @@ public partial class phy_gao_008_Pen : MonoBehaviour
     Ray rayFirst;
     Ray raySecond;
     Rigidbody penRigid;
+    Vector3 dirFirst, dirSecond;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     void Start()

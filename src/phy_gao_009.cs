@@ -50,6 +50,7 @@ public partial class phy_gao_009 : MonoBehaviour
     public bool isSelectLookMove;
     public float moveSpeed;
     public Quaternion targetRot;
+    public Vector3 targetPos, startLocalPosition;
 
     public Text restartText;
     public Text vrrestartText;

@@ -8,6 +8,7 @@ public partial class phy_gao_009_GangChi : MonoBehaviour
     public float posX;
     public float posY;
     public Quaternion resetRotation;
+    public Vector3 resetPosition, oldPos, downPos, upPos;
     public Transform gangChiYiDongJingGao;
 
     private Rigidbody rigid;

@@ -4,6 +4,7 @@ using UnityEngine;
 public partial class phy_gao_009_GouMa : MonoBehaviour
 {
     public Quaternion resetRotation;
+    public Vector3 resetPosition, offset, downPos, upPos;
 
     //当前Go是否被挂起
     public bool isHang;

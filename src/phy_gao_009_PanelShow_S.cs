@@ -19,6 +19,7 @@ public partial class phy_gao_009_PanelShow_S : MonoBehaviour
     public Texture2D cursorTexture3;
     public Texture2D cursorTexture4;
     public bool isDraging;
+    Vector3 v3OldPosition, v3MouseWhenDown;
 
     void Awake()
     {

@@ -12,6 +12,7 @@ public partial class phy_gao_009_TanHuang : MonoBehaviour {
     private Animator anim;
     TCControler tc;
     private Quaternion resetRotation;
+    private Vector3 resetPosition, downPos, upPos;
     private Rigidbody rigid;
     private Rigidbody emptyRigid;
     public Transform originalParent;

@@ -84,6 +84,7 @@ public partial class phy_gao_010 : MonoBehaviour
     public float moveSpeed = 2f;
 
     public Quaternion targetRot;
+    public Vector3 targetPos, startLocalPosition;
 
     public RectTransform tuXiang;
 

@@ -55,6 +55,7 @@ public partial class phy_gao_010_Car : MonoBehaviour
 	public Transform jiantouF;
 
 	public Transform dir;
+	public Vector3 carToGouOffset, gouZiStartLocalPosition, oldDirPos, resetCarPos, resetTanHuangPos, oldMousePos, oldTanHuangPos;
 
 	public Transform max;
 

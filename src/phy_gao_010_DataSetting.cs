@@ -8,7 +8,7 @@ using UnityEngine;
 public class phy_gao_010_DataSetting : MonoBehaviour
 {
     public static phy_gao_010_DataSetting instance;
-    public phy_gao_010_PanelCurveObject_S panelSetting;
+    public _PanelCurveObject_S panelSetting;
     public static int curveNum = 0;//当前曲线编号
     public float startTime = 0;
     Color[] color;

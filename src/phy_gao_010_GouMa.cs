@@ -8,6 +8,7 @@ public partial class phy_gao_010_GouMa : MonoBehaviour
     public float offsetXToXiaoChe;
     public float offsetYToXiaoChe;
     Transform car;
+    Vector3 offset, resetPos;
     BoxCollider boxCollider;
     Rigidbody rigid;
     TCControler tcControler;

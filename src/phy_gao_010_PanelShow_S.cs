@@ -17,6 +17,7 @@ public partial class phy_gao_010_PanelShow_S : MonoBehaviour
     public Texture2D cursorTexture3;
     public Texture2D cursorTexture4;
     public bool isDraging = false;
+    Vector3 v3OldPosition, v3MouseWhenDown;
     void Awake()
     {
         cursorTexture1 = Resources.Load("left-top") as Texture2D;
@@ -29,7 +30,7 @@ public partial class phy_gao_010_PanelShow_S : MonoBehaviour
     {
         // Start runs after Awake, so the cursor textures are already loaded before any handle can
         // be entered.
-        gmePanelTitle = this.gameObject.GetChildGameObjectStartsWith("Panel_Title");
+        gmePanelTitle = Lab3D.GetChildGameObjectStartsWith(this.gameObject, "Panel_Title");
         //保存上次的状态
         gmeParent = Lab3D.gmePanelControlDown;
         //进入全局变量

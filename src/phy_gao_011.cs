@@ -63,6 +63,7 @@ public partial class phy_gao_011 : MonoBehaviour {
 
     public Vector2 torus;
     public Vector2 middle;
+    public Vector3 LLTop, LRDown, RLTop, RRDown, totalFV, oldTotalFV, targetPos, oldYanShiQiPos, leftLineOriginalLocalPos, rightLineOriginalLoaclPos, LeftMoveDirOldPos, RightMoveDirOldPos, TopMoveDirOldPos;
     public Text showFrictionText, showAngleText, vrshowFrictionText, vrshowAngleText;
 
 

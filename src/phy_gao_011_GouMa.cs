@@ -10,6 +10,7 @@ public partial class phy_gao_011_GouMa : MonoBehaviour
     public bool isHang;
     public bool isHanged;
     public int curGoumaNum;
+    public Vector3 offset, resetPosition, nowEuler;
 
 	public static int handOldGouMaNum;
 	// Start is called before the first frame update

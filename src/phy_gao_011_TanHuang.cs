@@ -9,6 +9,8 @@ public partial class phy_gao_011_TanHuang : MonoBehaviour
     public Transform F3End, F1Text, F13Text, F2Text, F23Text, TextTra, BlackDot;
     public Transform F0NText, F3NText;
     public Vector2 torus, middle;
+    public Vector3 ResetPos;
+    public Vector3[] controlPoints = new Vector3[3];
     public Quaternion ResetRotaion;
     public float topTorusOffset;
     public float tanHuangDirToTopLineTraOffset;

@@ -269,4 +269,10 @@ public partial class phy_gao_012 : MonoBehaviour
             StartCoroutine(SetStartButtonCanUpTrue());
         }
     }
+
+    System.Collections.IEnumerator SetStartButtonCanUpTrue()
+    {
+        yield return new WaitForSeconds(0.5f);
+        startButtonCanUp = true;
+    }
 }

@@ -23,6 +23,8 @@ public partial class phy_gao_012 : MonoBehaviour
     public Slider startSlider, vrstartSlider;                   //开始滑动条
     public Text changeSceneText, vrchangeSceneText;             //更换实验场景文本
     public Quaternion zhiDaiResetLocalRotation;
+    public Vector3 handResetPostion, handDestPostion, targetPos, carResetLocalPos, zhiDaiResetLocalPos, zhiDaiResetLocalScale, gangchiResetPos, gangchiResetLocalScale, yanShiQiResetPos, offset501, offset502, offset503, offset504, offset505, offset506;
+    public Vector3 gouma20ResetPos, gouma21ResetPos, gouma22ResetPos, gouma23ResetPos, gouma24ResetPos, gouma25ResetPos, gouma501ResetPos, gouma502ResetPos, gouma503ResetPos, gouma504ResetPos, gouma505ResetPos, gouma506ResetPos;
     public Material lightMat;
     public Rigidbody carRigid;
     public bool isAandM;

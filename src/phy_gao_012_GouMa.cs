@@ -10,6 +10,7 @@ public partial class phy_gao_012_GouMa : MonoBehaviour
 {
     // 是否在木车钩钩上
     public bool isOnTheCar;
+    public Vector3 resetPos;
 
     // 是否在刺十钩钩上
     public bool isOnTheCiShi;

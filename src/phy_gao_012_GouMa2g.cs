@@ -6,6 +6,7 @@ public partial class phy_gao_012_GouMa2g : MonoBehaviour
     public Transform gouMaTra;
 
     public static int gouMaNum;
+    public Vector3 resetPos;
 
     public static List<Transform> gouMaInTuoPan;
 

@@ -35,6 +35,7 @@ public partial class phy_gao_013 : MonoBehaviour
     public Transform leftQ, rightQ;
 
     public float leftF, rightF;
+    public Vector3 offsetLRL, leftHandToLTan, rightHandToRTan, tanHuangLLStartLocalPos, tanHuangRLStartLocalPos, offsetTanHuangLToLL, offsetTanHuangRToRL, oldTanHuangLPos, oldTanHuangRPos;
 
     public float startTime;
 

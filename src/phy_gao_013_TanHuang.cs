@@ -4,6 +4,7 @@ using DG.Tweening;
 public partial class phy_gao_013_TanHuang : MonoBehaviour
 {
     public float time;
+    public Vector3 downPos, upPos;
     public static bool canSeparate;
     TCControler tc;//测试用
 

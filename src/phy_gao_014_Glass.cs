@@ -8,6 +8,7 @@ public partial class phy_gao_014_Glass : MonoBehaviour
     public Rigidbody rigid;
     public BoxCollider boxCollider;
     public Transform jiantouF;
+    public Vector3 oldPos;
 
     // Start is called before the first frame update
     void Start()

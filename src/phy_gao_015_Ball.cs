@@ -28,6 +28,7 @@ public partial class phy_gao_015_Ball : MonoBehaviour {
 	public bool isSelectLookMove;
 	
 	public float moveSpeed;
+	public Vector3 targetPos;
 
 
 

@@ -24,6 +24,7 @@ public partial class phy_gao_016 : MonoBehaviour
     public Transform chuiDir;
     public Transform roll;
     public Transform yanShiQi;
+    public Vector3 targetPos;
     public Transform leftBall;
     public Transform rightBall;
     public Transform rotationLeft;

@@ -24,6 +24,7 @@ public partial class phy_gao_017 : MonoBehaviour
     Quaternion dangBanResetQuaternion;
     public float ballXiFuOffset;
     public float dropTime;
+    public Vector3 ballResetPos, offsetBallToCiTie, ciTieDropPos, ciTieFirstPos, LeftBackButtomDirOldPos, RightBackButtomDirOldPos, LeftForwardButtomDirOldPos, RightForwardButtomDirOldPos;
     public int BuZhou;
     public int gaoliangNum;
     public Text restartText, vrrestartText, tiaoPingText, vrtiaoPingText, releaseText, vrreleaseText, guijiText, vrguijiText, infoTextX, infoTextY, infoText,

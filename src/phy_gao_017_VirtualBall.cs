@@ -18,6 +18,7 @@ public class phy_gao_017_VirtualBall : MonoBehaviour
 	/// Shared across all markers: how many are highlighted right now.
 	/// </summary>
 	public static int gaoliangNum;
+	public static string ChuiZhiWuChaZhi = DyyVDbaRvM1YfIq9il.KX0HrYNeb(46544);
 	public bool isgaoliang;
 	public bool canChangeGaoLiang;
 	private void Start()

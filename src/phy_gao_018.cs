@@ -40,6 +40,7 @@ public partial class phy_gao_018 : MonoBehaviour
     Ray ray_0;
     Ray ray_1;
     Ray ray_2;
+    public Vector3 ray1_Direction, Pos0_θ, Pos1_θ, Pos2_θ, SphereStartPos, RecordClickRulePos;
     LineRenderer AngleLineθ;
     public Transform CanvasDrawLineParent;
     public Image ImageRound;

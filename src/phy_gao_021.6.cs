@@ -24,7 +24,7 @@ public partial class phy_gao_021 : MonoBehaviour
         yield return new WaitForSeconds(0.2f);
         ReleaseCarObj.transform.localPosition = new Vector3(-0.0187f, -0.0216f, 1.2137f);
         // The stop handler runs only after the cart is placed, so it acts on the final position.
-        OnButtonStopClick();
+        _PanelCurveObject.OnButtonStopClick();
     }
 
     #endregion 其他方法

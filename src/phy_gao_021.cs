@@ -21,6 +21,8 @@ public partial class phy_gao_021 : MonoBehaviour
 	public GameObject CP003;
 	public GameObject CP0033;
     public GameObject CurvySplineBlackLine;
+    public CurvySpline NewSpline;
+    public Vector3 handResetPostion, handDestPostion, handMoveStartPostion, carResetLocalPos, PaperTapeLocal;
 	public Rigidbody CarRigid;
 
 	private float carSpeed;

@@ -31,7 +31,7 @@ public class phy_gao_021_Data : MonoBehaviour
         panelSetting.labObjCurve.curves[0].strDataSourceType = "Arc";
         panelSetting.labObjCurve.curves[0].strNameX = "";
         panelSetting.labObjCurve.curves[0].strNameY = "";
-        panelSetting.labObjCurve.curves[0].strShowName = TelroDex.languagesDic["幅值"] + "波形";
+        panelSetting.labObjCurve.curves[0].strShowName = Lab3D.languagesDic["幅值"] + "波形";
         panelSetting.labObjCurve.curves[0].colFront = new Color(0, 1, 0);
         // The chart is refreshed with these settings while the panel is still active, then the
         // panel is hidden.

@@ -9,6 +9,7 @@ public partial class phy_gao_021_GouMa2g : MonoBehaviour
     /// </summary>
     public Transform gouMaTra;
     public static int gouMaNum;
+    public Vector3 resetPos;
     public static List<Transform> gouMaInTuoPan;
     /// <summary>
     /// Both statics are reset here, so every instance's Start clears the shared count and list; the

@@ -25,6 +25,8 @@ public partial class phy_gao_022 : MonoBehaviour
 
 	public GameObject HandObj;
 
+	private Vector3 vecHandobj;
+
 	public GameObject RuleObj;
 
 	private GameObject OnOff_Object015InTieJiaTai;

@@ -23,6 +23,8 @@ public partial class phy_gao_025_PanelShow_S : MonoBehaviour // 窗口框对象�
     public Texture2D cursorTexture3; // 鼠标样式
     public Texture2D cursorTexture4; // 鼠标样式
     public bool isDraging; // 是否正在拖动窗口大小
+    Vector3 v3OldPosition;
+    Vector3 v3MouseWhenDown;
 
     void Awake()
     {

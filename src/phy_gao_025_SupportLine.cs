@@ -58,6 +58,12 @@ public partial class phy_gao_025_SupportLine : MonoBehaviour
 
     private float textIndex = 0f;
 
+    private Vector3[] controlPoints = new Vector3[3];
+
+    private List<Vector3> daqiuPositions = new List<Vector3>();
+
+    private List<Vector3> tiejiataiPositions = new List<Vector3>();
+
     public string current_angleBall;
     public string currentangleBall;
 

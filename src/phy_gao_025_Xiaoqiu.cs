@@ -79,6 +79,9 @@ public partial class phy_gao_025_Xiaoqiu : MonoBehaviour
     public bool isFlag;
     public float smallBall_dianhe;
     public float bigBall_dianhe;
+    public Vector3 smallBall;
+    public Vector3 bigBall;
+    private Vector3 qudianqiDis;
 
     /// <summary>
     /// Degrees per physics step applied about the pivot's forward axis. The sign is chosen in

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Language = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
 using UnityEngine.UI;
 using HighlightingSystem;
 

@@ -46,6 +46,7 @@ public partial class phy_gao_026 : MonoBehaviour
     public Transform huanXingDaoTiDianJiHeTra;//环形
     public Transform jueYuanQiuXingDaoTiTra;//绝缘球形
     public Transform yanShiQiTra;
+    public Transform suoFang, suoFang2, suoFang3;
     public Transform moveCube;
     public Transform showObj;
     public Transform oldshowObj;
@@ -105,6 +106,9 @@ public partial class phy_gao_026 : MonoBehaviour
     public Quaternion jiaZiZhengResetRotation;
     public Quaternion jiaZiFuResetRotation;
     public Quaternion jiaZiDiResetRotation;
+    public Vector3 jiaZiZhengResetPos, jiaZiFuResetPos, jiaZiDiResetPos;
+    Vector3 zhengCp003LocalPos, zhengCp004LocalPos, zhengCp005LocalPos, zhengCp006LocalPos, fuCp003LocalPos, fuCp004LocalPos, fuCp005LocalPos, fuCp006LocalPos;
+    Vector3 diCp004LocalPos, diCp005LocalPos, leftLocalPos, rightLocalPos, tongZhongDianHePos, yiZhongDianHePos;
 
     public Material piDaiForward;
     public Material piDaiBack;

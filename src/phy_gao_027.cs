@@ -52,6 +52,7 @@ public partial class phy_gao_027 : MonoBehaviour
     public Transform faLaDi;
 
     public Transform hand;
+    Vector3 handTarget, leftLocalPos, rightLocalPos, yanDianQiBallLocalPos, faLaDiBallLocalPos;
 
     //气动机
     public Transform qiDianJi;

@@ -19,6 +19,7 @@ public partial class phy_gao_028 : MonoBehaviour
     public Transform left, right, rotateCenter, yuanPanForward, yuanPanBack;
 
     public Transform hand;
+    Vector3 leftLocalPos, rightLocalPos, handTarget;
     public Transform zuoChuDian, youChuDian, qiDianJiLeftDianHe, qiDianjiRightDianHe;
     public Transform fangDian, yanDianQi, qiDianJi, jinShuKuang, quDianQi;
 
@@ -59,6 +60,7 @@ public partial class phy_gao_028 : MonoBehaviour
     /// 当前的电荷
     /// </summary>
     public float quDianQiQ, yanDianQiQ, jinShuKuangQ;
+    public float jinShuKuangK;
     public float yanDianQiQMax = 20, quDianQiQMax = 10, jinShuKuangQMax = 20;
 
     public Material piDaiForward, piDaiBack;

@@ -21,6 +21,7 @@ public class phy_gao_029_JingDianQi : MonoBehaviour
 
     private float value = 0f;
     public Transform zhiZhen;
+    public Vector3 posZheng, rotZheng, posFu, rotFu;
 
     private bool isMoving = false;
     private TCControler tc;

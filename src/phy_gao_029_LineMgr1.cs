@@ -21,6 +21,8 @@ public partial class phy_gao_029_LineMgr1 : MonoBehaviour
 
 	public Transform rightMove;
 
+	public Vector3 rightOffset;
+
 	private bool isMovingLeft;
 
 	public State state;

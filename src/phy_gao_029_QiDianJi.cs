@@ -14,6 +14,7 @@ public partial class phy_gao_029_QiDianJi : MonoBehaviour
     public Transform zhengDianHe, fuDianHe;
 
     public Transform left, right;
+    Vector3 leftPos, rightPos;
     public Transform moveLeft, moveRight;
 
     public Transform followPosLeft, followPosRight;

@@ -48,6 +48,8 @@ public partial class phy_gao_030 : MonoBehaviour
     public List<GameObject> ListDianHeDownX;
     public List<GameObject> ListDianHeLeftX;
     public List<GameObject> ListDianHeRightX;
+    List<Vector3> vecDianHeUp = new List<Vector3>(), vecDianHeDown = new List<Vector3>(), vecDianHeLeft = new List<Vector3>(), vecDianHeRight = new List<Vector3>();
+    List<Vector3> vecDianHeUpX = new List<Vector3>(), vecDianHeDownX = new List<Vector3>(), vecDianHeLeftX = new List<Vector3>(), vecDianHeRightX = new List<Vector3>();
 
     float t_X, t_XX, t_Y, t_YY;
 

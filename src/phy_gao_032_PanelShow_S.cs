@@ -28,6 +28,9 @@ public partial class phy_gao_032_PanelShow_S : MonoBehaviour
 
 	public bool isDraging;
 
+	Vector3 v3OldPosition;
+	Vector3 v3MouseWhenDown;
+
 	/// <summary>
 	/// 初始化
 	/// </summary>

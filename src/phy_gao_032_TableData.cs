@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public class phy_gao_032_TableData : MonoBehaviour
 {
-    public phy_gao_032_PanelCurveObject_S panelSetting;
+    public _PanelCurveObject_S panelSetting;
 
     public static phy_gao_032_TableData instance;
 

@@ -21,6 +21,8 @@ public partial class phy_gao_033_PanelShow_S : MonoBehaviour
     public Texture2D cursorTexture3;//右上、左下  
     public Texture2D cursorTexture4;//左右  
     public bool isDraging;//拖动坐标轴时图标恢复初始状态 
+    Vector3 v3OldPosition;
+    Vector3 v3MouseWhenDown;
 
     private void Awake()
     {

@@ -82,6 +82,7 @@ public partial class phy_gao_037 : MonoBehaviour
     float anglePH2 = 0;
     bool booIsFirstFrameDown = false;
     bool booIsFirstFrameUp = false;
+    Vector3 targetAngelLeft, targetAngelMid, targetAngelRight, vecEndPosLeft, vecEndPosMid, vecEndPosRight;
     public GameObject gmeZhiZhenRot;
     public TextMesh text3D_DianLiu;
     public int num = 0;

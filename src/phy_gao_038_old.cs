@@ -47,6 +47,8 @@ public partial class phy_gao_038_old : MonoBehaviour
     public Material touMing;
 
     public List<phy_gao_038_Dot> dotScript;
+    public List<Vector3> ResetList = new List<Vector3>();
+    Vector3 leftCiTieOffset, rightCiTieOffset, handUp, handDown;
     
     void Start()
     {

@@ -55,6 +55,7 @@ public partial class phy_gao_040 : MonoBehaviour
     public bool isSelectLookMove;
     public float moveSpeed;
     public Quaternion targetRot;
+    public Vector3 targetPos;
 
     public Text restartText;
     public Text vrrestartText;

@@ -48,6 +48,7 @@ public partial class phy_gao_041 : MonoBehaviour
     public bool isSelectLookMove;
     public float moveSpeed;
     public Quaternion targetRot;
+    public Vector3 targetPos, resetStartButtonPos, pressStartButtonPos;
 
     public Text restartText;
     public Text vrrestartText;

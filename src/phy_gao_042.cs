@@ -94,6 +94,7 @@ public partial class phy_gao_042 : MonoBehaviour
     public Transform chaiXieDaoXianTra;
     public Transform chaiXieTanHuangTra;
 
+    public Vector3 resetCiTiePos, resetJiXuePos, resetRuanTiePos, resetXianQuanPos, resetZhiZhenPos, resetDaoXianPos, resetTanHuangPos, resetForward, ciTieUpPos, ciTieDownPos;
     public Quaternion resetCiTieLocalRotation;
     public Quaternion resetJiXueLocalRotation;
     public Quaternion resetRuanTieLocalRotation;

@@ -69,6 +69,7 @@ public partial class phy_gao_043 : MonoBehaviour
     public float moveSpeed;
 
     public Quaternion targetRotCiTie;
+    public Vector3 targetPosCiTie, leftCp002ResetPos, leftCp004003Offset;
 
     public Text restartText;
     public Text vrrestartText;

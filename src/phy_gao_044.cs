@@ -89,6 +89,7 @@ public partial class phy_gao_044 : MonoBehaviour
     public bool isSelectLookMove;
     public float moveSpeed;
     public Quaternion targetRot = new Quaternion(0, 0, 0, 1);
+    public Vector3 targetPos, xuanNiuOldPos, ciTieOldPos;
     #endregion
     #region 文本变量
     public Text restartText;

@@ -63,6 +63,7 @@ public partial class phy_gao_045 : MonoBehaviour
     float offset2Deg;
 
     float offsetTotal = 0;
+    Vector3 offsetPos, lastPos, startPos_YiQiXiang, startPos_DianYuan, startPos_JiaSu, startPos_QiangDu, startPos_XuanZhuan, startPos_FangXiang, offset_LineFollowPos12;
 
     public Transform line;
     public Transform[] lights;
@@ -104,6 +105,8 @@ public partial class phy_gao_045 : MonoBehaviour
 
     float ridusLine;
     float ridusLight;
+    Vector3[] points;
+    Vector3 centerLine, centerLight;
     public int pointNum = 100;
     public float k = 5f;
     public float vMin = 40f;

@@ -37,6 +37,7 @@ public partial class phy_gao_046 : MonoBehaviour
     public bool IsChange;
     public bool IsClickText;
     public float DownValue;
+    public Vector3 DownPosition, Obj002_Pos, Cyl002_Pos, Cyl001_Pos;
     public TCControler Object002TC;
     public TCControler Object002ParentTC;
 

@@ -20,6 +20,7 @@ public partial class phy_gao_047 : MonoBehaviour
     public bool IsMoveWTXN;
 
     public float DownValue;
+    public Vector3 DownPosition;
 
     public float MoveMostLeft;
     public float MoveMostRight;

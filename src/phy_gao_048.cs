@@ -41,6 +41,7 @@ public partial class phy_gao_048 : MonoBehaviour
     public bool isSelectLookMove;
     public float moveSpeed;
     public Quaternion targetRot;
+    public Vector3 targetPos;
     public UnityEngine.UI.GraphicRaycaster firstGraphic;
     public List<Image> images;
 

@@ -70,6 +70,7 @@ public partial class phy_gao_049 : MonoBehaviour
     public bool isSelectLookMove;
     public float moveSpeed = 2f;
     public Quaternion targetRot;
+    public Vector3 targetPos;
 
     //UI设置
     //表格

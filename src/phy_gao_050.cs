@@ -47,6 +47,7 @@ public partial class phy_gao_050 : MonoBehaviour
     public bool isSelectLookMove;//视点是否可以移动
 
     public float moveSpeed;
+    public Vector3 targetPos;
     public Quaternion targetRot;
 
     public Text restartText;

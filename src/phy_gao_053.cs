@@ -35,6 +35,7 @@ public partial class phy_gao_053 : MonoBehaviour
     //移动过度时间，即从一个状态到另一个状态花费的时间
     public float moveSpeed;
     //当前视角状态
+    public Vector3 targetPos;
     public Quaternion targetRot;
     public Text restartText,vrrestartText,suDuSdTx,vrsuDuSdTx,niTx,vrniTx,shunTx,vrshunTx;
     [MethodImpl(MethodImplOptions.NoInlining)]

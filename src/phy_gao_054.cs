@@ -24,6 +24,7 @@ public partial class phy_gao_054 : MonoBehaviour
     public Transform yanShiQi;
     public bool isSelectLookMove = false;
     public float moveSpeed;
+    public Vector3 targetPos;
     public Quaternion targetRot;
     public Text restartText, vrrestartText, kaiGuanSliderText, vrkaiGuanSliderText;
     public void ChangeLanguage()

@@ -30,6 +30,7 @@ public partial class phy_gao_055 : MonoBehaviour
     public Transform yanShiQiBi, yanShiQiKai;
     [HideInInspector] public bool isSelectLookMove;
     [HideInInspector] public float moveSpeed;
+    [HideInInspector] public Vector3 targetPosBi, targetPosKai, ciTieLeftResetPos, ciTieRightResetPos;
     [HideInInspector] public Quaternion targetRot;
 
     public Text restartText,vrrestartText;

@@ -36,6 +36,7 @@ public partial class phy_gao_061 : MonoBehaviour {
     public float boLiMoveSpeed;//玻璃瓶移动速度
     public float huiFaSpeed;//挥发速度
     public float traMoveSpeed;//止血带移动速度
+    public Vector3 resetPos;
 
     public Text restart;//变换语言
     public Text vrrestart;//变换语言

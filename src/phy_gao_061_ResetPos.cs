@@ -6,6 +6,7 @@ public partial class phy_gao_061_ResetPos : MonoBehaviour
     private bool isSelectLookMove;
 
     public float traMoveSpeed;
+    public Vector3 resetPos;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void Start()

@@ -66,6 +66,7 @@ public partial class phy_gao_062 : MonoBehaviour
     public Transform yanShiQi;
     public bool isSelectLookMove;
     public float moveSpeed;
+    public Vector3 targetPos;
     public Quaternion targetRot;
 
     public Text restart;

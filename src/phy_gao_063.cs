@@ -74,6 +74,7 @@ public partial class phy_gao_063 : MonoBehaviour
     RaycastHit hit;
     bool isEnterComputer;
     bool isMoving_Computer;
+    Vector3 hitPos_Computer, start_HitPos, start_Camera;
 
     [Header("Movement炭粒运动")]
     public float offsetLength;
@@ -93,6 +94,7 @@ public partial class phy_gao_063 : MonoBehaviour
     public Transform go_LineFollow;
     public Transform go_LinePoint;
     public Transform go_LinePoint2;
+    Vector3 offset_LinePoints;
 
     [Header("UI")]
     //温度

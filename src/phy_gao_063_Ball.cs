@@ -10,6 +10,7 @@ public partial class phy_gao_063_Ball : MonoBehaviour
     public float scale;
     private float scale_k;
     private int targetDeg;
+    private Vector3 targetDir;
 
     private int count;
     private int curCount;

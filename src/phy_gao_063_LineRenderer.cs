@@ -11,6 +11,9 @@ public partial class phy_gao_063_LineRenderer : MonoBehaviour
 
     public bool isRecording;
     public float y;
+    Vector3 pos;
+    System.Collections.Generic.List<Vector3> positions = new System.Collections.Generic.List<Vector3>();
+    public Vector3[] hidePos = new Vector3[2];
 
     Transform circle;
     LineRenderer lr;

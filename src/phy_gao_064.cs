@@ -39,6 +39,7 @@ public partial class phy_gao_064 : MonoBehaviour
 
     //主摄像机控制
     public Transform camera_GuanKou;
+    public Vector3 camera_TargetPos;
     private bool isMoving_Camera;
     private bool isFollowing_Camera;
     public Transform go_AoYeMian;
@@ -57,6 +58,7 @@ public partial class phy_gao_064 : MonoBehaviour
 
     public bool isSelectLookMove;
     public float moveSpeed;
+    public Vector3 targetPos;
     public Quaternion targetRot;
 
     public Text restartText;

@@ -47,6 +47,7 @@ public partial class phy_gao_065 : MonoBehaviour
     public Transform yanShiQi;
     public bool isSelectLookMove;
     public float moveSpeed;
+    public Vector3 targetPos;
     public Quaternion targetRot;
     public TCControler moveTc;
     public RectTransform tuXiang;

@@ -52,6 +52,7 @@ public partial class phy_gao_066 : MonoBehaviour
     /// 训练运动的速度
     public float moveSpeed;
     /// 记录运动的目标旋转
+    public Vector3 targetPos1, targetPos2, targetPos3, targetPos4;
     public Quaternion targetRot1;
     public Quaternion targetRot2;
     public Quaternion targetRot3;

@@ -18,6 +18,7 @@ public partial class phy_gao_067 : MonoBehaviour
     public Transform dropDotTra;
     public Transform dot;
     public Transform yuanTong;
+    public Vector3 yuanTongResetPos, maxSpeed;
     public Transform rotation;
     public Transform shou;
     public TCControler yuanTongTc;
@@ -49,6 +50,7 @@ public partial class phy_gao_067 : MonoBehaviour
     public Transform yanShiQi;
     public bool isSelectLookMove;
     public float moveSpeed;
+    public Vector3 targetPos;
     public Quaternion targetRot;
 
     public Text restartText;

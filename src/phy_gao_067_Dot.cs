@@ -4,6 +4,7 @@ public partial class phy_gao_067_Dot : MonoBehaviour
 {
     public TCControler tc;
     Rigidbody rigid;
+    Vector3 resetPos;
     void Start()
     {
         resetPos = transform.position;

@@ -3,6 +3,7 @@ using UnityEngine;
 public partial class phy_gao_067_DotBox : MonoBehaviour
 {
     Rigidbody rigid;
+    Vector3 resetPos;
     SphereCollider collider;
     bool onTaiCheng;
     void Start()

@@ -47,6 +47,7 @@ public partial class phy_gao_068 : MonoBehaviour
     //看向点与视角
     public bool isSelectLookMove;
     public float moveSpeed = 2.0f; // 视角移动的速度
+    public Vector3 targetPos;
     public Quaternion targetRot;
 
     public Text restartText;

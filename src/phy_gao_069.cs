@@ -11,6 +11,7 @@ using UnityEngine.UI;
 public partial class phy_gao_069 : MonoBehaviour
 {
     public GameObject Shape;
+    Vector3 ShapeCloesPos, ShapeOpenPos;
     public TCControler ShapeTC;
     public GameObject Shape002;
     public ParticleSystem FlarePS;

@@ -38,6 +38,7 @@ public partial class phy_gao_070 : MonoBehaviour
     public bool isSelectLookMove;   // 接收器是否正在归位
     public float moveSpeed;              // 接收器的移动速度
 
+    public Vector3 targetPosLeft, targetPosRight;
     public Quaternion targetRotLeft;
     public Quaternion targetRotRight;
 

@@ -30,6 +30,7 @@ public partial class phy_gao_071 : MonoBehaviour
     //镜头自动移动
     public bool isSelectLookMove;
     public float moveSpeed = 2f;
+    public Vector3 targetPos;
     public Quaternion targetRot;
 
     public Text restartText;

@@ -29,6 +29,7 @@ public partial class phy_gao_073 : MonoBehaviour
     public Transform go_MianHua;
     public Transform go_BoLiTong;
     public Transform go_HuoSai;
+    Vector3 startPos_HuoSai;
 
     public Transform trigger_BoLiTongUp;
     public Transform Trigger_Hand;//触发检测手移动
@@ -43,6 +44,7 @@ public partial class phy_gao_073 : MonoBehaviour
 
     public Light light_Out;//改变光源
     public float ridus_Light;
+    public Vector3 centerPos;
     private Transform camera_PC;
     private Transform camera_VR;
 
@@ -63,6 +65,7 @@ public partial class phy_gao_073 : MonoBehaviour
     public Transform yanShiQi;//演示器
     public bool isSelectLookMove = false;//选择演示器
     public float moveSpeed = 1f;//移动速度
+    public Vector3 targetPos;
     public Quaternion targetRot;//目标角度
 
     /// <summary>

@@ -40,6 +40,7 @@ public partial class phy_gao_077 : MonoBehaviour
     public Transform yanShiQi;
     public bool isSelectLookMove;
     public float moveSpeed;
+    public Vector3 targetPos;
     public Quaternion targetRot;
 
     public Text restartText;

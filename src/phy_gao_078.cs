@@ -70,6 +70,7 @@ public partial class phy_gao_078 : MonoBehaviour
     public Transform yanShiQi2;
     public bool isSelectLookMove;
     public float moveSpeed;
+    public Vector3 targetPos;
     public Quaternion targetRot;
 
     public Text restartText;

@@ -6,6 +6,7 @@ using LitJson;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using StringTable = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
+using TelroDex = Lab3D;
 
 
 public partial class phy_gao_079 : MonoBehaviour
@@ -93,6 +94,7 @@ public partial class phy_gao_079 : MonoBehaviour
     public bool isSelectLookMove;
 
     public float moveSpeed;//移动速度
+    public Vector3 targetPos;
     public Quaternion targetRot;//目标旋转值
 
     public Text restartText;

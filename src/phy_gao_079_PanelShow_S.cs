@@ -16,6 +16,7 @@ public partial class phy_gao_079_PanelShow_S : MonoBehaviour
     /// </summary>
     public float fOldWidth;
     public float fOldHeight;
+    public Vector3 v3MouseWhenDown, v3OldPosition;
     /// <summary>
     /// The limits are in rect units. Each drag clamps only the axis it changes, except the
     /// bottom-edge handler, which also enforces fMinWidth.

@@ -38,6 +38,9 @@ public partial class phy_gao_082 : MonoBehaviour {
     bool isMoving_Hand;
 
     public LineRenderer lr;
+    // x ends of the 501 samples that Get_NearestIndex maps to -0.6..0.6 in 0.0024 steps
+    public Vector3 startPos = new Vector3(-0.6f, 0f, 0f), endPos = new Vector3(0.6f, 0f, 0f), autoHeight;
+    public Vector3[] points = new Vector3[501];
     CurState state;
     [Serializable]
     public class Wave {

@@ -46,6 +46,8 @@ public partial class phy_gao_083 : MonoBehaviour
     int[] triangles;
     float deltaLength;
     float deltaHeight;
+    Vector3[] vertexes;
+    Vector3 offsetPos, lastPos, startPos_XuanNiu;
 
     [Header("Wave")]
     public int2 posCenter;
@@ -190,6 +192,15 @@ public partial class phy_gao_083 : MonoBehaviour
         public int minDeg, maxDeg;
         public int minIndex, maxIndex;
         public float[] dis;
+
+        public Obstruction(float length_Center, int minDeg, int maxDeg)
+        {
+            this.length_Center = length_Center;
+            this.minDeg = minDeg;
+            this.maxDeg = maxDeg;
+            dis = new float[maxDeg - minDeg + 1];
+            RecordDis();
+        }
 
         /// <summary>
         /// The arguments are absolute degrees, and the stored indexes are offsets into dis relative
@@ -923,6 +934,58 @@ public partial class phy_gao_083 : MonoBehaviour
                 }
             }
         }
+    }
+
+    // the same grid mesh as phy_gao_085.CreateMesh/DrawMesh
+    void CreateMesh()
+    {
+        int a = (segment.x + 1) * (segment.y + 1), b = 0, c = segment.x * segment.y * 6, d = 0, f = segment.x + 1, g, h;
+        vertexes = new Vector3[a];
+        triangles = new int[c];
+        deltaLength = (float)size.x / segment.x;
+        deltaHeight = (float)size.y / segment.y;
+        for (int i = 0; i <= segment.y; i++)
+            for (int j = 0; j <= segment.x; j++)
+                vertexes[b++] = new Vector3(j * deltaLength, 0f, i * deltaHeight);
+        for (int k = 0; k < segment.y; k++)
+        {
+            for (int l = 0; l < segment.x; l++)
+            {
+                g = k * f + l;
+                h = (k + 1) * f + l;
+                if ((l < 50) == (k < 20))
+                {
+                    triangles[d] = g; triangles[d + 1] = h; triangles[d + 2] = g + 1;
+                    triangles[d + 3] = h; triangles[d + 4] = h + 1; triangles[d + 5] = g + 1;
+                }
+                else
+                {
+                    triangles[d] = g; triangles[d + 1] = h + 1; triangles[d + 2] = g + 1;
+                    triangles[d + 3] = g; triangles[d + 4] = h; triangles[d + 5] = h + 1;
+                }
+                d += 6;
+            }
+        }
+        DrawMesh();
+    }
+
+    void DrawMesh()
+    {
+        mesh.Clear();
+        mesh.vertices = vertexes;
+        mesh.triangles = triangles;
+        mesh.RecalculateNormals();
+        mesh.RecalculateBounds();
+    }
+
+    // back to the flat surface, as CalculateVertexes starts each pass
+    void ResetMesh()
+    {
+        for (int a = 0; a < vertexes.Length; a++)
+        {
+            vertexes[a].y = 0;
+        }
+        DrawMesh();
     }
 
     void Update_RefreshMesh()

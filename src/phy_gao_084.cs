@@ -37,6 +37,9 @@ public partial class phy_gao_084 : MonoBehaviour
     public LineRenderer lr_Xu_Left;
     public LineRenderer lr_Xu_Right;
     public LineRenderer lr_XuXian;
+    Vector3 startPos, endPos, lastPos;
+    // inspector arrays; sizes from the code: 501 samples 0.0024 apart over 1.2, 101 for 100 steps, 2 ends
+    public Vector3[] points = new Vector3[501], points_LR = new Vector3[101], points_Left = new Vector3[101], points_Right = new Vector3[101], points_Down = new Vector3[2];
 
     public float moveSpeed;
     private Wave wave_Left;

@@ -46,6 +46,8 @@ public partial class phy_gao_085 : MonoBehaviour {
 	};//细分份数
 	int[] triangles;//每个点的顶点索引
 	float deltaLength, deltaHeight;
+	Vector3[] vertexes;
+	Vector3 offsetPos, lastPos, startPos_XuanNiu;
 	//---更新波浪---
 	[Header("Wave")]
 	public int2 posA = new int2(),

@@ -16,6 +16,7 @@ public partial class phy_gao_086 : MonoBehaviour {
     private Transform canvas, vrcanvas,
         cameraMain, canvasTB;
     public float v, v0, vs, f, moveSpeed, rotationSpeed;
+    Vector3 fengMingQiResetPos, oldCameraPos, oldSourcePos, cameraV, sourceV;
     [Space]
     public Slider startSlider, vrstartSlider;
     [Space]

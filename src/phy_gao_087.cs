@@ -329,18 +329,18 @@ public class phy_gao_087 : MonoBehaviour
         {
             N_text1.text = "";
             N_text1VR.text = "";
-            N_text2.text = "极光角度(红):" + GuangXian.transform.GetComponent<GuangXianCtrl087>().Angle_R.ToString("F2") + "°,线偏极化角(蓝):" + GuangXian.transform.GetComponent<GuangXianCtrl087>().Angle_Z.ToString("F2") + "°";
-            N_text2VR.text = "极光角度(红):" + GuangXian.transform.GetComponent<GuangXianCtrl087>().Angle_R.ToString("F2") + "°,线偏极化角(蓝):" + GuangXian.transform.GetComponent<GuangXianCtrl087>().Angle_Z.ToString("F2") + "°";
-            N_text3.text = "波立折射率:" + GuangXian.transform.GetComponent<GuangXianCtrl087>().ReturnZheSheLv().ToString();
-            N_text3VR.text = "波立折射率:" + GuangXian.transform.GetComponent<GuangXianCtrl087>().ReturnZheSheLv().ToString();
+            N_text2.text = "极光角度(红):" + GuangXian.transform.GetComponent<GuangXianCtrl>().Angle_R.ToString("F2") + "°,线偏极化角(蓝):" + GuangXian.transform.GetComponent<GuangXianCtrl>().Angle_Z.ToString("F2") + "°";
+            N_text2VR.text = "极光角度(红):" + GuangXian.transform.GetComponent<GuangXianCtrl>().Angle_R.ToString("F2") + "°,线偏极化角(蓝):" + GuangXian.transform.GetComponent<GuangXianCtrl>().Angle_Z.ToString("F2") + "°";
+            N_text3.text = "波立折射率:" + GuangXian.transform.GetComponent<GuangXianCtrl>().ReturnZheSheLv().ToString();
+            N_text3VR.text = "波立折射率:" + GuangXian.transform.GetComponent<GuangXianCtrl>().ReturnZheSheLv().ToString();
 
             // curves[0] must already exist, and Start does not create it here, so
             // Change_BLZ_ZheSheLV has to run before the first recording. X is the sine of Angle_Z
             // and Y is the sine of Angle_R. For example, 30° and 19.47° give 0.5 and about 0.333,
             // a slope of about 0.667, which is 1/1.5.
             Instance087.instance.panelSetting.labObjCurve.curves[0].curveDatas.Add(new LabObjectCurve.Curve.CurveData());
-            Instance087.instance.panelSetting.labObjCurve.curves[0].curveDatas[DataNum].fDataX = Mathf.Sin(GuangXian.transform.GetComponent<GuangXianCtrl087>().Angle_Z * Mathf.Deg2Rad);
-            Instance087.instance.panelSetting.labObjCurve.curves[0].curveDatas[DataNum].fDataY = Mathf.Sin(GuangXian.transform.GetComponent<GuangXianCtrl087>().Angle_R * Mathf.Deg2Rad);
+            Instance087.instance.panelSetting.labObjCurve.curves[0].curveDatas[DataNum].fDataX = Mathf.Sin(GuangXian.transform.GetComponent<GuangXianCtrl>().Angle_Z * Mathf.Deg2Rad);
+            Instance087.instance.panelSetting.labObjCurve.curves[0].curveDatas[DataNum].fDataY = Mathf.Sin(GuangXian.transform.GetComponent<GuangXianCtrl>().Angle_R * Mathf.Deg2Rad);
             Instance087.instance.panelSetting.OnButtonRefreshClick();
 
             DataNum++;

@@ -8,6 +8,7 @@ public partial class phy_gao_090 : MonoBehaviour
 {
 
     public Transform jgb;  //控制起喷口方向
+    Vector3 indirection;
     public GameObject lineperfab; //射线预设 扩大显示范围
     public GameObject LightSpot;//射线击打到地面的光点
 

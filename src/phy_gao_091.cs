@@ -29,6 +29,7 @@ public partial class phy_gao_091 : MonoBehaviour
 
     bool IsMoveZ;
     bool IsMoveZByZ;
+    Vector3 DownPosZ;
     public GameObject MoveObj;
     float DownSliderValueZ;
     public Slider Slider_Z;
@@ -49,6 +50,8 @@ public partial class phy_gao_091 : MonoBehaviour
     public List<Transform> ListRightLight;
 
     //渐变颜色计算
+    List<Vector3> RecordLeft=new List<Vector3>();
+    List<Vector3> RecordRight=new List<Vector3>();
     List<Material> RecordLeftMats=new List<Material>();
     List<Material> RecordRightMats=new List<Material>();
     List<float> RecordLeftMats_a=new List<float>();

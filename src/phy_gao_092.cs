@@ -99,6 +99,7 @@ public partial class phy_gao_092 : MonoBehaviour
     public Image PanelVR;
 
     float OffestPos = 0;//两个值的偏移量
+    Vector3 DownPosition, LuoSiMoveEndPos, LuoSiMoveLastEndPos, XiaoLuoSiMoveEndPos;
     float OffestValue = 0;
 
     public bool DianYuanOnOffIsOpen;//电源开关是否打开

@@ -9,6 +9,7 @@ using DG.Tweening;
 public partial class phy_gao_095 : MonoBehaviour
 {
     public GameObject Shape;
+    Vector3 ShapeOpenPos, ShapeCloesPos;
     public TCControler ShapeTC;
     public GameObject Shape002;
 

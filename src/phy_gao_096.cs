@@ -29,6 +29,7 @@ public partial class phy_gao_096 : MonoBehaviour
     float a;
 
     float CubePosZ;
+    Vector3 CubeLocalScale;
     float DelePerTime;
     public Text AddText;
     public Text AddTextVR;

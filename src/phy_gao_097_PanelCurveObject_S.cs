@@ -70,6 +70,7 @@ public class phy_gao_097_PanelCurveObject_S : MonoBehaviour
     private const string strTimeName = "time";                      //时间变量名
     private const string strDrawTypeLine = "Line";                  //绘制类型：连线
     private const string strDataSourceTable = "table";              //列表数据源
+    private enum curveDataSourceTypes { timeX }
 
     //曲线列表的显示位置
     private const string strShowLeftTop = "leftTop";

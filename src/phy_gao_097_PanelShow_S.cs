@@ -15,6 +15,8 @@ public partial class phy_gao_097_PanelShow_S : MonoBehaviour
 
     public float fMinWidth;
     public float fMinHeight;
+    Vector3 v3OldPosition;
+    Vector3 v3MouseWhenDown;
     public float fMaxWidth;
     public float fMaxHeight;
 

@@ -22,6 +22,7 @@ public partial class phy_gao_098 : MonoBehaviour
     private Transform canvasTB;  //画布，更改位置大小（界面）
 
     public Transform ballIn, ballOut;
+    Vector3 dropPos;
 
     public Transform ballInDir, ballOutDir;
 

@@ -47,6 +47,7 @@ public partial class phy_gao_099 : MonoBehaviour
     public Transform right;//质量块2
     public Transform tanHuangMove;//弹簧移动部分
     public Transform tanHuang;//弹簧
+    Vector3 tanHuangLocalPos;
     public Transform panelBody;//表格
 
     public Transform leftJiGuang;//激光的相对质量块1

@@ -46,6 +46,7 @@ public partial class phy_gao_101 : MonoBehaviour
 
     public Transform kaiguan;
     public Transform left;
+    Vector3 resetLocalEulerAngel;
     public Transform right;
     public Transform panelBody;
     public Transform leftJiGuang;

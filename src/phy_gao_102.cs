@@ -14,6 +14,7 @@ public partial class phy_gao_102 : MonoBehaviour {
     Transform cameraMain;
     Transform canvasTB;
     public Transform qiQiu;
+    Vector3 resetPos;
     public Transform hand;
     Rigidbody rigid;
     public Animator anim;

@@ -19,6 +19,7 @@ public partial class phy_gao_106 : MonoBehaviour
     public Transform shuiHu;
     public bool isSelectLookMove;
     public float moveSpeed;
+    Vector3 targetPos;
     public Transform arrowLeft;
     public Transform arrowRight;
     public Transform arrowForward;

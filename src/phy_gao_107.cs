@@ -53,6 +53,7 @@ public partial class phy_gao_107 : MonoBehaviour
     public Transform tiShiTraVR;
 
     public float xiFuOffset;
+    Vector3 upCiTieFirstPos, downCiTieFirstPos, RightCiTieToBall, LeftCiTieToBall, oldDropPosition, RightXiFuPos, UpXiFuPos, DownXiFuPos;
     public Slider playVelocity;
     public Slider vrplayVelocity;
 

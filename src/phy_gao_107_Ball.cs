@@ -18,6 +18,8 @@ public partial class phy_gao_107_Ball : MonoBehaviour
 
 	private AudioSource audioSource;
 
+	private Vector3 RightCiTieToBall, LeftCiTieToBall;
+
 	private void Start()
 	{
 		RightCiTieToBall = new Vector3(0f, -0.0261f, 0f);

@@ -1,0 +1,14 @@
+// Missing project types (namespace API, used only by _CanvasBlackboard_S): which outside VR interface the build
+// serves. This build is the simulation software itself.
+namespace API
+{
+	public enum OtherVrInterface
+	{
+		ForSoft
+	}
+
+	public static class OtherVrState
+	{
+		public static OtherVrInterface currentOtherVrInterface = OtherVrInterface.ForSoft;
+	}
+}

@@ -1,0 +1,6 @@
+// Missing project class (used by _JDHighLightObjSingleLabs_S): tag names; the players carry Unity's built-in
+// "Player" tag (Lab3D.UpdatePlayerAndPlayerControl finds them by it).
+public static class _JDTagUtil_S
+{
+	public const string player = "Player";
+}
