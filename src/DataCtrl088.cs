@@ -314,6 +314,18 @@ public partial class DataCtrl088 : MonoBehaviour
 
     }
 
+    // clears the selection highlight of every column but index (-1: of all)
+    void ChangeImageColor(int index)
+    {
+        for (int i = 0; i < ListImage.Count; i++)
+        {
+            if (i != index)
+            {
+                ListImage[i].ImageClose();
+            }
+        }
+    }
+
     public bool IsHaveChangeColor;
     public bool DeletBtnDown;
     /// <summary>

@@ -31,7 +31,7 @@ public class LabObjectCurve : LabObject
 
 		public bool isShow;
 
-		public System.Collections.Generic.List<CurveData> curveDatas;
+		public System.Collections.Generic.List<CurveData> curveDatas = new System.Collections.Generic.List<CurveData>();
 	}
 
 	public bool isAuto;
@@ -72,7 +72,7 @@ public class LabObjectCurve : LabObject
 
 	public UnityEngine.Vector2 anchoredPosition;
 
-	public System.Collections.Generic.List<Curve> curves;
+	public System.Collections.Generic.List<Curve> curves = new System.Collections.Generic.List<Curve>();
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public override void SubCopy(LabObject from)

@@ -32,7 +32,7 @@ public class LabObjectTable : LabObject
             public string strFormat;
             public bool isOn;
         }
-        public List<RecordData> recordDatas;
+        public List<RecordData> recordDatas = new List<RecordData>();
     }
 
     public float fWidth;
@@ -47,13 +47,14 @@ public class LabObjectTable : LabObject
     public bool isDrawLine;
 
     public Vector2 anchoredPosition;
-    public List<Column> columns;
+    public List<Column> columns = new List<Column>();
 
-    public List<int> intDates;
-    public List<float> floatDates;
-    public List<string> strDates;
-    public List<bool> boolDates;
-    public List<Color> colorDates;
+    public List<int> intDates = new List<int>();
+    public List<float> floatDates = new List<float>();
+    public List<string> strDates = new List<string>();
+    public List<bool> boolDates = new List<bool>();
+    public List<Vector3> vector3Dates = new List<Vector3>();
+    public List<Color> colorDates = new List<Color>();
 
     /// <summary>
     /// Makes this table a copy of another table. The columns and the typed lists are cleared first

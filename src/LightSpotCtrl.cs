@@ -34,7 +34,7 @@ public class LightSpotCtrl : MonoBehaviour
         }
         // Releasing clears the flag even if the layer is still 8, but the layer check above runs
         // first and can set it again on the next frame.
-        if (Lab3D.mouseState == false)
+        if (Lab3D.mouseState == 0)
         {
             GuangPingIsMoving = false;
         }

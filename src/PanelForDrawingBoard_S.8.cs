@@ -13,8 +13,8 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour
         public string strLineType;  //线的类型Solid或虚线Dotted
         public int iNumber;   //序号
         public string strText;     //文本
-        public List<Vector2> penDots;     //点数据
-        public List<float> penLengths;    //间距列表数据
+        public List<Vector2> penDots = new List<Vector2>();     //点数据
+        public List<float> penLengths = new List<float>();    //间距列表数据
         public float fLengthAll;         //线的所有距离 
         public Vector2 vct2Start;       //如果是直线表示起始点的Vector2
         public Vector2 vct2End;          //如果是直线表示终点的Vector2
@@ -51,7 +51,7 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour
     {
         public string strType;       //操作类型  
         public bool isClear;     //判定点是否被橡皮擦等工具清除
-        public DrawObject drawObj; //操作时DrawObject的副本
+        public DrawObject drawObj = new DrawObject(); //操作时DrawObject的副本
     }
 
     //弹出弹入的UI界面

@@ -30,7 +30,7 @@ public class _PanelCurveObjectSetting_S : MonoBehaviour
     public LabObjectCurve labObjCurve;
     public GameObject gmePanelCurveObject;
 
-    public List<LabObjectCurve.Curve> curves;    //临时性的曲线列表
+    public List<LabObjectCurve.Curve> curves = new List<LabObjectCurve.Curve>();    //临时性的曲线列表
 
     int index;                                  // 索引.
 

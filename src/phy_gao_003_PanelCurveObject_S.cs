@@ -61,7 +61,7 @@ public class phy_gao_003_PanelCurveObject_S : MonoBehaviour {
 
     bool isToggleChanged;
 
-    public List<bool> isNihes = new List<bool>();//是拟合的
+    public List<bool> isNihes = new List<bool>(new bool[10]);//是拟合的
     public int numNihe;//第几次拟合图像
 
     public bool isActive;

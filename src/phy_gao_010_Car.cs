@@ -187,7 +187,7 @@ public partial class phy_gao_010_Car : MonoBehaviour
 		}
 		// Friction is mass times g times the coefficient, e.g. 0.4 kg at 0.5 gives about 1.96 N.
 		friction = m * g * phy_gao_010.instance.frictionNum;
-		fritiontext.text = string.Format("质量:{0:f2}kg \r\n摩擦力:{1:f2}N", force);
+		fritiontext.text = string.Format("质量:{0:f2}kg \r\n摩擦力:{1:f2}N", m, friction);
 		if (force > 0f)
 		{
 			jiantouf.gameObject.SetActive(true);

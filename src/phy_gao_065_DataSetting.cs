@@ -14,7 +14,7 @@ public class phy_gao_065_DataSetting : MonoBehaviour
     /// <summary>
     /// 面板设置脚本
     /// </summary>
-    public phy_gao_065_PanelCurveObject_S panelSetting;
+    public _PanelCurveObject_S panelSetting;
 
     // Use this for initialization
     void Start()

@@ -109,7 +109,7 @@ public partial class phy_gao_085 : MonoBehaviour {
 	public int segment_Circle;
 	public int radius_Circle;
 	public LineRenderer lr_CircleL, lr_CircleR;
-	public int[] state_CircleA; public int[] state_CircleB;
+	public int[] state_CircleA = new int[2]; public int[] state_CircleB = new int[2];
 	public Color color_High, color_Low;//改变颜色
 	public float deltaRadius/*改变半径*/;
 	public int count_ShiYiTu;

@@ -10,6 +10,7 @@ public class SplinePathMeshBuilder : MonoBehaviour
 public class CurvySpline : MonoBehaviour
 {
     public void Refresh() { }
+    public void RefreshPoints() { }
 }
 
 public class CurvySplineSegment : MonoBehaviour { }

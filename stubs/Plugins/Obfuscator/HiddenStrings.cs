@@ -12,6 +12,7 @@ namespace vJiGl01UUJfXfNWas3
         public static string GetString(int id) => KX0HrYNeb(id);
         public static string Old_OToCXc8I0Ax1KBwaEsS(int id) => KX0HrYNeb(id);
         public static string LI(string id) => "#" + id;
+        public static string Get(string id) => "#" + id;
         public static readonly Ids Language = new Ids();
 
         public sealed class Ids

@@ -95,28 +95,110 @@ namespace UnityEngine
             var outer = deferAwake; deferAwake = new List<MonoBehaviour>();
             var placed = new List<MonoBehaviour>();
             var all = new List<Item>(); Expand(items, all, new HashSet<string>());
+            var later = new List<(GameObject g, string tok)>();
             foreach (var it in all)
             {
                 var g = PathAt(sd, prefabRoot, it.path);
-                foreach (var tn in it.types)
+                foreach (var tok in it.types)
                 {
+                    if (tok.StartsWith("on:") || tok.Contains('(')) later.Add((g, tok));
+                    var tn = tok.StartsWith("on:") ? null : tok.Split('(')[0];
+                    if (tn == null) continue;
                     var t = FindType(tn);
                     if (t == null) { Warn("scenes.txt: no component type " + tn); continue; }
                     if (g.comps.Any(c => c.GetType() == t)) continue;
                     if (AddInternal(g, t, false) is MonoBehaviour mb) placed.Add(mb);
                 }
             }
+            foreach (var (g, tok) in later)
+                try { if (tok.StartsWith("on:")) Wire(sd, prefabRoot, g, tok.Substring(3)); else Settings(g, tok); }
+                catch (Exception e) { Warn("scenes.txt: " + tok + ": " + e.Message); }
             foreach (var mb in placed) Fill(mb);
             var list = deferAwake; deferAwake = outer;
             if (outer != null) outer.AddRange(list); else foreach (var mb in list) Activate(mb);
         }
+        // `Type(member=value;member=a,b)`: inspector values a scene file holds (objects by name, lists, numbers, enums)
+        static void Settings(GameObject g, string tok)
+        {
+            var c = g.comps.First(x => x.GetType().Name == tok.Split('(')[0]);
+            foreach (var kv in tok.Substring(tok.IndexOf('(') + 1).TrimEnd(')').Split(';'))
+            {
+                var k = kv.Split('=')[0]; var vals = kv.Substring(k.Length + 1).Split(',');
+                var (mt, set) = Member(c.GetType(), k);
+                set(c, Value(g, mt, vals));
+            }
+        }
+        static (Type, Action<object, object>) Member(Type t, string k)
+        {
+            for (var b = t; b != null; b = b.BaseType)
+            {
+                if (b.GetField(k, DI) is FieldInfo f) return (f.FieldType, f.SetValue);
+                if (b.GetProperty(k, DI) is PropertyInfo p && p.CanWrite) return (p.PropertyType, p.SetValue);
+            }
+            throw new MissingMemberException(t.Name, k);
+        }
+        static object Value(GameObject g, Type t, string[] vals)
+        {
+            bool many = t.IsArray || IsList(t);
+            var et = t.IsArray ? t.GetElementType() : IsList(t) ? t.GetGenericArguments()[0] : t;
+            var items = vals.Select(v => One(g, et, v.Trim())).ToList();
+            if (!many) return items[0];
+            var arr = Array.CreateInstance(et, items.Count);
+            for (int i = 0; i < items.Count; i++) arr.SetValue(items[i], i);
+            if (t.IsArray) return arr;
+            var l = (IList)Create(t); foreach (var x in arr) l.Add(x); return l;
+        }
+        static object One(GameObject g, Type et, string v)
+        {
+            if (typeof(Object).IsAssignableFrom(et)) return Pick(Named(g, v) ?? throw new ArgumentException("no object " + v), et);
+            if (et.IsEnum) return Enum.Parse(et, v);
+            if (et.IsPrimitive || et == typeof(string)) return Convert.ChangeType(v, et, System.Globalization.CultureInfo.InvariantCulture);
+            var e = Create(et);   // a [Serializable] element: its first object field is the named object
+            var f = Fields(et, false).First(x => typeof(Object).IsAssignableFrom(x.FieldType));
+            f.SetValue(e, One(g, f.FieldType, v));
+            return e;
+        }
+        static GameObject Named(GameObject owner, string name)
+        {
+            var scope = owner.sd == null ? Sub(owner.tr.root.go) : All();
+            return Sub(owner).Skip(1).FirstOrDefault(x => x.name == name) ?? scope.FirstOrDefault(x => x.name == name);
+        }
+        // `on:EVENT=SCRIPT.METHOD[(ARG)][@PATH]`: a listener set in the inspector (Button, Toggle, Slider, InputField, EventTrigger)
+        static void Wire(SceneData sd, GameObject root, GameObject g, string spec)
+        {
+            var ev = spec.Split('=')[0]; var rest = spec.Substring(ev.Length + 1);
+            int at = rest.IndexOf('@');
+            var tg = at < 0 ? null : PathAt(sd, root, rest.Substring(at + 1)); if (at >= 0) rest = rest.Substring(0, at);
+            string arg = null; int pa = rest.IndexOf('(');
+            if (pa >= 0) { arg = rest.Substring(pa + 1).TrimEnd(')'); rest = rest.Substring(0, pa); }
+            var sn = rest.Substring(0, rest.LastIndexOf('.')); var mn = rest.Substring(sn.Length + 1);
+            Component script = null;
+            for (var x = tg ?? g; x != null && script == null; x = x.tr.par?.go) script = x.comps.FirstOrDefault(c => c.GetType().Name == sn);
+            if (script == null) throw new ArgumentException("no script " + sn);
+            var m = script.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(x => x.Name == mn)
+                .OrderBy(x => x.GetParameters().Length == (arg == null ? 0 : 1) ? 0 : 1).First();
+            var ps = m.GetParameters();
+            object a = arg == null || ps.Length == 0 ? null : One(g, ps[0].ParameterType, arg);
+            UnityEngine.Events.UnityEventBase e;
+            if (ev == "click") e = g.GetComponent<UnityEngine.UI.Button>().onClick;
+            else if (ev == "endEdit") e = g.GetComponent<UnityEngine.UI.InputField>().onEndEdit;
+            else if (ev == "valueChanged") e = (UnityEngine.Events.UnityEventBase)g.comps.Select(c => c.GetType().GetProperty("onValueChanged")?.GetValue(c)).First(x => x != null);
+            else
+            {
+                var et = g.GetComponent<UnityEngine.EventSystems.EventTrigger>() ?? g.AddComponent<UnityEngine.EventSystems.EventTrigger>();
+                var en = new UnityEngine.EventSystems.EventTrigger.Entry { eventID = (UnityEngine.EventSystems.EventTriggerType)Enum.Parse(typeof(UnityEngine.EventSystems.EventTriggerType), ev, true) };
+                et.triggers.Add(en); e = en.callback;
+            }
+            e.persistent.Add((script, m, a));
+        }
+
         static GameObject PathAt(SceneData sd, GameObject root, string path)
         {
             Transform cur = root?.tr;
             foreach (var seg in path.Split('/'))
             {
                 if (seg.Trim().Length == 0) continue;
-                int h = seg.IndexOf('#');
+                int h = seg.IndexOf('#', 1);
                 var n = (h < 0 ? seg : seg.Substring(0, h)).Trim();
                 var g = cur != null ? cur.Child(n)?.go : sd.roots.FirstOrDefault(x => x.name == n);
                 g = g ?? NewObject(n, cur, sd, true);
@@ -141,6 +223,7 @@ namespace UnityEngine
             if (typeof(Transform).IsAssignableFrom(t)) return g.tr;
             if (!(Create(t) is Component c)) return null;
             c.go = g; g.comps.Add(c);
+            if (g.placeholder && c is UnityEngine.UI.Image im && im.sprite == null) im.sprite = (Sprite)Create(typeof(Sprite)); // a scene image carries its art
             if (t.Name == "Canvas" && t.Namespace == "UnityEngine" && g.tr.par == null)
             {
                 g.tr.sizeDelta = new Vector2(Screen.width, Screen.height);
@@ -209,6 +292,14 @@ namespace UnityEngine
                 {
                     if (f.DeclaringType.Assembly == EngineAsm || f.IsDefined(typeof(HideInInspector), false) || f.GetValue(mb) != null) continue;
                     var ft = f.FieldType;
+                    var et = ft.IsArray ? ft.GetElementType() : IsList(ft) ? ft.GetGenericArguments()[0] : null;
+                    if (et != null && typeof(Object).IsAssignableFrom(et) && Named(mb.go, f.Name) is GameObject ng && ng.tr.kids.Count > 0)
+                    {   // a list the scene gives as the children of an object named like the field
+                        var arr = Array.CreateInstance(et, ng.tr.kids.Count);
+                        for (int i = 0; i < arr.Length; i++) arr.SetValue(Pick(ng.tr.kids[i].go, et), i);
+                        if (ft.IsArray) f.SetValue(mb, arr); else { var l = (IList)Create(ft); foreach (var x in arr) l.Add(x); f.SetValue(mb, l); }
+                        continue;
+                    }
                     object v = typeof(Object).IsAssignableFrom(ft) ? Supply(mb, f.Name, ft)
                         : ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : ft == typeof(string) ? "" : Create(ft);
                     if (v != null) f.SetValue(mb, v);
@@ -277,7 +368,12 @@ namespace UnityEngine
             if (v is Object) return v;
             var t = v.GetType();
             if (t.IsValueType || v is string || v is Delegate || v is Type) return v;
-            if (v is UnityEngine.Events.UnityEventBase) return Create(t);
+            if (v is UnityEngine.Events.UnityEventBase ev)
+            {
+                var ne = (UnityEngine.Events.UnityEventBase)Create(t);
+                foreach (var (pt, pm, pa) in ev.persistent) ne.persistent.Add((map.TryGetValue(pt, out var mt) ? (Object)mt : pt, pm, pa));
+                return ne;
+            }
             if (v is Array a)
             {
                 var n = Array.CreateInstance(t.GetElementType(), a.Length); map[v] = n;

@@ -138,8 +138,9 @@ namespace UnityEngine
                 GameObject a = Resolve("meet", pathA), b = Resolve("meet", pathB);
                 if (a == null || b == null) return;
                 if (!a.activeInHierarchy || !b.activeInHierarchy) { Console.WriteLine("[Input] meet " + pathA + " " + pathB + ": an object is inactive, nothing happens"); return; }
-                if (collision) { Send(a, "OnCollisionEnter", Contact(b), true); Send(b, "OnCollisionEnter", Contact(a), true); }
-                else { Send(a, "OnTriggerEnter", ColliderOf(b), true); Send(b, "OnTriggerEnter", ColliderOf(a), true); }
+                foreach (var m in new[] { "Enter", "Stay" })   // they touch from this frame on
+                    if (collision) { Send(a, "OnCollision" + m, Contact(b), true); Send(b, "OnCollision" + m, Contact(a), true); }
+                    else { Send(a, "OnTrigger" + m, ColliderOf(b), true); Send(b, "OnTrigger" + m, ColliderOf(a), true); }
             });
             Step();
         }
