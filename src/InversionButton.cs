@@ -161,8 +161,8 @@ public class InversionButton : MonoBehaviour {
         // Collisions are ignored until the coroutines re-enable them, feathers for longer.
         canCollision = false;
         canFeatherCollision = false;
-        StartCoroutine("UNREADABLE_COROUTINE_1");
-        StartCoroutine("UNREADABLE_COROUTINE_2");
+        StartCoroutine("WaitCollisionTime");
+        StartCoroutine("WaitFeatherCollisionTime");
     }
 
 	IEnumerator WaitCollisionTime()

@@ -56,12 +56,13 @@ public static partial class Lab3D
         return ((MemberExpression)expression.Body).Member.Name;
     }
 
-    // string literals of phy_gao_034.cs held in fields (used as object names, language keys, a number format)
+    // string literals of phy_gao_034.cs held in fields: object names and language keys hold their own names;
+    // TempString268 is the number format of the meter readings (ToString), so a plain two-decimal format
     public static readonly TempStrings instance = new TempStrings();
     public class TempStrings
     {
         public string TempString1 = "TempString1", TempString2 = "TempString2", TempString3 = "TempString3", TempString4 = "TempString4",
-            TempString5 = "TempString5", TempString6 = "TempString6", TempString7 = "TempString7", TempString268 = "TempString268",
+            TempString5 = "TempString5", TempString6 = "TempString6", TempString7 = "TempString7", TempString268 = "0.00",
             TempString269 = "TempString269", TempString270 = "TempString270", TempString271 = "TempString271", TempString272 = "TempString272",
             TempString360 = "TempString360", TempString1290 = "TempString1290", TempString1294 = "TempString1294", TempString1298 = "TempString1298",
             TempString1300 = "TempString1300", TempString1302 = "TempString1302", TempString1304 = "TempString1304",

@@ -18,7 +18,7 @@ public class ZhenTriggerCtrl : MonoBehaviour
         Zhen = GameObject.Find("Y0dONlTmtW7BwH4m6y");
         ThisName = name;
         _phy_gao_069 =
-            GameObject.Find("PhysicalExperiment_069").GetComponent<phy_gao_069>();
+            GameObject.Find("phy_gao_069").GetComponent<phy_gao_069>();
     }
 
     // Update is called once per frame

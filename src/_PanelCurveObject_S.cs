@@ -275,7 +275,7 @@ public class _PanelCurveObject_S : MonoBehaviour
         }
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
-    void ReFreshCurveTable()
+    public void ReFreshCurveTable()
     {
         int a, b, c;
         GameObject gmeImgPoint;

@@ -220,12 +220,12 @@ public partial class phy_gao_002 : MonoBehaviour
 
     IEnumerator FenBu_MoveDown()
     {
-        yield return new WaitForSeconds(0.1f);
+        yield return IE_XiaLa_FenBu();
     }
 
     IEnumerator FenBu_MoveUp()
     {
-        yield return new WaitForSeconds(0.1f);
+        yield return IE_ShouQi_FenBu();
     }
     #endregion
 

@@ -112,11 +112,11 @@ public partial class phy_gao_003 : MonoBehaviour {
                 {
                     // The two picked dots are found by their label text; if a label is absent its
                     // index stays 0.
-                    if (points[g].transform.GetChild(0).GetComponent<TextMesh>().text == "FIRST_POINT_TEXT")
+                    if (points[g].transform.GetChild(0).GetComponent<TextMesh>().text == "0")
                     {
                         firstIndex = g;
                     }
-                    if (points[g].transform.GetChild(0).GetComponent<TextMesh>().text == "SECOND_POINT_TEXT")
+                    if (points[g].transform.GetChild(0).GetComponent<TextMesh>().text == "1")
                     {
                         lastIndex = g;
                     }

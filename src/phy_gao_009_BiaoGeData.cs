@@ -82,7 +82,7 @@ public class phy_gao_009_BiaoGeData : MonoBehaviour {
             phy_gao_009.instance.noFanWeiText.gameObject.SetActive(true);
             // The coroutine is started by its string name on phy_gao_009.instance, so renaming
             // that method breaks this call without any compile error.
-            phy_gao_009.instance.StartCoroutine("_ErrorPrince");
+            phy_gao_009.instance.StartCoroutine("NoFanWeiSetFalse");
             GetComponent<InputField>().text = "";
             return;
         } else {

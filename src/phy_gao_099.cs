@@ -289,9 +289,9 @@ public partial class phy_gao_099 : MonoBehaviour
         }
         else if (value > 99.99f)
         {
-            // For 99.99 to 999.9 the string is formatted with two decimals and the point at index
-            // 3 is skipped, so 123.45 becomes "123.45" and shows 123.4 with point3 lit.
-            sArray = value.ToString("#.##").ToCharArray();
+            // For 99.99 to 999.9 the string is formatted with one decimal and the point at index
+            // 3 is skipped, so 123.4 becomes "123.4" and shows 1234 with point3 lit.
+            sArray = value.ToString("f1").ToCharArray();
             ShowNumber(0, int.Parse(sArray[0].ToString()));
             ShowNumber(1, int.Parse(sArray[1].ToString()));
             ShowNumber(2, int.Parse(sArray[2].ToString()));
@@ -302,9 +302,9 @@ public partial class phy_gao_099 : MonoBehaviour
         }
         else if (value > 9.999f)
         {
-            // For 9.999 to 99.99 one decimal is kept and point2 is lit between the second and
+            // For 9.999 to 99.99 two decimals are kept and point2 is lit between the second and
             // third digits.
-            sArray = value.ToString("#.#").ToCharArray();
+            sArray = value.ToString("f2").ToCharArray();
             ShowNumber(0, int.Parse(sArray[0].ToString()));
             ShowNumber(1, int.Parse(sArray[1].ToString()));
             ShowNumber(2, int.Parse(sArray[3].ToString()));
@@ -316,7 +316,7 @@ public partial class phy_gao_099 : MonoBehaviour
         else
         {
             // For values up to 9.999, point1 is lit after the first digit.
-            sArray = value.ToString("#.##").ToCharArray();
+            sArray = value.ToString("f3").ToCharArray();
             ShowNumber(0, int.Parse(sArray[0].ToString()));
             ShowNumber(1, int.Parse(sArray[2].ToString()));
             ShowNumber(2, int.Parse(sArray[3].ToString()));

@@ -153,9 +153,6 @@ public partial class phy_gao_100 : MonoBehaviour
         // A lowered sleep threshold keeps a slow glider from being put to sleep while it is still
         // moving on the track.
         Physics.sleepThreshold = 0.005f;
-        // The digit table is only filled in further down this method. This call therefore runs
-        // while record_Numbers is still null, so SetNumber must not index it at this point.
-        SetNumber(0);
 
 
         t21 = 0;
@@ -203,6 +200,7 @@ public partial class phy_gao_100 : MonoBehaviour
             { true,true,true,true,true,true,true},    //8
             { true,true,true,true,false,true,true}    //9
             };
+        SetNumber(0);
 
         Lab3D.currentSceneName = "phy_gao_100";
         Lab3D.currentSceneNotesName = "phy_gao_100notes";

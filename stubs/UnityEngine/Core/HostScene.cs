@@ -53,6 +53,7 @@ namespace UnityEngine
                 }
                 if (name.StartsWith("@")) macros[name.Substring(1).Trim()] = items;
                 else if (name.StartsWith("prefab:")) prefabDefs[name.Substring(7).Trim()] = items;
+                else if (sceneDefs.FindIndex(x => x.name == name) is int si && si >= 0) sceneDefs[si].items.AddRange(items);
                 else sceneDefs.Add((name, items));
             }
         }
@@ -120,28 +121,43 @@ namespace UnityEngine
         // `Type(member=value;member=a,b)`: inspector values a scene file holds (objects by name, lists, numbers, enums)
         static void Settings(GameObject g, string tok)
         {
-            var c = g.comps.First(x => x.GetType().Name == tok.Split('(')[0]);
+            var ct = FindType(tok.Split('(')[0]);
+            object c = ct == typeof(Transform) || ct == typeof(RectTransform) ? g.tr : g.comps.First(x => ct.IsInstanceOfType(x));
             foreach (var kv in tok.Substring(tok.IndexOf('(') + 1).TrimEnd(')').Split(';'))
             {
                 var k = kv.Split('=')[0]; var vals = kv.Substring(k.Length + 1).Split(',');
-                var (mt, set) = Member(c.GetType(), k);
-                set(c, Value(g, mt, vals));
+                SetPath(g, c, k.Split('.'), 0, vals);
             }
         }
-        static (Type, Action<object, object>) Member(Type t, string k)
+        static void SetPath(GameObject g, object o, string[] keys, int i, string[] vals)
+        {
+            var (mt, get, set) = Member(o.GetType(), keys[i]);
+            if (i == keys.Length - 1) { set(o, Value(g, mt, vals, keys[i])); return; }
+            var v = get(o);   // `list.member=...`: into each element
+            if (v is IList l) foreach (var e in l) SetPath(g, e, keys, i + 1, vals); else SetPath(g, v, keys, i + 1, vals);
+        }
+        static (Type, Func<object, object>, Action<object, object>) Member(Type t, string k)
         {
             for (var b = t; b != null; b = b.BaseType)
             {
-                if (b.GetField(k, DI) is FieldInfo f) return (f.FieldType, f.SetValue);
-                if (b.GetProperty(k, DI) is PropertyInfo p && p.CanWrite) return (p.PropertyType, p.SetValue);
+                if (b.GetField(k, DI) is FieldInfo f) return (f.FieldType, f.GetValue, f.SetValue);
+                if (b.GetProperty(k, DI) is PropertyInfo p && p.CanWrite) return (p.PropertyType, p.GetValue, p.SetValue);
             }
             throw new MissingMemberException(t.Name, k);
         }
-        static object Value(GameObject g, Type t, string[] vals)
+        static object Value(GameObject g, Type t, string[] vals, string field = null)
         {
             bool many = t.IsArray || IsList(t);
             var et = t.IsArray ? t.GetElementType() : IsList(t) ? t.GetGenericArguments()[0] : t;
-            var items = vals.Select(v => One(g, et, v.Trim())).ToList();
+            if (t == typeof(Vector3) || t == typeof(Vector2))
+            {
+                var n = vals.Select(v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                return t == typeof(Vector3) ? new Vector3(n[0], n[1], n[2]) : (object)new Vector2(n[0], n[1]);
+            }
+            List<object> items;
+            if (many && vals.Length == 1 && !et.IsPrimitive && et != typeof(string) && int.TryParse(vals[0], out int count))
+                items = Enumerable.Range(0, count).Select(i => New(g, et, field + i)).ToList();   // `field=N`: N elements
+            else items = vals.Select(v => One(g, et, v.Trim())).ToList();
             if (!many) return items[0];
             var arr = Array.CreateInstance(et, items.Count);
             for (int i = 0; i < items.Count; i++) arr.SetValue(items[i], i);
@@ -153,14 +169,26 @@ namespace UnityEngine
             if (typeof(Object).IsAssignableFrom(et)) return Pick(Named(g, v) ?? throw new ArgumentException("no object " + v), et);
             if (et.IsEnum) return Enum.Parse(et, v);
             if (et.IsPrimitive || et == typeof(string)) return Convert.ChangeType(v, et, System.Globalization.CultureInfo.InvariantCulture);
-            var e = Create(et);   // a [Serializable] element: its first object field is the named object
+            if (!Fields(et, false).Any(x => typeof(Object).IsAssignableFrom(x.FieldType))) return Activator.CreateInstance(et, v);  // e.g. OptionData(text)
+            var e = New(g, et, v);   // a [Serializable] element: its first object field is the named object
             var f = Fields(et, false).First(x => typeof(Object).IsAssignableFrom(x.FieldType));
             f.SetValue(e, One(g, f.FieldType, v));
+            return e;
+        }
+        // a new element: an object (placeholder child NAME) or a [Serializable] value with its object fields filled as placeholders
+        static object New(GameObject g, Type et, string name)
+        {
+            if (typeof(Object).IsAssignableFrom(et)) return Pick(NewObject(name, g.tr, null, true), et);
+            var e = Create(et);
+            foreach (var f in Fields(et, false))
+                if (typeof(Object).IsAssignableFrom(f.FieldType)) f.SetValue(e, Pick(NewObject(name + "." + f.Name, g.tr, null, true), f.FieldType));
+                else if (f.FieldType.IsArray && f.GetValue(e) == null) f.SetValue(e, Array.CreateInstance(f.FieldType.GetElementType(), 0));
             return e;
         }
         static GameObject Named(GameObject owner, string name)
         {
             var scope = owner.sd == null ? Sub(owner.tr.root.go) : All();
+            if (name.Contains('/')) return scope.FirstOrDefault(x => ("/" + PathOf(x)).EndsWith("/" + name));
             return Sub(owner).Skip(1).FirstOrDefault(x => x.name == name) ?? scope.FirstOrDefault(x => x.name == name);
         }
         // `on:EVENT=SCRIPT.METHOD[(ARG)][@PATH]`: a listener set in the inspector (Button, Toggle, Slider, InputField, EventTrigger)
@@ -200,9 +228,11 @@ namespace UnityEngine
                 if (seg.Trim().Length == 0) continue;
                 int h = seg.IndexOf('#', 1);
                 var n = (h < 0 ? seg : seg.Substring(0, h)).Trim();
+                bool off = n.EndsWith("!"); if (off) n = n.TrimEnd('!');
                 var g = cur != null ? cur.Child(n)?.go : sd.roots.FirstOrDefault(x => x.name == n);
                 g = g ?? NewObject(n, cur, sd, true);
-                if (h >= 0) g.tag = seg.Substring(h + 1).Trim();
+                if (h >= 0) g.tag = seg.Substring(h + 1).Trim().TrimEnd('!');
+                if (off || seg.EndsWith("!")) g.active = false;   // an unticked object of the scene file
                 cur = g.tr;
             }
             return cur.go;
