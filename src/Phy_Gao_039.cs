@@ -316,13 +316,13 @@ public partial class phy_gao_039 : MonoBehaviour
 		if (state)
 		{
 			// Switching the supply on while the circuit is closed first opens the knife switch,
-			// then schedules ChangeDianYuan 0.5 s later.
+			// then closes it again 0.5 s later.
 			if (doesTongDian)
 			{
 				isChanging = true;
 				SetKaiGuanDeg(60f);
 				SetTriggerPos(60);
-				base.Invoke("ChangeDianYuan", 0.5f);
+				base.Invoke("BiHeKaiGuan", 0.5f);
 			}
 			doesDianYuan = true;
 			isChangingUI = true;
@@ -533,7 +533,7 @@ public partial class phy_gao_039 : MonoBehaviour
 		{
 			isChanging = true;
 			SetKaiGuanDeg(60f);
-			base.Invoke("ChangeDianYuan", 0.5f);
+			base.Invoke("BiHeKaiGuan", 0.5f);
 		}
 		// Each call flips the current direction and moves both wires' endpoints to the matching
 		// stored set. The position arrays must hold at least four entries.

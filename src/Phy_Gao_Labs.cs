@@ -449,6 +449,8 @@ public static class Phy_Gao_Labs
 
     public static string currentNode = "";
     public static string currentScene = "";
+    // Resources folder of this catalogue ("Titles/" + eName + "/Lab_Titile", "PreFabs/" + eName + "/Items/..."): its own name
+    public static string eName = "eName";
     /// <summary>
     /// Starts at 1.0, which for a Unity vertical scrollbar value corresponds to the top position.
     /// </summary>

@@ -1433,7 +1433,7 @@ public partial class ReadData : MonoBehaviour
         Instance046.instance.Data_Table_ShenDu.gameObject.SetActive(false);
         Instance046.instance.YBKC_canshu.gameObject.SetActive(false);
         // Sets the warning's Pertime to 0.
-        TiShiCtrl.instance.ImageJiGao.transform.parent.parent.GetComponent<WarnMessage>().Pertime = 0;
+        TiShiCtrl.instance.ImageJiGao.transform.parent.GetComponent<WarnMessage>().Pertime = 0;
 
         ToggleOne.isOn = true;
         ToggleTwo.isOn = true;

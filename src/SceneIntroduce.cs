@@ -14,6 +14,8 @@ public partial class SceneIntroduce : MonoBehaviour
 
     float width0;
     float height0;
+    Vector3 scale0;
+    Vector3 initPosition0;
 
     GameObject gmeTextSYMD;
     RectTransform rectTransformTextSYMD;

@@ -142,7 +142,7 @@ public class TcpClient_S : MonoBehaviour
         if (connectThread != null)
         {
             connectThread.Interrupt();
-            connectThread.Abort();
+            // (no Thread.Abort on .NET: closing the socket below ends the thread's Receive)
         }
         if (clientSocket != null)
         {

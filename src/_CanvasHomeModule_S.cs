@@ -49,7 +49,7 @@ public class _CanvasHomeModule_S : MonoBehaviour {
     public void OnPanelTongBuDown() {
         // The scene name is kept in a static field because the next scene can only read state that
         // survives the load.
-        Phy_Zenvano_Labs.currentScene = "_TongBu_T02";
+        Phy_Gao_Labs.currentScene = "_TongBu_T02";
         Lab3D.Init();
         // The flag is set after Init, so whatever Init resets, the loaded scene still sees that it
         // was opened from this home tile.
@@ -57,7 +57,7 @@ public class _CanvasHomeModule_S : MonoBehaviour {
 
         // Single mode unloads the home scene and destroys this component, so nothing after this
         // call can rely on its fields.
-        UnityEngine.SceneManagement.SceneManager.LoadScene(Phy_Zenvano_Labs.currentScene, UnityEngine.SceneManagement.LoadSceneMode.Single);
+        UnityEngine.SceneManagement.SceneManager.LoadScene(Phy_Gao_Labs.currentScene, UnityEngine.SceneManagement.LoadSceneMode.Single);
     }    // End of OnPanelTongBuDown
 
     public void OnPanelTongBuEnter() {

@@ -24,8 +24,6 @@ public partial class _CanvasHomeTongBu_S : MonoBehaviour
 
     public void OnBuZhouDown()
     {
-        // The steps and conclusion buttons both set hasNotes, so their exit handlers each treat
-        // the shared value as their own selection.
         strCurrentNoteType = Phy_Large_Labs.hasNotes;
 
         RefreshNotes();
@@ -59,7 +57,7 @@ public partial class _CanvasHomeTongBu_S : MonoBehaviour
 
     public void OnJieLunDown()
     {
-        strCurrentNoteType = Phy_Large_Labs.hasNotes;
+        strCurrentNoteType = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(6898);
 
         RefreshNotes();
 
@@ -80,7 +78,7 @@ public partial class _CanvasHomeTongBu_S : MonoBehaviour
 
     public void OnJieLunExit()
     {
-        if (strCurrentNoteType != Phy_Large_Labs.hasNotes)
+        if (strCurrentNoteType != vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(6898))
             Lab3D.GetChildGameObjectStartsWith(gmeButtonJieLun, Phy_Large_Labs.strLabNumber).GetComponent<Text>().color = new Color(0.6039216f, 0.6039216f, 0.6039216f);
     }
 

@@ -107,7 +107,7 @@ public class _SN_TCPClient_S : MonoBehaviour
         if (connectThread != null)
         {
             connectThread.Interrupt();
-            connectThread.Abort();
+            // (no Thread.Abort on .NET: closing the socket below ends the thread's Receive)
         }
         if (clientSocket != null)
         { 
@@ -120,8 +120,9 @@ public class _SN_TCPClient_S : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     void Awake()
     {
-        strIP = "192.168.10.127";
-        strPort = "5390";
+        // the activation server's address, unless the Inspector's strIP/strPort name another one
+        if (string.IsNullOrEmpty(strIP)) strIP = "192.168.10.127";
+        if (string.IsNullOrEmpty(strPort)) strPort = "5390";
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -166,7 +166,7 @@ public class _SN_User_Setting_S : MonoBehaviour
             GameObject _CanvasMain_S = GameObject.Find("_SecondSceneFirstPerson_Head_CanvasMain");
             if (_CanvasMain_S != null)
             {
-                _CanvasMain_S.GetComponent<_CanvasMain_S>().isModuleOpened = true;
+                _CanvasMain_S.GetComponent<global::_CanvasMain_S>().isModuleOpened = true;
             }
             Destroy(this.gameObject);
         }

@@ -658,7 +658,7 @@ public partial class phy_gao_045 : MonoBehaviour
             if (curSpeed > 0 && curQiangDu == 0)
             {
                 step = Step.step3;
-                Invoke("ChangingUIFalse", 2);
+                Invoke("StartStep3", 2);
             }
         }
         else if (step == Step.step4)
@@ -666,7 +666,7 @@ public partial class phy_gao_045 : MonoBehaviour
             if (curSpeed > 0 && curFangXiang == 1 && curQiangDu > 0)
             {
                 step = Step.step5;
-                Invoke("ChangingUIFalse", 2);
+                Invoke("StartStep5", 2);
             }
         }
 
@@ -814,7 +814,7 @@ public partial class phy_gao_045 : MonoBehaviour
             if (value > 0 && curFangXiang == 1)
             {
                 step = Step.step4;
-                Invoke("ChangingUIFalse", 2);
+                Invoke("StartStep4", 2);
             }
         }
         else if (step == Step.step5)
@@ -822,7 +822,7 @@ public partial class phy_gao_045 : MonoBehaviour
             if (value > 0 && curFangXiang == -1)
             {
                 step = Step.step6;
-                Invoke("ChangingUIFalse", 2);
+                Invoke("StartStep6", 2);
             }
         }
 

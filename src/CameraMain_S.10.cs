@@ -1,0 +1,63 @@
+using UnityEngine;
+using System.Runtime.CompilerServices;
+
+public partial class CameraMain_S : MonoBehaviour
+{
+    #region 鼠标操作
+    // The desktop mouse loop (its VR twin is JD_VR_Ctr): a left press sets Lab3D.mouseState to
+    // MouseState.Left and, when the ray hits a scene object, holds that object in ShowLine.UseObj on the
+    // "PlayerControl" layer the labs test; moving the mouse drags it through MoveGameObjectByMouse;
+    // the release sets MouseState.Up and gives the object its layer back. A lab may end a drag itself
+    // by clearing mouseState, the layer and ShowLine.UseObj.
+    int iUseObjOldLayer;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    void Update()
+    {
+        tmpOldMouseX = tmpMouseX;
+        tmpOldMouseY = tmpMouseY;
+        tmpMouseX = Input.mousePosition.x;
+        tmpMouseY = Input.mousePosition.y;
+        if (Input.GetMouseButtonDown(0))
+        {
+            Lab3D.mouseState = MouseState.Left;
+            RaycastHit hit;
+            // A press that a UI control took (NoMove, TiShiCtrl) picks nothing.
+            if (!Lab3D.isMouseCtrlButton && Physics.Raycast(cameraMain.ScreenPointToRay(Input.mousePosition), out hit, 100f))
+            {
+                ShowLine.UseObj = hit.transform.gameObject;
+                iUseObjOldLayer = ShowLine.UseObj.layer;
+                ShowLine.UseObj.layer = LayerMask.NameToLayer("PlayerControl");
+                Lab3D.isMouseSelected = true;
+                Lab3D.lastSelectedGmeObjName = ShowLine.UseObj.transform.root.name;
+                // The grab point and its offset from the object, so the drag keeps the object under it.
+                RayCastPoint = hit.point;
+                RayCastPointToPosition = hit.point - ShowLine.UseObj.transform.position;
+                isFirstMove = true;
+            }
+        }
+        else if (Input.GetMouseButtonUp(0))
+        {
+            Lab3D.mouseState = MouseState.Up;
+            Lab3D.isMouseCtrlButton = false;
+            Lab3D.isMouseSelected = false;
+            if (ShowLine.UseObj != null)
+            {
+                ShowLine.UseObj.layer = iUseObjOldLayer;
+            }
+            ShowLine.UseObj = null;
+        }
+        else if (ShowLine.UseObj != null && Lab3D.mouseState == MouseState.Left && (tmpMouseX != tmpOldMouseX || tmpMouseY != tmpOldMouseY))
+        {
+            // The plane that constrained drags move along (the "TCControlPlane" prefab, CameraMain_S.4.cs:194).
+            if (TCControlPlane == null)
+            {
+                TCControlPlane = GameObject.Find("TCControlPlane");
+            }
+            MoveGameObjectByMouse(ShowLine.UseObj, tmpOldMouseX, tmpOldMouseY, tmpMouseX, tmpMouseY);
+        }
+        Lab3D.mouseX = tmpMouseX;
+        Lab3D.mouseY = tmpMouseY;
+    }
+    #endregion
+}

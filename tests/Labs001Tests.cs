@@ -1,0 +1,166 @@
+// Labs 001-010: one test a lab's job, driven through its UI; a few more for refusals the jobs rest on.
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class Labs001Tests
+{
+	[Fact]
+	public void Lab001_TimerSwitchWithNoTape_IsTurnedBackOffWithHint()
+	{
+		Lab.Boot("phy_gao_001");
+		Host.RunFrames(30);
+		Lab.Run("slider Canvas/startSlider 1");
+		Assert.Contains("Canvas/Message/TipMess [Text]: #111", Host.Dump());
+		Assert.Equal(0f, Host.Find("Canvas/startSlider").GetComponent<Slider>().value);
+		Assert.False(phy_gao_001.instance.isStart);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab001_DistanceTypedBeforeChoosingPoints_IsCleared()
+	{
+		Lab.Boot("phy_gao_001");
+		Host.RunFrames(30);
+		Lab.Run("input DistanceInput 0.050");
+		Assert.Equal("", Host.Find("DistanceInput").GetComponent<InputField>().text);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab002_AirSwitchOffWhileGliderMoves_IsRefusedAndSnapsBack()
+	{
+		Lab.Boot("phy_gao_002");
+		Host.RunFrames(30);
+		Lab.Run("click Canvas/FenBu3", "wait 5", "slider Canvas/slider_KaiGuan 0");
+		string dump = Host.Dump();
+		Assert.Contains("MessageBuZhou/err1 [Text]: #97", dump);
+		Assert.Contains("Canvas/button_HuaKuai/Text [Text]: 推动", dump);
+		Assert.Contains("Canvas/Message/TipMess [Text]: #125", dump);
+		Assert.Equal(1f, phy_gao_002.instance.slider_KaiGuan.value);
+		Assert.Equal(1f, phy_gao_002.instance.slider_KaiGuanVR.value);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab003_FitBeforeTableIsDone_IsRefusedWithHint()
+	{
+		Lab.Boot("phy_gao_003");
+		Host.RunFrames(30);
+		Lab.Run("click Canvas/NiheButton");
+		Assert.Contains("Canvas/Message/TipMess [Text]: #39518", Host.Dump());
+		Assert.False(phy_gao_003.instance.isNihe);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab004_FullAir_IronLosesSpeedAt95PercentOfG()
+	{
+		Lab.Boot("phy_gao_004");
+		Host.RunFrames(10);
+		Lab.Run("slider canvas/AirCoe 1", "slider canvas/Speed 1", "click canvas/StartStop", "wait 5");
+		float v0 = IronCtrl.instance.ironSpeed;
+		Host.RunFrames(60);
+		Assert.Equal(-9.8f * 0.95f, IronCtrl.instance.ironSpeed - v0, 2);
+		Assert.Contains("phy_gao_004/airCoeText1 [Text]: 101.325Pa", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab005_RulerNotCaughtAfterCountdown_FailsWithScore()
+	{
+		Lab.Boot("phy_gao_005");
+		Host.RunFrames(10);
+		Lab.Run("click Canvas/StartButton", "wait 150");
+		Assert.Contains("Canvas/StartButton/countDown [Text]: 79", Host.Dump());
+		Assert.DoesNotContain("chengji/Child0", Host.Dump());
+		Host.RunFrames(250);
+		Assert.Contains("Canvas/Message/TipMess [Text]: 8\n", Host.Dump());
+		Assert.Contains("gangchi/chengji/Child0 [Text]: 81", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab005_CatchDuringCountdown_IsRefusedWithHint()
+	{
+		Lab.Boot("phy_gao_005");
+		Host.RunFrames(10);
+		Lab.Run("click Canvas/StartButton", "wait 30", "click Canvas/StartButton");
+		Assert.Contains("Canvas/Message/TipMess [Text]: 34\n", Host.Dump());
+		Assert.False(StartButton.instance.isStart);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab006_DropBall_LocksFrictionAndTakesStrobePictures()
+	{
+		Lab.Boot("phy_gao_006");
+		Host.RunFrames(10);
+		Lab.Run("slider Canvas/frictionSlider 0.6", "click Canvas/dropBallButton", "wait 59");
+		Assert.Equal(0.03f, phy_gao_006.instance.frictionPhysicMaterial.dynamicFriction, 5);
+		Assert.True(phy_gao_006.instance.isDroping);
+		Assert.False(Host.Find("Canvas/frictionSlider").GetComponent<Slider>().interactable);
+		Assert.Equal(10, phy_gao_006.instance.pictureTra.childCount);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab007_LeavePunchModeWithFewerThanTwoHoles_IsRefused()
+	{
+		Lab.Boot("phy_gao_007");
+		Host.RunFrames(10);
+		Lab.Run("click Canvas/ֹ", "click Canvas/ֹ");
+		Assert.Contains("Canvas/Message/TipMess [Text]: 42\n", Host.Dump());
+		Assert.Contains("Canvas/ֹ/Text [Text]: 41", Host.Dump());
+		Assert.True(phy_gao_007.instance.isDaKong);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab008_PressLightSwitch_TurnsLightOff()
+	{
+		Lab.Boot("phy_gao_008");
+		Host.RunFrames(10);
+		Lab.Run("mouse grayNu", "wait 2");
+		Assert.False(phy_gao_008.instance.islightOn);
+		Assert.False(phy_gao_008.instance.lightFather.gameObject.activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab009_ThreeReadings_BecomeCurvePointsAndOfferFinish()
+	{
+		Lab.Boot("phy_gao_009");
+		Host.RunFrames(10);
+		Lab.Run("input FInput0 0.5", "input xInput0 1", "input FInput1 1", "input xInput1 2", "input FInput2 1.5", "input xInput2 3", "wait 3");
+		var p = phy_gao_009_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[2];
+		Assert.Equal(3f, p.fDataX);
+		Assert.Equal(1.5f, p.fDataY);
+		Assert.Equal(4, phy_gao_009_BiaoGeData.goodData[0]);
+		Assert.True(Host.Find("CanvasPanels/finishButton").activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab009_NegativeReading_IsClearedWithWarning()
+	{
+		Lab.Boot("phy_gao_009");
+		Host.RunFrames(10);
+		Lab.Run("input xInput0 -1");
+		Assert.Equal("", Host.Find("xInput0").GetComponent<InputField>().text);
+		Assert.Equal(-100000f, phy_gao_009_BiaoGeData.mydata[0][0].x);
+		Assert.True(phy_gao_009.instance.noFanWeiText.gameObject.activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab010_FrictionSlider_GivesMuAndFrictionOnCart()
+	{
+		Lab.Boot("phy_gao_010");
+		Host.RunFrames(10);
+		Lab.Run("slider Canvas/frictionSlider 0.5", "wait 2");
+		Assert.Contains("phy_gao_010/FrictionSliderText [Text]: #429020.48", Host.Dump());
+		Assert.Equal("质量:0.50kg \r\n摩擦力:2.35N", phy_gao_010_Car.instance.fritiontext.text);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+}

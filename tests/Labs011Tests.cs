@@ -1,0 +1,162 @@
+// Labs 011-021: one test a lab's job, driven through its UI; a few more for refusals the jobs rest on.
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class Labs011Tests
+{
+	[Fact]
+	public void Lab011_OneWeightEachHook_GivesHalfNewtonEachSide()
+	{
+		Lab.Boot("phy_gao_011");
+		Host.RunFrames(30);
+		Lab.Run("meet GouMa1/gouma1 phy_gou_003", "meet GouMa2/gouma2 phy_gou_004", "meet GouMa3/gouma3 phy_gou_003", "wait 5");
+		Assert.Equal(1, phy_gao_011.instance.leftGouMaNum);
+		Assert.Equal(1, phy_gao_011.instance.rightGouMaNum);
+		Assert.Equal(0.5f, phy_gao_011.instance.leftF);
+		Assert.Equal(0.5f, phy_gao_011.instance.rightF);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab012_HangingMassInTable_GivesForceAndCurvePoint()
+	{
+		Lab.Boot("phy_gao_012");
+		Host.RunFrames(30);
+		Lab.Run("input View1-Panel-Table1-Line3/Body/Masses/0/Mass 50");
+		Assert.Contains("[Text]: 0.49000001\n", Host.Dump());
+		Assert.Equal(0.49f, phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[0].fDataX, 6);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab013_Record_RunsClockAndShowsEqualForces()
+	{
+		Lab.Boot("phy_gao_013");
+		Host.RunFrames(30);
+		Lab.Run("click CanvasPlaceholder/Record", "wait 59");
+		Assert.Contains("phy_gao_013/tuRecordText [Text]: #45442", Host.Dump());
+		Assert.Equal(1f, phy_gao_013.instance.startTime, 2);
+		Assert.Equal("3.0043857", phy_gao_013.instance.left3DText.GetChild(0).GetComponent<TextMesh>().text);
+		Assert.Equal("3.0043857", phy_gao_013.instance.right3DText.GetChild(0).GetComponent<TextMesh>().text);
+		Lab.Run("click CanvasPlaceholder/Record", "wait 30");
+		Assert.Equal(1f, phy_gao_013.instance.startTime, 1);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab014_UniformGlass_MovesAtConstantSpeedWhileBlockRises()
+	{
+		Lab.Boot("phy_gao_014");
+		Host.RunFrames(30);
+		Lab.Run("dropdown phy_gao_014/glassDropDown 1", "click SingleCanvas/Start", "wait 30");
+		Assert.Equal(1, phy_gao_014.instance.glassState);
+		Assert.Equal(1, Host.Find("phy_gao_014/vrglassDropDown").GetComponent<Dropdown>().value);
+		Assert.Equal(0.1253f, phy_gao_014_Glass.instance.rigid.velocity.x, 5);
+		Assert.True(phy_gao_014_Block.instance.rigid.velocity.y > 0);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab015_Release_PlacesBallAndTableDampsIt()
+	{
+		Lab.Boot("phy_gao_015");
+		Host.RunFrames(30);
+		Lab.Run("click NewCanvas_1(Clone)/UI_Panel/Release");
+		var ball = phy_gao_015_Ball.instance;
+		Assert.Equal(new Vector3(-0.48f, 0.06f, 0f), ball.transform.position);
+		Assert.Equal(0.2f, ball.ballRigid.drag);
+		Lab.Run("meet ball Table collision");
+		Assert.Equal(2f, ball.ballRigid.drag);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab016_Restart_ReloadsTheLab()
+	{
+		Lab.Boot("phy_gao_016");
+		Host.RunFrames(30);
+		var before = phy_gao_016.instance;
+		Lab.Run("click PageGanrao_Canvas/#35754", "wait 5");
+		Assert.NotNull(phy_gao_016.instance);
+		Assert.NotSame(before, phy_gao_016.instance);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab017_ReleaseAfterLevelling_LaunchesBallFromZeroPoint()
+	{
+		Lab.Boot("phy_gao_017");
+		Host.RunFrames(30);
+		Lab.Run("click MyCanvas/TiaoZhengPannel/Balance", "wait 200", "click MyCanvas/TiaoZhengPannel/Release", "wait 5");
+		var lab = phy_gao_017.instance;
+		Assert.True(lab.startDrop);
+		Assert.True(lab.isFixBallPos);
+		Assert.Equal(lab.zeroZero.position, lab.ball.position);
+		Assert.Equal(0.3f + 10 * (lab.ciTieTra.position.y - 0.4117775f), lab.ballRigid.velocity.x, 4);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab017_ReleaseBeforeLevelling_IsRefusedWithHint()
+	{
+		Lab.Boot("phy_gao_017");
+		Host.RunFrames(30);
+		Lab.Run("click MyCanvas/TiaoZhengPannel/Release");
+		Assert.Contains("Canvas/Message/TipMess [Text]: tishiXianTiaoPing", Host.Dump());
+		Assert.False(phy_gao_017.instance.startDrop);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab018_StopwatchWhileStandInPlace_IsRefusedWithHint()
+	{
+		Lab.Boot("phy_gao_018");
+		Host.RunFrames(30);
+		Lab.Run("click Canvas/EndRotataBtn");
+		Assert.Contains("Canvas/Message/TipMess [Text]: phy_gao_018_tishi16", Host.Dump());
+		Assert.False(Instance018.instances._phy_gao_018.JinShuSphereRotate);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab019_Draw_TracesEllipseOfStringLength()
+	{
+		Lab.Boot("phy_gao_019");
+		Host.RunFrames(30);
+		Lab.Run("click Canvas/Draw", "wait 60");
+		var lab = phy_gao_019.instance;
+		Assert.True(lab.isDraw);
+		Assert.Equal(0.425f, new Vector2(lab.pencil.position.x, lab.pencil.position.z).magnitude, 3);
+		Host.RunFrames(240);
+		Assert.False(lab.isDraw);
+		Assert.True(lab.abcTra.gameObject.activeSelf);
+		Assert.Contains("phy_gao_019/infoText [Text]: 2004AC=0.425m, BC=0.425m, OC=0m", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab020_ClearButton_EmptiesTheCurve()
+	{
+		Lab.Boot("phy_gao_020");
+		Host.RunFrames(30);
+		var curve = phy_gao_020_DataSetting.instance.panelSetting.labObjCurve.curves[0];
+		Assert.Equal(2, curve.curveDatas.Count);
+		Lab.Run("click DataSetting//ButtonClear");
+		Assert.Empty(curve.curveDatas);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab021_ReleaseAndTimerBeforeBalancing_AreRefused()
+	{
+		Lab.Boot("phy_gao_021");
+		Host.RunFrames(30);
+		Lab.Run("slider Canvas1/Panel/Slider/Fill Area/Fill/Handle1 1", "click Canvas/PanelControl/Release");
+		var lab = Host.Find("phy_gao_021").GetComponent<phy_gao_021>();
+		Assert.Equal(0f, lab.OpenSlider.value);
+		Assert.Contains("Canvas/Message/TipMess [Text]: 53348", Host.Dump());
+		Assert.False(lab.TheCarMove);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+}
