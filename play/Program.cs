@@ -23,6 +23,7 @@ static class Program
 		Console.WriteLine(Host.Dump());
 		Console.WriteLine(Host.QuitRequested ? "Application.Quit" : "frames done: " + Host.Frame);
 		Console.WriteLine("exceptions: " + Host.ExceptionCount);
+		Environment.Exit(0);   // the player ends the scripts' threads too
 		return 0;
 	}
 }

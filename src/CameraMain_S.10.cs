@@ -14,6 +14,9 @@ public partial class CameraMain_S : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     void Update()
     {
+        // Only the scene's first CameraMain_S runs the loop (a lookup on a placeholder may add another).
+        if (instance != this)
+            return;
         tmpOldMouseX = tmpMouseX;
         tmpOldMouseY = tmpMouseY;
         tmpMouseX = Input.mousePosition.x;

@@ -168,7 +168,8 @@ public partial class CameraMain_S : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     void Awake()
     {
-        instance = this;
+        if (instance == null)
+            instance = this;
         UnityEngine.SceneManagement.Scene vCurScene = SceneManager.GetActiveScene();
         // Languages are keyed by the active scene's name, so they load before any UI component
         // added below can read text.

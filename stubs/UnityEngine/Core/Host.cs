@@ -42,7 +42,8 @@ namespace UnityEngine
             Time.timeScale = 1; Time.fixedDeltaTime = 0.02f; Time.dt = Time.udt = 1 / 60f; Application.targetFrameRate = -1;
             SceneManager.Reset();
             PlayerPrefs.Load(Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS") is string pp && pp.Length > 0 ? pp : Path.Combine(DataDir, "PlayerPrefs.txt"));
-            Input.Reset(); Screen.Reset(); Random.Reset(); ResetPlain();
+            if (!handlerSet) { handlerSet = true; System.Runtime.ExceptionServices.ExceptionHandling.SetUnhandledExceptionHandler(e => { ReportException(e); return true; }); }  // a script thread's exception is logged, as the player does
+            LayerMask.Reset(); Input.Reset(); Screen.Reset(); Random.Reset(); ResetPlain();
             ReadScenes(Path.Combine(DataDir, "scenes.txt"));
         }
 
@@ -95,7 +96,12 @@ namespace UnityEngine
             return active;
         }
 
+        static bool handlerSet;
         internal static void ReportException(Exception e)
+        {
+            lock (warned) ReportLocked(e);
+        }
+        static void ReportLocked(Exception e)
         {
             while (e is TargetInvocationException t && t.InnerException != null) e = t.InnerException;
             ExceptionCount++;

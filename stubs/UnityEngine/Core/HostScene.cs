@@ -125,7 +125,7 @@ namespace UnityEngine
             object c = ct == typeof(Transform) || ct == typeof(RectTransform) ? g.tr : g.comps.First(x => ct.IsInstanceOfType(x));
             foreach (var kv in tok.Substring(tok.IndexOf('(') + 1).TrimEnd(')').Split(';'))
             {
-                var k = kv.Split('=')[0]; var vals = kv.Substring(k.Length + 1).Split(',');
+                var k = kv.Split('=')[0]; var vals = kv.Substring(k.Length + 1).Split(',').Select(Uri.UnescapeDataString).ToArray();  // %20 = space
                 SetPath(g, c, k.Split('.'), 0, vals);
             }
         }
@@ -229,6 +229,7 @@ namespace UnityEngine
                 int h = seg.IndexOf('#', 1);
                 var n = (h < 0 ? seg : seg.Substring(0, h)).Trim();
                 bool off = n.EndsWith("!"); if (off) n = n.TrimEnd('!');
+                n = Uri.UnescapeDataString(n);   // %23 = a '#' inside a name
                 var g = cur != null ? cur.Child(n)?.go : sd.roots.FirstOrDefault(x => x.name == n);
                 g = g ?? NewObject(n, cur, sd, true);
                 if (h >= 0) g.tag = seg.Substring(h + 1).Trim().TrimEnd('!');

@@ -67,6 +67,7 @@ namespace UnityEngine
                 }
                 case "wait": { var n = t.Count > 1 ? int.Parse(t[1].s, CultureInfo.InvariantCulture) : 1; return () => Wait(n); }
                 case "show": return Show;
+                case "sleep": { var ms = int.Parse(t[1].s, CultureInfo.InvariantCulture); return () => System.Threading.Thread.Sleep(ms); }  // real time, no frame: a reply from another thread
                 default: throw new FormatException("unknown action");
             }
         }
