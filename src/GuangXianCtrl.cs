@@ -756,7 +756,7 @@ public partial class GuangXianCtrl : MonoBehaviour
 
 	private ZheSheLv_S ObjZheSheLv_S;
 
-	private GameObject[] JiGuangClone;
+	private GameObject[] JiGuangClone = new GameObject[201];
 
 	private float length;
 
@@ -798,23 +798,23 @@ public partial class GuangXianCtrl : MonoBehaviour
 
 	private int LineSize;
 
-	private GameObject[] AngleLine_R;
+	private GameObject[] AngleLine_R = new GameObject[200];
 
-	private GameObject[] AngleLine_F;
+	private GameObject[] AngleLine_F = new GameObject[200];
 
-	private GameObject[] NormalLine;
+	private GameObject[] NormalLine = new GameObject[200];
 
-	private GameObject[] R_Text;
+	private GameObject[] R_Text = new GameObject[200];
 
-	private GameObject[] F_Text;
+	private GameObject[] F_Text = new GameObject[200];
 
-	private TextMesh[] R_text;
+	private TextMesh[] R_text = new TextMesh[200];
 
-	private TextMesh[] F_text;
+	private TextMesh[] F_text = new TextMesh[200];
 
-	private LineRenderer[] AngleLineRenderer_R;
+	private LineRenderer[] AngleLineRenderer_R = new LineRenderer[200];
 
-	private LineRenderer[] AngleLineRenderer_F;
+	private LineRenderer[] AngleLineRenderer_F = new LineRenderer[200];
 
 	private Ray ray;
 

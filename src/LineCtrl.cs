@@ -24,8 +24,8 @@ public partial class LineCtrl : MonoBehaviour {
 
     float linescale;
 
-    List<GameObject> linelist;//分段线段对象池
-    List<GameObject> SpherePerfabList;//分段球体对象池
+    List<GameObject> linelist = new List<GameObject>();//分段线段对象池
+    List<GameObject> SpherePerfabList = new List<GameObject>();//分段球体对象池
 
     int hitcountrecord;//记录当前帧(和上帧相比）碰撞点的个数
     List<Vector3> hitpointlist = new List<Vector3>();

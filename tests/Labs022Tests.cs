@@ -1,0 +1,217 @@
+// Labs 022-033: one test a lab's job, driven through its UI; a few more for refusals the jobs rest on.
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class Labs022Tests
+{
+	[Fact]
+	public void Lab022_TimerMarksFallingTape_RulerShowsFirstGap()
+	{
+		Lab.Boot("phy_gao_022");
+		Host.RunFrames(30);
+		Lab.Run("mouse DaDianJiShiQi_B/Object015", "mouse ReleaseBtn");
+		// The stand-in simulates no fall: the tape is moved down 1 cm a frame.
+		var paper = Host.Find("Paper").transform;
+		for (int i = 0; i < 30; i++) { paper.position += Vector3.down * 0.01f; Host.RunFrames(1); }
+		Lab.Run("meet orbit Obj_矫正尺 collision");
+		Assert.True(Instance022.instance.BuZhouTwo);
+		Assert.Contains("Obj_矫正尺/Canvas/Text [Text]: 10.00mm\n", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab022_RecordBeforeFourDots_IsRefusedWithHint()
+	{
+		Lab.Boot("phy_gao_022");
+		Host.RunFrames(30);
+		Lab.Run("click phy_gao_022/RecordButton");
+		Assert.Contains("Canvas/Message/TipMess [Text]: 35:0c_u>8U>22:0=gU:25cccccccc2cm%0c<9s<33U3_8U@%3m<#3U3mU%U<m#__u?35_c>2?u:0=gU72U", Host.Dump());
+		Assert.False(Instance022.instance._DataCtrl022.IsRecordData);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab023_ShowButton_TogglesChargePanelAndLabel()
+	{
+		Lab.Boot("phy_gao_023");
+		Host.RunFrames(30);
+		Lab.Run("click phy_gao_023/showButton");
+		Assert.Contains("phy_gao_023/vr_showButton/Child0 [Text]: 1a_900\n", Host.Dump());
+		Lab.Run("click phy_gao_023/vr_showButton");
+		Assert.Contains("phy_gao_023/showButton/Child0 [Text]: 1a_899\n", Host.Dump());
+		Assert.False(phy_gao_023.instance.leftDL.activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab024_ChargedRodTouchesElectroscope_LeavesOpenToTwenty()
+	{
+		Lab.Boot("phy_gao_024");
+		Host.RunFrames(30);
+		Lab.Run("meet bang Near");
+		// The end of the rubbing clip: the stand-in plays no clips, so its event is called as the clip would.
+		Host.Find("bang").GetComponent<phy_gao_024_Bang>().EndMoCa();
+		Lab.Run("meet bang Trigger", "wait 2");
+		Assert.Equal(20f, Host.Find("yanDianQi").GetComponent<phy_gao_024_YanDianQi>().value);
+		Assert.Contains("canvasTB/第一层/MessageBuZhou/err1 [Text]: 两个带电体之间无明显作用力", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab025_VRSpeedSlider_SetsDesktopSliderAndMachineSpeed()
+	{
+		Lab.Boot("phy_gao_025");
+		Host.RunFrames(30);
+		Lab.Run("slider phy_gao_025/vr_slider 0.8", "wait 1");
+		Assert.Equal(0.8f, Host.Find("phy_gao_025/m_slider").GetComponent<Slider>().value);
+		Assert.Equal(0.8f, Host.Find("qidianji").GetComponent<phy_gao_025_Qidianji>().beilv);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab026_ChargeButton_SwitchesLikeAndUnlikeCharges()
+	{
+		Lab.Boot("phy_gao_026");
+		Host.RunFrames(30);
+		Lab.Run("click phy_gao_026/ChangeDianHeButton");
+		Assert.False(phy_gao_026.instance.isYiZhongDianHe);
+		Assert.Contains("phy_gao_026/vrchangeDianHeText [Text]: #101\n", Host.Dump());
+		Lab.Run("click phy_gao_026/ChangeDianHeButton");
+		Assert.Contains("phy_gao_026/changeDianHeText [Text]: #97\n", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab027_TurningMachine_ShowsItsChargesUntilHidden()
+	{
+		Lab.Boot("phy_gao_027");
+		Host.RunFrames(30);
+		var lab = phy_gao_027.instance;
+		Lab.Run("slider phy_gao_027/speedSlider 0.5", "wait 2");
+		Assert.Equal(0.5f, lab.vrspeedSlider.value);
+		Assert.True(lab.qiDianJiLeftDianHe.GetChild(0).gameObject.activeInHierarchy);
+		Lab.Run("click phy_gao_027/ShowButton");
+		Assert.False(lab.qiDianJiLeftDianHe.gameObject.activeInHierarchy);
+		Assert.Equal("添加电和图示", lab.showButtonText.text);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab028_ElectroscopeNearTurningMachine_ShowsInducedChargeByDistance()
+	{
+		Lab.Boot("phy_gao_028");
+		Host.RunFrames(30);
+		var lab = phy_gao_028.instance;
+		// Electroscope placed 6 cm from the machine's electrode, as a drag would leave it.
+		lab.yanDianQiBall.position = lab.zuoChuDian.position + new Vector3(-0.06f, 0, 0);
+		Lab.Run("slider phy_gao_028/speedSlider 0.5", "wait 2");
+		// 20 * (0.118 - 0.06) / 0.1 = 11.6 of at most 20: three of the five marks.
+		Assert.True(lab.yanDianQiFu.GetChild(2).gameObject.activeSelf);
+		Assert.False(lab.yanDianQiFu.GetChild(3).gameObject.activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab029_MachineSpeed_ChargesWhileTurning()
+	{
+		Lab.Boot("phy_gao_029");
+		Host.RunFrames(30);
+		var machine = Host.Find("qiDianJi").GetComponent<phy_gao_029_QiDianJi>();
+		Lab.Run("slider qiDianJi/slider 0.5");
+		Assert.True(machine.dianHe);
+		Assert.Equal(0.5f, machine.VRslider.value);
+		Lab.Run("slider qiDianJi/VRslider 0");
+		Assert.False(machine.dianHe);
+		Assert.False(machine.zhengDianHe.gameObject.activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab030_SawtoothSweepAfterPowerOn_TakesOverXDeflection()
+	{
+		Lab.Boot("phy_gao_030");
+		Host.RunFrames(30);
+		Lab.Run("dropdown Canvas/DropdownX 2", "click Canvas/CloseButton", "wait 3");
+		Assert.Equal(2, Host.Find("CanvasVR/DropdownX").GetComponent<Dropdown>().value);
+		Assert.False(Host.Find("ShiYongAnNiu-23/SliderLeftOrRight").GetComponent<Slider>().interactable);
+		Assert.True(Host.Find("ShiYongAnNiu-23/SliderXX").activeInHierarchy);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab031_SwitchClosed_RecordsBulbVoltageOnCurve()
+	{
+		Lab.Boot("phy_gao_031");
+		Host.RunFrames(30);
+		var lab = phy_gao_031.instance;
+		// The switch lever dragged up to 340 degrees and let go: the code closes it.
+		lab.kaiguan.localEulerAngles = new Vector3(340, 0, 0);
+		Host.RunFrames(2);
+		Assert.True(lab.isKaiGuanOn);
+		Lab.Run("click phy_gao_031/RecordButton");
+		// V = 1.5 * (0.035 - 0) / 0.07 with the rheostat at 0; I = 0 (the scene's bulb constant a is 0).
+		var point = phy_gao_031_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[0];
+		Assert.Equal(0.75f, point.fDataX, 5);
+		Assert.Equal(0f, point.fDataY);
+		Assert.Equal(1, lab.ceLiangNum);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab032_ClosedCircuitWithClip_FillsRowFromMeters()
+	{
+		Lab.Boot("phy_gao_032");
+		Host.RunFrames(30);
+		// The switch lever let go after a drag (layer 8, mouseState 0), set as the harness does: `mouse PATH` does
+		// not leave that state, the mouse loop gives the layer back on release before the lab reads it.
+		Host.Find("phy_gao_032/kaiguan01").layer = 8;
+		Host.RunFrames(1);
+		Lab.Run("mouse phy_gao_032/jiazi", "wait 2", "input phy_gao_032/content/r0/c4/input 1.5");
+		var dump = Host.Dump();
+		Assert.Contains("phy_gao_032/content/r0/c1/v [InputField]: 1.842\n", dump);
+		Assert.Contains("phy_gao_032/content/r0/c2/v [InputField]: 0.116\n", dump);
+		Assert.Contains("phy_gao_032/content/r0/c3/v [InputField]: 15.915\n", dump);
+		Assert.Contains("phy_gao_032/content/r0/Child5/Child0 [InputField]: 0.667\n", dump);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab032_ReadingWhileCircuitOpen_IsRefusedWithHint()
+	{
+		Lab.Boot("phy_gao_032");
+		Host.RunFrames(30);
+		Lab.Run("input phy_gao_032/content/r0/c4/input 1.5");
+		Assert.Contains("Canvas/Message/TipMess [Text]: #73\n", Host.Dump());
+		Assert.Equal("", Host.Find("phy_gao_032/content/r0/c4/input").GetComponent<InputField>().text);
+		Assert.Equal(0f, phy_gao_032.instance.impurity[0]);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab033_ClipOnWire_ShowsResistanceAndFillsRow()
+	{
+		Lab.Boot("phy_gao_033");
+		Host.RunFrames(30);
+		Lab.Run("mouse phy_gao_033/jiazi", "wait 2");
+		// R = rho * L / S = 1e-6 * 0.5 / (pi * 0.0001^2)
+		Assert.Contains("phy_gao_033/resistanceText [TextMesh]: 15.9155Ω\n", Host.Dump());
+		Lab.Run("input phy_gao_033/connect/r0/c1/input 15.92");
+		var dump = Host.Dump();
+		Assert.Contains("phy_gao_033/connect/r0/Child2/Child0 [InputField]: 0.50\n", dump);
+		Assert.Contains("phy_gao_033/connect/r0/Child3/Child0 [InputField]: 3.14\n", dump);
+		Assert.Contains("phy_gao_033/connect/r0/Child4/Child0 [InputField]: 0.16\n", dump);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab033_RecordBeforeClipOnWire_IsRefusedWithHint()
+	{
+		Lab.Boot("phy_gao_033");
+		Host.RunFrames(30);
+		Lab.Run("click phy_gao_033/RemeberButton");
+		Assert.Contains("Canvas/Message/TipMess [Text]: 28\n", Host.Dump());
+		Assert.False(phy_gao_033.instance.isRemeber);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+}
