@@ -6,10 +6,12 @@ public partial class CameraMain_S : MonoBehaviour
     #region 鼠标操作
     // The desktop mouse loop (its VR twin is JD_VR_Ctr): a left press sets Lab3D.mouseState to
     // MouseState.Left and, when the ray hits a scene object, holds that object in ShowLine.UseObj on the
-    // "PlayerControl" layer the labs test; moving the mouse drags it through MoveGameObjectByMouse;
-    // the release sets MouseState.Up and gives the object its layer back. A lab may end a drag itself
-    // by clearing mouseState, the layer and ShowLine.UseObj.
+    // "PlayerControl" layer the labs test; moving the mouse drags it through MoveGameObjectByMouse.
+    // The release sets MouseState.Up and leaves the object held for that frame, so the labs see
+    // "layer 8 and state 0" and may end the drag themselves (layer 0, ShowLine.UseObj = null); what
+    // they leave is given back at the next frame or press.
     int iUseObjOldLayer;
+    GameObject gmeReleased;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     void Update()
@@ -17,12 +19,21 @@ public partial class CameraMain_S : MonoBehaviour
         // Only the scene's first CameraMain_S runs the loop (a lookup on a placeholder may add another).
         if (instance != this)
             return;
+        ReleaseUseObj();
         tmpOldMouseX = tmpMouseX;
         tmpOldMouseY = tmpMouseY;
         tmpMouseX = Input.mousePosition.x;
         tmpMouseY = Input.mousePosition.y;
+        if (Input.GetMouseButtonUp(0))
+        {
+            Lab3D.mouseState = MouseState.Up;
+            Lab3D.isMouseCtrlButton = false;
+            Lab3D.isMouseSelected = false;
+            gmeReleased = ShowLine.UseObj;
+        }
         if (Input.GetMouseButtonDown(0))
         {
+            ReleaseUseObj();
             Lab3D.mouseState = MouseState.Left;
             RaycastHit hit;
             // A press that a UI control took (NoMove, TiShiCtrl) picks nothing.
@@ -39,17 +50,6 @@ public partial class CameraMain_S : MonoBehaviour
                 isFirstMove = true;
             }
         }
-        else if (Input.GetMouseButtonUp(0))
-        {
-            Lab3D.mouseState = MouseState.Up;
-            Lab3D.isMouseCtrlButton = false;
-            Lab3D.isMouseSelected = false;
-            if (ShowLine.UseObj != null)
-            {
-                ShowLine.UseObj.layer = iUseObjOldLayer;
-            }
-            ShowLine.UseObj = null;
-        }
         else if (ShowLine.UseObj != null && Lab3D.mouseState == MouseState.Left && (tmpMouseX != tmpOldMouseX || tmpMouseY != tmpOldMouseY))
         {
             // The plane that constrained drags move along (the "TCControlPlane" prefab, CameraMain_S.4.cs:194).
@@ -61,6 +61,21 @@ public partial class CameraMain_S : MonoBehaviour
         }
         Lab3D.mouseX = tmpMouseX;
         Lab3D.mouseY = tmpMouseY;
+    }
+
+    void ReleaseUseObj()
+    {
+        if (gmeReleased == null)
+            return;
+        if (gmeReleased.layer == LayerMask.NameToLayer("PlayerControl"))
+        {
+            gmeReleased.layer = iUseObjOldLayer;
+        }
+        if (ShowLine.UseObj == gmeReleased)
+        {
+            ShowLine.UseObj = null;
+        }
+        gmeReleased = null;
     }
     #endregion
 }

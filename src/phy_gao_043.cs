@@ -485,8 +485,8 @@ public partial class phy_gao_043 : MonoBehaviour
         }
         else if (startSlider.value == 1)
         {
-            // With the switch closed, this starts a coroutine by its name string.
-            StartCoroutine("CoroutineName");
+            // With the switch closed, the switch is opened, the current reversed and the switch closed again.
+            StartCoroutine("ChangeDianLiu");
         }
     }
 

@@ -1,0 +1,300 @@
+// Labs 034-049: one test a lab's job, driven through its UI; a few more for refusals and mended faults the jobs rest on.
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class Labs034Tests
+{
+	const string Step = "canvasTB/第一层/MessageBuZhou/";
+	const string Tip = "Canvas/Message/TipMess [Text]: ";
+
+	[Fact]
+	public void Lab034_ClosingBothSwitches_MetersReadCurrentAndTerminalVoltage()
+	{
+		Lab.Boot("phy_gao_034");
+		Host.RunFrames(30);
+		Lab.Run("mouse phy_gao_034/kaiguan01", "wait 5");
+		Assert.Contains("phy_gao_034/dianyaV [TextMesh]: TempString1308\n", Host.Dump());
+		Lab.Run("mouse phy_gao_034/kaiguan02", "wait 5");
+		string dump = Host.Dump();
+		Assert.Contains("phy_gao_034/dianliuA [TextMesh]: 0.86TempString272\n", dump);
+		Assert.Contains("phy_gao_034/dianyaV [TextMesh]: 5.14TempString271\n", dump);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab035_StepThreeButton_ChoosesItsTerminalsAndPrompt()
+	{
+		Lab.Boot("phy_gao_035");
+		Host.RunFrames(30);
+		Lab.Run("click #498/fenbuPC/Viewport/Content/#36764", "wait 2");
+		var lab = phy_gao_035.instance;
+		Assert.Equal(2, lab.fenbu);
+		Assert.Same(lab.positions[4], lab.position01);
+		Assert.Same(lab.positions[5], lab.position02);
+		Assert.Contains(Step + "Text [Text]: 内容2\n", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab036_ClosedSwitch_RecordsUAndIButOnePointIsTooFewToFit()
+	{
+		Lab.Boot("phy_gao_036");
+		Host.RunFrames(30);
+		var lab = phy_gao_036.instance;
+		lab.kaiguan.localEulerAngles = new Vector3(340, 0, 0);   // the lever dragged past 330 (no held drag in the host)
+		Lab.Run("wait 2", "click Canvas/biao/RecordBtn", "click Canvas/tu/FitBtn");
+		var point = phy_gao_036_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[0];
+		Assert.True(lab.isKaiGuanOn);
+		Assert.Equal(1f, point.fDataX, 4);   // I = E/(R+r) = 1.5/(1+0.5)
+		Assert.Equal(1f, point.fDataY, 4);   // U = E*R/(R+r)
+		Assert.Contains(Tip + "n991\n", Host.Dump());
+		Assert.False(lab.canShowLine);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab037_PowerButton_TogglesSupplyAndBothSliders()
+	{
+		Lab.Boot("phy_gao_037");
+		Host.RunFrames(30);
+		var lab = Host.Find("phy_gao_037").GetComponent<phy_gao_037>();
+		Lab.Run("mouse XueShengDianYuan", "wait 2");
+		Assert.True(Instance037.instance.IsStart);
+		Assert.Equal(1f, lab.OpenSlider.value);
+		Assert.Equal(1f, lab.OpenSliderVR.value);
+		Lab.Run("mouse XueShengDianYuan", "wait 2");
+		Assert.Equal(0f, lab.OpenSlider.value);
+		Assert.Equal(0f, lab.OpenSliderVR.value);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab038_ShowLines_RevealsTheSetOfThePoles()
+	{
+		Lab.Boot("phy_gao_038_old");
+		Host.RunFrames(30);
+		var lab = phy_gao_038_old.instance;
+		Assert.Equal(0f, lab.lineMaterYi.color.a);
+		Lab.Run("click MyCanvas/ShowLineBtn", "wait 2");
+		Assert.Equal("ShowLine", lab.showLineText.text);
+		Assert.Equal(1f, lab.lineMaterYi.color.a);
+		Lab.Run("click MyCanvas/ChangeBtn", "wait 2");
+		Assert.Equal(0f, lab.lineMaterYi.color.a);
+		Assert.Equal(1f, lab.lineMaterTong.color.a);
+		Lab.Run("click MyCanvas/ShowLineBtn", "wait 2");
+		Assert.Equal("HideLine", lab.showLineText.text);
+		Assert.Equal(0f, lab.lineMaterTong.color.a);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab039_Reversal_OpensSwitchThenRecloses_NeedlesTurn()
+	{
+		Lab.Boot("phy_gao_039");
+		Host.RunFrames(30);
+		var lab = phy_gao_039.instance;
+		var needle = Host.Find("phy_gao_039/ciZhen/n0").GetComponent<phy_gao_039_CiZhenMgr>();
+		Lab.Run("slider AllObj/Canvas/slider_DianYuan 1", "slider AllObj/Canvas/kaiGuan 1");
+		Assert.Equal(phy_gao_039.Step.step2, lab.step);
+		Assert.Equal(180f, needle.targetDeg);
+		Lab.Run("click AllObj/Canvas/ChangeBtn");
+		Assert.Equal(phy_gao_039.Step.step3, lab.step);
+		Assert.Equal(0f, lab.kaiGuan.value);
+		Lab.Run("wait 40");
+		Assert.Equal(1f, lab.kaiGuan.value);
+		Assert.Equal(0f, needle.targetDeg);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab040_ClosedCircuit_SwingsWire_ExchangeReversesIt()
+	{
+		Lab.Boot("phy_gao_040");
+		Host.RunFrames(30);
+		var lab = phy_gao_040.instance;
+		Lab.Run("slider Canvas/kaiguanD1 1", "slider Canvas/kaiguan1 1", "wait 60");
+		Assert.Equal(1f, lab.vrkaiguanD.GetComponent<Slider>().value);
+		Assert.True(lab.angle > 7);
+		Assert.Equal(1, lab.buzhouNum);
+		Lab.Run("click Canvas/ExchangeBtn");
+		Assert.False(lab.isDianJi);
+		Assert.Equal(0f, lab.kaiguan1.GetComponent<Slider>().value);
+		Lab.Run("wait 120");
+		Assert.Equal(1f, lab.kaiguan1.GetComponent<Slider>().value);
+		Assert.True(lab.angle < -7);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab041_Power_TurnsCoilsOpposite_DropdownMakesThemSame()
+	{
+		Lab.Boot("phy_gao_041");
+		Host.RunFrames(30);
+		var lab = phy_gao_041.instance;
+		Lab.Run("click WorldCanvas/StartBtn", "wait 30");
+		Assert.Equal("dy", lab.startText.text);
+		Assert.Equal(270f, lab.left.localEulerAngles.y, 3);
+		Assert.Equal(90f, lab.right.localEulerAngles.y, 3);
+		Lab.Run("dropdown WorldCanvas/dropDown 1", "wait 45");
+		Assert.True(lab.isTongXiang);
+		Assert.Equal(1, lab.vrdropDown.value);
+		Assert.Equal(90f, lab.left.localEulerAngles.y, 3);
+		Assert.Equal(270f, lab.right.localEulerAngles.y, 3);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab042_PlayBeforeZeroing_IsRefused_ZeroingUnlocksIt()
+	{
+		Lab.Boot("phy_gao_042");
+		Host.RunFrames(30);
+		var lab = phy_gao_042.instance;
+		Lab.Run("click UI_2D/UI/ButtonPlay");
+		Assert.False(lab.isPlay);
+		Assert.Contains(Tip + "hint 1\n", Host.Dump());
+		Lab.Run("click UI_2D/UI/ButtonTiaoLing", "wait 30", "click UI_2D/UI/ButtonPlay", "click UI_2D/UI/ButtonChaiXie");
+		Assert.True(lab.hadTiaoLing);
+		Assert.Equal(2, lab.buZhouNum);
+		Assert.True(lab.isPlay);
+		Assert.False(lab.isChaiXie);
+		Assert.Contains(Tip + "stop hint\n", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab043_PartsInOrderAndSwitch_SpinTheLiquid()
+	{
+		Lab.Boot("phy_gao_043");
+		Host.RunFrames(30);
+		var lab = phy_gao_043.instance;
+		Lab.Run("meet phy_gao_043/peiYangMing/part #65054");
+		Assert.False(lab.yuanHuanOn);
+		Lab.Run("meet phy_gao_043/peiYangMing/part #65040", "meet phy_gao_043/peiYangMing/part #65054", "meet phy_gao_043/peiYangMing/part #65074");
+		Lab.Run("slider Canvas/startSlider 1", "wait 60");
+		Assert.True(lab.peiYangMingOn && lab.yuanHuanOn && lab.middleOn);
+		Assert.Equal(1f, lab.vrstartSlider.value);
+		Assert.Equal(4, lab.buZhouNum);
+		Assert.Equal(3.05f, lab.rotationSpeed, 3);
+		Assert.True(lab.rotation.localEulerAngles.y > 0);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab044_MagnetInPlace_BendsBeamByKnob_RotateFlipsIt()
+	{
+		Lab.Boot("phy_gao_044");
+		Host.RunFrames(30);
+		var lab = phy_gao_044.instance;
+		Lab.Run("slider Canvas/dianyuanKaiguan01 1", "slider Canvas/kaiguan01 1", "slider Canvas/slider 0.5", "click Canvas/putButton", "wait 2");
+		Assert.Equal(1f, lab.vrdianyuankaiguan.value);
+		Assert.Equal(0.5f, lab.vrSlider.value);
+		Assert.Equal(10f, lab.cichangB);
+		Assert.Equal(0.0041f, lab.moveY, 6);   // (-90/60000 + 0.0056) * B/10
+		Lab.Run("click Canvas/RotateBtn", "wait 2");
+		Assert.Equal(-0.0041f, lab.moveY, 6);
+		Assert.Equal(3, lab.buzhouNum);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab045_Voltage_SetsSpeedLabel_NextStepFollowsAfterTwoSeconds()
+	{
+		Lab.Boot("phy_gao_045");
+		Host.RunFrames(30);
+		var lab = phy_gao_045.instance;
+		Lab.Run("slider Canvas/dianYuan 1", "wait 5");
+		Assert.Equal(phy_gao_045.Step.step2, lab.step);
+		Lab.Run("slider Canvas/suDu 0.6");
+		Assert.Equal(150f, lab.curSpeed);
+		Assert.Equal("yaogun_37150", lab.suDu.transform.GetChild(0).GetComponent<Text>().text);
+		Assert.Contains(Step + "err1 [Text]: yaogun_21\n", Host.Dump());
+		Lab.Run("wait 125");
+		Assert.Contains(Step + "err1 [Text]: yaogun_23\n", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab046_TwentyDivisionCaliper_RefusesWrongRangeAndAutoFillsTheRest()
+	{
+		Lab.Boot("phy_gao_046");
+		Host.RunFrames(30);
+		var range = Host.Find("Canvas/Input_ZC_LiangCheng").GetComponent<InputField>();
+		Lab.Run("mouse #65966", "input Canvas/Input_ZC_LiangCheng 65mm");
+		Assert.Contains(Tip + "小数部分读数，貌似没有读准，找被测物挪游标\n", Host.Dump());
+		Lab.Run("wait 10");
+		Assert.Equal("", range.text);
+		Lab.Run("input Canvas/Input_ZC_LiangCheng 50mm");
+		Assert.False(range.interactable);
+		Lab.Run("click Canvas/AutoCanShuBtn");
+		Assert.Equal("0.95mm", Host.Find("Canvas/Input_YBC_DivisionValue").GetComponent<InputField>().text);
+		Assert.Contains(Step + "Text [Text]: 4、重设游标尺参数（布周醒目的蓝框和铜杯碰金属管知道游标当前判定位置）\n", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab046_ReadingBeforeFastening_IsRefused_ResetHidesHintNotCanvas()
+	{
+		Lab.Boot("phy_gao_046");
+		Host.RunFrames(30);
+		Lab.Run("input Data_Table_WaiJing/KD_IF_1 5");
+		Assert.Contains(Tip + "先進固后读数，避免测量过程中铜杯移动\n", Host.Dump());
+		Lab.Run("click Canvas/WJBtn", "wait 2");
+		Assert.False(Host.Find("Canvas/Message").activeSelf);
+		Assert.True(Host.Find("Canvas").activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab047_Ratchet_MovesSpindle_ReadingsRefusedUntilLocked()
+	{
+		Lab.Boot("phy_gao_047");
+		Host.RunFrames(30);
+		var lab = Host.Find("MainScripts").GetComponent<phy_gao_047>();
+		float x0 = lab.MoveObj.transform.localPosition.x;
+		Lab.Run("slider UIBuJu/Slider_xiandingyiwei 200000", "click UICanvas/CanShu_LXCWQ/AutoCanShuBtn");
+		Assert.Equal(x0 - 0.002f, lab.MoveObj.transform.localPosition.x, 6);
+		Assert.Equal(200000f, lab.Slider_LXCWQVR.value);
+		Assert.Contains(Step + "err1 [Text]: GAO_StorageST_3Title\n", Host.Dump());
+		Lab.Run("input UICanvas/DiaLoguePanel/GDKD/IF_One 1");
+		Assert.Contains(Tip + "VR_WANGSHANWEI_UI_Biao2_L4_TS4\n", Host.Dump());
+		Assert.Equal("", Host.Find("UICanvas/DiaLoguePanel/GDKD/IF_One").GetComponent<InputField>().text);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab048_PartThree_PowerWithSwitchClosed_KicksTheNeedle()
+	{
+		Lab.Boot("phy_gao_048");
+		Host.RunFrames(30);
+		var lab = phy_gao_048.instance;
+		Lab.Run("click Canvas_ShiDaiShu/fenBu/Viewport/Content/BuZhou_4", "wait 2");
+		Assert.True(lab.three.gameObject.activeSelf);
+		Assert.Equal(4, lab.buZhouNum);
+		Lab.Run("slider Canvas/startSlider 1", "slider Canvas/dianYuanSlider 1");
+		Assert.Equal(1f, lab.vrdianYuanSlider.value);
+		Assert.Equal(-80f + 150f / 60, lab.speed, 3);   // the kick, then easing back at 150/s
+		Assert.Equal(5, lab.buZhouNum);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab049_Record_RunsClockUntilPaused_ClearResetsIt()
+	{
+		Lab.Boot("phy_gao_049");
+		Host.RunFrames(30);
+		var lab = phy_gao_049.instance;
+		var curve = phy_gao_049_DataSetting.instance.panelSetting.labObjCurve;
+		Lab.Run("click Canvas_main/RecordBtn", "wait 59");
+		Assert.Equal(1, curve.iRecordState);
+		Assert.Equal("tishi_Text", lab.recordButtonText.text);
+		Assert.Equal(1f, lab.startTime, 2);
+		Lab.Run("click Canvas_main/RecordBtn", "wait 30");
+		Assert.Equal(2, curve.iRecordState);
+		Assert.Equal("qizi", lab.recordButtonText.text);
+		Assert.Equal(1f, lab.startTime, 1);
+		Lab.Run("click Canvas_main/ClearBtn");
+		Assert.Equal(0f, lab.startTime);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+}
