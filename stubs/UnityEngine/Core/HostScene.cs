@@ -279,7 +279,8 @@ namespace UnityEngine
             if (types == null)
             {
                 types = new Dictionary<string, Type>();
-                foreach (var a in asms.Append(EngineAsm))
+                var plug = asms.SelectMany(a => a.GetReferencedAssemblies()).Where(n => n.Name == "Plugins").Select(Assembly.Load);  // plug-in components
+                foreach (var a in asms.Concat(plug).Append(EngineAsm))
                 {
                     Type[] ts;
                     try { ts = a.GetTypes(); } catch (ReflectionTypeLoadException e) { ts = e.Types.Where(x => x != null).ToArray(); }

@@ -3,6 +3,8 @@
 // queries hit only the object the scripted mouse is on (Input.ScriptedHit).
 using System;
 
+using System.Linq;
+
 namespace UnityEngine
 {
     public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
@@ -118,11 +120,14 @@ namespace UnityEngine
             var c = go.GetComponent<Collider>();
             return c != null ? c : go.AddComponent<BoxCollider>();
         }
+        static int hitFrame = -1, hits;
         static bool Hit(Vector3 origin, Vector3 dir, out RaycastHit hit)
         {
             hit = default;
             var c = Target();
             if (c == null) return false;
+            if (hitFrame != Time.frameCount) { hitFrame = Time.frameCount; hits = 0; }
+            if (++hits > 32) return false;   // a ray cast again from each hit (a reflected beam) ends, as it would leave the object
             var p = c.transform.position;
             hit = new RaycastHit { c = c, point = p, normal = -dir.normalized, distance = Vector3.Distance(origin, p) };
             return true;
