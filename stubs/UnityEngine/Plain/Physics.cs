@@ -3,8 +3,6 @@
 // queries hit only the object the scripted mouse is on (Input.ScriptedHit).
 using System;
 
-using System.Linq;
-
 namespace UnityEngine
 {
     public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
@@ -110,7 +108,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             gravity = new Vector3(0, -9.81f, 0); sleepThreshold = 0.005f; defaultContactOffset = 0.01f;
-            bounceThreshold = 2; defaultSolverIterations = 6; queriesHitTriggers = true;
+            bounceThreshold = 2; defaultSolverIterations = 6; queriesHitTriggers = true; hitFrame = -1;
         }
 
         static Collider Target()
