@@ -34,7 +34,7 @@ namespace UnityEngine
         public static void Boot(string dataDir, params Assembly[] scriptAssemblies)
         {
             DataDir = Path.GetFullPath(dataDir ?? ".");
-            if (scenes.Count > 0 || ddol != null) foreach (var g in All()) { g.destroyed = true; foreach (var c in g.comps) c.destroyed = true; }
+            foreach (var g in All().Where(x => x.tr.par == null)) DestroyNow(g);   // the previous run ends as a quitting player does
             asms = scriptAssemblies ?? new Assembly[0]; types = null;
             scenes.Clear(); active = ddol = null; live.Clear(); startQ.Clear(); cos.Clear(); invokes.Clear(); destroyQ.Clear();
             deferAwake = null; pend = null; res.Clear(); prefabs.Clear(); warned.Clear(); fillDepth = 0;
