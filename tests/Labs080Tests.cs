@@ -1,5 +1,8 @@
 // Labs 080-107 and the scenes outside the catalogue: one test a lab's job, driven through its UI or by pressing scene objects;
 // one test of the DOTween stand-in through lab 090's tweens.
+// Lab 106 has no test: its big button does nothing, and its job (pressing the arrow springs, phy_gao_106_Arrow*) needs
+// a press held over many frames, which the scripted mouse does not give.
+// Where a scene line lacks an inspector value or a start state the code depends on, the test sets it and says so.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -193,6 +196,321 @@ public class Labs080Tests
 		Lab.Run("wait 35");
 		Assert.Equal(-0.2f, lab.DaKongQi.transform.position.x, 4);
 		Assert.False(lab.DaKongQi.activeSelf);   // AniBackOver ran
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	// The slit spacing d and the fringes come only with the lamp lit by turning its switch knob step by step; the test covers
+	// the screen-distance slider's position and the room light button.
+	[Fact]
+	public void Lab091_ScreenDistanceSlider_MovesSlitAndLightButtonSwitchesLabel()
+	{
+		Lab.Boot("phy_gao_091");
+		Host.RunFrames(5);
+		var lab = Host.Find("phy_gao_091").GetComponent<phy_gao_091>();
+		lab.MoveObj.tag = "TC";   // its TCControler holds it where the slider puts it only on a "TC" object (the scene line has no tag)
+		Lab.Run("slider Canvas/Slider_Z 2400", "wait 2");
+		Assert.Equal(0.003f, lab.MoveObj.transform.localPosition.z, 5);
+		Lab.Run("slider Canvas/Slider_Z 400", "wait 2");
+		Assert.Equal(-0.017f, lab.MoveObj.transform.localPosition.z, 5);
+		Lab.Run("click Canvas1/CloseBtn");
+		Assert.Contains("Canvas1/CloseBtnText [Text]: CloseLight", Host.Dump());
+		Lab.Run("click Canvas1/CloseBtn");
+		Assert.Contains("Canvas1/CloseBtnText [Text]: OpenLight", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab092_SpacingThenRecord_FillsScreenDistanceAndStartsStepEight()
+	{
+		Lab.Boot("phy_gao_092");
+		Host.RunFrames(5);
+		Lab.Run("input UICtrl/Table/IF_JianJuD 0.25", "click UICtrl/Table/RecordButton");
+		Assert.Contains("UICtrl/Table/IF_JuLiL [InputField]: 4000", Host.Dump());
+		Assert.True(Instance092.instance.Bool_BuZhouEight);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab093_WedgeSliders_TiltPlatesAndModeButtonsSwitchLayers()
+	{
+		Lab.Boot("phy_gao_093");
+		Host.RunFrames(5);
+		var lab = Host.Find("phy_gao_093").GetComponent<phy_gao_093>();
+		Lab.Run("slider GUICanvas/HuaKuai1JinDu 0.5", "slider GUICanvas/HuaKuai2JinDu 0.25");
+		Assert.Equal(0.5f, lab.PianZhenPian001.transform.localEulerAngles.x, 4);
+		Assert.Equal(0.25f, lab.PianZhenPian002.transform.localEulerAngles.x, 4);
+		Lab.Run("click GUICanvas/RotationButton");
+		Assert.Equal(LayerMask.NameToLayer("Water"), lab.PianZhenPian001.layer);
+		Assert.Equal("Floor", lab.PianZhenPian002.tag);
+		Lab.Run("click GUICanvas/MoveButton");
+		Assert.Equal(0, lab.PianZhenPian001.layer);
+		Assert.Equal("HandsOperate", lab.PianZhenPian002.tag);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab094_ShowButtons_CycleColourAndBackgroundThenOff()
+	{
+		Lab.Boot("phy_gao_094");
+		Host.RunFrames(2);
+		var lab = Host.Find("phy_gao_094").GetComponent<phy_gao_094>();
+		Lab.Run("slider phy_gao_094/openButton 1", "click PC_CANVAS/ShowMin");
+		Assert.Equal(1f, lab.vrOpenButton.value);
+		Assert.True(lab.colorsMin.activeSelf);
+		Lab.Run("click PC_CANVAS/ShowMin");
+		Assert.False(lab.colorsMin.activeSelf);
+		Assert.True(lab.colorsMinNext.activeSelf);
+		Lab.Run("click PC_CANVAS/ShowMin");
+		Assert.False(lab.colorsMinNext.activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab095_SaltWithLidClosed_IsRefusedWithHint()
+	{
+		Lab.Boot("phy_gao_095");
+		Host.RunFrames(5);
+		var lab = Host.Find("phy_gao_095").GetComponent<phy_gao_095>();
+		lab.Shape.transform.localPosition = new Vector3(-0.421f, 0.185f, 0f);   // the lamp's lid at its closed position
+		Lab.Run("click phy_gao_095/AddSaltButton");
+		Assert.Contains("TipMess [Text]: TiShiAddSalt", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab096_AddPrism_SizesBandFromPrismPositionAndSwitchesLabel()
+	{
+		Lab.Boot("phy_gao_096");
+		Host.RunFrames(5);
+		var lab = Host.Find("phy_gao_096").GetComponent<phy_gao_096>();
+		float x = lab.SanLengJingObj.transform.position.x;
+		Lab.Run("click phy_gao_096/AddButton");
+		Assert.True(lab.box2.activeSelf);
+		Assert.Equal((x + 0.2f) / 0.55f * 36.7f + 1.8f, lab.box2.transform.localScale.y, 4);
+		Assert.Equal("216", lab.AddText.text);
+		Assert.Contains("MessageBuZhou/err1 [Text]: 238", Host.Dump());
+		Lab.Run("click phy_gao_096/AddButton");
+		Assert.False(lab.box2.activeSelf);
+		Assert.Equal("142", lab.AddText.text);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab097_SwitchOnWithLeverAtCharge_ChargesThenDampingSwingsNeedle()
+	{
+		Lab.Boot("phy_gao_097");
+		Host.RunFrames(2);
+		var lab = Host.Find("phy_gao_097").GetComponent<phy_gao_097>();
+		Lab.Run("slider phy_gao_097/kaiguanD1 1", "wait 2");
+		Assert.Equal(1f, lab.vrkaiguanD.value);
+		Assert.Equal(30f, lab.A);   // the lever rests at the charge end (angle 0)
+		Assert.Contains("MessageBuZhou/err1 [Text]: #36268", Host.Dump());
+		// the lever left at the damping end: its rest anchor on the far side of the pivot
+		lab.tuolaPosition.transform.position = lab.lagan.transform.position + Vector3.right;
+		Lab.Run("wait 1");
+		Assert.True(lab.isZuni);
+		Assert.Equal(180f, lab.lagan.transform.localEulerAngles.z, 3);
+		Assert.True(lab.A < 30f);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab098_PlaySpeedSlider_ShowsSpeedOnBothPanels()
+	{
+		Lab.Boot("phy_gao_098");
+		Host.RunFrames(2);
+		Lab.Run("slider phy_gao_098/mSlider 0.5", "slider phy_gao_098/playSlider 0.5", "slider phy_gao_098/vrplaySlider 0.25");
+		string dump = Host.Dump();
+		Assert.Contains("phy_gao_098/vrmSlider [Slider]: 0.5", dump);
+		Assert.Contains("phy_gao_098/playSlider [Slider]: 0.25", dump);
+		Assert.Contains("phy_gao_098/playSliderText [Text]: tx_Bofangjindu:0.25X", dump);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab099_TimerStartsAtZero_AndRecordWritesMasses()
+	{
+		Lab.Boot("phy_gao_099");
+		Host.RunFrames(2);
+		var lab = Host.Find("phy_gao_099").GetComponent<phy_gao_099>();
+		Assert.True(lab.point1.gameObject.activeSelf);   // Start's SetNumber(0) shows 0.000 ("f3": the digit indexes exist)
+		Assert.False(lab.point2.gameObject.activeSelf);
+		Lab.Run("slider phy_gao_099/m1Slider 0.5", "slider phy_gao_099/vrm2Slider 0.25", "click phy_gao_099/RecordButton");
+		Assert.Equal(0.5f, lab.vrm1Slider.value);
+		string dump = Host.Dump();
+		Assert.Contains("phy_gao_099/panelBody/Child3/Child1/Child0/Child1 [Text]: 0.5", dump);
+		Assert.Contains("phy_gao_099/panelBody/Child3/Child2/Child0/Child1 [Text]: 0.25", dump);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab100_MassSlider_SetsGliderMassLabelAndTable()
+	{
+		Lab.Boot("phy_gao_100");
+		Host.RunFrames(2);
+		var lab = Host.Find("phy_gao_100").GetComponent<phy_gao_100>();
+		Assert.True(lab.point1.gameObject.activeSelf);   // Start shows 0.000 once the digit table is filled
+		Assert.False(lab.point3.gameObject.activeSelf);
+		Lab.Run("slider phy_gao_100/m1Slider 0.5");
+		Assert.Equal(0.5f, lab.leftRigid.mass);
+		Assert.Equal(0.5f, lab.vrm1Slider.value);
+		string dump = Host.Dump();
+		Assert.Contains("phy_gao_100/m1Text [Text]: m<size=10>1</size> = 0.5kg", dump);
+		Assert.Contains("phy_gao_100/panelBody/Child3/Child1/Child0/Child1 [Text]: 0.5", dump);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab101_MassChangeDuringRun_IsRefusedAndSliderSnapsBack()
+	{
+		Lab.Boot("phy_gao_101");
+		Host.RunFrames(2);
+		var lab = Host.Find("phy_gao_101").GetComponent<phy_gao_101>();
+		Lab.Run("slider phy_gao_101/m1Slider 0.5");
+		Assert.Equal(0.5f, lab.leftRigid.mass);
+		Assert.Contains("phy_gao_101/leftMNum [TextMesh]: total mass:0.5kg", Host.Dump());
+		Lab.Run("click phy_gao_101/StartButton", "slider phy_gao_101/m1Slider 1");
+		Assert.True(lab.isStart);
+		Assert.Equal(0.5f, lab.m1Slider.value);
+		Assert.Equal(0.5f, lab.leftRigid.mass);
+		string dump = Host.Dump();
+		Assert.Contains("phy_gao_101/m1Text [Text]: 0.5", dump);
+		Assert.Contains("TipMess [Text]: #64788", dump);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab102_Release_FreesBalloonAndResetWaitsForGravity()
+	{
+		Lab.Boot("phy_gao_102");
+		Host.RunFrames(5);
+		var lab = Host.Find("phy_gao_102").GetComponent<phy_gao_102>();
+		lab.qiQiu.GetComponent<Rigidbody>().useGravity = false;   // the balloon's inspector setting (the scene line does not carry it)
+		Lab.Run("click phy_gao_102/ReleaseButton");
+		Assert.False(lab.hand.gameObject.activeSelf);
+		Assert.Null(lab.qiQiu.parent);
+		Assert.Contains("MessageBuZhou/err1 [Text]: BuZhouErde", Host.Dump());
+		Lab.Run("click phy_gao_102/ResetButton");   // refused during the 2 s drift
+		Assert.False(lab.hand.gameObject.activeSelf);
+		Lab.Run("wait 130", "click phy_gao_102/ResetButton");
+		Assert.True(lab.isChongQi);
+		Assert.True(lab.hand.gameObject.activeSelf);
+		Assert.Equal(lab.hand, lab.qiQiu.parent);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab103_StartAndPlaySpeed_SetTimeScaleAndLabels()
+	{
+		Lab.Boot("phy_gao_103");
+		Host.RunFrames(5);
+		Lab.Run("click phy_gao_103/StartButton");
+		Assert.Contains("phy_gao_103/StartButton/StartBtnText [Text]: Pause", Host.Dump());
+		Lab.Run("slider phy_gao_103/PlaySpeedSlider 0.5");
+		Assert.Equal(0.5f, Time.timeScale);
+		string dump = Host.Dump();
+		Assert.Contains("phy_gao_103/PlaySpeedTextVR [Text]: PlaySpeed：0.50", dump);
+		Assert.Contains("phy_gao_103/PlaySpeedSliderVR [Slider]: 0.5", dump);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab104_PowerAndStrength_SetChargeSpeedAndMirrorSliders()
+	{
+		Lab.Boot("phy_gao_104");
+		Host.RunFrames(5);
+		var lab = Host.Find("phy_gao_104").GetComponent<phy_gao_104>();
+		lab.minSpeed = 1; lab.maxSpeed = 5;   // inspector values the scene line does not carry
+		Lab.Run("slider phy_gao_104/slider_DianYuan 1", "slider phy_gao_104/slider_QiangDu 0.5");
+		Assert.Equal(3f, lab.curSpeed);
+		Assert.Equal(0.5f, Host.Find("phy_gao_104/slider_QiangDuVR").GetComponent<Slider>().value);
+		Assert.Equal(1f, Host.Find("phy_gao_104/slider_DianYuanVR").GetComponent<Slider>().value);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab105_RotateBeforeMagnetPlaced_IsRefusedWithHint()
+	{
+		Lab.Boot("phy_gao_105");
+		Host.RunFrames(5);
+		var lab = Host.Find("phy_gao_105").GetComponent<phy_gao_105>();
+		lab.citie.transform.position = new Vector3(0.75f, 0.07f, 0);   // the magnet's rest pose outside the field (the scene line does not carry it)
+		Lab.Run("slider phy_gao_105/dianyuanKaiguan01 1", "click phy_gao_105/RotateButton");
+		Assert.Contains("TipMess [Text]: key_phy_gao_051", Host.Dump());
+		Assert.Equal(1f, Host.Find("phy_gao_105/vrdianyuankaiguan").GetComponent<Slider>().value);
+		lab.citie.transform.position = new Vector3(0.3f, 0.25f, 0);   // the magnet dragged into the field
+		Lab.Run("wait 1", "click phy_gao_105/RotateButton");
+		Assert.True(lab.iscishiMove);
+		Assert.Equal(270f, lab.citie.transform.eulerAngles.y, 3);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab107_ReleaseBeforeLeveling_IsRefusedAndFlashButtonShowsTrails()
+	{
+		Lab.Boot("phy_gao_107");
+		Host.RunFrames(5);
+		var lab = Host.Find("phy_gao_107").GetComponent<phy_gao_107>();
+		Lab.Run("click phy_gao_107/ReleaseButton");
+		Assert.Contains("TipMess [Text]: #35562", Host.Dump());
+		Lab.Run("click phy_gao_107/FlashButton");
+		Assert.True(lab.flashTra.gameObject.activeSelf);
+		Assert.Contains("phy_gao_107/FlashButton/flashText [Text]: #41190", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	// Scenes outside the catalogue.
+
+	[Fact]
+	public void Microscope_PowerButtons_SetObjectiveRangeAndThinLensImage()
+	{
+		Lab.Boot("bly_XianWeiJing");
+		Host.Find("bly_XianWeiJing/JingTong").tag = "TC";   // its TCControler holds it where the slider puts it only on a "TC" object
+		Host.RunFrames(3);
+		var slider = Host.Find("物镜焦距调节滑块").GetComponent<Slider>();
+		Assert.Equal(-0.162f, slider.value);   // Start picks the low power
+		var image = Host.Find("bly_XianWeiJing/ShiXiang").transform;   // the objective's real image: 1/v = 1/f - 1/u
+		Lab.Run("click 物镜焦距调节滑块/高倍", "wait 2");
+		Assert.Equal(-0.2435f, slider.minValue);
+		Assert.Equal(-0.242f, slider.value);
+		Assert.Equal(-0.242f + 1f / (1f / 0.05f + 1f / 0.242f), image.position.x, 4);
+		Lab.Run("click 物镜焦距调节滑块/低倍", "wait 2");
+		Assert.Equal(-0.177f, slider.minValue);
+		Assert.Equal(-0.162f + 1f / (1f / 0.1f + 1f / 0.162f), image.position.x, 4);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void UiueTest_RotateThenRelease_StepsThroughTheGuide()
+	{
+		Lab.Boot("UIUETest");
+		Host.RunFrames(5);
+		var lab = Host.Find("UIUETest").GetComponent<UIUETest>();
+		lab.rotationButton.onClick.AddListener(lab.Rotation);   // the inspector wiring the scene line does not carry
+		lab.releaseButton.onClick.AddListener(lab.OnClick);
+		Assert.Contains("Text_Num [Text]: Step 1.", Host.Dump());
+		Lab.Run("click UIUETest/releaseButton");   // ignored outside step 2
+		Assert.Contains("Text_Num [Text]: Step 1.", Host.Dump());
+		Lab.Run("click UIUETest/rotationButton", "wait 9");
+		Assert.Equal(30f, lab.cube.localEulerAngles.y, 3);
+		Assert.Contains("Text_Num [Text]: Step 2.", Host.Dump());
+		Lab.Run("click UIUETest/releaseButton");
+		Assert.Contains("Text_Num [Text]: Step 3.", Host.Dump());
+		Assert.True(lab.cubeFade.gameObject.activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void PipetteTest_KeyQ_DrawsLiquidUpToItsHeight()
+	{
+		Lab.Boot("phy_gao_Test");
+		Host.RunFrames(2);
+		var pipette = Host.Find("diGuan").GetComponent<Bly_JiaoTouDiGuan>();
+		pipette.height = 0.5f; pipette.xiYeSpeed = 5;   // inspector values the scene line does not carry
+		Assert.Equal(50, Host.Find("diGuan/SHUI_DI_PARENT").transform.childCount);   // Start's drop pool
+		Assert.False(Host.Find("diGuan/SHUI_DI").activeSelf);
+		Lab.Run("key Q", "wait 120");
+		Assert.Equal(0.5f, pipette.curHeight);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 }
