@@ -1,5 +1,5 @@
 // Shared lab tools: one test a tool's job, driven through its UI; one more for the refusal the data table rests on.
-// Setup lines stand for what a saved lab would have given the tool (see /work/tools/inputs/*.txt).
+// Setup lines stand for what a saved lab would have given the tool.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
