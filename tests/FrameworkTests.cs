@@ -1,0 +1,81 @@
+// The shared lab framework: the message box, the step hint panel, and the save/load of LabObject and LabScene.
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class FrameworkTests
+{
+	// The program calls Lab3D.Init whenever it enters a lab (CameraMain_S.LoadLabScence); the tests boot straight into one.
+	public FrameworkTests() => Lab3D.Init();
+
+	[Fact]
+	public void MessageBox_ShowsTitleAndText()
+	{
+		Lab.Boot("phy_gao_092");
+		Host.RunFrames(5);
+		Lab3D.ShowMessageBox("T1", "M1", 0, null);
+		Host.RunFrames(2);
+		string dump = Host.Dump();
+		Assert.Contains("MessageBox_NotWorldPos_S/gmeTitle [Text]: T1", dump);
+		Assert.Contains("MessageBox_NotWorldPos_S/gmeMessage [Text]: M1", dump);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void StepPanel_ShowsTheLabsStepText()
+	{
+		Lab.Boot("phy_gao_092");
+		Host.RunFrames(30);
+		string dump = Host.Dump();
+		Assert.Contains("canvasTB/第一层/MessageBuZhou/err1 [Text]: BuZhouYi_Title", dump);
+		Assert.Contains("canvasTB/第一层/MessageBuZhou/Text [Text]: BuZhouYi_Content", dump);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void LabObject_SaveThenLoad_GivesBackTheFields()
+	{
+		// Save writes the live pose of gmeObj into position0, eulerAngles0 and scale0, so the object must have one.
+		var src = new LabObject { name = "ball", parentName = "desk", prefabName = "Ball", type = "sphere", guid = "g-1", mass = 2.5f, isRigidbody = true, limitPYType = 3 };
+		src.gmeObj = new GameObject("ball");
+		src.gmeObj.transform.position = new Vector3(1, 2, 3);
+		src.gmeObj.transform.localScale = new Vector3(4, 5, 6);
+		src.limitMaxVelocity = new Vector3(7, 8, 9);
+		src.linkedBys.Add(new Lab3D.LinkedBy { linkType = "hook", linkNameSW = "a", linkByNameSW = "b", linkByGuid = "g-2" });
+		src.floatDates.Add(1.5f); src.strDates.Add("note");
+		var ms = new MemoryStream();
+		src.Save(new BinaryWriter(ms));
+		ms.Position = 0;
+		var dst = new LabObject();
+		dst.Load(new BinaryReader(ms));
+		Assert.Equal(("ball", "desk", "Ball", "sphere", "g-1"), (dst.name, dst.parentName, dst.prefabName, dst.type, dst.guid));
+		Assert.Equal((2.5f, true, 3), (dst.mass, dst.isRigidbody, dst.limitPYType));
+		Assert.Equal((new Vector3(1, 2, 3), new Vector3(4, 5, 6), new Vector3(7, 8, 9)), (dst.position0, dst.scale0, dst.limitMaxVelocity));
+		Assert.Equal("g-2", Assert.Single(dst.linkedBys).linkByGuid);
+		Assert.Equal((1.5f, "note"), (Assert.Single(dst.floatDates), Assert.Single(dst.strDates)));
+		Assert.Equal(ms.Length, ms.Position);
+	}
+
+	[Fact]
+	public void LabScene_SaveThenLoad_GivesBackTheFields()
+	{
+		// Save and Load both dereference the two panel properties, so each scene needs them.
+		var src = new LabScene { name = "s1", instruction = "how", sType = "model", index = 7, cameraCount = 2, desktopName = "desk", near1 = 0.3f, far2 = 900 };
+		src.panelTopProperty = new LabScene.PanelProperty { isEnable = true, isInitLock = true };
+		src.panelBottomProperty = new LabScene.PanelProperty { isAuto = true };
+		src.initCameraPosition1 = new Vector3(1, 2, 3); src.desktopMax = new Vector3(4, 5, 6);
+		src.backGroundColor2 = new Color(0.1f, 0.2f, 0.3f, 0.4f);
+		src.isCanFY2 = true;
+		var ms = new MemoryStream();
+		src.Save(new BinaryWriter(ms));
+		ms.Position = 0;
+		var dst = new LabScene { panelTopProperty = new LabScene.PanelProperty(), panelBottomProperty = new LabScene.PanelProperty() };
+		dst.Load(new BinaryReader(ms));
+		Assert.Equal(("s1", "how", "model", 7, 2f, "desk"), (dst.name, dst.instruction, dst.sType, dst.index, dst.cameraCount, dst.desktopName));
+		Assert.Equal((0.3f, 900f, true), (dst.near1, dst.far2, dst.isCanFY2));
+		Assert.Equal((new Vector3(1, 2, 3), new Vector3(4, 5, 6)), (dst.initCameraPosition1, dst.desktopMax));
+		Assert.Equal(new Color(0.1f, 0.2f, 0.3f, 0.4f), dst.backGroundColor2);
+		Assert.True(dst.panelTopProperty.isEnable && dst.panelTopProperty.isInitLock && dst.panelBottomProperty.isAuto);
+		Assert.Equal(ms.Length, ms.Position);
+	}
+}
