@@ -28,7 +28,6 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         internal bool en = true;
-        public bool isActiveAndEnabled => en && go != null && go.activeInHierarchy;
         public bool enabled
         {
             get => en;

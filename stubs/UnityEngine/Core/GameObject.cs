@@ -96,7 +96,6 @@ namespace UnityEngine
             foreach (var g in Host.All()) if (g.tg == tag && g.activeInHierarchy) return g;
             var p = Host.NewObject(tag, null, Host.ActiveScene(), true); p.tg = tag; return p;
         }
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             var l = new List<GameObject>();

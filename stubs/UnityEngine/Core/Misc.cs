@@ -37,7 +37,6 @@ namespace UnityEngine
         public static void Log(object message) => Console.WriteLine("[Log] " + S(message));
         public static void LogWarning(object message) => Console.WriteLine("[Warning] " + S(message));
         public static void LogError(object message) => Console.WriteLine("[Error] " + S(message));
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
         public static void DrawRay(Vector3 start, Vector3 dir, Color color = default, float duration = 0) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0) { }
     }

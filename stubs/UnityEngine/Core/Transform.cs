@@ -33,8 +33,6 @@ namespace UnityEngine
         public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
         public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
         public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
-        public Matrix4x4 localToWorldMatrix => par == null ? Matrix4x4.TRS(localPosition, lr, ls) : par.localToWorldMatrix * Matrix4x4.TRS(localPosition, lr, ls);
-        public Matrix4x4 worldToLocalMatrix => localToWorldMatrix.inverse;
 
         static Vector3 Div(Vector3 v, Vector3 s) => new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
         public Vector3 TransformPoint(Vector3 p) { var v = localPosition + lr * Vector3.Scale(ls, p); return par == null ? v : par.TransformPoint(v); }
@@ -42,7 +40,6 @@ namespace UnityEngine
         public Vector3 TransformVector(Vector3 p) { var v = lr * Vector3.Scale(ls, p); return par == null ? v : par.TransformVector(v); }
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
         public Vector3 TransformDirection(float x, float y, float z) => rotation * new Vector3(x, y, z);
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
         public void Translate(Vector3 translation) => Translate(translation, Space.Self);
         public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z), Space.Self);

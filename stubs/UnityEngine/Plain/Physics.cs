@@ -82,7 +82,6 @@ namespace UnityEngine
         public Transform transform { get => t != null ? t : gameObject != null ? gameObject.transform : null; internal set => t = value; }
         public Collider collider { get => c != null ? c : gameObject != null ? gameObject.GetComponent<Collider>() : null; internal set => c = value; }
         public Rigidbody rigidbody { get; internal set; }
-        public Vector3 relativeVelocity { get; internal set; }
         public ContactPoint[] contacts { get; internal set; } = new ContactPoint[0];
     }
 

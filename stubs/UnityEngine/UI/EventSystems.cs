@@ -77,7 +77,6 @@ namespace UnityEngine.EventSystems
         public static EventFunction<IScrollHandler> scrollHandler { get; } = P<IScrollHandler>((h, d) => h.OnScroll(d));
         public static EventFunction<ISelectHandler> selectHandler { get; } = (h, d) => h.OnSelect(d);
         public static EventFunction<IDeselectHandler> deselectHandler { get; } = (h, d) => h.OnDeselect(d);
-        public static EventFunction<ISubmitHandler> submitHandler { get; } = (h, d) => h.OnSubmit(d);
 
         static List<T> Handlers<T>(GameObject go)
         {
