@@ -14,14 +14,13 @@ public class NetworkTests
 	static int Port(TcpListener l) => ((IPEndPoint)l.LocalEndpoint).Port;
 
 	[Fact]
-	public void SN_MalformedInputRefusedByTheForm_WellFormedRefusedByTheServer()
+	public void SN_MalformedInputRefusedByTheForm_WellFormedRefusedByTheServer_QuitQuits()
 	{
-		var srv = LicenceServer.Start("sn", 0);
+		var srv = LicenceServer.Start("sn", 5390);   // the port the scene's client holds
 		try
 		{
 			Lab.Boot("_SN_User_Setting_S");
 			var client = Host.Find("gmeSNUserTCPClient");
-			client.GetComponent<_SN_TCPClient_S>().strPort = Port(srv).ToString();
 			Lab.Run("wait 2", "input inputField_SN 12345", "input inputField_Email test@abc.com", "click buttonJH");
 			Assert.Contains("gmeMessage [Text]: 请输入16位SN号码！", Host.Dump());
 			Lab.Run("input inputField_SN 1234567890123456", "input inputField_Email bad-mail", "click buttonJH");
@@ -34,6 +33,8 @@ public class NetworkTests
 		Assert.False(Lab3D.isUnlocked);
 		// the client closes its socket on the refusal, which ends its receiving thread with a SocketException
 		Assert.Equal(1, Host.ExceptionCount);
+		Lab.Run("click ButtonQuit");
+		Assert.True(Host.QuitRequested);
 	}
 
 	[Fact]
