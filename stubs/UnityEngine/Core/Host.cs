@@ -162,7 +162,7 @@ namespace UnityEngine
         internal static void Deactivate(MonoBehaviour mb) { if (mb.isOn) { mb.isOn = false; Call(mb, "OnDisable"); } }
         static void RunStarts()
         {
-            var q = startQ.ToArray(); startQ.Clear();
+            var q = startQ.OrderBy(m => order.TryGetValue(m.GetType().Name, out var n) ? n : 0).ToArray(); startQ.Clear();
             foreach (var mb in q)
             {
                 if (!mb) continue;

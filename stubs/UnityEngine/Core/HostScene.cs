@@ -16,6 +16,7 @@ namespace UnityEngine
     {
         sealed class Item { internal string path, macro; internal string[] types; }
         static readonly List<(string name, List<Item> items)> sceneDefs = new List<(string, List<Item>)>();
+        internal static readonly Dictionary<string, int> order = new Dictionary<string, int>();   // Unity's script execution order (a project setting)
         static readonly Dictionary<string, List<Item>> macros = new Dictionary<string, List<Item>>(), prefabDefs = new Dictionary<string, List<Item>>();
         static readonly Dictionary<string, Object> res = new Dictionary<string, Object>();
         static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
@@ -30,7 +31,7 @@ namespace UnityEngine
         // ---- scenes.txt ----
         static void ReadScenes(string file)
         {
-            sceneDefs.Clear(); macros.Clear(); prefabDefs.Clear();
+            sceneDefs.Clear(); macros.Clear(); prefabDefs.Clear(); order.Clear();
             if (!File.Exists(file)) return;
             foreach (var raw in File.ReadAllLines(file))
             {
@@ -38,6 +39,7 @@ namespace UnityEngine
                 int eq = line.IndexOf('=');
                 if (line.Length == 0 || line.StartsWith("//") || eq < 0) continue;
                 var name = line.Substring(0, eq).Trim();
+                if (name.StartsWith("order:")) { order[name.Substring(6).Trim()] = int.Parse(line.Substring(eq + 1)); continue; }
                 var items = new List<Item>();
                 foreach (var part0 in line.Substring(eq + 1).Split('|'))
                 {
