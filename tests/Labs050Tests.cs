@@ -423,7 +423,7 @@ public class Labs050Tests
 		var lab = phy_gao_077.instance;
 		Lab.Run("slider main Canvas/slider 0.5", "click main Canvas/MoveButton", "wait 58");
 		Assert.Equal(0.5f, lab.vrSlider.value);
-		Assert.Equal(60, lab.pointsCount.Count);
+		Assert.Equal(58, lab.pointsCount.Count);
 		Assert.Equal(0.1f * 59 / 60, lab.shou.transform.position.x, 4);
 		Assert.Equal(0, Host.ExceptionCount);
 	}

@@ -435,7 +435,7 @@ public class Labs080Tests
 		Host.RunFrames(5);
 		var lab = Host.Find("phy_gao_105").GetComponent<phy_gao_105>();
 		lab.citie.transform.position = new Vector3(0.75f, 0.07f, 0);   // the magnet's rest pose outside the field (the scene line does not carry it)
-		Lab.Run("slider phy_gao_105/dianyuanKaiguan01 1", "click phy_gao_105/RotateButton");
+		Lab.Run("slider phy_gao_105/dianyuanKaiguan01 1", "wait 1", "click phy_gao_105/RotateButton");
 		Assert.Contains("TipMess [Text]: key_phy_gao_051", Host.Dump());
 		Assert.Equal(1f, Host.Find("phy_gao_105/vrdianyuankaiguan").GetComponent<Slider>().value);
 		lab.citie.transform.position = new Vector3(0.3f, 0.25f, 0);   // the magnet dragged into the field

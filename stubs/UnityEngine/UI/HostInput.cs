@@ -58,6 +58,10 @@ namespace UnityEngine
                 }
                 case "key": { var k = t[1].s; return () => Key(k); }
                 case "mouse": { var p = Path(0); return () => MouseOn(p); }
+                case "hold": { var p = Path(0); return () => Hold(p); }
+                case "pull": { float dx = F(t[1].s), dy = F(t[2].s); var n = t.Count > 3 ? int.Parse(t[3].s, CultureInfo.InvariantCulture) : 1; return () => Pull(dx, dy, n); }
+                case "pullw": { var d = new Vector3(F(t[1].s), F(t[2].s), F(t[3].s)); var n = t.Count > 4 ? int.Parse(t[4].s, CultureInfo.InvariantCulture) : 1; return () => PullWorld(d, n); }
+                case "release": return MouseRelease;
                 case "move": { float x = F(t[1].s), y = F(t[2].s); return () => MouseMove(x, y); }
                 case "meet":
                 {
@@ -93,7 +97,14 @@ namespace UnityEngine
             Release(go, p);
         });
 
-        public static void SetSlider(string path, float value) => Act("slider", path, go => { var s = Control<Slider>(go); if (s != null) s.value = value; });
+        public static void SetSlider(string path, float value) => Act("slider", path, go =>
+        {
+            var s = Control<Slider>(go);
+            if (s == null) return;
+            var p = Pointer(go); Press(go, p); Input.Held = go;
+            s.value = value;
+            Input.Queue(() => { Input.Held = null; Input.Lift(KeyCode.Mouse0); Release(go, p); });
+        });
         public static void SetToggle(string path, bool on) => Act("toggle", path, go => { var t = Control<Toggle>(go); if (t != null) t.isOn = on; });
         public static void SetDropdown(string path, int index) => Act("dropdown", path, go => { var d = Control<Dropdown>(go); if (d != null) d.value = index; });
         public static void SetInput(string path, string text) => Act("input", path, go =>
@@ -115,20 +126,27 @@ namespace UnityEngine
             Step();
         }
 
-        public static void MouseOn(string path) => Act("mouse", path, go =>
+        public static void MouseOn(string path) => Act("mouse", path, go => { MouseDown(go); Input.Queue(() => MouseUp(go)); });
+        public static void Hold(string path) => Act("hold", path, go => { MouseDown(go); Input.Held = go; });
+
+        public static void Pull(float dx, float dy, int frames)
         {
-            Hover(null); MouseHit(go);
-            var cam = Camera.main;
-            if (cam != null) { var s = cam.WorldToScreenPoint(go.transform.position); Input.mousePosition = new Vector3(s.x, s.y, 0); }
-            Input.Press(KeyCode.Mouse0);
-            Send(go, "OnMouseDown", null, false);
-            Input.Queue(() =>
-            {
-                if (!go) return;
-                Send(go, "OnMouseUp", null, false);
-                if (Input.ScriptedHit == go) Send(go, "OnMouseUpAsButton", null, false);
-            });
-        });
+            for (int i = 0; i < frames && !QuitRequested; i++) { Input.Queue(() => Input.mousePosition += new Vector3(dx / frames, dy / frames, 0)); Step(); }
+        }
+
+        public static void PullWorld(Vector3 d, int frames)
+        {
+            var go = Input.Held; var cam = Camera.main;
+            if (go == null || cam == null) { Console.WriteLine("[Input] pullw: no object held or no camera, nothing happens"); return; }
+            var p = go.transform.position; var s = cam.WorldToScreenPoint(p + d) - cam.WorldToScreenPoint(p);
+            Pull(s.x, s.y, frames);
+        }
+
+        public static void MouseRelease()
+        {
+            Input.Queue(() => { var go = Input.Held; Input.Held = null; if (Input.GetMouseButton(0)) { Input.Lift(KeyCode.Mouse0); MouseUp(go); } });
+            Step();
+        }
 
         public static void MouseMove(float x, float y) { Input.Queue(() => Input.mousePosition = new Vector3(x, y, 0)); Step(); }
 
@@ -179,10 +197,26 @@ namespace UnityEngine
             return c[0];
         }
 
-        static void Send(GameObject go, string msg, object arg, bool disabledToo)
+        internal static void Send(GameObject go, string msg, object arg, bool disabledToo)
         {
             foreach (var mb in go.GetComponents<MonoBehaviour>())
                 if (mb && (disabledToo || mb.enabled)) CallMsg(mb, msg, arg);
+        }
+
+        static void MouseDown(GameObject go)
+        {
+            Hover(null); MouseHit(go);
+            var cam = Camera.main;
+            if (cam != null) { var s = cam.WorldToScreenPoint(go.transform.position); Input.mousePosition = new Vector3(s.x, s.y, 0); }
+            Input.Press(KeyCode.Mouse0);
+            Send(go, "OnMouseDown", null, false);
+        }
+
+        static void MouseUp(GameObject go)
+        {
+            if (!go) return;
+            Send(go, "OnMouseUp", null, false);
+            if (Input.ScriptedHit == go) Send(go, "OnMouseUpAsButton", null, false);
         }
 
         static Collider ColliderOf(GameObject g) { var c = g.GetComponents<Collider>(); return c.Length > 0 ? c[0] : g.AddComponent<BoxCollider>(); }

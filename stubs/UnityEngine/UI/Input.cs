@@ -1,6 +1,7 @@
 // Stand-in for Unity's UnityEngine.Input and KeyCode (engine not available here): a scripted device. Nothing is
 // pressed unless a scripted action (UI/HostInput.cs) presses it: a key or mouse button is down in the frame the action
-// runs in and released (GetKeyUp) in the next; the mouse position moves only when scripted; axes read 0.
+// runs in and released (GetKeyUp) in the next, a held mouse (hold) at its release with OnMouseDrag every frame between;
+// the mouse position moves only when scripted; axes read 0.
 using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
@@ -22,7 +23,7 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(),
             up = new HashSet<KeyCode>(), release = new HashSet<KeyCode>();
         static List<Action> queue = new List<Action>();
-        internal static GameObject ScriptedHit, UiHover;
+        internal static GameObject ScriptedHit, UiHover, Held;
 
         public static Vector3 mousePosition { get; internal set; }
         public static bool GetKey(KeyCode key) => held.Contains(key);
@@ -35,6 +36,7 @@ namespace UnityEngine
 
         internal static void Queue(Action a) => queue.Add(a);
         internal static void Press(KeyCode k) { down.Add(k); held.Add(k); }
+        internal static void Lift(KeyCode k) { held.Remove(k); up.Add(k); }
 
         internal static void BeginFrame()
         {
@@ -44,14 +46,15 @@ namespace UnityEngine
             var run = queue; queue = new List<Action>();
             foreach (var a in run)
                 try { a(); } catch (Exception e) { Host.ReportException(e); }
+            if (Held && !down.Contains(KeyCode.Mouse0)) Host.Send(Held, "OnMouseDrag", null, false);
         }
 
-        internal static void EndFrame() { foreach (var k in down) release.Add(k); }
+        internal static void EndFrame() { foreach (var k in down) if (k != KeyCode.Mouse0 || !Held) release.Add(k); }
 
         internal static void Reset()
         {
             held.Clear(); down.Clear(); up.Clear(); release.Clear(); queue.Clear();
-            ScriptedHit = UiHover = null;
+            ScriptedHit = UiHover = Held = null;
             mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
             EventSystem.Reset();
         }
