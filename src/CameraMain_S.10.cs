@@ -9,9 +9,12 @@ public partial class CameraMain_S : MonoBehaviour
     // "PlayerControl" layer the labs test; moving the mouse drags it through MoveGameObjectByMouse.
     // The release sets MouseState.Up and leaves the object held for that frame, so the labs see
     // "layer 8 and state 0" and may end the drag themselves (layer 0, ShowLine.UseObj = null); what
-    // they leave is given back at the next frame or press.
+    // they leave is given back at the next frame or press. A right press picks the same way with
+    // MouseState.TiaoZheng, a second left press on the same object within 0.3 s gives
+    // MouseState.mouseDoubleClick; states 2 and 3 open the object's pop-up menu (ShowPopMenu).
     int iUseObjOldLayer;
-    GameObject gmeReleased;
+    GameObject gmeReleased, gmeLastDown;
+    float fTimeLastDown;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     void Update()
@@ -24,21 +27,25 @@ public partial class CameraMain_S : MonoBehaviour
         tmpOldMouseY = tmpMouseY;
         tmpMouseX = Input.mousePosition.x;
         tmpMouseY = Input.mousePosition.y;
-        if (Input.GetMouseButtonUp(0))
+        if (Input.GetMouseButtonUp(0) || Input.GetMouseButtonUp(1))
         {
             Lab3D.mouseState = MouseState.Up;
             Lab3D.isMouseCtrlButton = false;
             Lab3D.isMouseSelected = false;
             gmeReleased = ShowLine.UseObj;
         }
-        if (Input.GetMouseButtonDown(0))
+        if (Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1))
         {
             ReleaseUseObj();
-            Lab3D.mouseState = MouseState.Left;
+            Lab3D.mouseState = Input.GetMouseButtonDown(0) ? MouseState.Left : MouseState.TiaoZheng;
             RaycastHit hit;
             // A press that a UI control took (NoMove, TiShiCtrl) picks nothing.
             if (!Lab3D.isMouseCtrlButton && Physics.Raycast(cameraMain.ScreenPointToRay(Input.mousePosition), out hit, 100f))
             {
+                if (Lab3D.mouseState == MouseState.Left && hit.transform.gameObject == gmeLastDown && Time.time - fTimeLastDown < 0.3f)
+                    Lab3D.mouseState = MouseState.mouseDoubleClick;
+                gmeLastDown = hit.transform.gameObject;
+                fTimeLastDown = Time.time;
                 ShowLine.UseObj = hit.transform.gameObject;
                 iUseObjOldLayer = ShowLine.UseObj.layer;
                 ShowLine.UseObj.layer = LayerMask.NameToLayer("PlayerControl");
@@ -59,6 +66,7 @@ public partial class CameraMain_S : MonoBehaviour
             }
             MoveGameObjectByMouse(ShowLine.UseObj, tmpOldMouseX, tmpOldMouseY, tmpMouseX, tmpMouseY);
         }
+        ShowPopMenu();
         Lab3D.mouseX = tmpMouseX;
         Lab3D.mouseY = tmpMouseY;
     }
