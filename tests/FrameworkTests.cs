@@ -78,4 +78,23 @@ public class FrameworkTests
 		Assert.True(dst.panelTopProperty.isEnable && dst.panelTopProperty.isInitLock && dst.panelBottomProperty.isAuto);
 		Assert.Equal(ms.Length, ms.Position);
 	}
+
+	[Fact]
+	public void HeldMouse_Lab106_ArrowCompressesWhileHeldAndEasesBackOnRelease()
+	{
+		Lab.Boot("phy_gao_106");
+		Host.RunFrames(30);
+		var arrow = Host.Find("Color_Arrow_Forward").GetComponent<phy_gao_106_ArrowFrontBack>();
+		// The press frame and 89 more: 1.5 s of the 3 s the spring takes to close.
+		Lab.Run("hold Color_Arrow_Forward", "wait 89");
+		Assert.True(Input.GetMouseButton(0));
+		Assert.Equal(1.5f, arrow.addForceTime, 3);
+		Assert.Equal(1.5f, arrow.front.localScale.z, 3);
+		Assert.Equal(0.5f, arrow.material.color.g, 3);
+		Lab.Run("release", "wait 1");
+		Assert.Equal(MouseState.Up, Lab3D.mouseState);
+		Assert.Equal(0f, arrow.addForceTime);
+		Assert.True(arrow.front.localScale.z > 1.5f);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
 }
