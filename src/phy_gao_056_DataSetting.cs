@@ -56,11 +56,11 @@ public class phy_gao_056_DataSetting : MonoBehaviour {
 		//这条曲线名称
 		panelSetting.labObjCurve.curves[0].strShowName = Lab3D.languagesDic["Head"] + "Curve";
 		//该曲线的数据源类型
-		panelSetting.labObjCurve.curves[0].strDataSourceType = "FlowPipeNetwork";
+		panelSetting.labObjCurve.curves[0].strDataSourceType = "电脑无源采集";
 		//绘制方式
 		panelSetting.labObjCurve.curves[0].strDrawType = "Curve";
 		//该曲线X轴坐标的数据名称
-		panelSetting.labObjCurve.curves[0].strNameX = "Flow";
+		panelSetting.labObjCurve.curves[0].strNameX = "";
 		//该曲线Y轴坐标的数据名称
 		panelSetting.labObjCurve.curves[0].strNameY = "Head";
 		//该曲线的颜色值

@@ -957,7 +957,7 @@ public class phy_gao_057 : MonoBehaviour
                 // if it was closed. DaKaiDianYuan reconnects after 0.55 s and clears isChanging.
                 isChanging = true;
                 ChangeDianYuan(false);
-                Invoke("DaKaiSwitch", 0.5f);
+                Invoke("BiHeKaiGuan", 0.5f);
                 if (doesTongDian)
                 {
                     ChangeKaiGuanDeg(60);

@@ -105,7 +105,7 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab056_FastRotorWithRightBrushDown_LightsRightLampBySine()
+	public void Lab056_FastRotorWithRightBrushDown_LightsRightLampAndRecordsHalfWave()
 	{
 		Lab.Boot("phy_gao_056");
 		Host.RunFrames(30);
@@ -116,36 +116,40 @@ public class Labs050Tests
 		Assert.False(lab.leftLight.gameObject.activeSelf);
 		Assert.Equal(8 * Mathf.Sin(45 * Mathf.Deg2Rad), lab.rightLight.GetChild(0).GetComponent<Light>().intensity, 3);
 		Assert.Contains("MessageBuZhou/err1 [Text]: 拖动滑竿2，", Host.Dump());
+		Lab.Run("click WorldCanvasText/RecordButton", "wait 2");   // samples (time, 0.5·sin angle) at 22.5° a frame
+		var data = phy_gao_056_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas;
+		Assert.Equal(3, data.Count);
+		Assert.Equal(3 / 60f, data[2].fDataX, 4);
+		Assert.Equal(0.5f * Mathf.Sin(112.5f * Mathf.Deg2Rad), data[2].fDataY, 4);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
 	[Fact]
-	public void Lab057_DcPowerAndSwitch_LightLampThenShortWireAdvancesStep()
+	public void Lab057_AcChangeWithSwitchOpen_ClosesSwitchAgainAndLampEasesToAcLevel()
 	{
 		Lab.Boot("phy_gao_057");
 		Host.RunFrames(30);
 		var lab = phy_gao_057.instance;
-		Lab.Run("slider Canvas/dianYuanSlider 1", "slider Canvas/kaiGuanSlider 1");
-		Assert.True(lab.dengPao.GetChild(1).gameObject.activeSelf);
-		Assert.Equal(phy_gao_057.Step.step2, lab.step);
-		Lab.Run("slider Canvas/dianGanSlider 1");
-		Assert.Equal(phy_gao_057.Step.step3, lab.step);
-		Assert.Contains("MessageBuZhou/err1 [Text]: phy_gao_057_07", Host.Dump());
+		Lab.Run("slider Canvas/dianYuanSlider 1", "click Canvas/switchButton", "wait 40");
+		Assert.True(lab.doesTongDian);   // BiHeKaiGuan closed the switch again and freed the controls
+		Lab.Run("slider Canvas/dianYuanSlider 1", "wait 40", "slider Canvas/kaiGuanSlider 1", "wait 30");
+		// AC, short wire open: the lamp eases by half the gap a frame towards intensityJiaoLiu = 1, stopping within 0.01
+		Assert.Equal(1 - 1 / 128f, lab.dengPao.GetChild(1).GetComponent<Light>().intensity, 4);
+		Assert.Contains("Canvas/switchButton/Text [Text]: common_051", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
 	[Fact]
-	public void Lab058_DcThroughCapacitor_LeavesLampDarkUntilBranchIsClosed()
+	public void Lab058_DcThroughCapacitorIsDark_AcLightsLampDim()
 	{
 		Lab.Boot("phy_gao_058");
 		Host.RunFrames(30);
 		var lab = phy_gao_058.instance;
 		Lab.Run("slider Canvas/dianYuanSlider 1", "slider Canvas/kaiGuanSlider 1");
 		Assert.False(lab.dengPao.GetChild(1).gameObject.activeSelf);
-		Assert.Equal(phy_gao_058.Step.step2, lab.step);
-		Lab.Run("slider Canvas/dianGanSlider 1");
+		Lab.Run("click Canvas/switchButton", "wait 70", "slider Canvas/kaiGuanSlider 1", "wait 30");
 		Assert.True(lab.dengPao.GetChild(1).gameObject.activeSelf);
-		Assert.Contains("MessageBuZhou/err1 [Text]: 橙色", Host.Dump());
+		Assert.Equal(1 - 1 / 128f, lab.dengPao.GetChild(1).GetComponent<Light>().intensity, 4);   // intensityAn = 1
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
