@@ -181,14 +181,30 @@ public class Labs050Tests
 	}
 
 	[Fact]
+	public void Lab060_DrawThenSeventyThreeDrops_GiveDropVolumeAndStep2()
+	{
+		Lab.Boot("phy_gao_060");
+		Host.RunFrames(30);
+		Lab.Run("mouse phy_gao_060/zhusheqi", "wait 100", "mouse phy_gao_060/zhusheqi", "wait 5");
+		var drops = new string[73];   // 73 · 0.01069 ≥ 0.78
+		System.Array.Fill(drops, "meet shuidi(Clone) phy_gao_060/liangtong");
+		Lab.Run(drops);
+		Assert.Equal(2, phy_gao_060.instance.buzhouNum);
+		Assert.Contains("phy_gao_060/num [Text]: 73", Host.Dump());
+		Assert.Contains("phy_gao_060/tiji [Text]: " + (1f / 73), Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab061_DropEvaporates_ThenRecordLabelsJarWithSliderTime()
 	{
 		Lab.Boot("phy_gao_061");
 		Host.RunFrames(30);
 		var lab = phy_gao_061.instance;
-		Lab.Run("mouse diGuan", "meet diGuan #72850", "wait 400");
+		Lab.Run("click Canvas/RecordButton", "mouse diGuan", "meet diGuan #72850", "wait 400");   // record is hidden until evaporated
 		Assert.True(lab.isHuiFaComplete);
 		Lab.Run("slider phy_gao_061/huiFaSlider 0.25", "click Canvas/RecordButton");
+		Assert.Equal(1, lab.jiQiPinTra.childCount);
 		Assert.Equal("2小时30分钟", lab.jiQiPinTra.GetChild(0).GetChild(3).GetComponent<TextMesh>().text);
 		Assert.Contains("MessageBuZhou/err1 [Text]: Tishier", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
