@@ -309,16 +309,14 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab068_SolderingIron_TogglesHeatingOfPlacedGlass()
+	public void Lab068_HeatedGlass_StepsThroughMeltTextures()
 	{
 		Lab.Boot("phy_gao_068");
 		Host.RunFrames(30);
-		Assert.True(phy_gao_068.instance.isBaifang01);
-		Assert.Contains("Canvas/Message/TipMess [Text]: button_phy_gao_068_4", Host.Dump());
-		Lab.Run("mouse phy_gao_068/dianlaotie", "wait 99");
-		Assert.Contains("Canvas/Message/TipMess [Text]: button_phy_gao_068_3", Host.Dump());
-		Lab.Run("mouse phy_gao_068/dianlaotie", "wait 1");
-		Assert.Contains("Canvas/Message/TipMess [Text]: button_phy_gao_068_4", Host.Dump());
+		var lab = phy_gao_068.instance;
+		Lab.Run("mouse phy_gao_068/dianlaotie", "wait 500");
+		// 100 degrees after 200 frames; then one melt texture every 7 fixed steps of 0.02 s: 249 steps give texture 36
+		Assert.Same(lab.yuans[35], lab.boli.transform.GetChild(0).GetChild(0).GetComponent<MeshRenderer>().material.mainTexture);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -339,14 +337,19 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab070_PushWithSyringeAtEnd_IsRefused()
+	public void Lab070_TubeDropsFillSyringe_PushRunsToItsEndThenIsRefused()
 	{
 		Lab.Boot("phy_gao_070");
 		Host.RunFrames(30);
 		var lab = phy_gao_070.instance;
-		Lab.Run("click Canvas/MoveButton", "wait 5");
+		Lab.Run("mouse phy_gao_070/diGuan", "wait 400", "click Canvas/MoveButton", "wait 30");
+		Assert.Equal(2f, lab.rightDownShuiDi.localScale.x);   // the right drop landed in the syringe
+		Assert.True(lab.isMove);
+		Assert.Equal(1.5f, lab.anim.GetFloat("Speed"));
+		Assert.Equal(0.1f - 31 * 0.025f / 60, lab.rightDownShuiDi.localPosition.z, 4);
+		Lab.Run("wait 200", "click Canvas/MoveButton", "wait 1");
 		Assert.False(lab.isMove);
-		Assert.Equal(0f, lab.anim.GetFloat("Speed"));
+		Assert.True(lab.rightDownShuiDi.localPosition.z <= 0.05f);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 

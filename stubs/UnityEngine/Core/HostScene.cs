@@ -178,7 +178,8 @@ namespace UnityEngine
         // a new element: an object (placeholder child NAME) or a [Serializable] value with its object fields filled as placeholders
         static object New(GameObject g, Type et, string name)
         {
-            if (typeof(Object).IsAssignableFrom(et)) return Pick(NewObject(name, g.tr, null, true), et);
+            if (et == typeof(GameObject) || typeof(Component).IsAssignableFrom(et)) return Pick(NewObject(name, g.tr, null, true), et);
+            if (typeof(Object).IsAssignableFrom(et)) { var o = (Object)Create(et); o.name = name; return o; }
             var e = Create(et);
             foreach (var f in Fields(et, false))
                 if (typeof(Object).IsAssignableFrom(f.FieldType)) f.SetValue(e, Pick(NewObject(name + "." + f.Name, g.tr, null, true), f.FieldType));
