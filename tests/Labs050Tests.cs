@@ -224,7 +224,7 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab063_LargeParticleAndPlaySpeed_SetSphereAndBallSpeed()
+	public void Lab063_ParticleSizeSpeedAndTemperature_SetSphereBallAndWalkStep()
 	{
 		Lab.Boot("phy_gao_063");
 		Host.RunFrames(30);
@@ -235,6 +235,9 @@ public class Labs050Tests
 		Assert.True(lab.button_Da.transform.GetChild(0).gameObject.activeSelf);
 		Assert.False(lab.button_Zhong.transform.GetChild(0).gameObject.activeSelf);
 		Assert.Equal(3f, phy_gao_063_Ball2.speed);
+		Lab.Run("slider Canvas/slider_WenDu 0");   // the cold choice halves the particles' step and turn
+		Assert.Equal(0.01f, phy_gao_063_Ball.offsetLength);
+		Assert.Equal(1f, phy_gao_063_Ball.offsetRot);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
