@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PsSphereCtrl030 : MonoBehaviour
 {
-    private float MoveSpeed;
+    private float MoveSpeed = 1f;
     private Rigidbody SelfRigid;
     private phy_gao_030 _phy_gao_030;
 

@@ -14,6 +14,54 @@ public partial class phy_gao_021 : MonoBehaviour
 
     #region Unity回调方法
 
+    void Update()
+    {
+        //拖动LeftDir调节轨道倾角
+        if (!isBalance && LeftDir.layer == 8 && Lab3D.mouseState == 1)
+        {
+            Roll.transform.LookAt(LeftDir.transform.position, Vector3.forward);
+        }
+        //点击手推小车
+        if (hand.layer == 8 && Lab3D.mouseState == 1)
+        {
+            hand.layer = 0;
+            ShowLine.UseObj = null;
+            isClickHand = true;
+            carMoveTime = 0;
+            if (!Instance021.instance.IsStart)
+            {
+                Instance021.instance.CheckIsStart();
+            }
+        }
+        if (isClickHand)
+        {
+            HandPushCarAnim();
+        }
+        //推完后检查是否平衡摩擦力
+        if (!isBalance && CanShowTiShi)
+        {
+            CanShowTiShi = false;
+            if (Left.transform.position.y > 0.027f)
+            {
+                TiShiQingJiaoGuoDa();
+            }
+            else if (Left.transform.position.y < 0.025f)
+            {
+                TiShiQingJiaoGuoXiao();
+            }
+            else
+            {
+                isBalance = true;
+                TiShiYiPingHengMoCa();
+            }
+        }
+        //小车到达轨道末端
+        if (TheCarMove && Car.transform.localPosition.z < 0.08f)
+        {
+            CarEndMove(false);
+        }
+    }
+
     #endregion Unity回调方法
 
     #region 其他方法

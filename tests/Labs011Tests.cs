@@ -148,14 +148,18 @@ public class Labs011Tests
 	}
 
 	[Fact]
-	public void Lab021_ReleaseAndTimerBeforeBalancing_AreRefused()
+	public void Lab021_PushOnLevelTrack_TiltTooSmallAndReleaseRefused()
 	{
 		Lab.Boot("phy_gao_021");
 		Host.RunFrames(30);
-		Lab.Run("slider Canvas1/Panel/Slider/Fill Area/Fill/Handle1 1", "click Canvas/PanelControl/Release");
+		Lab.Run("mouse hand", "wait 90");
 		var lab = Host.Find("phy_gao_021").GetComponent<phy_gao_021>();
+		// The left end stays at 0, below the 0.025 to 0.027 band of a balanced track.
+		Assert.Contains("Canvas/Message/TipMess [Text]: 53400\n", Host.Dump());
+		Assert.False(lab.isBalance);
+		Lab.Run("slider Canvas1/Panel/Slider/Fill Area/Fill/Handle1 1", "click Canvas/PanelControl/Release");
 		Assert.Equal(0f, lab.OpenSlider.value);
-		Assert.Contains("Canvas/Message/TipMess [Text]: 53348", Host.Dump());
+		Assert.Contains("Canvas/Message/TipMess [Text]: 53348\n", Host.Dump());
 		Assert.False(lab.TheCarMove);
 		Assert.Equal(0, Host.ExceptionCount);
 	}

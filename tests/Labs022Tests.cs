@@ -45,6 +45,21 @@ public class Labs022Tests
 	}
 
 	[Fact]
+	public void Lab023_ProbeChargedAtMachine_InducesOppositeChargesOnConductors()
+	{
+		Lab.Boot("phy_gao_023");
+		Host.RunFrames(30);
+		Lab.Run("slider phy_gao_023/m_slider 1", "meet qudianqi qidianji/GoldShape01 collision", "wait 360");
+		Assert.Equal(50f, Host.Find("qudianqi").GetComponent<phy_gao_023_Qudianqi>().current_daidian);
+		// At the probe's maximum the reach is 0.25: -50 / (0.25 - 0.075) * (0.25 - 0.15) on the near conductor.
+		var right = Host.Find("daotiRight").GetComponent<phy_gao_023_RightDaoti>();
+		Assert.Equal(-28.5714f, right.current_dianliang_right, 3);
+		Assert.Equal(-22.8571f, right.angle_right, 3);
+		Assert.Equal(28.5714f, Host.Find("daotiLeft").GetComponent<phy_gao_023_LeftDaoti>().current_dianliang_left, 3);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab024_ChargedRodTouchesElectroscope_LeavesOpenToTwenty()
 	{
 		Lab.Boot("phy_gao_024");
@@ -59,13 +74,15 @@ public class Labs022Tests
 	}
 
 	[Fact]
-	public void Lab025_VRSpeedSlider_SetsDesktopSliderAndMachineSpeed()
+	public void Lab025_SphereOnMachineBrush_ChargesAndEndsStepOne()
 	{
 		Lab.Boot("phy_gao_025");
 		Host.RunFrames(30);
-		Lab.Run("slider phy_gao_025/vr_slider 0.8", "wait 1");
-		Assert.Equal(0.8f, Host.Find("phy_gao_025/m_slider").GetComponent<Slider>().value);
-		Assert.Equal(0.8f, Host.Find("qidianji").GetComponent<phy_gao_025_Qidianji>().beilv);
+		Lab.Run("slider phy_gao_025/vr_slider 1", "meet #55632 qidianji/QFanouter trigger", "wait 60");
+		Assert.Equal(1f, Host.Find("qidianji").GetComponent<phy_gao_025_Qidianji>().beilv);
+		// Each frame the store gains 30/60 and the sphere shares it, then gains 10/60: q = (61 + 1) / 3.
+		Assert.Equal(20.6667f, Host.Find("#55632").GetComponent<phy_gao_025_Qiuti>().current_daidian, 3);
+		Assert.Equal(BuZhou.Two, phy_gao_025.instance.buzhou);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -98,17 +115,37 @@ public class Labs022Tests
 	}
 
 	[Fact]
-	public void Lab028_ElectroscopeNearTurningMachine_ShowsInducedChargeByDistance()
+	public void Lab027_ThreeFullProbeTouches_ChargeCylinderToNinety()
+	{
+		Lab.Boot("phy_gao_027");
+		Host.RunFrames(30);
+		var lab = phy_gao_027.instance;
+		Lab.Run("slider phy_gao_027/speedSlider 1", "meet quDianQi/QuDianQiBall \"qiDianJi/Up mygugae\" trigger", "meet quDianQi/QuDianQiBall faLaDiBall/前帅傻逼 trigger");
+		Assert.Equal(30f, lab.faLaDiQ);
+		Assert.Equal(4f, lab.quDianQiQ, 5);   // (10 + 30) * 0.1
+		for (int i = 0; i < 2; i++)
+			Lab.Run("meet quDianQi/QuDianQiBall \"qiDianJi/Up mygugae\" trigger", "meet quDianQi/QuDianQiBall faLaDiBall/前帅傻逼 trigger");
+		Lab.Run("wait 1");
+		Assert.Equal(90f, lab.faLaDiQ);
+		Assert.Equal(2, lab.buZhouNum);
+		Assert.Equal(315f, lab.faLaDiBoxLeft.localEulerAngles.x, 3);   // -90 + 90 / 2
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab028_ChargedProbeTouchesElectroscope_SharesTwoThirds()
 	{
 		Lab.Boot("phy_gao_028");
 		Host.RunFrames(30);
 		var lab = phy_gao_028.instance;
-		// Electroscope placed 6 cm from the machine's electrode, as a drag would leave it.
-		lab.yanDianQiBall.position = lab.zuoChuDian.position + new Vector3(-0.06f, 0, 0);
 		Lab.Run("slider phy_gao_028/speedSlider 0.5", "wait 2");
-		// 20 * (0.118 - 0.06) / 0.1 = 11.6 of at most 20: three of the five marks.
+		// Machine electrode 0.068 from the ball: 20 * (0.118 - 0.068) / 0.1 = 10 of 20, three of five marks.
 		Assert.True(lab.yanDianQiFu.GetChild(2).gameObject.activeSelf);
 		Assert.False(lab.yanDianQiFu.GetChild(3).gameObject.activeSelf);
+		Lab.Run("meet quDianQi/QuDianQiBall \"qiDianJi/xsdgy(Clone)\" trigger", "meet quDianQi/QuDianQiBall \"yanDianQiBall/jsq2(Clone)\" trigger", "wait 1");
+		Assert.Equal(6.6667f, lab.yanDianQiQ, 3);   // (0 + 10) * 2 / 3
+		Assert.Equal(3.3333f, lab.quDianQiQ, 3);
+		Assert.Equal(2, lab.buZhouNum);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -136,6 +173,22 @@ public class Labs022Tests
 		Assert.Equal(2, Host.Find("CanvasVR/DropdownX").GetComponent<Dropdown>().value);
 		Assert.False(Host.Find("ShiYongAnNiu-23/SliderLeftOrRight").GetComponent<Slider>().interactable);
 		Assert.True(Host.Find("ShiYongAnNiu-23/SliderXX").activeInHierarchy);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab030_ElectronsCrossTubeAndLightTheScreen()
+	{
+		Lab.Boot("phy_gao_030");
+		Host.RunFrames(30);
+		var lab = Host.Find("テーブル").GetComponent<phy_gao_030>();
+		Lab.Run("click Canvas/CloseButton", "wait 60");
+		// One electron every 0.06 s, 0.4 m at 1 m/s: eight in flight, the rest already spots on the screen.
+		Assert.Equal(8, lab.ListSpherePerfabs.Count);
+		Assert.NotEmpty(lab.ListCopyLight);
+		Lab.Run("slider ShiYongAnNiu-23/SliderUpOrDown -2");
+		Assert.Equal(new Vector3(0, 0, 0), Host.Find("DianHeUp/d8").transform.localPosition);
+		Assert.Equal(Vector3.one * 100, Host.Find("DianHeUp/d9").transform.localPosition);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 

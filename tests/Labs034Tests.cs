@@ -37,6 +37,20 @@ public class Labs034Tests
 	}
 
 	[Fact]
+	public void Lab035_SelectorFromOff_StepsToRx1KThenRx100()
+	{
+		Lab.Boot("phy_gao_035");
+		Host.RunFrames(30);
+		var lab = phy_gao_035.instance;
+		Lab.Run("mouse phy_gao_035/turnRight", "wait 1");
+		Assert.Equal(phy_gao_035.XuanNiuGear.Rx1K, lab.xuanNiuGear);
+		Lab.Run("mouse phy_gao_035/turnRight", "wait 1");
+		Assert.Equal(phy_gao_035.XuanNiuGear.Rx100, lab.xuanNiuGear);
+		Assert.Equal(80f, lab.xuan_niu.transform.localEulerAngles.y, 3);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab036_ClosedSwitch_RecordsUAndIButOnePointIsTooFewToFit()
 	{
 		Lab.Boot("phy_gao_036");
