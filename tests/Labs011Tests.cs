@@ -124,14 +124,24 @@ public class Labs011Tests
 	{
 		Lab.Boot("phy_gao_019");
 		Host.RunFrames(30);
-		Lab.Run("click Canvas/Draw", "wait 60");
+		Lab.Run("click Canvas/Draw", "wait 300");
 		var lab = phy_gao_019.instance;
-		Assert.True(lab.isDraw);
-		Assert.Equal(0.425f, new Vector2(lab.pencil.position.x, lab.pencil.position.z).magnitude, 3);
-		Host.RunFrames(240);
 		Assert.False(lab.isDraw);
 		Assert.True(lab.abcTra.gameObject.activeSelf);
-		Assert.Contains("phy_gao_019/infoText [Text]: 2004AC=0.425m, BC=0.425m, OC=0m", Host.Dump());
+		// Foci at -0.1 and 0.1, string 0.85: a = 0.325, c = 0.1, b = sqrt(a*a - c*c).
+		Assert.Equal(0.309f, lab.pencil.position.z, 3);
+		Assert.Contains("phy_gao_019/infoText [Text]: 2004AC=0.325m, BC=0.309m, OC=0.1m", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact(Skip = "the drag needs the lab camera: LabScene.initfieldOfView1 is never set (fov 0) and TiShiCtrl places the camera before the lab sets its view")]
+	public void Lab019_DraggedFocus_MovesTheOtherAndRecomputes()
+	{
+		Lab.Boot("phy_gao_019");
+		Host.RunFrames(30);
+		Lab.Run("hold leftJiaoDian", "pullw -0.3 0 0 5", "release", "wait 2");
+		Assert.Equal(0.2f, Host.Find("rightJiaoDian").transform.position.x, 4);
+		Assert.Contains("phy_gao_019/infoText [Text]: 2004AC=0.225m, BC=0.103m, OC=0.2m", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -161,6 +171,20 @@ public class Labs011Tests
 		Assert.Equal(0f, lab.OpenSlider.value);
 		Assert.Contains("Canvas/Message/TipMess [Text]: 53348\n", Host.Dump());
 		Assert.False(lab.TheCarMove);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact(Skip = "the drag needs the lab camera: LabScene.initfieldOfView1 is never set (fov 0) and TiShiCtrl places the camera before the lab sets its view")]
+	public void Lab021_TiltedTrackPush_BalancesAndTimerSwitchesOn()
+	{
+		Lab.Boot("phy_gao_021");
+		Host.RunFrames(30);
+		Lab.Run("hold LeftDir", "pullw 0 0.011 0 5", "release", "mouse hand", "wait 90");
+		var lab = Host.Find("phy_gao_021").GetComponent<phy_gao_021>();
+		Assert.True(lab.isBalance);   // the left end lifted into 0.025 .. 0.027
+		Assert.Contains("Canvas/Message/TipMess [Text]: 53366\n", Host.Dump());
+		Lab.Run("slider Canvas1/Panel/Slider/Fill Area/Fill/Handle1 1", "wait 1");
+		Assert.Equal(1f, lab.OpenSlider.value);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 }

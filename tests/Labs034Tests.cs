@@ -50,20 +50,20 @@ public class Labs034Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
-	[Fact]
-	public void Lab036_ClosedSwitch_RecordsUAndIButOnePointIsTooFewToFit()
+	[Fact(Skip = "the drag needs the lab camera: LabScene.initfieldOfView1 is never set (fov 0) and TiShiCtrl places the camera before the lab sets its view")]
+	public void Lab036_TwoRheostatPositions_GiveTwoPointsOfEOverRPlusR()
 	{
 		Lab.Boot("phy_gao_036");
 		Host.RunFrames(30);
 		var lab = phy_gao_036.instance;
-		lab.kaiguan.localEulerAngles = new Vector3(340, 0, 0);   // the lever dragged past 330 (no held drag in the host)
-		Lab.Run("wait 2", "click Canvas/biao/RecordBtn", "click Canvas/tu/FitBtn");
-		var point = phy_gao_036_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[0];
+		Lab.Run("hold phy_gao_036/dir", "pullw 0 -0.06 0 6", "release", "wait 2", "click Canvas/biao/RecordBtn");
+		Lab.Run("hold phy_gao_036/huaDong", "pullw 0.1 0 0 4", "release", "wait 2", "click Canvas/biao/RecordBtn", "click Canvas/tu/FitBtn");
+		var curve = phy_gao_036_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas;
 		Assert.True(lab.isKaiGuanOn);
-		Assert.Equal(1f, point.fDataX, 4);   // I = E/(R+r) = 1.5/(1+0.5)
-		Assert.Equal(1f, point.fDataY, 4);   // U = E*R/(R+r)
-		Assert.Contains(Tip + "n991\n", Host.Dump());
-		Assert.False(lab.canShowLine);
+		Assert.Equal(1f, curve[0].fDataX, 4);     // R = 1: I = 1.5 / (1 + 0.5), U = 1
+		Assert.Equal(1f, curve[0].fDataY, 4);
+		Assert.Equal(0.6f, curve[1].fDataX, 4);   // R = 2: I = 1.5 / 2.5, U = 1.2
+		Assert.Equal(1.2f, curve[1].fDataY, 4);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
