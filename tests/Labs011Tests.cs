@@ -134,7 +134,7 @@ public class Labs011Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
-	[Fact(Skip = "the drag needs the lab camera: LabScene.initfieldOfView1 is never set (fov 0) and TiShiCtrl places the camera before the lab sets its view")]
+	[Fact]
 	public void Lab019_DraggedFocus_MovesTheOtherAndRecomputes()
 	{
 		Lab.Boot("phy_gao_019");
@@ -174,7 +174,7 @@ public class Labs011Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
-	[Fact(Skip = "the drag needs the lab camera: LabScene.initfieldOfView1 is never set (fov 0) and TiShiCtrl places the camera before the lab sets its view")]
+	[Fact]
 	public void Lab021_TiltedTrackPush_BalancesAndTimerSwitchesOn()
 	{
 		Lab.Boot("phy_gao_021");

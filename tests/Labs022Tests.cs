@@ -203,7 +203,7 @@ public class Labs022Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
-	[Fact(Skip = "the drag needs the lab camera: LabScene.initfieldOfView1 is never set (fov 0) and TiShiCtrl places the camera before the lab sets its view")]
+	[Fact]
 	public void Lab031_LeverClosedRheostatAtEnd_RecordsBulbPoint()
 	{
 		Lab.Boot("phy_gao_031");

@@ -42,7 +42,7 @@ public class Labs034Tests
 		Lab.Boot("phy_gao_035");
 		Host.RunFrames(30);
 		var lab = phy_gao_035.instance;
-		Lab.Run("mouse phy_gao_035/turnRight", "wait 1");
+		Lab.Run("mouse phy_gao_035/turnRight", "wait 20");
 		Assert.Equal(phy_gao_035.XuanNiuGear.Rx1K, lab.xuanNiuGear);
 		Lab.Run("mouse phy_gao_035/turnRight", "wait 1");
 		Assert.Equal(phy_gao_035.XuanNiuGear.Rx100, lab.xuanNiuGear);
@@ -50,7 +50,7 @@ public class Labs034Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
-	[Fact(Skip = "the drag needs the lab camera: LabScene.initfieldOfView1 is never set (fov 0) and TiShiCtrl places the camera before the lab sets its view")]
+	[Fact]
 	public void Lab036_TwoRheostatPositions_GiveTwoPointsOfEOverRPlusR()
 	{
 		Lab.Boot("phy_gao_036");
