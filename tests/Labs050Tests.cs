@@ -154,7 +154,7 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab059_SwitchClosed_MetersSettleOnClipRatio()
+	public void Lab059_SwitchClosedAndLeftClipDragged_MetersSettleOnClipRatio()
 	{
 		Lab.Boot("phy_gao_059");
 		Host.RunFrames(30);
@@ -164,6 +164,10 @@ public class Labs050Tests
 		Assert.Equal("2.0", lab.smallText.text);
 		Assert.Equal("12.0", lab.bigText.text);
 		Assert.Equal(4.5f, lab.light.intensity);
+		Lab.Run("hold phy_gao_059/jiaZiLeft", "pullw -0.07 0 0 10", "release", "wait 300");
+		Assert.Equal("200.0m", lab.bigSliderText.text);
+		Assert.Equal("4.0", lab.bigText.text);
+		Assert.Equal(2.5f, lab.light.intensity);
 		Lab.Run("click Canvas/DianYuanButtonOnClick");
 		Assert.False(lab.dengPao.gameObject.activeSelf);
 		Assert.Equal(0, Host.ExceptionCount);
