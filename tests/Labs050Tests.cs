@@ -228,7 +228,7 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab063_ParticleSizeSpeedAndTemperature_SetSphereBallAndWalkStep()
+	public void Lab063_ParticleSizeSpeedTemperatureAndWalk()
 	{
 		Lab.Boot("phy_gao_063");
 		Host.RunFrames(30);
@@ -243,6 +243,23 @@ public class Labs050Tests
 		Assert.Equal(0.01f, phy_gao_063_Ball.offsetLength);
 		Assert.Equal(1f, phy_gao_063_Ball.offsetRot);
 		Assert.Equal(0, Host.ExceptionCount);
+		float Walk(string choice)   // drop, cover slip, slide on the stage: the 100 particles walk; 60 frames after the choice
+		{
+			Lab.Boot("phy_gao_063");
+			Host.RunFrames(30);
+			Lab.Run("hold phy_gao_063/go_DiGuan", "meet phy_gao_063/go_DiGuan phy_gao_063/迷宫/zaiBoPianUp", "release", "wait 130",
+				"hold phy_gao_063/迷宫/nieZi", "meet go_GaiBoPian phy_gao_063/迷宫/nieZi", "release", "wait 30",
+				"hold phy_gao_063/迷宫/nieZi", "meet go_GaiBoPian phy_gao_063/迷宫/zaiBoPianUp", "release", "wait 70",
+				"hold phy_gao_063/go_ZaiBoPian", "pullw -0.3 0 0 10", "release", choice);
+			var ball = phy_gao_063.instance.objects_TanLi.GetChild(0); var p = ball.localPosition;
+			Lab.Run("wait 60");
+			Assert.Equal(100, phy_gao_063.instance.objects_TanLi.childCount);
+			Assert.Equal(0, Host.ExceptionCount);
+			return (ball.localPosition - p).magnitude;
+		}
+		float warm = Walk("click Canvas/button_30");
+		Assert.True(warm > 0.1f);
+		Assert.Equal(warm / 2, Walk("click Canvas/button_0"), 4);   // the 5° choice halves every step
 	}
 
 	[Fact]
