@@ -333,14 +333,24 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab068_HeatedGlass_StepsThroughMeltTextures()
+	public void Lab068_GlassDraggedOntoHolderAndHeated_MeltsAndGoesBack()
 	{
 		Lab.Boot("phy_gao_068");
 		Host.RunFrames(30);
 		var lab = phy_gao_068.instance;
-		Lab.Run("mouse phy_gao_068/dianlaotie", "wait 500");
-		// 100 degrees after 200 frames; then one melt texture every 7 fixed steps of 0.02 s: 249 steps give texture 36
-		Assert.Same(lab.yuans[35], lab.boli.transform.GetChild(0).GetChild(0).GetComponent<MeshRenderer>().material.mainTexture);
+		Lab.Run("hold phy_gao_068/boli", "pullw -0.2 0.363 0 10", "release");
+		Assert.True(lab.isBaifang01);
+		Assert.Equal(lab.position.position, lab.boli.transform.position);
+		Lab.Run("mouse phy_gao_068/dianlaotie", "wait 300");
+		// 100 degrees after 200 frames; then one melt texture every 7 fixed steps of 0.02 s: 84 steps give texture 12
+		Assert.Same(lab.yuans[11], lab.boli.transform.GetChild(0).GetChild(0).GetComponent<MeshRenderer>().material.mainTexture);
+		Lab.Run("hold phy_gao_068/yunmupian", "pullw -0.455 0.363 0 10", "release");   // the holder is taken: the mica goes back
+		Assert.Equal(new Vector3(0.455f, 0.004f, 0f), lab.yunmupian.transform.position);
+		Assert.Contains("Canvas/Message/TipMess [Text]: button_phy_gao_068_5", Host.Dump());
+		Lab.Run("wait 300");   // texture 48 after 330 steps (6.6 s): the melted glass is back at its rest pose
+		Assert.Same(lab.yuans[47], lab.boli.transform.GetChild(0).GetChild(0).GetComponent<MeshRenderer>().material.mainTexture);
+		Assert.Equal(new Vector3(0.2f, 0.004f, 0f), lab.boli.transform.position);
+		Assert.False(lab.isBaifang01);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
