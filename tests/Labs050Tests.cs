@@ -136,6 +136,12 @@ public class Labs050Tests
 		// AC, short wire open: the lamp eases by half the gap a frame towards intensityJiaoLiu = 1, stopping within 0.01
 		Assert.Equal(1 - 1 / 128f, lab.dengPao.GetChild(1).GetComponent<Light>().intensity, 4);
 		Assert.Contains("Canvas/switchButton/Text [Text]: common_051", Host.Dump());
+		Lab.Run("hold phy_gao_057/moveKaiGuan", "pullw -0.005 0.027 0 5", "wait 3");   // held at 20°: up to rightDeg = 30 the switch stays closed
+		Assert.Equal(1, lab.kaiGuanSlider.value);
+		Lab.Run("pullw -0.024 0.034 0 5", "wait 3");   // at 50° it is open
+		Assert.Equal(0, lab.kaiGuanSlider.value);
+		Lab.Run("release", "wait 3");   // released beyond 30°: the handle snaps to the open pose
+		Assert.Equal(new Vector3(0.002f, 0.1f, -0.186f), lab.moveKaiGuan.position);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -150,6 +156,11 @@ public class Labs050Tests
 		Lab.Run("click Canvas/switchButton", "wait 70", "slider Canvas/kaiGuanSlider 1", "wait 30");
 		Assert.True(lab.dengPao.GetChild(1).gameObject.activeSelf);
 		Assert.Equal(1 - 1 / 128f, lab.dengPao.GetChild(1).GetComponent<Light>().intensity, 4);   // intensityAn = 1
+		Lab.Run("hold phy_gao_058/moveKaiGuan", "pullw -0.005 0.027 0 5", "wait 3");   // held at 20°: up to rightDeg = 30 the lamp stays lit
+		Assert.True(lab.doesTongDian);
+		Assert.True(lab.dengPao.GetChild(1).gameObject.activeSelf);
+		Lab.Run("release", "wait 3");   // released within 30°: the handle snaps back to the closed pose
+		Assert.Equal(new Vector3(0.042f, 0.031f, -0.186f), lab.moveKaiGuan.position);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
