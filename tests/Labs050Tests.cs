@@ -136,6 +136,12 @@ public class Labs050Tests
 		// AC, short wire open: the lamp eases by half the gap a frame towards intensityJiaoLiu = 1, stopping within 0.01
 		Assert.Equal(1 - 1 / 128f, lab.dengPao.GetChild(1).GetComponent<Light>().intensity, 4);
 		Assert.Contains("Canvas/switchButton/Text [Text]: common_051", Host.Dump());
+		Lab.Run("hold phy_gao_057/moveKaiGuan", "pullw -0.005 0.027 0 5", "wait 3");   // held at 20°: up to rightDeg = 30 the switch stays closed
+		Assert.Equal(1, lab.kaiGuanSlider.value);
+		Lab.Run("pullw -0.024 0.034 0 5", "wait 3");   // at 50° it is open
+		Assert.Equal(0, lab.kaiGuanSlider.value);
+		Lab.Run("release", "wait 3");   // released beyond 30°: the handle snaps to the open pose
+		Assert.Equal(new Vector3(0.002f, 0.1f, -0.186f), lab.moveKaiGuan.position);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -150,11 +156,16 @@ public class Labs050Tests
 		Lab.Run("click Canvas/switchButton", "wait 70", "slider Canvas/kaiGuanSlider 1", "wait 30");
 		Assert.True(lab.dengPao.GetChild(1).gameObject.activeSelf);
 		Assert.Equal(1 - 1 / 128f, lab.dengPao.GetChild(1).GetComponent<Light>().intensity, 4);   // intensityAn = 1
+		Lab.Run("hold phy_gao_058/moveKaiGuan", "pullw -0.005 0.027 0 5", "wait 3");   // held at 20°: up to rightDeg = 30 the lamp stays lit
+		Assert.True(lab.doesTongDian);
+		Assert.True(lab.dengPao.GetChild(1).gameObject.activeSelf);
+		Lab.Run("release", "wait 3");   // released within 30°: the handle snaps back to the closed pose
+		Assert.Equal(new Vector3(0.042f, 0.031f, -0.186f), lab.moveKaiGuan.position);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
 	[Fact]
-	public void Lab059_SwitchClosed_MetersSettleOnClipRatio()
+	public void Lab059_SwitchClosedAndLeftClipDragged_MetersSettleOnClipRatio()
 	{
 		Lab.Boot("phy_gao_059");
 		Host.RunFrames(30);
@@ -164,6 +175,10 @@ public class Labs050Tests
 		Assert.Equal("2.0", lab.smallText.text);
 		Assert.Equal("12.0", lab.bigText.text);
 		Assert.Equal(4.5f, lab.light.intensity);
+		Lab.Run("hold phy_gao_059/jiaZiLeft", "pullw -0.07 0 0 10", "release", "wait 300");
+		Assert.Equal("200.0m", lab.bigSliderText.text);
+		Assert.Equal("4.0", lab.bigText.text);
+		Assert.Equal(2.5f, lab.light.intensity);
 		Lab.Run("click Canvas/DianYuanButtonOnClick");
 		Assert.False(lab.dengPao.gameObject.activeSelf);
 		Assert.Equal(0, Host.ExceptionCount);
@@ -224,7 +239,7 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab063_ParticleSizeSpeedAndTemperature_SetSphereBallAndWalkStep()
+	public void Lab063_ParticleSizeSpeedTemperatureAndWalk()
 	{
 		Lab.Boot("phy_gao_063");
 		Host.RunFrames(30);
@@ -239,6 +254,23 @@ public class Labs050Tests
 		Assert.Equal(0.01f, phy_gao_063_Ball.offsetLength);
 		Assert.Equal(1f, phy_gao_063_Ball.offsetRot);
 		Assert.Equal(0, Host.ExceptionCount);
+		float Walk(string choice)   // drop, cover slip, slide on the stage: the 100 particles walk; 60 frames after the choice
+		{
+			Lab.Boot("phy_gao_063");
+			Host.RunFrames(30);
+			Lab.Run("hold phy_gao_063/go_DiGuan", "meet phy_gao_063/go_DiGuan phy_gao_063/迷宫/zaiBoPianUp", "release", "wait 130",
+				"hold phy_gao_063/迷宫/nieZi", "meet go_GaiBoPian phy_gao_063/迷宫/nieZi", "release", "wait 30",
+				"hold phy_gao_063/迷宫/nieZi", "meet go_GaiBoPian phy_gao_063/迷宫/zaiBoPianUp", "release", "wait 70",
+				"hold phy_gao_063/go_ZaiBoPian", "pullw -0.3 0 0 10", "release", choice);
+			var ball = phy_gao_063.instance.objects_TanLi.GetChild(0); var p = ball.localPosition;
+			Lab.Run("wait 60");
+			Assert.Equal(100, phy_gao_063.instance.objects_TanLi.childCount);
+			Assert.Equal(0, Host.ExceptionCount);
+			return (ball.localPosition - p).magnitude;
+		}
+		float warm = Walk("click Canvas/button_30");
+		Assert.True(warm > 0.1f);
+		Assert.Equal(warm / 2, Walk("click Canvas/button_0"), 4);   // the 5° choice halves every step
 	}
 
 	[Fact]
@@ -312,14 +344,24 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab068_HeatedGlass_StepsThroughMeltTextures()
+	public void Lab068_GlassDraggedOntoHolderAndHeated_MeltsAndGoesBack()
 	{
 		Lab.Boot("phy_gao_068");
 		Host.RunFrames(30);
 		var lab = phy_gao_068.instance;
-		Lab.Run("mouse phy_gao_068/dianlaotie", "wait 500");
-		// 100 degrees after 200 frames; then one melt texture every 7 fixed steps of 0.02 s: 249 steps give texture 36
-		Assert.Same(lab.yuans[35], lab.boli.transform.GetChild(0).GetChild(0).GetComponent<MeshRenderer>().material.mainTexture);
+		Lab.Run("hold phy_gao_068/boli", "pullw -0.2 0.363 0 10", "release");
+		Assert.True(lab.isBaifang01);
+		Assert.Equal(lab.position.position, lab.boli.transform.position);
+		Lab.Run("mouse phy_gao_068/dianlaotie", "wait 300");
+		// 100 degrees after 200 frames; then one melt texture every 7 fixed steps of 0.02 s: 84 steps give texture 12
+		Assert.Same(lab.yuans[11], lab.boli.transform.GetChild(0).GetChild(0).GetComponent<MeshRenderer>().material.mainTexture);
+		Lab.Run("hold phy_gao_068/yunmupian", "pullw -0.455 0.363 0 10", "release");   // the holder is taken: the mica goes back
+		Assert.Equal(new Vector3(0.455f, 0.004f, 0f), lab.yunmupian.transform.position);
+		Assert.Contains("Canvas/Message/TipMess [Text]: button_phy_gao_068_5", Host.Dump());
+		Lab.Run("wait 300");   // texture 48 after 330 steps (6.6 s): the melted glass is back at its rest pose
+		Assert.Same(lab.yuans[47], lab.boli.transform.GetChild(0).GetChild(0).GetComponent<MeshRenderer>().material.mainTexture);
+		Assert.Equal(new Vector3(0.2f, 0.004f, 0f), lab.boli.transform.position);
+		Assert.False(lab.isBaifang01);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
