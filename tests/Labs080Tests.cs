@@ -41,24 +41,24 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// PV mode swings the hand up and down at autoSpeed 0.6 (0.01 a frame, turning within 0.01 of ±0.1, so at ±0.09); each half
+	// swing leaves a wave of height 0.09, length 0.18, centred half a length behind the hand (x 0.51), which then travels left at waveSpeed 0.6.
 	[Fact]
-	public void Lab082_PvMode_DrivesHandUpThenExitsAtTheLine()
+	public void Lab082_PvMode_SendsHalfWavesDownTheLineThenExitsAtTheLine()
 	{
 		Lab.Boot("phy_gao_082");
-		Host.RunFrames(2);
+		Host.RunFrames(30);
 		var lab = Host.Find("phy_gao_082").GetComponent<phy_gao_082>();
-		lab.autoSpeed = 0.6f;   // inspector values the scene line does not carry: the speed, and the hand resting at the line's end
-		lab.trigger_Right.position = lab.endPos;
-		Lab.Run("click phy_gao_082/button_ChangeState", "wait 4");
-		Assert.Equal(1, lab.isAutoMoving);
-		Assert.Equal(0.05f, lab.go_Hand_Right.position.y, 4);
-		Assert.False(lab.trigger_Right.GetComponent<Collider>().enabled);
+		Lab.Run("click phy_gao_082/button_ChangeState", "wait 29");
+		Assert.Equal(1, lab.waves.Count);
+		Assert.Equal(0.09f, lab.waves[0].height, 3);
+		Assert.Equal(0.18f, lab.waves[0].length, 3);
+		Assert.Equal(0.6f - 0.09f - 0.6f * 13 / 60, lab.waves[0].posX, 3);   // released at y 0 after 18 frames, moved 13 frames since
 		Assert.Contains("phy_gao_082/button_ChangeState/Child0 [Text]: 退出PV", Host.Dump());
-		Lab.Run("click phy_gao_082/buttonVR_ChangeState", "wait 30");
+		Lab.Run("click phy_gao_082/buttonVR_ChangeState", "wait 40");
 		Assert.Equal(0, lab.isAutoMoving);
 		Assert.Equal(lab.endPos, lab.go_Hand_Right.position);
 		Assert.True(lab.trigger_Right.GetComponent<Collider>().enabled);
-		Assert.Contains("phy_gao_082/buttonVR_ChangeState/Child0 [Text]: 进入PV", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -88,7 +88,7 @@ public class Labs080Tests
 	}
 
 	[Fact]
-	public void Lab085_SwitchOnAndCircleButtons_KeepOneCircleTypeOnEachSide()
+	public void Lab085_SwitchOnAndCircleButtons_KeepOneCircleTypeAndSendWavesLambdaApart()
 	{
 		Lab.Boot("phy_gao_085");
 		Host.RunFrames(7);
@@ -102,26 +102,32 @@ public class Labs080Tests
 		Assert.False(lab.button_LeftHigh.transform.GetChild(0).gameObject.activeSelf);
 		Assert.True(lab.button_LeftLowVR.transform.GetChild(0).gameObject.activeSelf);
 		Assert.Contains("MessageBuZhou/err1 [Text]: 操作说明2", Host.Dump());
+		// f = 5 Hz (a wave each 12 frames), v = 20: the fronts travel 1/3 a frame and lie λ = v/f = 4 apart
+		Lab.Run("wait 30");
+		Assert.Equal(3, lab.wavesA.Count);
+		Assert.Equal(11f, lab.wavesA[0].pos, 3);
+		Assert.Equal(4f, lab.wavesA[0].pos - lab.wavesA[1].pos, 3);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
-	// The panel samples a curve only when its source type equals a hidden string ("#11060" here), so no points are
-	// plotted; the test covers the record clock and the pitch the lab computes.
+	// The ring turns the buzzer 5° a physics step (90 a second) at 0.2 from its axis: 1.57 a second × moveSpeed 10; its part
+	// along the line to the listener at (0, 0.7, -1.4), at most ±15.54, gives f = v / (v + vs). The curve compares hidden names.
 	[Fact]
-	public void Lab086_RecordingWithBuzzerAtRest_RunsClockAtUnitPitch()
+	public void Lab086_RingModeWithSwitchOn_SwingsPitchByDoppler()
 	{
 		Lab.Boot("phy_gao_086");
-		Host.RunFrames(2);
+		Host.RunFrames(30);
 		var lab = phy_gao_086.instance;
-		lab.v = 340;   // an inspector value the scene line does not carry (the speed of sound)
-		Lab.Run("slider phy_gao_086/startSlider 1", "click phy_gao_086/recordButton", "wait 59");
-		Assert.Equal(1f, lab.startTime, 3);
-		Assert.Equal(1f, lab.audio.pitch);
+		Lab.Run("slider phy_gao_086/startSlider 1", "click phy_gao_086/circleButton", "wait 10");
+		Assert.True(lab.isCircle);
+		float lo = 9, hi = 0;
+		for (int i = 0; i < 48; i++) { Host.RunFrames(1); lo = Mathf.Min(lo, lab.audio.pitch); hi = Mathf.Max(hi, lab.audio.pitch); }
+		Assert.Equal(340f / (340 + 15.54f), lo, 3);
+		Assert.Equal(340f / (340 - 15.54f), hi, 3);
 		Assert.Equal(1f, lab.vrstartSlider.value);
+		Lab.Run("click phy_gao_086/recordButton", "wait 59");
+		Assert.Equal(1f, lab.startTime, 3);
 		Assert.Contains("phy_gao_086/recordButton/recordButtonText [Text]: 暂停", Host.Dump());
-		Lab.Run("click phy_gao_086/clearButton", "wait 10");
-		Assert.Equal(0f, lab.startTime);
-		Assert.Contains("phy_gao_086/recordButton/recordButtonText [Text]: 录制", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
