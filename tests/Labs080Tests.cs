@@ -136,9 +136,9 @@ public class Labs080Tests
 	{
 		Lab.Boot("phy_gao_087");
 		Host.RunFrames(5);
-		Lab.Run("slider -------OptDetail------- 488(800 530)/ZheSheLvSlider 0.5");
-		Assert.Equal(1.505f, Host.Find("BoLiMid").GetComponent<ZheSheLv_S>().N, 5);
-		Assert.Equal(0.5f, Host.Find("----Canvas----/OptDetailVR 427(830 450)/ZheSheLvSlider").GetComponent<Slider>().value);
+		Lab.Run("slider -------OptDetail------- 488(800 530)/ZheSheLvSlider 70");   // N = 1.5 + (70 - 50) / 100
+		Assert.Equal(1.7f, Host.Find("BoLiMid").GetComponent<ZheSheLv_S>().N, 5);
+		Assert.Equal(70f, Host.Find("----Canvas----/OptDetailVR 427(830 450)/ZheSheLvSlider").GetComponent<Slider>().value);
 		Lab.Run("click CalcBtn", "click CalcBtn");
 		Assert.Equal(3, Instance087.instance.panelSetting.labObjCurve.curves[0].curveDatas.Count);
 		string dump = Host.Dump();
@@ -161,6 +161,8 @@ public class Labs080Tests
 		Assert.Contains("Canvas/Content/LinJieAngle_Sin_1 [InputField]: 0.00", dump);
 		Assert.Contains("Canvas/Content/ZheSheLv_1 [InputField]: 1.50", dump);
 		Assert.Contains("Canvas/Content/ZheSheLv_DS_1 [InputField]: 0.666667", dump);
+		Lab.Run("slider VRUIView/ON/Slider1 20");   // N = 1.5 + (20 - 50) / 100 on the glass (its ray path comes from raycasts)
+		Assert.Contains("UI/ON/Sliders/Val [Text]: refractionRateN=1.20", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -190,8 +192,7 @@ public class Labs080Tests
 		Lab.Boot("phy_gao_090");
 		Host.RunFrames(5);
 		var lab = Host.Find("phy_gao_090").GetComponent<phy_gao_090>();
-		lab.WaterHole.SetActive(false);   // the hole and the stopper start hidden (the scene line does not carry it)
-		lab.MuSai.SetActive(false);
+		Assert.False(lab.WaterHole.activeSelf);   // the hole and the stopper start hidden
 		Lab.Run("meet DaKongQi Sphere", "wait 14");
 		float x = lab.DaKongQi.transform.position.x;
 		Assert.True(x > -0.4f && x < -0.034f, "mid-tween x " + x);
