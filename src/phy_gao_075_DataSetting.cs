@@ -42,8 +42,8 @@ public class phy_gao_075_DataSetting : MonoBehaviour
             panelSetting.labObjCurve.curves[0].strShowName = Lab3D.languagesDic["curve_series1"] + "1";
             panelSetting.labObjCurve.curves[0].strDrawType = "bezier";
             panelSetting.labObjCurve.curves[0].colFront = new Color(0.0f, 1.0f, 0.0f);
-            panelSetting.labObjCurve.curves[0].strDataSourceType = "simulation";
-            panelSetting.labObjCurve.curves[0].strNameX = "X";
+            panelSetting.labObjCurve.curves[0].strDataSourceType = "Attribution";
+            panelSetting.labObjCurve.curves[0].strNameX = "Time";
             panelSetting.labObjCurve.curves[0].strNameY = "Y";
         }
 

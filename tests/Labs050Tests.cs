@@ -412,6 +412,12 @@ public class Labs050Tests
 		Lab.Run("wait 1");
 		Assert.Same(ball, lab.spring.connectedBody);
 		Assert.True(ball.useGravity);
+		Lab.Run("click Canvas/RecordButton", "wait 59");
+		var pts = phy_gao_075_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas;
+		Assert.Contains("Canvas/RecordButton/recordButtonText [Text]: #70080", Host.Dump());
+		Assert.True(pts.Count > 25);   // a point each record step: x the lab's clock, y (ball height - 0.25) * 100
+		Assert.Equal(lab.startTime, pts[pts.Count - 1].fDataX, 1);
+		Assert.Equal(0f, pts[pts.Count - 1].fDataY, 3);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
