@@ -29,15 +29,19 @@ public class Labs080Tests
 	}
 
 	[Fact]
-	public void Lab081_AmplitudeSliders_MirrorEachOther()
+	public void Lab081_AmplitudeSliderThenRelease_SwingsDriverAndRampsTheOthers()
 	{
 		Lab.Boot("phy_gao_081");
-		Host.RunFrames(2);
+		Host.RunFrames(30);
 		var lab = Host.Find("phy_gao_081").GetComponent<phy_gao_081>();
-		Lab.Run("slider phy_gao_081/slider 0.5");
+		Lab.Run("slider phy_gao_081/slider 0.5", "wait 59");
+		float Deg(GameObject g) => (g.transform.eulerAngles.x + 180) % 360 - 180;
+		// moving from the release frame on (MouseState.OnlyShort): 59 frames, t = 59/60; the driver swings 30·0.5·sin 6t, B
+		// follows with the amplitude it has ramped to (0.02 a frame: 1.16), D with a sixth of it in antiphase
+		Assert.Equal(15f * Mathf.Sin(5.9f), Deg(lab.qiuA), 3);
+		Assert.Equal(1.16f * Mathf.Sin(5.9f), Deg(lab.qiuB), 3);
+		Assert.Equal(1.16f / 6 * Mathf.Sin(5.9f + Mathf.PI), Deg(lab.qiuD), 3);
 		Assert.Equal(0.5f, lab.vrSlider.value);
-		Lab.Run("slider phy_gao_081/vrSlider 0.2");
-		Assert.Equal(0.2f, lab.slider.value);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
