@@ -450,6 +450,25 @@ public class Labs050Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// Pulling the inner ball's handle 0.2 sideways (hung 0.4 below its pivot) turns the pendulum to atan(x / 0.4) and sets its
+	// length to twice the handle's distance; a release and a stop after a full period show T = 2π·sqrt(S / 9.81).
+	[Fact]
+	public void Lab078_HandlePull_SetsAngleAndLengthAndShowsPeriod()
+	{
+		Lab.Boot("phy_gao_078");
+		Host.RunFrames(30);
+		var lab = phy_gao_078.instance;
+		Lab.Run("hold phy_gao_078/ballInDir", "pullw 0.2 0 0 10", "release");
+		Vector3 d = lab.ballInDir.position - lab.hangUpInChild.position;
+		Assert.Equal(0.2f, d.x, 2);
+		Assert.Equal(Mathf.Atan(d.x / 0.4f) * Mathf.Rad2Deg, lab.hangUpInChild.localEulerAngles.y, 3);
+		Assert.Equal(new Vector3(0, 0, d.magnitude), lab.ballIn.localPosition);
+		Assert.Contains("infoPanelText2 [Text]: ballAzz\\nθ = rotateAngle" + lab.hangUpInChild.localEulerAngles.y + "\\nS = " + d.magnitude, Host.Dump());
+		Lab.Run("click Canvas/ReleaseButton", "wait 90", "click Canvas/ReleaseButton", "wait 1");
+		Assert.Contains("infoPanelTextTime2 [Text]: H_time" + 2 * Mathf.PI * Mathf.Sqrt(d.magnitude / 9.81f), Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
 	[Fact]
 	public void Lab079_StartButton_RunsStopwatchForOneSecondThenHoldsIt()
 	{
