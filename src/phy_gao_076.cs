@@ -94,6 +94,20 @@ public class phy_gao_076 : MonoBehaviour {
 		CanvasTB_GraphicRaycaster = CanvasTB.GetComponent<GraphicRaycaster>();
 		CanvasTB_WorldCanvasRaycast = CanvasTB.GetComponent<WorldCanvasRaycast>();
 		_DianXueVRMove = GetComponent<phy_gao_DianXueVRMove>();
+		panelSetting.labObjCurve.fScalePixelX = 20;
+		panelSetting.labObjCurve.fScalePixelY = 20;
+		panelSetting.labObjCurve.fScaleX = 1;
+		panelSetting.labObjCurve.fScaleY = 0.05f;
+		for (int i = 0; i < 2; i++)
+		{
+			panelSetting.labObjCurve.curves.Add(new LabObjectCurve.Curve());
+			panelSetting.labObjCurve.curves[i].strShowName = i == 0 ? ball1Tx.text : ball2Tx.text;
+			panelSetting.labObjCurve.curves[i].strDataSourceType = "时间";
+			panelSetting.labObjCurve.curves[i].strNameX = "Time";
+			panelSetting.labObjCurve.curves[i].strDrawType = "TableBL";
+			panelSetting.labObjCurve.curves[i].colFront = i == 0 ? new Color(0, 1, 0) : new Color(1, 0, 0);
+			panelSetting.labObjCurve.curves[i].isShow = true;
+		}
 	}
 	private IEnumerator ChangeViewPos()
 	{
