@@ -1,5 +1,4 @@
 // Labs 050-079: one test a lab's job, driven through its UI or by pressing scene objects; a few more for refusals the jobs rest on.
-// Lab 076 computes nothing as set up (its curve panel starts inactive and no code sets its axis scale), so it has no test.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -444,6 +443,23 @@ public class Labs050Tests
 		Assert.True(pts.Count > 25);   // a point each record step: x the lab's clock, y (ball height - 0.25) * 100
 		Assert.Equal(lab.startTime, pts[pts.Count - 1].fDataX, 1);
 		Assert.Equal(0f, pts[pts.Count - 1].fDataY, 3);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	// The lab's Start gives the curve panel its scales (1 s and 0.05 a grid line), so the panel draws its grid at start
+	// (it looped for ever at scale 0). Its samples wait for a sphere pull, which needs the layer "ReleaseOne" (stays).
+	[Fact]
+	public void Lab076_CurvePanel_DrawsItsGridAndReleaseWaitsForAPull()
+	{
+		Lab.Boot("phy_gao_076");
+		Host.RunFrames(30);
+		var lab = Host.Find("phy_gao_076").GetComponent<phy_gao_076>();
+		Assert.Contains("ImagePanelY/ImagePanelYText_2 [Text]: 0.1", Host.Dump());
+		Assert.Equal(2, lab.panelSetting.labObjCurve.curves.Count);
+		Lab.Run("click Canvas/RecordBtn", "click Canvas/StartBtnOne", "wait 10");
+		Assert.True(lab.IsRecordTB);
+		Assert.Equal(0, lab.panelSetting.labObjCurve.iRecordState);   // the thread hangs straight: nothing to release
+		Assert.Empty(lab.panelSetting.labObjCurve.curves[0].curveDatas);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
