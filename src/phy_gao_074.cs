@@ -166,6 +166,7 @@ public class phy_gao_074 : MonoBehaviour
         Lab3D.titleNamePY = "phy_gao_074";
 
         BuZhouYi();
+        ShapePingSaiScaleZ = ShapePiSai.transform.localScale.z;
 
         //重新设置了FixedUpdate的执行时间，游戏若卡帧会有影响
         Time.fixedDeltaTime = 0.01f;

@@ -424,6 +424,26 @@ public class Labs050Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// A click on the paper tube (texture at its start offset 0.5) shrinks it from 4 to 0.8 and back at 0.1 a physics step
+	// (0.01 s), leaving the texture at 0.5 - 3.2 * 4.375 = -13.5, the gas piece 0.1 shorter and the tube free to lift 0.5;
+	// a second click is refused until the tube is inserted (its texture is no longer at 0.5).
+	[Fact]
+	public void Lab074_TubeClick_ShrinksAndRestoresTubeAndShortensGasOnce()
+	{
+		Lab.Boot("phy_gao_074");
+		Host.RunFrames(30);
+		var lab = Host.Find("_phy_gao_074").GetComponent<phy_gao_074>();
+		Lab.Run("mouse Object002", "wait 10");
+		Assert.True(lab.IsDummy004ScaleChange);
+		Lab.Run("wait 40", "mouse Object002", "wait 10");
+		Assert.Equal(4f, lab.Dummy004.transform.localScale.x, 3);
+		Assert.Equal(-13.5f, lab.WaterCylinderMats.material.mainTextureOffset.y, 3);
+		Assert.Equal(0.9f, lab.ShapePiSai.transform.localScale.z, 3);
+		Assert.Equal(new Vector3(0, 0.5f, 0), lab.Dummy004TC.max);
+		Assert.False(lab.IsDummy004ScaleChange);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
 	[Fact]
 	public void Lab075_GrabbingBall_DetachesSpringUntilRelease()
 	{
