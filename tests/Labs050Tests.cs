@@ -445,7 +445,7 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab075_GrabbingBall_DetachesSpringUntilRelease()
+	public void Lab075_GrabbingBall_DetachesSpringAndRecordingPlotsItsHeight()
 	{
 		Lab.Boot("phy_gao_075");
 		Host.RunFrames(30);
@@ -463,6 +463,9 @@ public class Labs050Tests
 		Assert.True(pts.Count > 25);   // a point each record step: x the lab's clock, y (ball height - 0.25) * 100
 		Assert.Equal(lab.startTime, pts[pts.Count - 1].fDataX, 1);
 		Assert.Equal(0f, pts[pts.Count - 1].fDataY, 3);
+		Lab.Run("hold phy_gao_075/ball", "pullw 0 -0.05 0 10", "wait 5");   // the held ball, pulled down, plots below 0
+		Assert.True(pts[pts.Count - 1].fDataY < -4);
+		Assert.Equal((lab.ball.position.y - 0.25f) * 100, pts[pts.Count - 1].fDataY, 3);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
