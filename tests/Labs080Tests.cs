@@ -92,7 +92,7 @@ public class Labs080Tests
 	}
 
 	[Fact]
-	public void Lab085_SwitchOnAndCircleButtons_KeepOneCircleTypeAndSendWavesLambdaApart()
+	public void Lab085_SwitchCirclesAndKnob_KeepOneCircleTypeAndSetWavelengthAndFrequency()
 	{
 		Lab.Boot("phy_gao_085");
 		Host.RunFrames(7);
@@ -111,6 +111,12 @@ public class Labs080Tests
 		Assert.Equal(3, lab.wavesA.Count);
 		Assert.Equal(11f, lab.wavesA[0].pos, 3);
 		Assert.Equal(4f, lab.wavesA[0].pos - lab.wavesA[1].pos, 3);
+		// turning the knob (its handle pulled right) sets λ = 4 + angle / 120 and f = v / λ
+		Lab.Run("hold phy_gao_085/tr_XuanNiu", "pullw 0.02 0 0 4", "release");
+		float a = lab.go_XuanNiu.transform.localEulerAngles.y;
+		Assert.True(a > 30 && a < 45, "knob " + a);
+		Assert.Equal(4 + a / 120, lab.length_Wave, 4);
+		Assert.Equal(20 / (4 + a / 120), lab.value_PinLv, 4);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
