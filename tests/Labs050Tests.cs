@@ -1,5 +1,4 @@
 // Labs 050-079: one test a lab's job, driven through its UI or by pressing scene objects; a few more for refusals the jobs rest on.
-// Lab 076 computes nothing as set up (its curve panel starts inactive and no code sets its axis scale), so it has no test.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -467,8 +466,28 @@ public class Labs050Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// A click on the paper tube (texture at its start offset 0.5) shrinks it from 4 to 0.8 and back at 0.1 a physics step
+	// (0.01 s), leaving the texture at 0.5 - 3.2 * 4.375 = -13.5, the gas piece 0.1 shorter and the tube free to lift 0.5;
+	// a second click is refused until the tube is inserted (its texture is no longer at 0.5).
 	[Fact]
-	public void Lab075_GrabbingBall_DetachesSpringUntilRelease()
+	public void Lab074_TubeClick_ShrinksAndRestoresTubeAndShortensGasOnce()
+	{
+		Lab.Boot("phy_gao_074");
+		Host.RunFrames(30);
+		var lab = Host.Find("_phy_gao_074").GetComponent<phy_gao_074>();
+		Lab.Run("mouse Object002", "wait 10");
+		Assert.True(lab.IsDummy004ScaleChange);
+		Lab.Run("wait 40", "mouse Object002", "wait 10");
+		Assert.Equal(4f, lab.Dummy004.transform.localScale.x, 3);
+		Assert.Equal(-13.5f, lab.WaterCylinderMats.material.mainTextureOffset.y, 3);
+		Assert.Equal(0.9f, lab.ShapePiSai.transform.localScale.z, 3);
+		Assert.Equal(new Vector3(0, 0.5f, 0), lab.Dummy004TC.max);
+		Assert.False(lab.IsDummy004ScaleChange);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab075_GrabbingBall_DetachesSpringAndRecordingPlotsItsHeight()
 	{
 		Lab.Boot("phy_gao_075");
 		Host.RunFrames(30);
@@ -480,6 +499,32 @@ public class Labs050Tests
 		Lab.Run("wait 1");
 		Assert.Same(ball, lab.spring.connectedBody);
 		Assert.True(ball.useGravity);
+		Lab.Run("click Canvas/RecordButton", "wait 59");
+		var pts = phy_gao_075_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas;
+		Assert.Contains("Canvas/RecordButton/recordButtonText [Text]: #70080", Host.Dump());
+		Assert.True(pts.Count > 25);   // a point each record step: x the lab's clock, y (ball height - 0.25) * 100
+		Assert.Equal(lab.startTime, pts[pts.Count - 1].fDataX, 1);
+		Assert.Equal(0f, pts[pts.Count - 1].fDataY, 3);
+		Lab.Run("hold phy_gao_075/ball", "pullw 0 -0.05 0 10", "wait 5");   // the held ball, pulled down, plots below 0
+		Assert.True(pts[pts.Count - 1].fDataY < -4);
+		Assert.Equal((lab.ball.position.y - 0.25f) * 100, pts[pts.Count - 1].fDataY, 3);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	// The lab's Start gives the curve panel its scales (1 s and 0.05 a grid line), so the panel draws its grid at start
+	// (it looped for ever at scale 0). Its samples wait for a sphere pull, which needs the layer "ReleaseOne" (stays).
+	[Fact]
+	public void Lab076_CurvePanel_DrawsItsGridAndReleaseWaitsForAPull()
+	{
+		Lab.Boot("phy_gao_076");
+		Host.RunFrames(30);
+		var lab = Host.Find("phy_gao_076").GetComponent<phy_gao_076>();
+		Assert.Contains("ImagePanelY/ImagePanelYText_2 [Text]: 0.1", Host.Dump());
+		Assert.Equal(2, lab.panelSetting.labObjCurve.curves.Count);
+		Lab.Run("click Canvas/RecordBtn", "click Canvas/StartBtnOne", "wait 10");
+		Assert.True(lab.IsRecordTB);
+		Assert.Equal(0, lab.panelSetting.labObjCurve.iRecordState);   // the thread hangs straight: nothing to release
+		Assert.Empty(lab.panelSetting.labObjCurve.curves[0].curveDatas);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -509,6 +554,25 @@ public class Labs050Tests
 		Lab.Run("click Canvas/ReleaseButton");
 		Assert.True(lab.isStart);
 		Assert.Contains("Canvas/ReleaseButton/releaseButtonText [Text]: restartText", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	// Pulling the inner ball's handle 0.2 sideways (hung 0.4 below its pivot) turns the pendulum to atan(x / 0.4) and sets its
+	// length to twice the handle's distance; a release and a stop after a full period show T = 2π·sqrt(S / 9.81).
+	[Fact]
+	public void Lab078_HandlePull_SetsAngleAndLengthAndShowsPeriod()
+	{
+		Lab.Boot("phy_gao_078");
+		Host.RunFrames(30);
+		var lab = phy_gao_078.instance;
+		Lab.Run("hold phy_gao_078/ballInDir", "pullw 0.2 0 0 10", "release");
+		Vector3 d = lab.ballInDir.position - lab.hangUpInChild.position;
+		Assert.Equal(0.2f, d.x, 2);
+		Assert.Equal(Mathf.Atan(d.x / 0.4f) * Mathf.Rad2Deg, lab.hangUpInChild.localEulerAngles.y, 3);
+		Assert.Equal(new Vector3(0, 0, d.magnitude), lab.ballIn.localPosition);
+		Assert.Contains("infoPanelText2 [Text]: ballAzz\\nθ = rotateAngle" + lab.hangUpInChild.localEulerAngles.y + "\\nS = " + d.magnitude, Host.Dump());
+		Lab.Run("click Canvas/ReleaseButton", "wait 90", "click Canvas/ReleaseButton", "wait 1");
+		Assert.Contains("infoPanelTextTime2 [Text]: H_time" + 2 * Mathf.PI * Mathf.Sqrt(d.magnitude / 9.81f), Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
