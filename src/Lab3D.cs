@@ -634,6 +634,7 @@ public static partial class Lab3D
             GameObject messageBoxObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("MessageBox_NotWorldPos"), new Vector3(0, 0, 0), Quaternion.identity);
             GameObject canvasObj = GameObject.Find("MainCanvas");
             messageBoxObject.transform.SetParent(canvasObj.transform);
+            messageBoxObject.name = "MessageBox_NotWorldPos_S";
             messageBoxObject.transform.localScale = new Vector3(1, 1, 1);
             RectTransform rectObj = messageBoxObject.GetComponent<RectTransform>();
             Rect rect = canvasObj.GetComponent<RectTransform>().rect;

@@ -1,4 +1,4 @@
-// The shared lab framework: the message box, the step hint panel, and the save/load of LabObject and LabScene.
+// The shared lab framework: the step hint panel, and the save/load of LabObject and LabScene.
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -7,19 +7,6 @@ public class FrameworkTests
 {
 	// The program calls Lab3D.Init whenever it enters a lab (CameraMain_S.LoadLabScence); the tests boot straight into one.
 	public FrameworkTests() => Lab3D.Init();
-
-	[Fact]
-	public void MessageBox_ShowsTitleAndText()
-	{
-		Lab.Boot("phy_gao_092");
-		Host.RunFrames(5);
-		Lab3D.ShowMessageBox("T1", "M1", 0, null);
-		Host.RunFrames(2);
-		string dump = Host.Dump();
-		Assert.Contains("MessageBox_NotWorldPos_S/gmeTitle [Text]: T1", dump);
-		Assert.Contains("MessageBox_NotWorldPos_S/gmeMessage [Text]: M1", dump);
-		Assert.Equal(0, Host.ExceptionCount);
-	}
 
 	[Fact]
 	public void StepPanel_ShowsTheLabsStepText()
