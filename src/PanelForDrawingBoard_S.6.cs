@@ -30,7 +30,7 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour
         if (operateRecorders.Count > 0)
         {
             _sType = operateRecorders[operateRecorders.Count - 1].strType;
-            if (_sType == "Line")
+            if (_sType == "Line" || _sType == "AddNewDraw" || _sType == "TEXT")
             {
                 // The loop breaks right after Remove, because changing drawObjs while foreach
                 // continues over it would throw.

@@ -57,12 +57,12 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour
     //弹出弹入的UI界面
     public void OnPanelForDrawingBoard_Paint_Enter()//UI界面弹出
     {
-        if (strCreatType == "FREEDRAW")
+        if (strCreatType == "Pen")
         {
             gmeImagePen.SetActive(true);
             Cursor.visible = false;
         }
-        else if (strCreatType == "ERASER")
+        else if (strCreatType == "Rictangle")
         {
             gmeImageRubber.SetActive(true);
             Cursor.visible = false;

@@ -63,6 +63,8 @@ public class ToolsTests
 		Assert.Contains("MessageBox_NotWorldPos_S/gmeMessage [Text]: 実数値で入力してください。", Host.Dump());
 		Assert.Equal(0f, table.columns[1].recordDatas[1].fData);
 		Assert.Contains("_PanelTableObjectLine_1/Text1 [Text]: 0.00\n", Host.Dump());
+		Lab.Run("click MessageBox_NotWorldPos_S/ButtonOK", "wait 1");
+		Assert.DoesNotContain("MessageBox_NotWorldPos_S", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -78,6 +80,8 @@ public class ToolsTests
 		Assert.Empty(board.drawObjs);
 		Lab.Run("click Canvas/PanelForDrawingBoard/ButtonUndo");
 		Assert.Equal("F=ma", Assert.Single(board.drawObjs).strText);
+		Lab.Run("click Canvas/PanelForDrawingBoard/ButtonUndo");
+		Assert.Empty(board.drawObjs);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
