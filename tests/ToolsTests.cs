@@ -69,19 +69,34 @@ public class ToolsTests
 	}
 
 	[Fact]
-	public void DrawingBoard_TextTool_KeepsText_DeleteAllThenUndoBringsItBack()
+	public void ColorPicker_OkClosesIt_PickedColourReachesTheNewColumn()
+	{
+		Lab.Boot("_PanelTableObject_S");
+		var table = Host.Find("Canvas/_Table_").GetComponent<_PanelTableObject_S>().labObjTable;
+		Lab.Run("wait 2", "click Canvas/_Table_/ButtonSetting", "input _PanelTableSetting_/inputTableName T3", "click _PanelTableSetting_/imageBGColor",
+			"slider sliderR 0.25", "slider sliderB 0.75", "click FrmColor(Clone)/ButtonOK", "input _PanelTableSetting_/inputFieldName L",
+			"click _PanelTableSetting_/ButtonAdd", "click _PanelTableSetting_/ButtonOK");
+		Assert.Equal((0.25f, 0.75f), (table.columns[0].ColBG.r, table.columns[0].ColBG.b));
+		Assert.DoesNotContain("FrmColor", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void DrawingBoard_UndoRemovesText_DeleteAllThenUndoBringsItBack()
 	{
 		Lab.Boot("PanelForDrawingBoard_S");
-		Lab.Run("wait 2", "click Canvas/ButtonDrawingBoard", "click Canvas/PanelForDrawingBoard/ButtonText",
-			"click Canvas/PanelForDrawingBoard/gmePanelForDrawingBoard_Paint", "input tmpInputField/PointTransfer F=ma", "click Canvas/PanelForDrawingBoard/ButtonMouse");
+		string[] Text(string t) => new[] { "click Canvas/PanelForDrawingBoard/ButtonText", "click Canvas/PanelForDrawingBoard/gmePanelForDrawingBoard_Paint",
+			"input tmpInputField/PointTransfer " + t, "click Canvas/PanelForDrawingBoard/ButtonMouse" };
+		Lab.Run("wait 2", "click Canvas/ButtonDrawingBoard"); Lab.Run(Text("F=ma"));
 		var board = PanelForDrawingBoard_S.Instance;
 		Assert.Equal("F=ma", Assert.Single(board.drawObjs).strText);
-		Lab.Run("click Canvas/PanelForDrawingBoard/ButtonDelete");
-		Assert.Empty(board.drawObjs);
-		Lab.Run("click Canvas/PanelForDrawingBoard/ButtonUndo");
-		Assert.Equal("F=ma", Assert.Single(board.drawObjs).strText);
 		Lab.Run("click Canvas/PanelForDrawingBoard/ButtonUndo");
 		Assert.Empty(board.drawObjs);
+		Assert.DoesNotContain("F=ma", Host.Dump());
+		Lab.Run(Text("v=at")); Lab.Run("click Canvas/PanelForDrawingBoard/ButtonDelete");
+		Assert.Empty(board.drawObjs);
+		Lab.Run("click Canvas/PanelForDrawingBoard/ButtonUndo");
+		Assert.Equal("v=at", Assert.Single(board.drawObjs).strText);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -107,9 +122,7 @@ public class ToolsTests
 		Lab.Boot("phy_gao_018");
 		Host.RunFrames(3);
 		var panel = Host.Find("Canvas/Table");
-		var show = panel.GetComponent<_PanelShow_S>();
 		var rt = panel.GetComponent<RectTransform>();
-		show.fMinWidth = 100; show.fMaxWidth = 800; rt.sizeDelta = new Vector2(300, 200);
 		float x0 = panel.transform.position.x;
 		Lab.Run("drag Canvas/Table/PanelSizeControlRight 60 0");
 		Assert.Equal(360f, rt.rect.width);
