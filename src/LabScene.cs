@@ -5,9 +5,9 @@ public partial class LabScene
     /// <summary>
     /// 三维场景类
     /// </summary>
-    public string name;                  // 场景名称
-    public string instruction;           // 说明
-    public string sType;                 // 场景类别，说明该场景用于显示模型为主，还是材料图为主
+    public string name = "";             // 场景名称
+    public string instruction = "";      // 说明
+    public string sType = "";            // 场景类别，说明该场景用于显示模型为主，还是材料图为主
     public int index;                    // 场景序号
     public float initFieldOfView1Value;
 
@@ -31,15 +31,15 @@ public partial class LabScene
     public float fMaxFY1, fMinFY1, fMaxFY2, fMinFY2;
 
     public float cameraCount;
-    public string desktopName;
+    public string desktopName = "";
     public Vector3 desktopPosition, desktopScale, desktopMin, desktopMax;
 
     public bool isTCBoxA;
     public bool isMouseRotate;
     public Transform cameraMain;
 
-    public PanelProperty panelTopProperty;
-    public PanelProperty panelBottomProperty;
+    public PanelProperty panelTopProperty = new PanelProperty();
+    public PanelProperty panelBottomProperty = new PanelProperty();
     public class PanelProperty
     {
         // 面板

@@ -65,4 +65,16 @@ public class FrameworkTests
 		Assert.True(dst.panelTopProperty.isEnable && dst.panelTopProperty.isInitLock && dst.panelBottomProperty.isAuto);
 		Assert.Equal(ms.Length, ms.Position);
 	}
+
+	[Fact]
+	public void SaveButton_WritesTheLab_LoadReadsItBackInOrder()
+	{
+		Lab.Boot("CameraMain_S");
+		Lab.Run("wait 2", "click Canvas/ButtonSave");
+		using var br = new BinaryReader(File.OpenRead(Global.strSavedFilePath));
+		var scene = new LabScene(); scene.Load(br); new LabQJX().Load(br);
+		Assert.Equal((Lab3D.labScene.initCameraPosition1, Lab3D.labObjs.Count), (scene.initCameraPosition1, br.ReadInt32()));
+		Assert.Equal(br.BaseStream.Length, br.BaseStream.Position);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
 }
