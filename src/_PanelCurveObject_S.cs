@@ -101,7 +101,7 @@ public class _PanelCurveObject_S : MonoBehaviour
             {
                 // Only curves fed from program variables are sampled here. Curves built from a
                 // data point list are drawn by ReFreshCurveTable and never grow while recording.
-                if (labObjCurve.curves[a].strDataSourceType != "hLang数据源")
+                if (labObjCurve.curves[a].strDataSourceType != "hLang数据源" && labObjCurve.curves[a].strDataSourceType != "Blockly")
                     continue;
 
                 LabObjectCurve.Curve.CurveData tempCurveData = new LabObjectCurve.Curve.CurveData();
@@ -297,7 +297,7 @@ public class _PanelCurveObject_S : MonoBehaviour
         float rad;
         for (c = 0; c < labObjCurve.curves.Count; c++)  //excute
         {
-            if (labObjCurve.curves[c].isShow && labObjCurve.curves[c].strDataSourceType == "曲线数据点列表")
+            if (labObjCurve.curves[c].isShow && (labObjCurve.curves[c].strDataSourceType == "曲线数据点列表" || labObjCurve.curves[c].strDataSourceType == "Table"))
             {
                 float lastX = 0;
                 float lastY = 0;
@@ -363,7 +363,7 @@ public class _PanelCurveObject_S : MonoBehaviour
         {
             if (!labObjCurve.curves[b].isShow)
                 continue;
-            if (labObjCurve.curves[b].strDataSourceType != "hLang数据源")
+            if (labObjCurve.curves[b].strDataSourceType != "hLang数据源" && labObjCurve.curves[b].strDataSourceType != "Blockly")
                 continue;
             // A curve missing either axis name is not drawn, though its samples stay.
             if (labObjCurve.curves[b].strNameX != "" && labObjCurve.curves[b].strNameY != "")
@@ -918,7 +918,7 @@ public class _PanelCurveObject_S : MonoBehaviour
             int a;
             for (a = 0; a < labObjCurve.curves.Count; a++)
             {
-                if (labObjCurve.curves[a].strDataSourceType == "hLang数据源")
+                if (labObjCurve.curves[a].strDataSourceType == "hLang数据源" || labObjCurve.curves[a].strDataSourceType == "Blockly")
                     labObjCurve.curves[a].curveDatas.Clear();
             }
             ReFreshCurveBL();

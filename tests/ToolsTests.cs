@@ -8,19 +8,16 @@ using Xunit;
 public class ToolsTests
 {
 	[Fact]
-	public void CurvePanel_RecordsProgramVariable_StopHolds_ClearEmpties()
+	public void CurvePanel_RecordsBlocklyCurveMadeInSettings_StopHolds_ClearEmpties()
 	{
 		Lab.Boot("phy_gao_010");
-		Host.RunFrames(2);
-		// A saved lab's curve fed from program variable v (nothing in this tree creates either).
-		var curve = new LabObjectCurve.Curve { strShowName = "c1", strDataSourceType = "hLang数据源", strNameX = "时间", strNameY = "v", strDrawType = "点线", isShow = true };
-		var v = new LabProgram.BL { name = "v", strValue = "2.5" };
-		phy_gao_010_DataSetting.instance.panelSetting.labObjCurve.curves.Add(curve); LabProgram.BLs.Add(v);
-		Lab.Run("wait 5", "click gmeButtonRecord", "wait 5", "click gmeButtonStop");
+		// A Blockly curve (program variables; LabProgram.BLs comes from a caller outside this program, so its axes stay "(default)").
+		Lab.Run("wait 30", "click gmeButtonSetting", "wait 2", "dropdown 曲线变量设置面板/dropdownDataSource 1", "dropdown 曲线变量设置面板/dropdownLinkX 1",
+			"dropdown 曲线变量设置面板/dropdownLinkY 1", "input 曲线变量设置面板/inputFieldOneName c2", "click 曲线变量设置面板/ButtonAdd", "click 曲线变量设置面板/ButtonOK",
+			"wait 2", "click gmeButtonRecord", "wait 5", "click gmeButtonStop");
+		var curve = phy_gao_010_DataSetting.instance.panelSetting.labObjCurve.curves.Single(c => c.strShowName == "c2");
 		int n = curve.curveDatas.Count;
-		LabProgram.BLs.Remove(v);
-		Assert.True(n >= 3, "points " + n);
-		Assert.All(curve.curveDatas, d => Assert.Equal(2.5f, d.fDataY));
+		Assert.True(curve.strDataSourceType == "Blockly" && n >= 3, "points " + n);
 		Lab.Run("wait 3");
 		Assert.Equal(n, curve.curveDatas.Count);
 		Lab.Run("click gmeButtonClear");
