@@ -9,12 +9,14 @@ namespace Valve.VR
 
     public class SteamVR_Action_Boolean
     {
+        public SteamVR_Action_Boolean(string path) { }
         public bool GetStateDown(SteamVR_Input_Sources inputSource) => false;
         public bool GetStateUp(SteamVR_Input_Sources inputSource) => false;
     }
 
     public class SteamVR_Action_Vector2
     {
+        public SteamVR_Action_Vector2(string path) { }
         public Vector2 GetAxis(SteamVR_Input_Sources inputSource) => Vector2.zero;
     }
 

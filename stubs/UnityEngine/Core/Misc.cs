@@ -73,7 +73,15 @@ namespace UnityEngine
 
     public static class Resources
     {
-        public static Object Load(string path) => Host.LoadRes(path, null);
+        public static Object Load(string path) => Host.LoadRes(path, CastAfter(new System.Diagnostics.StackFrame(1)));
+        static Type CastAfter(System.Diagnostics.StackFrame f)
+        {
+            var m = f.GetMethod(); var il = m?.GetMethodBody()?.GetILAsByteArray(); int k = f.GetILOffset() + 5;
+            while (il != null && k > 4 && k < il.Length - 4 && (il[k] == 0x00 || il[k] == 0x28)) k += il[k] == 0x00 ? 1 : 5;
+            if (il == null || k <= 4 || k >= il.Length - 4 || (il[k] != 0x74 && il[k] != 0x75)) return null;
+            var t = m.Module.ResolveType(BitConverter.ToInt32(il, k + 1), m.DeclaringType?.GetGenericArguments(), m.IsGenericMethod ? m.GetGenericArguments() : null);
+            return typeof(Object).IsAssignableFrom(t) && t != typeof(Object) ? t : null;
+        }
         public static Object Load(string path, Type systemTypeInstance) => Host.LoadRes(path, systemTypeInstance);
         public static T Load<T>(string path) where T : Object => Host.LoadRes(path, typeof(T)) as T;
     }
