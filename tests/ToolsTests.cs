@@ -145,4 +145,127 @@ public class ToolsTests
 		Assert.Equal("-125 .1", Shown());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
+
+	// ---- tools that no lab held: their tool scenes (src/scenes.txt) ----
+	[Fact]
+	public void SureExit_CancelHidesTheDialog_ConfirmQuits()
+	{
+		Lab.Boot("SureExit");
+		Lab.Run("wait 2", "click Canvas/SureExit/取消");
+		Assert.False(Host.Find("Canvas/SureExit").activeSelf || Host.QuitRequested);
+		Lab.Boot("SureExit");
+		Lab.Run("wait 2", "click Canvas/SureExit/确定");
+		Assert.True(Host.QuitRequested);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void QuitNotice_GoesAfterTwoSeconds()
+	{
+		Lab.Boot("QuitTiShi_S");
+		Lab.Run("wait 100");
+		Assert.NotNull(Host.Find("Canvas/QuitTiShi"));
+		Lab.Run("wait 30");
+		Assert.Null(Host.Find("Canvas/QuitTiShi"));
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void HelpPanel_PagesForwardAndBack_StopsAtTheEnds()
+	{
+		Lab.Boot("_HelpPanel_S");
+		Lab.Run("wait 2", "click Canvas/HelpPanel/next", "click Canvas/HelpPanel/next", "click Canvas/HelpPanel/next");
+		Assert.Contains("Canvas/HelpPanel/title [Text]: Help3", Host.Dump());
+		Lab.Run("click Canvas/HelpPanel/previous", "click Canvas/HelpPanel/dotPanel/0");
+		Assert.Contains("Canvas/HelpPanel/title [Text]: Help1", Host.Dump());
+		Lab.Run("click Canvas/HelpPanel/previous");
+		Assert.Contains("Canvas/HelpPanel/title [Text]: Help1", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void About_ShowsTheMeasuredFrameRate()
+	{
+		Lab.Boot("_About_S");
+		Lab.Run("wait 320");
+		Assert.Contains("Canvas/About/CN/textFPS [Text]: 60.", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Switch_DragOnTurnsItOn_DragBackTurnsItOff()
+	{
+		Lab.Boot("_Switch_S");
+		var sw = Host.Find("Canvas/Switch").GetComponent<_Switch_S>();
+		Lab.Run("wait 2", "drag Canvas/Switch 100 0", "wait 1");
+		Assert.True(sw.switchState);
+		Lab.Run("drag Canvas/Switch -100 0", "wait 1");
+		Assert.False(sw.switchState);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void CanvasBlackboard_Lab042_ShowsTheNotesSections()
+	{
+		Lab.Boot("phy_gao_042");
+		Lab.Run("wait 5");
+		var note = Host.Find("CanvasBlackboard/gmeRawImageMask/gmeTextNote").GetComponent<Text>();
+		Assert.StartsWith("实验原理\n【注意事项】", note.text);
+		Lab.Run("click CanvasBlackboard/gmeSYQC");
+		Assert.Equal("\n实验器材\n", note.text);
+		Lab.Run("click CanvasBlackboard/gmeSYYL");
+		Assert.Equal("\n仿真报告", note.text);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void PlaneBlackboard_Lab098_ShowsTheFirstSection()
+	{
+		Lab.Boot("phy_gao_098");
+		Lab.Run("wait 5");
+		Assert.Equal("实验名称\n实验目的", Host.Find("PlaneBlackboard/Canvas/gmeRawImageMask/gmeTextNote").GetComponent<Text>().text);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Weight_RegistersAsLabObject_TweezersHiddenWhileNotHeld()
+	{
+		Lab.Boot("_FaMa_S");
+		Lab.Run("wait 5");
+		var w = Lab3D.labObjs.Last(o => o.name.StartsWith("#94810"));
+		Assert.Equal(("#94832", "#94790"), (w.prefabName, w.type));
+		Assert.False(w.gmeObj.GetComponent<_FaMa_S>().gmeNieZi.activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void WeightBox_SlotsFollowItsChildren()
+	{
+		Lab.Boot("_FaMaXiang_S");
+		Lab.Run("wait 5");
+		var box = Lab3D.labObjs.Last(o => o.name.StartsWith("FaMaXiang_S_"));
+		Assert.Equal(7, box.linkByPropertys.Count);
+		Assert.Equal(box.gmeObj.transform.Find("LinkByCenter50").position, box.linkByPropertys[1].position);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Theory]
+	[InlineData("_DianLiuBiao_S"), InlineData("_DianYaBiao_S"), InlineData("_DianLiuJi_S"), InlineData("_ZhiChi1m_S")]
+	public void MeterOrStand_PlacedPastTheDeskEdge_IsKeptOnIt(string tool)
+	{
+		Lab.Boot(tool);
+		Lab.Run("wait 5");
+		var o = Lab3D.labObjs.Last();
+		Assert.Equal(0.75f, o.gmeObj.transform.position.x, 3);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void VRHand_RunsToTheHeadsetCheck_DeviceReportsNone()
+	{
+		Lab.Boot("JD_VR_Ctr");
+		Lab.Run("wait 10");
+		Assert.Equal("#2674", Host.Find("VRPlayer/Hand").GetComponent<JD_VR_Ctr>().hmd_TrackingSystemName);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
 }

@@ -65,13 +65,14 @@ namespace UnityEngine.UI
         internal override string DumpContent() => val.ToString(CultureInfo.InvariantCulture);
     }
 
-    public class Scrollbar : Selectable
+    public class Scrollbar : Selectable, IDragHandler
     {
         public class ScrollEvent : UnityEvent<float> { }
         float val, sz = 0.2f;
         public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
         public float value { get => val; set { var v = Mathf.Clamp01(value); if (v == val) return; val = v; onValueChanged.Invoke(v); } }
         public float size { get => sz; set => sz = Mathf.Clamp01(value); }
+        public void OnDrag(PointerEventData eventData) { var w = GetComponent<RectTransform>().rect.width * (1 - sz); if (w > 0) value += eventData.delta.x / w; }
     }
 
     public class InputField : Selectable, IPointerClickHandler
