@@ -1,4 +1,4 @@
-// The shared lab framework: the message box, the step hint panel, and the save/load of LabObject and LabScene.
+// The shared lab framework: the step hint panel, and the save/load of LabObject and LabScene.
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -7,19 +7,6 @@ public class FrameworkTests
 {
 	// The program calls Lab3D.Init whenever it enters a lab (CameraMain_S.LoadLabScence); the tests boot straight into one.
 	public FrameworkTests() => Lab3D.Init();
-
-	[Fact]
-	public void MessageBox_ShowsTitleAndText()
-	{
-		Lab.Boot("phy_gao_092");
-		Host.RunFrames(5);
-		Lab3D.ShowMessageBox("T1", "M1", 0, null);
-		Host.RunFrames(2);
-		string dump = Host.Dump();
-		Assert.Contains("MessageBox_NotWorldPos_S/gmeTitle [Text]: T1", dump);
-		Assert.Contains("MessageBox_NotWorldPos_S/gmeMessage [Text]: M1", dump);
-		Assert.Equal(0, Host.ExceptionCount);
-	}
 
 	[Fact]
 	public void StepPanel_ShowsTheLabsStepText()
@@ -77,6 +64,18 @@ public class FrameworkTests
 		Assert.Equal(new Color(0.1f, 0.2f, 0.3f, 0.4f), dst.backGroundColor2);
 		Assert.True(dst.panelTopProperty.isEnable && dst.panelTopProperty.isInitLock && dst.panelBottomProperty.isAuto);
 		Assert.Equal(ms.Length, ms.Position);
+	}
+
+	[Fact]
+	public void SaveButton_WritesTheLab_LoadReadsItBackInOrder()
+	{
+		Lab.Boot("CameraMain_S");
+		Lab.Run("wait 2", "click Canvas/ButtonSave");
+		using var br = new BinaryReader(File.OpenRead(Global.strSavedFilePath));
+		var scene = new LabScene(); scene.Load(br); new LabQJX().Load(br);
+		Assert.Equal((Lab3D.labScene.initCameraPosition1, Lab3D.labObjs.Count), (scene.initCameraPosition1, br.ReadInt32()));
+		Assert.Equal(br.BaseStream.Length, br.BaseStream.Position);
+		Assert.Equal(0, Host.ExceptionCount);
 	}
 
 	[Fact]

@@ -8,19 +8,16 @@ using Xunit;
 public class ToolsTests
 {
 	[Fact]
-	public void CurvePanel_RecordsProgramVariable_StopHolds_ClearEmpties()
+	public void CurvePanel_RecordsBlocklyCurveMadeInSettings_StopHolds_ClearEmpties()
 	{
 		Lab.Boot("phy_gao_010");
-		Host.RunFrames(2);
-		// A saved lab's curve fed from program variable v (nothing in this tree creates either).
-		var curve = new LabObjectCurve.Curve { strShowName = "c1", strDataSourceType = "hLang数据源", strNameX = "时间", strNameY = "v", strDrawType = "点线", isShow = true };
-		var v = new LabProgram.BL { name = "v", strValue = "2.5" };
-		phy_gao_010_DataSetting.instance.panelSetting.labObjCurve.curves.Add(curve); LabProgram.BLs.Add(v);
-		Lab.Run("wait 5", "click gmeButtonRecord", "wait 5", "click gmeButtonStop");
+		// A Blockly curve (program variables; LabProgram.BLs comes from a caller outside this program, so its axes stay "(default)").
+		Lab.Run("wait 30", "click gmeButtonSetting", "wait 2", "dropdown 曲线变量设置面板/dropdownDataSource 1", "dropdown 曲线变量设置面板/dropdownLinkX 1",
+			"dropdown 曲线变量设置面板/dropdownLinkY 1", "input 曲线变量设置面板/inputFieldOneName c2", "click 曲线变量设置面板/ButtonAdd", "click 曲线变量设置面板/ButtonOK",
+			"wait 2", "click gmeButtonRecord", "wait 5", "click gmeButtonStop");
+		var curve = phy_gao_010_DataSetting.instance.panelSetting.labObjCurve.curves.Single(c => c.strShowName == "c2");
 		int n = curve.curveDatas.Count;
-		LabProgram.BLs.Remove(v);
-		Assert.True(n >= 3, "points " + n);
-		Assert.All(curve.curveDatas, d => Assert.Equal(2.5f, d.fDataY));
+		Assert.True(curve.strDataSourceType == "Blockly" && n >= 3, "points " + n);
 		Lab.Run("wait 3");
 		Assert.Equal(n, curve.curveDatas.Count);
 		Lab.Run("click gmeButtonClear");
@@ -63,21 +60,40 @@ public class ToolsTests
 		Assert.Contains("MessageBox_NotWorldPos_S/gmeMessage [Text]: 実数値で入力してください。", Host.Dump());
 		Assert.Equal(0f, table.columns[1].recordDatas[1].fData);
 		Assert.Contains("_PanelTableObjectLine_1/Text1 [Text]: 0.00\n", Host.Dump());
+		Lab.Run("click MessageBox_NotWorldPos_S/ButtonOK", "wait 1");
+		Assert.DoesNotContain("MessageBox_NotWorldPos_S", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
 	[Fact]
-	public void DrawingBoard_TextTool_KeepsText_DeleteAllThenUndoBringsItBack()
+	public void ColorPicker_OkClosesIt_PickedColourReachesTheNewColumn()
+	{
+		Lab.Boot("_PanelTableObject_S");
+		var table = Host.Find("Canvas/_Table_").GetComponent<_PanelTableObject_S>().labObjTable;
+		Lab.Run("wait 2", "click Canvas/_Table_/ButtonSetting", "input _PanelTableSetting_/inputTableName T3", "click _PanelTableSetting_/imageBGColor",
+			"slider sliderR 0.25", "slider sliderB 0.75", "click FrmColor(Clone)/ButtonOK", "input _PanelTableSetting_/inputFieldName L",
+			"click _PanelTableSetting_/ButtonAdd", "click _PanelTableSetting_/ButtonOK");
+		Assert.Equal((0.25f, 0.75f), (table.columns[0].ColBG.r, table.columns[0].ColBG.b));
+		Assert.DoesNotContain("FrmColor", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void DrawingBoard_UndoRemovesText_DeleteAllThenUndoBringsItBack()
 	{
 		Lab.Boot("PanelForDrawingBoard_S");
-		Lab.Run("wait 2", "click Canvas/ButtonDrawingBoard", "click Canvas/PanelForDrawingBoard/ButtonText",
-			"click Canvas/PanelForDrawingBoard/gmePanelForDrawingBoard_Paint", "input tmpInputField/PointTransfer F=ma", "click Canvas/PanelForDrawingBoard/ButtonMouse");
+		string[] Text(string t) => new[] { "click Canvas/PanelForDrawingBoard/ButtonText", "click Canvas/PanelForDrawingBoard/gmePanelForDrawingBoard_Paint",
+			"input tmpInputField/PointTransfer " + t, "click Canvas/PanelForDrawingBoard/ButtonMouse" };
+		Lab.Run("wait 2", "click Canvas/ButtonDrawingBoard"); Lab.Run(Text("F=ma"));
 		var board = PanelForDrawingBoard_S.Instance;
 		Assert.Equal("F=ma", Assert.Single(board.drawObjs).strText);
-		Lab.Run("click Canvas/PanelForDrawingBoard/ButtonDelete");
+		Lab.Run("click Canvas/PanelForDrawingBoard/ButtonUndo");
+		Assert.Empty(board.drawObjs);
+		Assert.DoesNotContain("F=ma", Host.Dump());
+		Lab.Run(Text("v=at")); Lab.Run("click Canvas/PanelForDrawingBoard/ButtonDelete");
 		Assert.Empty(board.drawObjs);
 		Lab.Run("click Canvas/PanelForDrawingBoard/ButtonUndo");
-		Assert.Equal("F=ma", Assert.Single(board.drawObjs).strText);
+		Assert.Equal("v=at", Assert.Single(board.drawObjs).strText);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -103,9 +119,7 @@ public class ToolsTests
 		Lab.Boot("phy_gao_018");
 		Host.RunFrames(3);
 		var panel = Host.Find("Canvas/Table");
-		var show = panel.GetComponent<_PanelShow_S>();
 		var rt = panel.GetComponent<RectTransform>();
-		show.fMinWidth = 100; show.fMaxWidth = 800; rt.sizeDelta = new Vector2(300, 200);
 		float x0 = panel.transform.position.x;
 		Lab.Run("drag Canvas/Table/PanelSizeControlRight 60 0");
 		Assert.Equal(360f, rt.rect.width);
@@ -129,6 +143,129 @@ public class ToolsTests
 		Host.Find("Digit4").GetComponent<Common_Digit_4_S>().Value = -12.5f;
 		Host.RunFrames(2);
 		Assert.Equal("-125 .1", Shown());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	// ---- tools that no lab held: their tool scenes (src/scenes.txt) ----
+	[Fact]
+	public void SureExit_CancelHidesTheDialog_ConfirmQuits()
+	{
+		Lab.Boot("SureExit");
+		Lab.Run("wait 2", "click Canvas/SureExit/取消");
+		Assert.False(Host.Find("Canvas/SureExit").activeSelf || Host.QuitRequested);
+		Lab.Boot("SureExit");
+		Lab.Run("wait 2", "click Canvas/SureExit/确定");
+		Assert.True(Host.QuitRequested);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void QuitNotice_GoesAfterTwoSeconds()
+	{
+		Lab.Boot("QuitTiShi_S");
+		Lab.Run("wait 100");
+		Assert.NotNull(Host.Find("Canvas/QuitTiShi"));
+		Lab.Run("wait 30");
+		Assert.Null(Host.Find("Canvas/QuitTiShi"));
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void HelpPanel_PagesForwardAndBack_StopsAtTheEnds()
+	{
+		Lab.Boot("_HelpPanel_S");
+		Lab.Run("wait 2", "click Canvas/HelpPanel/next", "click Canvas/HelpPanel/next", "click Canvas/HelpPanel/next");
+		Assert.Contains("Canvas/HelpPanel/title [Text]: Help3", Host.Dump());
+		Lab.Run("click Canvas/HelpPanel/previous", "click Canvas/HelpPanel/dotPanel/0");
+		Assert.Contains("Canvas/HelpPanel/title [Text]: Help1", Host.Dump());
+		Lab.Run("click Canvas/HelpPanel/previous");
+		Assert.Contains("Canvas/HelpPanel/title [Text]: Help1", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void About_ShowsTheMeasuredFrameRate()
+	{
+		Lab.Boot("_About_S");
+		Lab.Run("wait 320");
+		Assert.Contains("Canvas/About/CN/textFPS [Text]: 60.", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Switch_DragOnTurnsItOn_DragBackTurnsItOff()
+	{
+		Lab.Boot("_Switch_S");
+		var sw = Host.Find("Canvas/Switch").GetComponent<_Switch_S>();
+		Lab.Run("wait 2", "drag Canvas/Switch 100 0", "wait 1");
+		Assert.True(sw.switchState);
+		Lab.Run("drag Canvas/Switch -100 0", "wait 1");
+		Assert.False(sw.switchState);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void CanvasBlackboard_Lab042_ShowsTheNotesSections()
+	{
+		Lab.Boot("phy_gao_042");
+		Lab.Run("wait 5");
+		var note = Host.Find("CanvasBlackboard/gmeRawImageMask/gmeTextNote").GetComponent<Text>();
+		Assert.StartsWith("实验原理\n【注意事项】", note.text);
+		Lab.Run("click CanvasBlackboard/gmeSYQC");
+		Assert.Equal("\n实验器材\n", note.text);
+		Lab.Run("click CanvasBlackboard/gmeSYYL");
+		Assert.Equal("\n仿真报告", note.text);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void PlaneBlackboard_Lab098_ShowsTheFirstSection()
+	{
+		Lab.Boot("phy_gao_098");
+		Lab.Run("wait 5");
+		Assert.Equal("实验名称\n实验目的", Host.Find("PlaneBlackboard/Canvas/gmeRawImageMask/gmeTextNote").GetComponent<Text>().text);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Weight_RegistersAsLabObject_TweezersHiddenWhileNotHeld()
+	{
+		Lab.Boot("_FaMa_S");
+		Lab.Run("wait 5");
+		var w = Lab3D.labObjs.Last(o => o.name.StartsWith("#94810"));
+		Assert.Equal(("#94832", "#94790"), (w.prefabName, w.type));
+		Assert.False(w.gmeObj.GetComponent<_FaMa_S>().gmeNieZi.activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void WeightBox_SlotsFollowItsChildren()
+	{
+		Lab.Boot("_FaMaXiang_S");
+		Lab.Run("wait 5");
+		var box = Lab3D.labObjs.Last(o => o.name.StartsWith("FaMaXiang_S_"));
+		Assert.Equal(7, box.linkByPropertys.Count);
+		Assert.Equal(box.gmeObj.transform.Find("LinkByCenter50").position, box.linkByPropertys[1].position);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Theory]
+	[InlineData("_DianLiuBiao_S"), InlineData("_DianYaBiao_S"), InlineData("_DianLiuJi_S"), InlineData("_ZhiChi1m_S")]
+	public void MeterOrStand_PlacedPastTheDeskEdge_IsKeptOnIt(string tool)
+	{
+		Lab.Boot(tool);
+		Lab.Run("wait 5");
+		var o = Lab3D.labObjs.Last();
+		Assert.Equal(0.75f, o.gmeObj.transform.position.x, 3);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void VRHand_RunsToTheHeadsetCheck_DeviceReportsNone()
+	{
+		Lab.Boot("JD_VR_Ctr");
+		Lab.Run("wait 10");
+		Assert.Equal("#2674", Host.Find("VRPlayer/Hand").GetComponent<JD_VR_Ctr>().hmd_TrackingSystemName);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 }
