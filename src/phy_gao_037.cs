@@ -119,6 +119,7 @@ public partial class phy_gao_037 : MonoBehaviour
         Lab3D.currentSceneTitleName = "导线受到安培力实验";
         Lab3D.currentSceneNotesName = "本场景的目的在于观察导线移动时受力的大小和方向。";
         Lab3D.titleNamePY = "";
+        DaoXianMass = 0.1f;
         BuZhouYi();
 
         LaGan = GameObject.Find("LaGan");

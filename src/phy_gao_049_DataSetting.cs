@@ -43,8 +43,8 @@ public class phy_gao_049_DataSetting : MonoBehaviour
         panelSetting.labObjCurve.curves.Add(new LabObjectCurve.Curve());
 
         panelSetting.labObjCurve.curves[0].strDrawType = "线状图";
-        panelSetting.labObjCurve.curves[0].strDataSourceType = "单列多行";
-        panelSetting.labObjCurve.curves[0].strNameX = "小车位移(m)";
+        panelSetting.labObjCurve.curves[0].strDataSourceType = "第one行数值";
+        panelSetting.labObjCurve.curves[0].strNameX = "当前时间s";
         panelSetting.labObjCurve.curves[0].strNameY = "小车速度(cm/s)";
         // The display name is the localized "线段" entry followed by "1".
         panelSetting.labObjCurve.curves[0].strShowName = Lab3D.languagesDic["线段"] + "1";

@@ -107,6 +107,7 @@ public class phy_gao_051 : MonoBehaviour
         Lab3D.currentSceneNotesName = "PhyGao051NotesName";
         Lab3D.titleNamePY = "PhyGao051TitleNamePY";
         dianya = 10f;
+        dianzuX = 20f;
         isTishi = true;
         isTishi01 = true;
     }

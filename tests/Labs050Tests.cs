@@ -65,7 +65,6 @@ public class Labs050Tests
 		Lab.Boot("phy_gao_053");
 		Host.RunFrames(30);
 		var lab = phy_gao_053.instance;
-		lab.maxRotSpeed = 360;   // an inspector value the scene line does not carry (it stays 0 there)
 		Lab.Run("slider Canvas/speed 0.5", "wait 29");
 		Assert.Equal(180f, lab.curRotSpeed);
 		Assert.Equal(0.4f, lab.k);
