@@ -145,7 +145,7 @@ public class Labs034Tests
 	}
 
 	[Fact]
-	public void Lab042_PlayBeforeZeroing_IsRefused_ZeroingUnlocksIt()
+	public void Lab042_PlayBeforeZeroing_IsRefused_AfterZeroingTheMagnetSwingsThePointer()
 	{
 		Lab.Boot("phy_gao_042");
 		Host.RunFrames(30);
@@ -153,10 +153,11 @@ public class Labs034Tests
 		Lab.Run("click UI_2D/UI/ButtonPlay");
 		Assert.False(lab.isPlay);
 		Assert.Contains(Tip + "hint 1\n", Host.Dump());
-		Lab.Run("click UI_2D/UI/ButtonTiaoLing", "wait 30", "click UI_2D/UI/ButtonPlay", "click UI_2D/UI/ButtonChaiXie");
-		Assert.True(lab.hadTiaoLing);
-		Assert.Equal(2, lab.buZhouNum);
-		Assert.True(lab.isPlay);
+		Lab.Run("click UI_2D/UI/ButtonTiaoLing", "wait 30", "click UI_2D/UI/ButtonPlay", "wait 15");
+		Assert.Equal(0.22f, lab.ciTie.position.y, 4);   // 0.09 + PingPong(t * 0.1, 0.18) at t = 1.3 s
+		Assert.Equal(-1.5f, lab.speed, 3);   // rising: -(0.07 - |0.18 - y|) * 50
+		Assert.True(lab.rotation.localEulerAngles.z > 120);   // towards 90 + 120 * 1.5 / 5
+		Lab.Run("click UI_2D/UI/ButtonChaiXie");
 		Assert.False(lab.isChaiXie);
 		Assert.Contains(Tip + "stop hint\n", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
@@ -211,6 +212,22 @@ public class Labs034Tests
 		Assert.Contains(Step + "err1 [Text]: yaogun_21\n", Host.Dump());
 		Lab.Run("wait 125");
 		Assert.Contains(Step + "err1 [Text]: yaogun_23\n", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab045_BeamCircle_FollowsVoltageAndField()
+	{
+		Lab.Boot("phy_gao_045");
+		Host.RunFrames(30);
+		var lab = phy_gao_045.instance;
+		Lab.Run("slider Canvas/dianYuan 1", "slider Canvas/suDu 1", "slider Canvas/fangXiang 1", "slider Canvas/qiangDu 1", "wait 2");
+		// r = k (v/2 + 125) / (B/100) = 0.00025 * 250 / 2.4; the whole circle fits in the bulb and ends at 350 degrees: x = r sin 10
+		Assert.Equal(0.026042f * 0.173648f, lab.particle.localPosition.x, 5);
+		Lab.Run("slider Canvas/suDu 0.4", "wait 2");
+		Assert.Equal(0.018229f * 0.173648f, lab.particle.localPosition.x, 5);   // v = 100: 0.00025 * 175 / 2.4
+		Lab.Run("slider Canvas/qiangDu 0.2", "wait 2");
+		Assert.Equal(0.1f, lab.particle.localPosition.magnitude, 2);   // r = 0.091 > 0.09: the arc ends on the bulb wall (radius 0.1)
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -279,22 +296,22 @@ public class Labs034Tests
 	}
 
 	[Fact]
-	public void Lab049_Record_RunsClockUntilPaused_ClearResetsIt()
+	public void Lab049_Record_SamplesTheNeedleOverTimeWhileTheMagnetIsPulled_ClearResetsIt()
 	{
 		Lab.Boot("phy_gao_049");
 		Host.RunFrames(30);
 		var lab = phy_gao_049.instance;
-		var curve = phy_gao_049_DataSetting.instance.panelSetting.labObjCurve;
-		Lab.Run("click Canvas_main/RecordBtn", "wait 59");
-		Assert.Equal(1, curve.iRecordState);
-		Assert.Equal("tishi_Text", lab.recordButtonText.text);
-		Assert.Equal(1f, lab.startTime, 2);
-		Lab.Run("click Canvas_main/RecordBtn", "wait 30");
-		Assert.Equal(2, curve.iRecordState);
-		Assert.Equal("qizi", lab.recordButtonText.text);
-		Assert.Equal(1f, lab.startTime, 1);
-		Lab.Run("click Canvas_main/ClearBtn");
+		var data = phy_gao_049_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas;
+		Lab.Run("click Canvas_main/RecordBtn", "hold ciTie", "pullw 0 -0.12 0 6");
+		var last = data[data.Count - 1];
+		Assert.Equal(8, data.Count);
+		Assert.Equal(lab.startTime, last.fDataX, 4);
+		Assert.Equal((lab.rotation.localEulerAngles.z - 90) / 35 * 30, last.fDataY, 3);   // pulled down: the needle below 90
+		Assert.True(last.fDataY < -10);
+		Assert.Equal(2, lab.buZhouNum);
+		Lab.Run("release", "click Canvas_main/RecordBtn", "click Canvas_main/ClearBtn", "wait 1");
 		Assert.Equal(0f, lab.startTime);
+		Assert.Empty(phy_gao_049_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 }

@@ -27,19 +27,26 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab051_SwitchSlider_ClosesLeverAndMirrorsVrSwitch()
+	public void Lab051_SwitchAndRheostats_MatchTheBulbsThenReachRatedPower()
 	{
 		Lab.Boot("phy_gao_051");
 		Host.RunFrames(30);
-		Lab.Run("slider Canvas/kaiguan01 1");
+		Lab.Run("slider Canvas/kaiguan01 1", "wait 2");
 		var lab = phy_gao_051.instance;
 		Assert.True(lab.isOpen);
 		Assert.Equal(1f, lab.vrkaiguan.value);
-		Assert.Equal(0f, lab.laGan.transform.localEulerAngles.z, 3);
-		Assert.Contains("MessageBuZhou/err1 [Text]: phy_gao_051Tishi03", Host.Dump());
+		// H01 = 30, H02 = 25, bulb 20: U1 = 10 * 12 / (25 + 12), bulb 0 at 30 * U1 / H01
+		Assert.Equal(3.2432f, lab.light0_1.GetComponent<Light>().intensity, 3);
+		Lab.Run("hold huadong01", "pullw 0.0175 0 0 5", "release");
+		Assert.Contains("TipMess [Text]: phy_gao_051Tishi10\n", Host.Dump());   // H01 within 1 of the bulb's 20
+		Assert.Equal(2, lab.buzhouNum);
+		Lab.Run("hold huadong02", "pullw 0.0084 0 0 5", "release");
+		Assert.Contains("TipMess [Text]: phy_gao_051Tishi08\n", Host.Dump());   // H02 between 18 and 20
+		Assert.Equal(3, lab.buzhouNum);
 		Lab.Run("slider VRCanvas/vrkaiguan 0");
 		Assert.False(lab.isOpen);
 		Assert.Equal(60f, lab.laGan.transform.localEulerAngles.z, 3);
+		Assert.Equal(4, lab.buzhouNum);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
