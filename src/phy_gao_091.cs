@@ -65,10 +65,10 @@ public partial class phy_gao_091 : MonoBehaviour
 
     GameObject LightSpotMid;
 
-    float ChangeN;
+    float ChangeN = 1f;
     Text ShuangFengPosText;
-    float Change;
-    float ChangeDis;
+    float Change = 1f;
+    float ChangeDis = 1f;
     LayerMask mask;
     bool IsFirstFrameUp;
     public GameObject gmeMain;

@@ -199,23 +199,21 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
-	// The slit spacing d and the fringes come only with the lamp lit by turning its switch knob step by step; the test covers
-	// the screen-distance slider's position and the room light button.
+	// The lamp lights on the second press of its switch knob; a slider drag that ends at 2400 (d = 0.1) or 400 (d = 0.25) puts
+	// spot i at (i + 1) * x * 0.65 / d / 2.5, x the screen-to-slit distance (0.8336 in the scene list).
 	[Fact]
-	public void Lab091_ScreenDistanceSlider_MovesSlitAndLightButtonSwitchesLabel()
+	public void Lab091_LampOnAndSlitBand_SpaceFringesByScreenDistanceOverD()
 	{
 		Lab.Boot("phy_gao_091");
 		Host.RunFrames(5);
 		var lab = Host.Find("phy_gao_091").GetComponent<phy_gao_091>();
-		lab.MoveObj.tag = "TC";   // its TCControler holds it where the slider puts it only on a "TC" object (the scene line has no tag)
-		Lab.Run("slider Canvas/Slider_Z 2400", "wait 2");
-		Assert.Equal(0.003f, lab.MoveObj.transform.localPosition.z, 5);
-		Lab.Run("slider Canvas/Slider_Z 400", "wait 2");
-		Assert.Equal(-0.017f, lab.MoveObj.transform.localPosition.z, 5);
-		Lab.Run("click Canvas1/CloseBtn");
-		Assert.Contains("Canvas1/CloseBtnText [Text]: CloseLight", Host.Dump());
-		Lab.Run("click Canvas1/CloseBtn");
-		Assert.Contains("Canvas1/CloseBtnText [Text]: OpenLight", Host.Dump());
+		Lab.Run("mouse GuangXueYanShiYi/SwicthObj", "wait 2", "mouse GuangXueYanShiYi/SwicthObj", "wait 2", "slider Canvas/Slider_Z 2390", "slider Canvas/Slider_Z 2400");
+		Assert.Equal(0.1f, lab.d);
+		Assert.Equal(9 * 0.8336f * 0.65f / 0.1f / 2.5f, lab.ListLeftLight[8].localPosition.y, 3);
+		Assert.Contains("GuangXueYanShiYi/ShuangFengPosText [Text]: ShuangFengPosShuangFengPos_5", Host.Dump());
+		Lab.Run("slider Canvas/Slider_Z 2000", "slider Canvas/Slider_Z 390", "slider Canvas/Slider_Z 400");
+		Assert.Equal(0.25f, lab.d);
+		Assert.Equal(-0.8336f * 0.65f / 0.25f / 2.5f, lab.ListRightLight[0].localPosition.y, 4);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
