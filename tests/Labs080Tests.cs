@@ -383,7 +383,6 @@ public class Labs080Tests
 		Lab.Boot("phy_gao_102");
 		Host.RunFrames(5);
 		var lab = Host.Find("phy_gao_102").GetComponent<phy_gao_102>();
-		lab.qiQiu.GetComponent<Rigidbody>().useGravity = false;   // the balloon's inspector setting (the scene line does not carry it)
 		Lab.Run("click phy_gao_102/ReleaseButton");
 		Assert.False(lab.hand.gameObject.activeSelf);
 		Assert.Null(lab.qiQiu.parent);
@@ -463,7 +462,6 @@ public class Labs080Tests
 	public void Microscope_PowerButtons_SetObjectiveRangeAndThinLensImage()
 	{
 		Lab.Boot("bly_XianWeiJing");
-		Host.Find("bly_XianWeiJing/JingTong").tag = "TC";   // its TCControler holds it where the slider puts it only on a "TC" object
 		Host.RunFrames(3);
 		var slider = Host.Find("物镜焦距调节滑块").GetComponent<Slider>();
 		Assert.Equal(-0.162f, slider.value);   // Start picks the low power
@@ -484,12 +482,10 @@ public class Labs080Tests
 		Lab.Boot("UIUETest");
 		Host.RunFrames(5);
 		var lab = Host.Find("UIUETest").GetComponent<UIUETest>();
-		lab.rotationButton.onClick.AddListener(lab.Rotation);   // the inspector wiring the scene line does not carry
-		lab.releaseButton.onClick.AddListener(lab.OnClick);
 		Assert.Contains("Text_Num [Text]: Step 1.", Host.Dump());
 		Lab.Run("click UIUETest/releaseButton");   // ignored outside step 2
 		Assert.Contains("Text_Num [Text]: Step 1.", Host.Dump());
-		Lab.Run("click UIUETest/rotationButton", "wait 9");
+		Lab.Run("click UIUETest/cube/Canvas/rotationButton", "wait 9");
 		Assert.Equal(30f, lab.cube.localEulerAngles.y, 3);
 		Assert.Contains("Text_Num [Text]: Step 2.", Host.Dump());
 		Lab.Run("click UIUETest/releaseButton");
@@ -504,7 +500,6 @@ public class Labs080Tests
 		Lab.Boot("phy_gao_Test");
 		Host.RunFrames(2);
 		var pipette = Host.Find("diGuan").GetComponent<Bly_JiaoTouDiGuan>();
-		pipette.height = 0.5f; pipette.xiYeSpeed = 5;   // inspector values the scene line does not carry
 		Assert.Equal(50, Host.Find("diGuan/SHUI_DI_PARENT").transform.childCount);   // Start's drop pool
 		Assert.False(Host.Find("diGuan/SHUI_DI").activeSelf);
 		Lab.Run("key Q", "wait 120");
