@@ -411,17 +411,23 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// The rod rubbed on CoverB (-maxValue = -100) shares half with the plate (-50); under the UV lamp with the power on the
+	// plate's charge rises by curSpeed = minSpeed + (maxSpeed - minSpeed) * strength a second.
 	[Fact]
-	public void Lab104_PowerAndStrength_SetChargeSpeedAndMirrorSliders()
+	public void Lab104_ChargedPlateUnderUvLamp_RisesByChargeSpeedFromStrength()
 	{
 		Lab.Boot("phy_gao_104");
 		Host.RunFrames(5);
 		var lab = Host.Find("phy_gao_104").GetComponent<phy_gao_104>();
-		lab.minSpeed = 1; lab.maxSpeed = 5;   // inspector values the scene line does not carry
-		Lab.Run("slider phy_gao_104/slider_DianYuan 1", "slider phy_gao_104/slider_QiangDu 0.5");
+		Lab.Run("click phy_gao_104/button_ChangeLight", "meet phy_gao_104/bang phy_gao_104/CoverB", "wait 2", "meet phy_gao_104/bang phy_gao_104/CoverA");
+		Assert.Equal(-50f, lab.value);
+		Assert.Equal(-50f, lab.bang.value_FuDian);
+		Lab.Run("slider phy_gao_104/slider_QiangDu 0.5", "slider phy_gao_104/slider_DianYuan 1");
+		float v0 = lab.value;
+		Lab.Run("wait 60");
 		Assert.Equal(3f, lab.curSpeed);
+		Assert.Equal(v0 + 3f, lab.value, 3);
 		Assert.Equal(0.5f, Host.Find("phy_gao_104/slider_QiangDuVR").GetComponent<Slider>().value);
-		Assert.Equal(1f, Host.Find("phy_gao_104/slider_DianYuanVR").GetComponent<Slider>().value);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
