@@ -437,7 +437,6 @@ public class Labs080Tests
 		Lab.Boot("phy_gao_105");
 		Host.RunFrames(5);
 		var lab = Host.Find("phy_gao_105").GetComponent<phy_gao_105>();
-		lab.citie.transform.position = new Vector3(0.75f, 0.07f, 0);   // the magnet's rest pose outside the field (the scene line does not carry it)
 		Lab.Run("slider phy_gao_105/dianyuanKaiguan01 1", "wait 1", "click phy_gao_105/RotateButton");
 		Assert.Contains("TipMess [Text]: key_phy_gao_051", Host.Dump());
 		Assert.Equal(1f, Host.Find("phy_gao_105/vrdianyuankaiguan").GetComponent<Slider>().value);
