@@ -269,7 +269,6 @@ public class Labs080Tests
 		Lab.Boot("phy_gao_095");
 		Host.RunFrames(5);
 		var lab = Host.Find("phy_gao_095").GetComponent<phy_gao_095>();
-		lab.Shape.transform.localPosition = new Vector3(-0.421f, 0.185f, 0f);   // the lamp's lid at its closed position
 		Lab.Run("click phy_gao_095/AddSaltButton");
 		Assert.Contains("TipMess [Text]: TiShiAddSalt", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
