@@ -324,19 +324,20 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// The spring (K = 100) pushes the blocks apart; once both strips are past their gates, Record fills v1, v2 and m1·v1 + m2·v2.
 	[Fact]
-	public void Lab099_TimerStartsAtZero_AndRecordWritesMasses()
+	public void Lab099_SpringRelease_RecordsOppositeMomentaThatSumToZero()
 	{
 		Lab.Boot("phy_gao_099");
 		Host.RunFrames(2);
 		var lab = Host.Find("phy_gao_099").GetComponent<phy_gao_099>();
-		Assert.True(lab.point1.gameObject.activeSelf);   // Start's SetNumber(0) shows 0.000 ("f3": the digit indexes exist)
-		Assert.False(lab.point2.gameObject.activeSelf);
-		Lab.Run("slider phy_gao_099/m1Slider 0.5", "slider phy_gao_099/vrm2Slider 0.25", "click phy_gao_099/RecordButton");
-		Assert.Equal(0.5f, lab.vrm1Slider.value);
+		Lab.Run("slider phy_gao_099/m1Slider 0.2", "slider phy_gao_099/m2Slider 0.1", "slider phy_gao_099/tanHuangSlider 0.099", "wait 2",
+			"click phy_gao_099/StartButton", "wait 150", "click phy_gao_099/RecordButton");
+		Assert.True(lab.v1Late < -0.4f);
+		Assert.Equal(-2f * lab.v1Late, lab.v2Late, 4);
 		string dump = Host.Dump();
-		Assert.Contains("phy_gao_099/panelBody/Child3/Child1/Child0/Child1 [Text]: 0.5", dump);
-		Assert.Contains("phy_gao_099/panelBody/Child3/Child2/Child0/Child1 [Text]: 0.25", dump);
+		Assert.Contains("phy_gao_099/panelBody/Child5/Child3/Child0/Child1 [Text]: " + lab.v1Late, dump);
+		Assert.Contains("phy_gao_099/panelBody/Child7/Child2/Child0/Child1 [Text]: 0", dump);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
