@@ -123,9 +123,9 @@ public partial class phy_gao_092 : MonoBehaviour
     public TCControler RuleTC;//刻画杠杆尺
 
     //红绿蓝光的波长
-    float BoChangRed;
-    float BoChangGreen;
-    float BoChangBlue;
+    float BoChangRed = 700f;
+    float BoChangGreen = 550f;
+    float BoChangBlue = 450f;
 
     GameObject ControllerRight;//右手射线
 

@@ -217,14 +217,22 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// The fringe spacing is 3535 * wavelength / 20000000 for the 0.20 mm slit (red, 700 nm); the knob moves the measuring head to
+	// 0.0154 * value / 100 - 0.01.
 	[Fact]
-	public void Lab092_SpacingThenRecord_FillsScreenDistanceAndStartsStepEight()
+	public void Lab092_RecordLaysFringesByWavelength_AndKnobMovesMeasuringHead()
 	{
 		Lab.Boot("phy_gao_092");
 		Host.RunFrames(5);
+		var lab = Instance092.instance._phy_gao_092;
 		Lab.Run("input UICtrl/Table/IF_JianJuD 0.25", "click UICtrl/Table/RecordButton");
 		Assert.Contains("UICtrl/Table/IF_JuLiL [InputField]: 4000", Host.Dump());
 		Assert.True(Instance092.instance.Bool_BuZhouEight);
+		Assert.Equal(3 * 3535 * 700f / 20000000, lab.ListImage[2].transform.localPosition.x, 5);
+		Assert.Equal(-3535 * 700f / 20000000, lab.ListImage[10].transform.localPosition.x, 5);
+		Lab.Run("slider Canvas/SliderXuanNiu 100");
+		Assert.Equal(0.0054f, Host.Find("ShuangFengGanSheShiYanQi/CeLiangTou/MoveCeLiangTou_Cylinder_Black").transform.localPosition.y, 5);
+		Assert.Equal(100f, lab.SliderXuanNiuVR.value);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
