@@ -489,6 +489,27 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// phy_gao_QingChuDianHe serves lab 024: a short press on the electroscope shows its world canvas, whose button clears the charge.
+	[Fact]
+	public void Lab024_ShortPressShowsClearChargeCanvas_ButtonClearsElectroscope()
+	{
+		Lab.Boot("phy_gao_024");
+		Host.RunFrames(30);
+		var scope = Host.Find("yanDianQi").GetComponent<phy_gao_024_YanDianQi>();
+		var canvas = Host.Find("yanDianQi/WorldCanvas");
+		Lab.Run("meet bang Near");
+		Host.Find("bang").GetComponent<phy_gao_024_Bang>().EndMoCa();   // the rubbing clip's end event, as in the lab 024 test
+		Lab.Run("meet bang Trigger", "wait 2");
+		Assert.Equal(20f, scope.value);
+		Assert.False(canvas.activeSelf);
+		Lab.Run("hold yanDianQi", "wait 3", "release", "wait 1");
+		Assert.True(canvas.activeSelf);
+		Lab.Run("click yanDianQi/WorldCanvas/QingChuButton", "wait 2");
+		Assert.Equal(0f, scope.value);
+		Assert.False(canvas.activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
 	[Fact]
 	public void UiueTest_RotateThenRelease_StepsThroughTheGuide()
 	{
