@@ -105,7 +105,7 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab056_FastRotorWithRightBrushDown_LightsRightLampBySine()
+	public void Lab056_FastRotorWithRightBrushDown_LightsRightLampAndRecordsHalfWave()
 	{
 		Lab.Boot("phy_gao_056");
 		Host.RunFrames(30);
@@ -116,36 +116,40 @@ public class Labs050Tests
 		Assert.False(lab.leftLight.gameObject.activeSelf);
 		Assert.Equal(8 * Mathf.Sin(45 * Mathf.Deg2Rad), lab.rightLight.GetChild(0).GetComponent<Light>().intensity, 3);
 		Assert.Contains("MessageBuZhou/err1 [Text]: 拖动滑竿2，", Host.Dump());
+		Lab.Run("click WorldCanvasText/RecordButton", "wait 2");   // samples (time, 0.5·sin angle) at 22.5° a frame
+		var data = phy_gao_056_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas;
+		Assert.Equal(3, data.Count);
+		Assert.Equal(3 / 60f, data[2].fDataX, 4);
+		Assert.Equal(0.5f * Mathf.Sin(112.5f * Mathf.Deg2Rad), data[2].fDataY, 4);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
 	[Fact]
-	public void Lab057_DcPowerAndSwitch_LightLampThenShortWireAdvancesStep()
+	public void Lab057_AcChangeWithSwitchOpen_ClosesSwitchAgainAndLampEasesToAcLevel()
 	{
 		Lab.Boot("phy_gao_057");
 		Host.RunFrames(30);
 		var lab = phy_gao_057.instance;
-		Lab.Run("slider Canvas/dianYuanSlider 1", "slider Canvas/kaiGuanSlider 1");
-		Assert.True(lab.dengPao.GetChild(1).gameObject.activeSelf);
-		Assert.Equal(phy_gao_057.Step.step2, lab.step);
-		Lab.Run("slider Canvas/dianGanSlider 1");
-		Assert.Equal(phy_gao_057.Step.step3, lab.step);
-		Assert.Contains("MessageBuZhou/err1 [Text]: phy_gao_057_07", Host.Dump());
+		Lab.Run("slider Canvas/dianYuanSlider 1", "click Canvas/switchButton", "wait 40");
+		Assert.True(lab.doesTongDian);   // BiHeKaiGuan closed the switch again and freed the controls
+		Lab.Run("slider Canvas/dianYuanSlider 1", "wait 40", "slider Canvas/kaiGuanSlider 1", "wait 30");
+		// AC, short wire open: the lamp eases by half the gap a frame towards intensityJiaoLiu = 1, stopping within 0.01
+		Assert.Equal(1 - 1 / 128f, lab.dengPao.GetChild(1).GetComponent<Light>().intensity, 4);
+		Assert.Contains("Canvas/switchButton/Text [Text]: common_051", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
 	[Fact]
-	public void Lab058_DcThroughCapacitor_LeavesLampDarkUntilBranchIsClosed()
+	public void Lab058_DcThroughCapacitorIsDark_AcLightsLampDim()
 	{
 		Lab.Boot("phy_gao_058");
 		Host.RunFrames(30);
 		var lab = phy_gao_058.instance;
 		Lab.Run("slider Canvas/dianYuanSlider 1", "slider Canvas/kaiGuanSlider 1");
 		Assert.False(lab.dengPao.GetChild(1).gameObject.activeSelf);
-		Assert.Equal(phy_gao_058.Step.step2, lab.step);
-		Lab.Run("slider Canvas/dianGanSlider 1");
+		Lab.Run("click Canvas/switchButton", "wait 70", "slider Canvas/kaiGuanSlider 1", "wait 30");
 		Assert.True(lab.dengPao.GetChild(1).gameObject.activeSelf);
-		Assert.Contains("MessageBuZhou/err1 [Text]: 橙色", Host.Dump());
+		Assert.Equal(1 - 1 / 128f, lab.dengPao.GetChild(1).GetComponent<Light>().intensity, 4);   // intensityAn = 1
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -177,14 +181,30 @@ public class Labs050Tests
 	}
 
 	[Fact]
+	public void Lab060_DrawThenSeventyThreeDrops_GiveDropVolumeAndStep2()
+	{
+		Lab.Boot("phy_gao_060");
+		Host.RunFrames(30);
+		Lab.Run("mouse phy_gao_060/zhusheqi", "wait 100", "mouse phy_gao_060/zhusheqi", "wait 5");
+		var drops = new string[73];   // 73 · 0.01069 ≥ 0.78
+		System.Array.Fill(drops, "meet shuidi(Clone) phy_gao_060/liangtong");
+		Lab.Run(drops);
+		Assert.Equal(2, phy_gao_060.instance.buzhouNum);
+		Assert.Contains("phy_gao_060/num [Text]: 73", Host.Dump());
+		Assert.Contains("phy_gao_060/tiji [Text]: " + (1f / 73), Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab061_DropEvaporates_ThenRecordLabelsJarWithSliderTime()
 	{
 		Lab.Boot("phy_gao_061");
 		Host.RunFrames(30);
 		var lab = phy_gao_061.instance;
-		Lab.Run("mouse diGuan", "meet diGuan #72850", "wait 400");
+		Lab.Run("click Canvas/RecordButton", "mouse diGuan", "meet diGuan #72850", "wait 400");   // record is hidden until evaporated
 		Assert.True(lab.isHuiFaComplete);
 		Lab.Run("slider phy_gao_061/huiFaSlider 0.25", "click Canvas/RecordButton");
+		Assert.Equal(1, lab.jiQiPinTra.childCount);
 		Assert.Equal("2小时30分钟", lab.jiQiPinTra.GetChild(0).GetChild(3).GetComponent<TextMesh>().text);
 		Assert.Contains("MessageBuZhou/err1 [Text]: Tishier", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
@@ -204,7 +224,7 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab063_LargeParticleAndPlaySpeed_SetSphereAndBallSpeed()
+	public void Lab063_ParticleSizeSpeedAndTemperature_SetSphereBallAndWalkStep()
 	{
 		Lab.Boot("phy_gao_063");
 		Host.RunFrames(30);
@@ -215,6 +235,9 @@ public class Labs050Tests
 		Assert.True(lab.button_Da.transform.GetChild(0).gameObject.activeSelf);
 		Assert.False(lab.button_Zhong.transform.GetChild(0).gameObject.activeSelf);
 		Assert.Equal(3f, phy_gao_063_Ball2.speed);
+		Lab.Run("slider Canvas/slider_WenDu 0");   // the cold choice halves the particles' step and turn
+		Assert.Equal(0.01f, phy_gao_063_Ball.offsetLength);
+		Assert.Equal(1f, phy_gao_063_Ball.offsetRot);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -289,16 +312,14 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab068_SolderingIron_TogglesHeatingOfPlacedGlass()
+	public void Lab068_HeatedGlass_StepsThroughMeltTextures()
 	{
 		Lab.Boot("phy_gao_068");
 		Host.RunFrames(30);
-		Assert.True(phy_gao_068.instance.isBaifang01);
-		Assert.Contains("Canvas/Message/TipMess [Text]: button_phy_gao_068_4", Host.Dump());
-		Lab.Run("mouse phy_gao_068/dianlaotie", "wait 99");
-		Assert.Contains("Canvas/Message/TipMess [Text]: button_phy_gao_068_3", Host.Dump());
-		Lab.Run("mouse phy_gao_068/dianlaotie", "wait 1");
-		Assert.Contains("Canvas/Message/TipMess [Text]: button_phy_gao_068_4", Host.Dump());
+		var lab = phy_gao_068.instance;
+		Lab.Run("mouse phy_gao_068/dianlaotie", "wait 500");
+		// 100 degrees after 200 frames; then one melt texture every 7 fixed steps of 0.02 s: 249 steps give texture 36
+		Assert.Same(lab.yuans[35], lab.boli.transform.GetChild(0).GetChild(0).GetComponent<MeshRenderer>().material.mainTexture);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -319,14 +340,19 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab070_PushWithSyringeAtEnd_IsRefused()
+	public void Lab070_TubeDropsFillSyringe_PushRunsToItsEndThenIsRefused()
 	{
 		Lab.Boot("phy_gao_070");
 		Host.RunFrames(30);
 		var lab = phy_gao_070.instance;
-		Lab.Run("click Canvas/MoveButton", "wait 5");
+		Lab.Run("mouse phy_gao_070/diGuan", "wait 400", "click Canvas/MoveButton", "wait 30");
+		Assert.Equal(2f, lab.rightDownShuiDi.localScale.x);   // the right drop landed in the syringe
+		Assert.True(lab.isMove);
+		Assert.Equal(1.5f, lab.anim.GetFloat("Speed"));
+		Assert.Equal(0.1f - 31 * 0.025f / 60, lab.rightDownShuiDi.localPosition.z, 4);
+		Lab.Run("wait 200", "click Canvas/MoveButton", "wait 1");
 		Assert.False(lab.isMove);
-		Assert.Equal(0f, lab.anim.GetFloat("Speed"));
+		Assert.True(lab.rightDownShuiDi.localPosition.z <= 0.05f);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
