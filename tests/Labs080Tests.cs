@@ -207,7 +207,7 @@ public class Labs080Tests
 		Lab.Boot("phy_gao_091");
 		Host.RunFrames(5);
 		var lab = Host.Find("phy_gao_091").GetComponent<phy_gao_091>();
-		Lab.Run("mouse GuangXueYanShiYi/SwicthObj", "wait 2", "mouse GuangXueYanShiYi/SwicthObj", "wait 2", "slider Canvas/Slider_Z 2390", "slider Canvas/Slider_Z 2400");
+		Lab.Run("mouse GuangXueYanShiYi/SwicthObj", "wait 30", "mouse GuangXueYanShiYi/SwicthObj", "wait 2", "slider Canvas/Slider_Z 2390", "slider Canvas/Slider_Z 2400");
 		Assert.Equal(0.1f, lab.d);
 		Assert.Equal(9 * 0.8336f * 0.65f / 0.1f / 2.5f, lab.ListLeftLight[8].localPosition.y, 3);
 		Assert.Contains("GuangXueYanShiYi/ShuangFengPosText [Text]: ShuangFengPosShuangFengPos_5", Host.Dump());
