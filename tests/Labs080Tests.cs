@@ -300,8 +300,10 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// Pulling the lever handle over the top to the damping end (through the middle, which clears the charge flag) starts the
+	// needle's damped swing: A falls by 0.005 * A + 0.05 a frame.
 	[Fact]
-	public void Lab097_SwitchOnWithLeverAtCharge_ChargesThenDampingSwingsNeedle()
+	public void Lab097_ChargeThenPullLeverToDamping_NeedleAmplitudeDecays()
 	{
 		Lab.Boot("phy_gao_097");
 		Host.RunFrames(2);
@@ -309,13 +311,13 @@ public class Labs080Tests
 		Lab.Run("slider phy_gao_097/kaiguanD1 1", "wait 2");
 		Assert.Equal(1f, lab.vrkaiguanD.value);
 		Assert.Equal(30f, lab.A);   // the lever rests at the charge end (angle 0)
-		Assert.Contains("MessageBuZhou/err1 [Text]: #36268", Host.Dump());
-		// the lever left at the damping end: its rest anchor on the far side of the pivot
-		lab.tuolaPosition.transform.position = lab.lagan.transform.position + Vector3.right;
-		Lab.Run("wait 1");
+		Lab.Run("hold phy_gao_097/kaiguan", "wait 1", "pullw 0.05 0.05 0 5", "pullw 0.05 -0.05 0 5", "release", "wait 10");
 		Assert.True(lab.isZuni);
 		Assert.Equal(180f, lab.lagan.transform.localEulerAngles.z, 3);
-		Assert.True(lab.A < 30f);
+		float a = lab.A;
+		Lab.Run("wait 1");
+		Assert.True(a < 30f);
+		Assert.Equal(a - (0.005f * a + 0.05f), lab.A, 4);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
