@@ -321,20 +321,25 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// The ball pulled aside (its handle dragged with the held mouse) drops from its height above the lowest point 0.3318:
+	// maxV = sqrt(2 g h), and after the hit on "L" the ball keeps maxV / (1 + mass ratio).
 	[Fact]
-	public void Lab098_PlaySpeedSlider_ShowsSpeedOnBothPanels()
+	public void Lab098_BallPulledAsideAndReleased_HitSpeedFromDropHeightAndMassRatio()
 	{
 		Lab.Boot("phy_gao_098");
-		Host.RunFrames(2);
-		Lab.Run("slider phy_gao_098/mSlider 0.5", "slider phy_gao_098/playSlider 0.5", "slider phy_gao_098/vrplaySlider 0.25");
-		string dump = Host.Dump();
-		Assert.Contains("phy_gao_098/vrmSlider [Slider]: 0.5", dump);
-		Assert.Contains("phy_gao_098/playSlider [Slider]: 0.25", dump);
-		Assert.Contains("phy_gao_098/playSliderText [Text]: tx_Bofangjindu:0.25X", dump);
+		Host.RunFrames(5);
+		var lab = phy_gao_098.instance;
+		Assert.Equal(0.3318f, lab.ballIn.position.y, 4);   // at rest
+		Lab.Run("slider phy_gao_098/mSlider 2", "wait 2", "hold phy_gao_098/ballInDir", "wait 1", "pullw 0.2 0.2 0 10", "release", "wait 2");
+		Assert.Contains("phy_gao_098/vrmSlider [Slider]: 2", Host.Dump());
+		float h = lab.ballIn.position.y - 0.3318f;
+		Assert.True(h > 0.05f);
+		Lab.Run("click phy_gao_098/StartButton", "meet phy_gao_098/hangUpIn/Line/ballIn L collision");
+		Assert.Equal(Mathf.Sqrt(2 * 9.81f * h), lab.maxV, 4);
+		Assert.Equal(lab.maxV / 3f, lab.ballIn.GetComponent<Rigidbody>().velocity.x, 4);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
-	// The spring (K = 100) pushes the blocks apart; once both strips are past their gates, Record fills v1, v2 and m1·v1 + m2·v2.
 	[Fact]
 	public void Lab099_SpringRelease_RecordsOppositeMomentaThatSumToZero()
 	{
