@@ -271,14 +271,26 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// Salt is refused while the lamp's lid sits closed; with the lid dragged off (it snaps to its open pose) the bottle pours
+	// for AddSaltTime = 2 s of fixed steps. (Lighting the flame that the salt colours hangs on hidden names.)
 	[Fact]
-	public void Lab095_SaltWithLidClosed_IsRefusedWithHint()
+	public void Lab095_SaltRefusedWithLidOn_PoursForTwoSecondsOnceLidIsOff()
 	{
 		Lab.Boot("phy_gao_095");
 		Host.RunFrames(5);
 		var lab = Host.Find("phy_gao_095").GetComponent<phy_gao_095>();
+		var bottle = Host.Find("Gao_Model_Premises/容器/盐/盐瓶模型/盐模型/盐1");
 		Lab.Run("click phy_gao_095/AddSaltButton");
 		Assert.Contains("TipMess [Text]: TiShiAddSalt", Host.Dump());
+		Assert.Equal(2f, lab.AddSaltTime);
+		Lab.Run("hold Shape", "wait 1", "pullw 0.25 -0.1 0 10", "release", "wait 2");
+		Assert.Equal(new Vector3(-0.22f, 0.0446f, 0f), lab.Shape.transform.localPosition);
+		Lab.Run("click phy_gao_095/AddSaltButton", "wait 5");
+		Assert.True(bottle.activeSelf);
+		Assert.InRange(lab.AddSaltTime, 0.01f, 1.99f);
+		Lab.Run("wait 150");
+		Assert.Equal(0f, lab.AddSaltTime);
+		Assert.False(bottle.activeSelf);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
