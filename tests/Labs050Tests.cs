@@ -1,5 +1,4 @@
 // Labs 050-079: one test a lab's job, driven through its UI or by pressing scene objects; a few more for refusals the jobs rest on.
-// Lab 076 computes nothing as set up (its curve panel starts inactive and no code sets its axis scale), so it has no test.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -136,6 +135,12 @@ public class Labs050Tests
 		// AC, short wire open: the lamp eases by half the gap a frame towards intensityJiaoLiu = 1, stopping within 0.01
 		Assert.Equal(1 - 1 / 128f, lab.dengPao.GetChild(1).GetComponent<Light>().intensity, 4);
 		Assert.Contains("Canvas/switchButton/Text [Text]: common_051", Host.Dump());
+		Lab.Run("hold phy_gao_057/moveKaiGuan", "pullw -0.005 0.027 0 5", "wait 3");   // held at 20°: up to rightDeg = 30 the switch stays closed
+		Assert.Equal(1, lab.kaiGuanSlider.value);
+		Lab.Run("pullw -0.024 0.034 0 5", "wait 3");   // at 50° it is open
+		Assert.Equal(0, lab.kaiGuanSlider.value);
+		Lab.Run("release", "wait 3");   // released beyond 30°: the handle snaps to the open pose
+		Assert.Equal(new Vector3(0.002f, 0.1f, -0.186f), lab.moveKaiGuan.position);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -150,11 +155,16 @@ public class Labs050Tests
 		Lab.Run("click Canvas/switchButton", "wait 70", "slider Canvas/kaiGuanSlider 1", "wait 30");
 		Assert.True(lab.dengPao.GetChild(1).gameObject.activeSelf);
 		Assert.Equal(1 - 1 / 128f, lab.dengPao.GetChild(1).GetComponent<Light>().intensity, 4);   // intensityAn = 1
+		Lab.Run("hold phy_gao_058/moveKaiGuan", "pullw -0.005 0.027 0 5", "wait 3");   // held at 20°: up to rightDeg = 30 the lamp stays lit
+		Assert.True(lab.doesTongDian);
+		Assert.True(lab.dengPao.GetChild(1).gameObject.activeSelf);
+		Lab.Run("release", "wait 3");   // released within 30°: the handle snaps back to the closed pose
+		Assert.Equal(new Vector3(0.042f, 0.031f, -0.186f), lab.moveKaiGuan.position);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
 	[Fact]
-	public void Lab059_SwitchClosed_MetersSettleOnClipRatio()
+	public void Lab059_SwitchClosedAndLeftClipDragged_MetersSettleOnClipRatio()
 	{
 		Lab.Boot("phy_gao_059");
 		Host.RunFrames(30);
@@ -164,6 +174,10 @@ public class Labs050Tests
 		Assert.Equal("2.0", lab.smallText.text);
 		Assert.Equal("12.0", lab.bigText.text);
 		Assert.Equal(4.5f, lab.light.intensity);
+		Lab.Run("hold phy_gao_059/jiaZiLeft", "pullw -0.07 0 0 10", "release", "wait 300");
+		Assert.Equal("200.0m", lab.bigSliderText.text);
+		Assert.Equal("4.0", lab.bigText.text);
+		Assert.Equal(2.5f, lab.light.intensity);
 		Lab.Run("click Canvas/DianYuanButtonOnClick");
 		Assert.False(lab.dengPao.gameObject.activeSelf);
 		Assert.Equal(0, Host.ExceptionCount);
@@ -224,7 +238,7 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab063_ParticleSizeSpeedAndTemperature_SetSphereBallAndWalkStep()
+	public void Lab063_ParticleSizeSpeedTemperatureAndWalk()
 	{
 		Lab.Boot("phy_gao_063");
 		Host.RunFrames(30);
@@ -239,6 +253,23 @@ public class Labs050Tests
 		Assert.Equal(0.01f, phy_gao_063_Ball.offsetLength);
 		Assert.Equal(1f, phy_gao_063_Ball.offsetRot);
 		Assert.Equal(0, Host.ExceptionCount);
+		float Walk(string choice)   // drop, cover slip, slide on the stage: the 100 particles walk; 60 frames after the choice
+		{
+			Lab.Boot("phy_gao_063");
+			Host.RunFrames(30);
+			Lab.Run("hold phy_gao_063/go_DiGuan", "meet phy_gao_063/go_DiGuan phy_gao_063/迷宫/zaiBoPianUp", "release", "wait 130",
+				"hold phy_gao_063/迷宫/nieZi", "meet go_GaiBoPian phy_gao_063/迷宫/nieZi", "release", "wait 30",
+				"hold phy_gao_063/迷宫/nieZi", "meet go_GaiBoPian phy_gao_063/迷宫/zaiBoPianUp", "release", "wait 70",
+				"hold phy_gao_063/go_ZaiBoPian", "pullw -0.3 0 0 10", "release", choice);
+			var ball = phy_gao_063.instance.objects_TanLi.GetChild(0); var p = ball.localPosition;
+			Lab.Run("wait 60");
+			Assert.Equal(100, phy_gao_063.instance.objects_TanLi.childCount);
+			Assert.Equal(0, Host.ExceptionCount);
+			return (ball.localPosition - p).magnitude;
+		}
+		float warm = Walk("click Canvas/button_30");
+		Assert.True(warm > 0.1f);
+		Assert.Equal(warm / 2, Walk("click Canvas/button_0"), 4);   // the 5° choice halves every step
 	}
 
 	[Fact]
@@ -312,14 +343,24 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab068_HeatedGlass_StepsThroughMeltTextures()
+	public void Lab068_GlassDraggedOntoHolderAndHeated_MeltsAndGoesBack()
 	{
 		Lab.Boot("phy_gao_068");
 		Host.RunFrames(30);
 		var lab = phy_gao_068.instance;
-		Lab.Run("mouse phy_gao_068/dianlaotie", "wait 500");
-		// 100 degrees after 200 frames; then one melt texture every 7 fixed steps of 0.02 s: 249 steps give texture 36
-		Assert.Same(lab.yuans[35], lab.boli.transform.GetChild(0).GetChild(0).GetComponent<MeshRenderer>().material.mainTexture);
+		Lab.Run("hold phy_gao_068/boli", "pullw -0.2 0.363 0 10", "release");
+		Assert.True(lab.isBaifang01);
+		Assert.Equal(lab.position.position, lab.boli.transform.position);
+		Lab.Run("mouse phy_gao_068/dianlaotie", "wait 300");
+		// 100 degrees after 200 frames; then one melt texture every 7 fixed steps of 0.02 s: 84 steps give texture 12
+		Assert.Same(lab.yuans[11], lab.boli.transform.GetChild(0).GetChild(0).GetComponent<MeshRenderer>().material.mainTexture);
+		Lab.Run("hold phy_gao_068/yunmupian", "pullw -0.455 0.363 0 10", "release");   // the holder is taken: the mica goes back
+		Assert.Equal(new Vector3(0.455f, 0.004f, 0f), lab.yunmupian.transform.position);
+		Assert.Contains("Canvas/Message/TipMess [Text]: button_phy_gao_068_5", Host.Dump());
+		Lab.Run("wait 300");   // texture 48 after 330 steps (6.6 s): the melted glass is back at its rest pose
+		Assert.Same(lab.yuans[47], lab.boli.transform.GetChild(0).GetChild(0).GetComponent<MeshRenderer>().material.mainTexture);
+		Assert.Equal(new Vector3(0.2f, 0.004f, 0f), lab.boli.transform.position);
+		Assert.False(lab.isBaifang01);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -425,8 +466,28 @@ public class Labs050Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// A click on the paper tube (texture at its start offset 0.5) shrinks it from 4 to 0.8 and back at 0.1 a physics step
+	// (0.01 s), leaving the texture at 0.5 - 3.2 * 4.375 = -13.5, the gas piece 0.1 shorter and the tube free to lift 0.5;
+	// a second click is refused until the tube is inserted (its texture is no longer at 0.5).
 	[Fact]
-	public void Lab075_GrabbingBall_DetachesSpringUntilRelease()
+	public void Lab074_TubeClick_ShrinksAndRestoresTubeAndShortensGasOnce()
+	{
+		Lab.Boot("phy_gao_074");
+		Host.RunFrames(30);
+		var lab = Host.Find("_phy_gao_074").GetComponent<phy_gao_074>();
+		Lab.Run("mouse Object002", "wait 10");
+		Assert.True(lab.IsDummy004ScaleChange);
+		Lab.Run("wait 40", "mouse Object002", "wait 10");
+		Assert.Equal(4f, lab.Dummy004.transform.localScale.x, 3);
+		Assert.Equal(-13.5f, lab.WaterCylinderMats.material.mainTextureOffset.y, 3);
+		Assert.Equal(0.9f, lab.ShapePiSai.transform.localScale.z, 3);
+		Assert.Equal(new Vector3(0, 0.5f, 0), lab.Dummy004TC.max);
+		Assert.False(lab.IsDummy004ScaleChange);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab075_GrabbingBall_DetachesSpringAndRecordingPlotsItsHeight()
 	{
 		Lab.Boot("phy_gao_075");
 		Host.RunFrames(30);
@@ -438,6 +499,32 @@ public class Labs050Tests
 		Lab.Run("wait 1");
 		Assert.Same(ball, lab.spring.connectedBody);
 		Assert.True(ball.useGravity);
+		Lab.Run("click Canvas/RecordButton", "wait 59");
+		var pts = phy_gao_075_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas;
+		Assert.Contains("Canvas/RecordButton/recordButtonText [Text]: #70080", Host.Dump());
+		Assert.True(pts.Count > 25);   // a point each record step: x the lab's clock, y (ball height - 0.25) * 100
+		Assert.Equal(lab.startTime, pts[pts.Count - 1].fDataX, 1);
+		Assert.Equal(0f, pts[pts.Count - 1].fDataY, 3);
+		Lab.Run("hold phy_gao_075/ball", "pullw 0 -0.05 0 10", "wait 5");   // the held ball, pulled down, plots below 0
+		Assert.True(pts[pts.Count - 1].fDataY < -4);
+		Assert.Equal((lab.ball.position.y - 0.25f) * 100, pts[pts.Count - 1].fDataY, 3);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	// The lab's Start gives the curve panel its scales (1 s and 0.05 a grid line), so the panel draws its grid at start
+	// (it looped for ever at scale 0). Its samples wait for a sphere pull, which needs the layer "ReleaseOne" (stays).
+	[Fact]
+	public void Lab076_CurvePanel_DrawsItsGridAndReleaseWaitsForAPull()
+	{
+		Lab.Boot("phy_gao_076");
+		Host.RunFrames(30);
+		var lab = Host.Find("phy_gao_076").GetComponent<phy_gao_076>();
+		Assert.Contains("ImagePanelY/ImagePanelYText_2 [Text]: 0.1", Host.Dump());
+		Assert.Equal(2, lab.panelSetting.labObjCurve.curves.Count);
+		Lab.Run("click Canvas/RecordBtn", "click Canvas/StartBtnOne", "wait 10");
+		Assert.True(lab.IsRecordTB);
+		Assert.Equal(0, lab.panelSetting.labObjCurve.iRecordState);   // the thread hangs straight: nothing to release
+		Assert.Empty(lab.panelSetting.labObjCurve.curves[0].curveDatas);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -467,6 +554,25 @@ public class Labs050Tests
 		Lab.Run("click Canvas/ReleaseButton");
 		Assert.True(lab.isStart);
 		Assert.Contains("Canvas/ReleaseButton/releaseButtonText [Text]: restartText", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	// Pulling the inner ball's handle 0.2 sideways (hung 0.4 below its pivot) turns the pendulum to atan(x / 0.4) and sets its
+	// length to twice the handle's distance; a release and a stop after a full period show T = 2π·sqrt(S / 9.81).
+	[Fact]
+	public void Lab078_HandlePull_SetsAngleAndLengthAndShowsPeriod()
+	{
+		Lab.Boot("phy_gao_078");
+		Host.RunFrames(30);
+		var lab = phy_gao_078.instance;
+		Lab.Run("hold phy_gao_078/ballInDir", "pullw 0.2 0 0 10", "release");
+		Vector3 d = lab.ballInDir.position - lab.hangUpInChild.position;
+		Assert.Equal(0.2f, d.x, 2);
+		Assert.Equal(Mathf.Atan(d.x / 0.4f) * Mathf.Rad2Deg, lab.hangUpInChild.localEulerAngles.y, 3);
+		Assert.Equal(new Vector3(0, 0, d.magnitude), lab.ballIn.localPosition);
+		Assert.Contains("infoPanelText2 [Text]: ballAzz\\nθ = rotateAngle" + lab.hangUpInChild.localEulerAngles.y + "\\nS = " + d.magnitude, Host.Dump());
+		Lab.Run("click Canvas/ReleaseButton", "wait 90", "click Canvas/ReleaseButton", "wait 1");
+		Assert.Contains("infoPanelTextTime2 [Text]: H_time" + 2 * Mathf.PI * Mathf.Sqrt(d.magnitude / 9.81f), Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
