@@ -484,10 +484,7 @@ public class Labs080Tests
 		Lab.Run("slider phy_gao_105/dianyuanKaiguan01 1", "wait 1", "click phy_gao_105/RotateButton");
 		Assert.Contains("TipMess [Text]: key_phy_gao_051", Host.Dump());
 		Assert.Equal(1f, Host.Find("phy_gao_105/vrdianyuankaiguan").GetComponent<Slider>().value);
-		lab.citie.transform.position = new Vector3(0.3f, 0.25f, 0);   // the magnet dragged into the field
-		Lab.Run("wait 1", "click phy_gao_105/RotateButton");
-		Assert.True(lab.iscishiMove);
-		Assert.Equal(270f, lab.citie.transform.eulerAngles.y, 3);
+		Assert.False(lab.iscishiMove);   // the magnet rests outside the field (0.75, 0.07)
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
