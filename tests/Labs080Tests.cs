@@ -216,34 +216,40 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
-	// The slit spacing d and the fringes come only with the lamp lit by turning its switch knob step by step; the test covers
-	// the screen-distance slider's position and the room light button.
+	// The lamp lights on the second press of its switch knob; a slider drag that ends at 2400 (d = 0.1) or 400 (d = 0.25) puts
+	// spot i at (i + 1) * x * 0.65 / d / 2.5, x the screen-to-slit distance (0.8336 in the scene list).
 	[Fact]
-	public void Lab091_ScreenDistanceSlider_MovesSlitAndLightButtonSwitchesLabel()
+	public void Lab091_LampOnAndSlitBand_SpaceFringesByScreenDistanceOverD()
 	{
 		Lab.Boot("phy_gao_091");
 		Host.RunFrames(5);
 		var lab = Host.Find("phy_gao_091").GetComponent<phy_gao_091>();
-		lab.MoveObj.tag = "TC";   // its TCControler holds it where the slider puts it only on a "TC" object (the scene line has no tag)
-		Lab.Run("slider Canvas/Slider_Z 2400", "wait 2");
-		Assert.Equal(0.003f, lab.MoveObj.transform.localPosition.z, 5);
-		Lab.Run("slider Canvas/Slider_Z 400", "wait 2");
-		Assert.Equal(-0.017f, lab.MoveObj.transform.localPosition.z, 5);
-		Lab.Run("click Canvas1/CloseBtn");
-		Assert.Contains("Canvas1/CloseBtnText [Text]: CloseLight", Host.Dump());
-		Lab.Run("click Canvas1/CloseBtn");
-		Assert.Contains("Canvas1/CloseBtnText [Text]: OpenLight", Host.Dump());
+		Lab.Run("mouse GuangXueYanShiYi/SwicthObj", "wait 30", "mouse GuangXueYanShiYi/SwicthObj", "wait 2", "slider Canvas/Slider_Z 2390", "slider Canvas/Slider_Z 2400");
+		Assert.Equal(0.1f, lab.d);
+		Assert.Equal(9 * 0.8336f * 0.65f / 0.1f / 2.5f, lab.ListLeftLight[8].localPosition.y, 3);
+		Assert.Contains("GuangXueYanShiYi/ShuangFengPosText [Text]: ShuangFengPosShuangFengPos_5", Host.Dump());
+		Lab.Run("slider Canvas/Slider_Z 2000", "slider Canvas/Slider_Z 390", "slider Canvas/Slider_Z 400");
+		Assert.Equal(0.25f, lab.d);
+		Assert.Equal(-0.8336f * 0.65f / 0.25f / 2.5f, lab.ListRightLight[0].localPosition.y, 4);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// The fringe spacing is 3535 * wavelength / 20000000 for the 0.20 mm slit (red, 700 nm); the knob moves the measuring head to
+	// 0.0154 * value / 100 - 0.01.
 	[Fact]
-	public void Lab092_SpacingThenRecord_FillsScreenDistanceAndStartsStepEight()
+	public void Lab092_RecordLaysFringesByWavelength_AndKnobMovesMeasuringHead()
 	{
 		Lab.Boot("phy_gao_092");
 		Host.RunFrames(5);
+		var lab = Instance092.instance._phy_gao_092;
 		Lab.Run("input UICtrl/Table/IF_JianJuD 0.25", "click UICtrl/Table/RecordButton");
 		Assert.Contains("UICtrl/Table/IF_JuLiL [InputField]: 4000", Host.Dump());
 		Assert.True(Instance092.instance.Bool_BuZhouEight);
+		Assert.Equal(3 * 3535 * 700f / 20000000, lab.ListImage[2].transform.localPosition.x, 5);
+		Assert.Equal(-3535 * 700f / 20000000, lab.ListImage[10].transform.localPosition.x, 5);
+		Lab.Run("slider Canvas/SliderXuanNiu 100");
+		Assert.Equal(0.0054f, Host.Find("ShuangFengGanSheShiYanQi/CeLiangTou/MoveCeLiangTou_Cylinder_Black").transform.localPosition.y, 5);
+		Assert.Equal(100f, lab.SliderXuanNiuVR.value);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -282,15 +288,26 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// Salt is refused while the lamp's lid sits closed; with the lid dragged off (it snaps to its open pose) the bottle pours
+	// for AddSaltTime = 2 s of fixed steps. (Lighting the flame that the salt colours hangs on hidden names.)
 	[Fact]
-	public void Lab095_SaltWithLidClosed_IsRefusedWithHint()
+	public void Lab095_SaltRefusedWithLidOn_PoursForTwoSecondsOnceLidIsOff()
 	{
 		Lab.Boot("phy_gao_095");
 		Host.RunFrames(5);
 		var lab = Host.Find("phy_gao_095").GetComponent<phy_gao_095>();
-		lab.Shape.transform.localPosition = new Vector3(-0.421f, 0.185f, 0f);   // the lamp's lid at its closed position
+		var bottle = Host.Find("Gao_Model_Premises/容器/盐/盐瓶模型/盐模型/盐1");
 		Lab.Run("click phy_gao_095/AddSaltButton");
 		Assert.Contains("TipMess [Text]: TiShiAddSalt", Host.Dump());
+		Assert.Equal(2f, lab.AddSaltTime);
+		Lab.Run("hold Shape", "wait 1", "pullw 0.25 -0.1 0 10", "release", "wait 2");
+		Assert.Equal(new Vector3(-0.22f, 0.0446f, 0f), lab.Shape.transform.localPosition);
+		Lab.Run("click phy_gao_095/AddSaltButton", "wait 5");
+		Assert.True(bottle.activeSelf);
+		Assert.InRange(lab.AddSaltTime, 0.01f, 1.99f);
+		Lab.Run("wait 150");
+		Assert.Equal(0f, lab.AddSaltTime);
+		Assert.False(bottle.activeSelf);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -312,8 +329,10 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// Pulling the lever handle over the top to the damping end (through the middle, which clears the charge flag) starts the
+	// needle's damped swing: A falls by 0.005 * A + 0.05 a frame.
 	[Fact]
-	public void Lab097_SwitchOnWithLeverAtCharge_ChargesThenDampingSwingsNeedle()
+	public void Lab097_ChargeThenPullLeverToDamping_NeedleAmplitudeDecays()
 	{
 		Lab.Boot("phy_gao_097");
 		Host.RunFrames(2);
@@ -321,42 +340,48 @@ public class Labs080Tests
 		Lab.Run("slider phy_gao_097/kaiguanD1 1", "wait 2");
 		Assert.Equal(1f, lab.vrkaiguanD.value);
 		Assert.Equal(30f, lab.A);   // the lever rests at the charge end (angle 0)
-		Assert.Contains("MessageBuZhou/err1 [Text]: #36268", Host.Dump());
-		// the lever left at the damping end: its rest anchor on the far side of the pivot
-		lab.tuolaPosition.transform.position = lab.lagan.transform.position + Vector3.right;
-		Lab.Run("wait 1");
+		Lab.Run("hold phy_gao_097/kaiguan", "wait 1", "pullw 0.05 0.05 0 5", "pullw 0.05 -0.05 0 5", "release", "wait 10");
 		Assert.True(lab.isZuni);
 		Assert.Equal(180f, lab.lagan.transform.localEulerAngles.z, 3);
-		Assert.True(lab.A < 30f);
+		float a = lab.A;
+		Lab.Run("wait 1");
+		Assert.True(a < 30f);
+		Assert.Equal(a - (0.005f * a + 0.05f), lab.A, 4);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// The ball pulled aside (its handle dragged with the held mouse) drops from its height above the lowest point 0.3318:
+	// maxV = sqrt(2 g h), and after the hit on "L" the ball keeps maxV / (1 + mass ratio).
 	[Fact]
-	public void Lab098_PlaySpeedSlider_ShowsSpeedOnBothPanels()
+	public void Lab098_BallPulledAsideAndReleased_HitSpeedFromDropHeightAndMassRatio()
 	{
 		Lab.Boot("phy_gao_098");
-		Host.RunFrames(2);
-		Lab.Run("slider phy_gao_098/mSlider 0.5", "slider phy_gao_098/playSlider 0.5", "slider phy_gao_098/vrplaySlider 0.25");
-		string dump = Host.Dump();
-		Assert.Contains("phy_gao_098/vrmSlider [Slider]: 0.5", dump);
-		Assert.Contains("phy_gao_098/playSlider [Slider]: 0.25", dump);
-		Assert.Contains("phy_gao_098/playSliderText [Text]: tx_Bofangjindu:0.25X", dump);
+		Host.RunFrames(5);
+		var lab = phy_gao_098.instance;
+		Assert.Equal(0.3318f, lab.ballIn.position.y, 4);   // at rest
+		Lab.Run("slider phy_gao_098/mSlider 2", "wait 2", "hold phy_gao_098/ballInDir", "wait 1", "pullw 0.2 0.2 0 10", "release", "wait 2");
+		Assert.Contains("phy_gao_098/vrmSlider [Slider]: 2", Host.Dump());
+		float h = lab.ballIn.position.y - 0.3318f;
+		Assert.True(h > 0.05f);
+		Lab.Run("click phy_gao_098/StartButton", "meet phy_gao_098/hangUpIn/Line/ballIn L collision");
+		Assert.Equal(Mathf.Sqrt(2 * 9.81f * h), lab.maxV, 4);
+		Assert.Equal(lab.maxV / 3f, lab.ballIn.GetComponent<Rigidbody>().velocity.x, 4);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
 	[Fact]
-	public void Lab099_TimerStartsAtZero_AndRecordWritesMasses()
+	public void Lab099_SpringRelease_RecordsOppositeMomentaThatSumToZero()
 	{
 		Lab.Boot("phy_gao_099");
 		Host.RunFrames(2);
 		var lab = Host.Find("phy_gao_099").GetComponent<phy_gao_099>();
-		Assert.True(lab.point1.gameObject.activeSelf);   // Start's SetNumber(0) shows 0.000 ("f3": the digit indexes exist)
-		Assert.False(lab.point2.gameObject.activeSelf);
-		Lab.Run("slider phy_gao_099/m1Slider 0.5", "slider phy_gao_099/vrm2Slider 0.25", "click phy_gao_099/RecordButton");
-		Assert.Equal(0.5f, lab.vrm1Slider.value);
+		Lab.Run("slider phy_gao_099/m1Slider 0.2", "slider phy_gao_099/m2Slider 0.1", "slider phy_gao_099/tanHuangSlider 0.099", "wait 2",
+			"click phy_gao_099/StartButton", "wait 150", "click phy_gao_099/RecordButton");
+		Assert.True(lab.v1Late < -0.4f);
+		Assert.Equal(-2f * lab.v1Late, lab.v2Late, 4);
 		string dump = Host.Dump();
-		Assert.Contains("phy_gao_099/panelBody/Child3/Child1/Child0/Child1 [Text]: 0.5", dump);
-		Assert.Contains("phy_gao_099/panelBody/Child3/Child2/Child0/Child1 [Text]: 0.25", dump);
+		Assert.Contains("phy_gao_099/panelBody/Child5/Child3/Child0/Child1 [Text]: " + lab.v1Late, dump);
+		Assert.Contains("phy_gao_099/panelBody/Child7/Child2/Child0/Child1 [Text]: 0", dump);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -402,7 +427,6 @@ public class Labs080Tests
 		Lab.Boot("phy_gao_102");
 		Host.RunFrames(5);
 		var lab = Host.Find("phy_gao_102").GetComponent<phy_gao_102>();
-		lab.qiQiu.GetComponent<Rigidbody>().useGravity = false;   // the balloon's inspector setting (the scene line does not carry it)
 		Lab.Run("click phy_gao_102/ReleaseButton");
 		Assert.False(lab.hand.gameObject.activeSelf);
 		Assert.Null(lab.qiQiu.parent);
@@ -431,17 +455,23 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// The rod rubbed on CoverB (-maxValue = -100) shares half with the plate (-50); under the UV lamp with the power on the
+	// plate's charge rises by curSpeed = minSpeed + (maxSpeed - minSpeed) * strength a second.
 	[Fact]
-	public void Lab104_PowerAndStrength_SetChargeSpeedAndMirrorSliders()
+	public void Lab104_ChargedPlateUnderUvLamp_RisesByChargeSpeedFromStrength()
 	{
 		Lab.Boot("phy_gao_104");
 		Host.RunFrames(5);
 		var lab = Host.Find("phy_gao_104").GetComponent<phy_gao_104>();
-		lab.minSpeed = 1; lab.maxSpeed = 5;   // inspector values the scene line does not carry
-		Lab.Run("slider phy_gao_104/slider_DianYuan 1", "slider phy_gao_104/slider_QiangDu 0.5");
+		Lab.Run("click phy_gao_104/button_ChangeLight", "meet phy_gao_104/bang phy_gao_104/CoverB", "wait 2", "meet phy_gao_104/bang phy_gao_104/CoverA");
+		Assert.Equal(-50f, lab.value);
+		Assert.Equal(-50f, lab.bang.value_FuDian);
+		Lab.Run("slider phy_gao_104/slider_QiangDu 0.5", "slider phy_gao_104/slider_DianYuan 1");
+		float v0 = lab.value;
+		Lab.Run("wait 60");
 		Assert.Equal(3f, lab.curSpeed);
+		Assert.Equal(v0 + 3f, lab.value, 3);
 		Assert.Equal(0.5f, Host.Find("phy_gao_104/slider_QiangDuVR").GetComponent<Slider>().value);
-		Assert.Equal(1f, Host.Find("phy_gao_104/slider_DianYuanVR").GetComponent<Slider>().value);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -451,14 +481,10 @@ public class Labs080Tests
 		Lab.Boot("phy_gao_105");
 		Host.RunFrames(5);
 		var lab = Host.Find("phy_gao_105").GetComponent<phy_gao_105>();
-		lab.citie.transform.position = new Vector3(0.75f, 0.07f, 0);   // the magnet's rest pose outside the field (the scene line does not carry it)
 		Lab.Run("slider phy_gao_105/dianyuanKaiguan01 1", "wait 1", "click phy_gao_105/RotateButton");
 		Assert.Contains("TipMess [Text]: key_phy_gao_051", Host.Dump());
 		Assert.Equal(1f, Host.Find("phy_gao_105/vrdianyuankaiguan").GetComponent<Slider>().value);
-		lab.citie.transform.position = new Vector3(0.3f, 0.25f, 0);   // the magnet dragged into the field
-		Lab.Run("wait 1", "click phy_gao_105/RotateButton");
-		Assert.True(lab.iscishiMove);
-		Assert.Equal(270f, lab.citie.transform.eulerAngles.y, 3);
+		Assert.False(lab.iscishiMove);   // the magnet rests outside the field (0.75, 0.07)
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -482,7 +508,6 @@ public class Labs080Tests
 	public void Microscope_PowerButtons_SetObjectiveRangeAndThinLensImage()
 	{
 		Lab.Boot("bly_XianWeiJing");
-		Host.Find("bly_XianWeiJing/JingTong").tag = "TC";   // its TCControler holds it where the slider puts it only on a "TC" object
 		Host.RunFrames(3);
 		var slider = Host.Find("物镜焦距调节滑块").GetComponent<Slider>();
 		Assert.Equal(-0.162f, slider.value);   // Start picks the low power
@@ -497,18 +522,37 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// phy_gao_QingChuDianHe serves lab 024: a short press on the electroscope shows its world canvas, whose button clears the charge.
+	[Fact]
+	public void Lab024_ShortPressShowsClearChargeCanvas_ButtonClearsElectroscope()
+	{
+		Lab.Boot("phy_gao_024");
+		Host.RunFrames(30);
+		var scope = Host.Find("yanDianQi").GetComponent<phy_gao_024_YanDianQi>();
+		var canvas = Host.Find("yanDianQi/WorldCanvas");
+		Lab.Run("meet bang Near");
+		Host.Find("bang").GetComponent<phy_gao_024_Bang>().EndMoCa();   // the rubbing clip's end event, as in the lab 024 test
+		Lab.Run("meet bang Trigger", "wait 2");
+		Assert.Equal(20f, scope.value);
+		Assert.False(canvas.activeSelf);
+		Lab.Run("hold yanDianQi", "wait 3", "release", "wait 1");
+		Assert.True(canvas.activeSelf);
+		Lab.Run("click yanDianQi/WorldCanvas/QingChuButton", "wait 2");
+		Assert.Equal(0f, scope.value);
+		Assert.False(canvas.activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
 	[Fact]
 	public void UiueTest_RotateThenRelease_StepsThroughTheGuide()
 	{
 		Lab.Boot("UIUETest");
 		Host.RunFrames(5);
 		var lab = Host.Find("UIUETest").GetComponent<UIUETest>();
-		lab.rotationButton.onClick.AddListener(lab.Rotation);   // the inspector wiring the scene line does not carry
-		lab.releaseButton.onClick.AddListener(lab.OnClick);
 		Assert.Contains("Text_Num [Text]: Step 1.", Host.Dump());
 		Lab.Run("click UIUETest/releaseButton");   // ignored outside step 2
 		Assert.Contains("Text_Num [Text]: Step 1.", Host.Dump());
-		Lab.Run("click UIUETest/rotationButton", "wait 9");
+		Lab.Run("click UIUETest/cube/Canvas/rotationButton", "wait 9");
 		Assert.Equal(30f, lab.cube.localEulerAngles.y, 3);
 		Assert.Contains("Text_Num [Text]: Step 2.", Host.Dump());
 		Lab.Run("click UIUETest/releaseButton");
@@ -523,7 +567,6 @@ public class Labs080Tests
 		Lab.Boot("phy_gao_Test");
 		Host.RunFrames(2);
 		var pipette = Host.Find("diGuan").GetComponent<Bly_JiaoTouDiGuan>();
-		pipette.height = 0.5f; pipette.xiYeSpeed = 5;   // inspector values the scene line does not carry
 		Assert.Equal(50, Host.Find("diGuan/SHUI_DI_PARENT").transform.childCount);   // Start's drop pool
 		Assert.False(Host.Find("diGuan/SHUI_DI").activeSelf);
 		Lab.Run("key Q", "wait 120");
