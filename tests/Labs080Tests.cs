@@ -1,8 +1,6 @@
 // Labs 080-107 and the scenes outside the catalogue: one test a lab's job, driven through its UI or by pressing scene objects;
 // one test of the DOTween stand-in through lab 090's tweens.
-// Lab 106 has no test: its big button does nothing, and its job (pressing the arrow springs, phy_gao_106_Arrow*) needs
-// a press held over many frames, which the scripted mouse does not give.
-// Where a scene line lacks an inspector value or a start state the code depends on, the test sets it and says so.
+// Lab 106's held press on its arrow springs is FrameworkTests.HeldMouse_Lab106_*.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
