@@ -165,13 +165,20 @@ public class Labs022Tests
 	}
 
 	[Fact]
-	public void Lab029_ElectrodeTouchesRightPlate_ChargesItAndStartsStepTwo()
+	public void Lab029_ChargedPlateWiredToElectrometer_NeedleReadsTheGap()
 	{
 		Lab.Boot("phy_gao_029");
 		Host.RunFrames(30);
-		Lab.Run("slider qiDianJi/slider 0.5", "meet dianRongQiRight \"qiDianJi/dianji(Clone)\" trigger", "wait 2");
+		Lab.Run("slider qiDianJi/slider 0.5", "meet dianRongQiRight \"qiDianJi/dianji(Clone)\" trigger", "wait 2",
+			"hold dianRongQiRight", "pullw -0.05 0 0 5", "release", "wait 20",
+			"hold line1/LINE1", "pullw -0.2 0.25 0 5", "meet jingDianQi/Trigger line1/LINE1 trigger", "release", "wait 20",
+			"hold line2/LINE2", "pullw -0.1 0.05 0 5", "meet jingDianQi/Trigger line2/LINE2 trigger", "release", "wait 400");
+		var meter = Host.Find("jingDianQi").GetComponent<phy_gao_029_JingDianQi>();
 		Assert.True(Host.Find("dianRongQiRight").GetComponent<phy_gao_029_DianRongQiRight>().doesDaiDian);
-		Assert.Equal(phy_gao_029.Step.step2, phy_gao_029.instance.step);
+		Assert.Equal(phy_gao_029.Step.step3, phy_gao_029.instance.step);
+		Assert.Equal(45f, meter.a1);
+		// Plate gap 0.1471 after the drag: 45 - (15 - 0.1471 * 75) = 41.03; the needle eases to within 0.1.
+		Assert.InRange(meter.zhiZhen.localEulerAngles.z, 40.93f, 41.04f);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
