@@ -37,16 +37,20 @@ public class Labs034Tests
 	}
 
 	[Fact]
-	public void Lab035_SelectorFromOff_StepsToRx1KThenRx100()
+	public void Lab035_SelectorFromOffToRx1_ClipsOnTheBulbReadItsResistance()
 	{
 		Lab.Boot("phy_gao_035");
 		Host.RunFrames(30);
 		var lab = phy_gao_035.instance;
 		Lab.Run("mouse phy_gao_035/turnRight", "wait 20");
 		Assert.Equal(phy_gao_035.XuanNiuGear.Rx1K, lab.xuanNiuGear);
-		Lab.Run("mouse phy_gao_035/turnRight", "wait 1");
-		Assert.Equal(phy_gao_035.XuanNiuGear.Rx100, lab.xuanNiuGear);
-		Assert.Equal(80f, lab.xuan_niu.transform.localEulerAngles.y, 3);
+		Lab.Run("mouse phy_gao_035/turnRight", "wait 20", "mouse phy_gao_035/turnRight", "wait 20", "mouse phy_gao_035/turnRight", "wait 20");
+		Assert.Equal(phy_gao_035.XuanNiuGear.Rx1, lab.xuanNiuGear);
+		Lab.Run("hold jiazi01", "pullw -0.1 0 0 5", "release", "wait 20", "hold jiazi02", "pullw 0.005 0 0 5", "release", "wait 2");
+		Assert.Equal(1, lab.jiazi01Num);
+		Assert.Equal(2, lab.jiazi02Num);
+		// Rx1: r = 15, zero factor 1 + 0.003 * (-10) = 0.97; bulb dianzuB = 8: (15 + 8) / 0.97 - 15 = 8.71.
+		Assert.Contains("phy_gao_035/text [TextMesh]: 8.71Ω\n", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
