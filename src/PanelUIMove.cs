@@ -11,7 +11,7 @@ class PanelUIMove : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHand
     /// Shared by every panel: clamp box for the panel's anchored position, in the grandparent's
     /// local space.
     /// </summary>
-    public static Vector2 min, max;
+    public static Vector2 min = new Vector2(-800, -450), max = new Vector2(800, 450);
     RectTransform traPrtPrtRect;
     RectTransform traPrtRect;
 

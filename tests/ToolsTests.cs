@@ -193,6 +193,18 @@ public class ToolsTests
 	}
 
 	[Fact]
+	public void PanelUIMove_TitleDragMovesThePanel_ClampedToTheScreen()
+	{
+		Lab.Boot("PanelUIMove");
+		var panel = Host.Find("Canvas/Panel").GetComponent<RectTransform>();
+		Lab.Run("wait 2", "drag Canvas/Panel/Title -300 0", "wait 1");
+		Assert.Equal(-200f, panel.anchoredPosition.x, 3);
+		Lab.Run("drag Canvas/Panel/Title -2000 0", "wait 1");
+		Assert.Equal(-800f, panel.anchoredPosition.x, 3);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Switch_DragOnTurnsItOn_DragBackTurnsItOff()
 	{
 		Lab.Boot("_Switch_S");
