@@ -154,13 +154,25 @@ public class Labs001Tests
 	}
 
 	[Fact]
-	public void Lab010_FrictionSlider_GivesMuAndFrictionOnCart()
+	public void Lab009_Record_WritesForceOfHungWeights()
+	{
+		Lab.Boot("phy_gao_009");
+		Host.RunFrames(10);
+		Lab.Run("click ResultPanel/BiaoGe/Record");
+		Assert.Equal("0", Host.Find("FInput0").GetComponent<InputField>().text);
+		Assert.Equal(0f, phy_gao_009_BiaoGeData.mydata[0][0].F);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab010_FrictionSlider_GivesMuAndFrictionOnBareCart()
 	{
 		Lab.Boot("phy_gao_010");
 		Host.RunFrames(10);
-		Lab.Run("slider Canvas/frictionSlider 0.5", "wait 2");
+		Lab.Run("slider Canvas/frictionSlider 0.5", "mouse djz1", "wait 2");
 		Assert.Contains("phy_gao_010/FrictionSliderText [Text]: #429020.48", Host.Dump());
-		Assert.Equal("质量:0.50kg \r\n摩擦力:2.35N", phy_gao_010_Car.instance.fritiontext.text);
+		Assert.Equal("质量:0.30kg \r\n摩擦力:1.41N", phy_gao_010_Car.instance.fritiontext.text);
+		Assert.Equal(new Vector3(0.55f, 0.012f, 0), Host.Find("djz1").transform.position);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 }

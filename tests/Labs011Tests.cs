@@ -109,6 +109,19 @@ public class Labs011Tests
 	}
 
 	[Fact]
+	public void Lab018_TypedRow_GivesBothForces()
+	{
+		Lab.Boot("phy_gao_018");
+		Host.RunFrames(30);
+		Lab.Run("input Canvas/Table/Row1/GaoDu 0.3", "input Canvas/Table/Row1/BanJing 0.2", "input Canvas/Table/Row1/ShiJian 10", "input Canvas/Table/Row1/QuanShu 5");
+		string dump = Host.Dump();
+		Assert.Contains("Canvas/Table/Row1/F_mg [InputField]: 3.3E-1\n", dump);
+		Assert.Contains("Canvas/Table/Row1/F_T [InputField]: 9.9E-2\n", dump);
+		Assert.Equal(2, Instance018.instances._DataCtrl018.RecordIndex);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab018_StopwatchWhileStandInPlace_IsRefusedWithHint()
 	{
 		Lab.Boot("phy_gao_018");
