@@ -578,8 +578,47 @@ public partial class phy_gao_002 : MonoBehaviour {
 
     // Lost members, declared from their call sites: the timer start of the coarse/uniform runs, the
     // travel-time annotation, and the sample list of the YunSu2 diagram (no code sets FunBuState.YunSu2).
-    void OpenAndStarCountTime() { }
-    void Record_One_Annotation_Once(string annotation) { }
-    void ShiYiTu_StarRecord() { }
+    void OpenAndStarCountTime()
+    {
+        StartCoroutine(CountTime());
+        // 遮光片依次通过左、右光电门: 挡光时间 t = L / v (ms), 速度 v = L / t; 粗调时显示两门时间差
+        IEnumerator CountTime()
+        {
+            Transform tr = go_HuaKuai.transform;
+            bool passLeft = false, passRight = false;
+            Data_ShowValue(DataType.left, 0f, false);
+            Data_ShowValue(DataType.right, 0f, false);
+            while (state_HuaKuai == HuaKuaiState.Moving && !passRight)
+            {
+                float z0 = tr.position.z;
+                yield return null;
+                float speed = (tr.position.z - z0) / Time.deltaTime;
+                if (!passLeft && tr.position.z >= go_LeftGuangDian.position.z + 0.5f * length_ZheGuangPian)
+                {
+                    passLeft = true;
+                    time_Left = length_ZheGuangPian / speed * 1000f;
+                    SetNumber_JiShiQi(time_Left);
+                    Data_ShowValue(DataType.left, time_Left, true);
+                    if (state_FenBu == FunBuState.YunSu) PanelInfo_ShowValue(DataType.v1, length_ZheGuangPian * 1000f / time_Left, true);
+                }
+                else if (passLeft && tr.position.z >= go_RightGuangDian.position.z + 0.5f * length_ZheGuangPian)
+                {
+                    passRight = true;
+                    time_Right = length_ZheGuangPian / speed * 1000f;
+                    time_DeltaLR = time_Right - time_Left;
+                    SetNumber_JiShiQi(time_Right);
+                    Data_ShowValue(DataType.right, time_Right, true);
+                    if (state_FenBu == FunBuState.YunSu) PanelInfo_ShowValue(DataType.v2, length_ZheGuangPian * 1000f / time_Right, true);
+                    else Data_ShowValue(DataType.delta, time_DeltaLR, true);
+                }
+            }
+        }
+    }
+    void Record_One_Annotation_Once(string annotation) { Debug.Log(annotation); }
+    void ShiYiTu_StarRecord()
+    {
+        ShiYiTu_List.Clear();
+        ShiYiTu_List.Add(new Vector3(time_Left, time_Right, length_ZheGuangPian));
+    }
     List<Vector3> ShiYiTu_List = new List<Vector3>();
 }
