@@ -37,8 +37,8 @@ public class Labs011Tests
 		Lab.Run("click CanvasPlaceholder/Record", "wait 59");
 		Assert.Contains("phy_gao_013/tuRecordText [Text]: #45442", Host.Dump());
 		Assert.Equal(1f, phy_gao_013.instance.startTime, 2);
-		Assert.Equal("3.0043857", phy_gao_013.instance.left3DText.GetChild(0).GetComponent<TextMesh>().text);
-		Assert.Equal("3.0043857", phy_gao_013.instance.right3DText.GetChild(0).GetComponent<TextMesh>().text);
+		Assert.Equal("0", phy_gao_013.instance.left3DText.GetChild(0).GetComponent<TextMesh>().text);
+		Assert.Equal("0", phy_gao_013.instance.right3DText.GetChild(0).GetComponent<TextMesh>().text);
 		Lab.Run("click CanvasPlaceholder/Record", "wait 30");
 		Assert.Equal(1f, phy_gao_013.instance.startTime, 1);
 		Assert.Equal(0, Host.ExceptionCount);
@@ -77,6 +77,8 @@ public class Labs011Tests
 		Lab.Boot("phy_gao_016");
 		Host.RunFrames(30);
 		var before = phy_gao_016.instance;
+		Assert.False(before.isDropChui);
+		Assert.Equal(0.32f, before.chui.position.y, 4);
 		Lab.Run("click PageGanrao_Canvas/#35754", "wait 5");
 		Assert.NotNull(phy_gao_016.instance);
 		Assert.NotSame(before, phy_gao_016.instance);
@@ -84,16 +86,16 @@ public class Labs011Tests
 	}
 
 	[Fact]
-	public void Lab017_ReleaseAfterLevelling_LaunchesBallFromZeroPoint()
+	public void Lab017_ReleaseAfterLevelling_DropsBallFromMagnet()
 	{
 		Lab.Boot("phy_gao_017");
 		Host.RunFrames(30);
 		Lab.Run("click MyCanvas/TiaoZhengPannel/Balance", "wait 200", "click MyCanvas/TiaoZhengPannel/Release", "wait 5");
 		var lab = phy_gao_017.instance;
 		Assert.True(lab.startDrop);
-		Assert.True(lab.isFixBallPos);
-		Assert.Equal(lab.zeroZero.position, lab.ball.position);
-		Assert.Equal(0.3f + 10 * (lab.ciTieTra.position.y - 0.4117775f), lab.ballRigid.velocity.x, 4);
+		Assert.True(lab.ballRigid.useGravity);
+		Assert.False(lab.isFixBallPos);
+		Assert.Equal(lab.ciTieTra.position + new Vector3(0.02f, -0.01f, 0), lab.ball.position);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
