@@ -15,12 +15,12 @@ public partial class LabScene
     public float cameraDistance31, cameraDistance32;
     public Vector3 initCameraPosition1, initCameraPosition2, initLookAtPosition1, initLookAtPosition2, lookAtPositionNow1, maxCameraPosition1;
 
-    public float initfieldOfView1, initfieldOfView2;
+    public float initfieldOfView1 = 60, initfieldOfView2;
     public float minfieldOfView1, maxfieldOfView1;
     public float minfieldOfView2, maxfieldOfView2;
 
     public float size1, size2;          // 正交摄像机
-    public float near1, far1, near2, far2;
+    public float near1 = 0.3f, far1 = 1000, near2, far2;
 
     public Color backGroundColor1, backGroundColor2;
 
