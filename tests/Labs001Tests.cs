@@ -165,14 +165,16 @@ public class Labs001Tests
 	}
 
 	[Fact]
-	public void Lab010_FrictionSlider_GivesMuAndFrictionOnBareCart()
+	public void Lab010_WeightDraggedOntoCart_AddsMassAndFriction()
 	{
 		Lab.Boot("phy_gao_010");
 		Host.RunFrames(10);
 		Lab.Run("slider Canvas/frictionSlider 0.5", "mouse djz1", "wait 2");
 		Assert.Contains("phy_gao_010/FrictionSliderText [Text]: #429020.48", Host.Dump());
 		Assert.Equal("质量:0.30kg \r\n摩擦力:1.41N", phy_gao_010_Car.instance.fritiontext.text);
-		Assert.Equal(new Vector3(0.55f, 0.012f, 0), Host.Find("djz1").transform.position);
+		Lab.Run("hold djz1", "pullw -0.79 0 0 10", "release", "wait 2");
+		Assert.True(Host.Find("djz1").GetComponent<phy_gao_010_GouMa>().onTheCar);
+		Assert.Equal("质量:0.35kg \r\n摩擦力:1.65N", phy_gao_010_Car.instance.fritiontext.text);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 }
