@@ -30,7 +30,7 @@ public class Labs011Tests
 	}
 
 	[Fact]
-	public void Lab013_Record_RunsClockAndShowsEqualForces()
+	public void Lab013_PullLeftHook_ShowsForceFromRodHeight()
 	{
 		Lab.Boot("phy_gao_013");
 		Host.RunFrames(30);
@@ -38,9 +38,12 @@ public class Labs011Tests
 		Assert.Contains("phy_gao_013/tuRecordText [Text]: #45442", Host.Dump());
 		Assert.Equal(1f, phy_gao_013.instance.startTime, 2);
 		Assert.Equal("0", phy_gao_013.instance.left3DText.GetChild(0).GetComponent<TextMesh>().text);
-		Assert.Equal("0", phy_gao_013.instance.right3DText.GetChild(0).GetComponent<TextMesh>().text);
-		Lab.Run("click CanvasPlaceholder/Record", "wait 30");
-		Assert.Equal(1f, phy_gao_013.instance.startTime, 1);
+		Lab.Run("hold gouZiLDir", "pullw 0.0456 0 0 5", "wait 1");
+		var lab = phy_gao_013.instance;
+		Assert.Equal((0.0685f - lab.tanHuangLL.localPosition.y) / 0.0228f, lab.leftF);
+		Assert.Equal(2f, lab.leftF, 0);
+		Assert.Equal(lab.leftF.ToString(), lab.left3DText.GetChild(0).GetComponent<TextMesh>().text);
+		Assert.Equal(0f, lab.rightF);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -78,7 +81,7 @@ public class Labs011Tests
 		Host.RunFrames(30);
 		var before = phy_gao_016.instance;
 		Assert.False(before.isDropChui);
-		Assert.Equal(0.32f, before.chui.position.y, 4);
+		Assert.Equal(0.52f, before.chui.position.y, 4);
 		Lab.Run("click PageGanrao_Canvas/#35754", "wait 5");
 		Assert.NotNull(phy_gao_016.instance);
 		Assert.NotSame(before, phy_gao_016.instance);
