@@ -75,13 +75,25 @@ public class Labs011Tests
 	}
 
 	[Fact]
+	public void Lab016_RaisedHammerReleased_LaunchesLeftBall()
+	{
+		Lab.Boot("phy_gao_016");
+		Host.RunFrames(30);
+		var lab = phy_gao_016.instance;
+		Assert.False(lab.isDropChui);
+		Lab.Run("hold chuiDir", "pullw 0.1 0.06 0 5", "release", "wait 16");
+		Assert.True(lab.isDropBall);
+		Assert.Equal(-0.37f, lab.offsetPercent, 2);
+		Assert.Equal(-0.75f - 0.75f * lab.offsetPercent, lab.leftBall.GetComponent<Rigidbody>().velocity.x, 5);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab016_Restart_ReloadsTheLab()
 	{
 		Lab.Boot("phy_gao_016");
 		Host.RunFrames(30);
 		var before = phy_gao_016.instance;
-		Assert.False(before.isDropChui);
-		Assert.Equal(0.52f, before.chui.position.y, 4);
 		Lab.Run("click PageGanrao_Canvas/#35754", "wait 5");
 		Assert.NotNull(phy_gao_016.instance);
 		Assert.NotSame(before, phy_gao_016.instance);
@@ -89,12 +101,14 @@ public class Labs011Tests
 	}
 
 	[Fact]
-	public void Lab017_ReleaseAfterLevelling_DropsBallFromMagnet()
+	public void Lab017_RaisedMagnetThenRelease_DropsBallFromIt()
 	{
 		Lab.Boot("phy_gao_017");
 		Host.RunFrames(30);
-		Lab.Run("click MyCanvas/TiaoZhengPannel/Balance", "wait 200", "click MyCanvas/TiaoZhengPannel/Release", "wait 5");
 		var lab = phy_gao_017.instance;
+		Lab.Run("hold ciTieDir", "pullw -0.0866 0.05 0 5", "wait 1", "release");
+		Assert.Equal(0.4654f, lab.ciTieTra.position.y, 3);
+		Lab.Run("click MyCanvas/TiaoZhengPannel/Balance", "wait 200", "click MyCanvas/TiaoZhengPannel/Release", "wait 5");
 		Assert.True(lab.startDrop);
 		Assert.True(lab.ballRigid.useGravity);
 		Assert.False(lab.isFixBallPos);
