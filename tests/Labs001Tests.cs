@@ -18,6 +18,20 @@ public class Labs001Tests
 	}
 
 	[Fact]
+	public void Lab001_TapePulledThroughRunningTimer_GetsSpacedDots()
+	{
+		Lab.Boot("phy_gao_001");
+		Host.RunFrames(30);
+		Lab.Run("hold zhiDai", "pullw 0.5 0 0 10", "release", "slider Canvas/startSlider 1", "hold zhiDai", "pullw -0.45 0 0 30", "release", "wait 5");
+		var dots = phy_gao_001.instance.dotTra;
+		Assert.Same(phy_gao_001.instance.zhiDai, dots.parent);
+		Assert.Equal(18, dots.childCount);
+		Assert.Equal(0.021f, (dots.GetChild(17).localPosition.x - dots.GetChild(0).localPosition.x) / 17, 3);
+		Assert.Contains("Canvas/Message/TipMess [Text]: #418", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab001_DistanceTypedBeforeChoosingPoints_IsCleared()
 	{
 		Lab.Boot("phy_gao_001");
