@@ -6,15 +6,17 @@ using Xunit;
 public class Labs011Tests
 {
 	[Fact]
-	public void Lab011_OneWeightEachHook_GivesHalfNewtonEachSide()
+	public void Lab011_RingHeldAtMiddle_LocksAndShowsBothPulls()
 	{
 		Lab.Boot("phy_gao_011");
 		Host.RunFrames(30);
-		Lab.Run("meet GouMa1/gouma1 phy_gou_003", "meet GouMa2/gouma2 phy_gou_004", "meet GouMa3/gouma3 phy_gou_003", "wait 5");
-		Assert.Equal(1, phy_gao_011.instance.leftGouMaNum);
+		Lab.Run("meet GouMa1/phy_gou_005 phy_gou_003", "meet GouMa2/phy_gou_005 phy_gou_004", "meet GouMa3/phy_gou_005 GouMa1/phy_gou_005", "wait 5");
+		Assert.Equal(2, phy_gao_011.instance.leftGouMaNum);
 		Assert.Equal(1, phy_gao_011.instance.rightGouMaNum);
-		Assert.Equal(0.5f, phy_gao_011.instance.leftF);
-		Assert.Equal(0.5f, phy_gao_011.instance.rightF);
+		Lab.Run("hold TopMoveDir", "wait 3", "release");
+		string dump = Host.Dump();
+		Assert.Contains("phy_gao_011/F1NText/Child0 [TextMesh]: 1N\n", dump);
+		Assert.Contains("phy_gao_011/F2NText/Child0 [TextMesh]: 0.5N\n", dump);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
