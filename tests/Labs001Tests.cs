@@ -57,6 +57,21 @@ public class Labs001Tests
 	}
 
 	[Fact]
+	public void Lab003_Release_DrivesCartForHalfASecond()
+	{
+		Lab.Boot("phy_gao_003");
+		Host.RunFrames(30);
+		var lab = phy_gao_003.instance;
+		Lab.Run("click Canvas/ReleaseButton", "wait 10");
+		Assert.True(lab.isMove);
+		float v = lab.car.GetComponent<Rigidbody>().velocity.x;
+		Assert.True(v > -0.0098f && v < 0f);
+		Host.RunFrames(30);
+		Assert.False(lab.isMove);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab003_FitBeforeTableIsDone_IsRefusedWithHint()
 	{
 		Lab.Boot("phy_gao_003");
