@@ -9,7 +9,7 @@ public partial class LabScene
     public string instruction;           // 说明
     public string sType;                 // 场景类别，说明该场景用于显示模型为主，还是材料图为主
     public int index;                    // 场景序号
-    public float initFieldOfView1Value;
+    public float initFieldOfView1Value = 60;
 
     public string cameraType1, cameraType2;
     public float cameraDistance31, cameraDistance32;

@@ -108,7 +108,7 @@ public class Labs011Tests
 		Lab.Boot("phy_gao_017");
 		Host.RunFrames(30);
 		var lab = phy_gao_017.instance;
-		Lab.Run("hold ciTieDir", "pullw -0.0866 0.05 0 5", "wait 1", "release");
+		Lab.Run("mouse ciTieDir", "hold ciTieDir", "pullw -0.0866 0.05 0 5", "wait 1", "release");
 		Assert.Equal(0.4654f, lab.ciTieTra.position.y, 3);
 		Lab.Run("click MyCanvas/TiaoZhengPannel/Balance", "wait 200", "click MyCanvas/TiaoZhengPannel/Release", "wait 5");
 		Assert.True(lab.startDrop);
