@@ -10,7 +10,7 @@ public partial class CameraMain_S : MonoBehaviour
     // The release sets MouseState.Up and leaves the object held for that frame, so the labs see
     // "layer 8 and state 0" and may end the drag themselves (layer 0, ShowLine.UseObj = null); what
     // they leave is given back at the next frame or press. A right press picks the same way with
-    // MouseState.TiaoZheng, a second left press on the same object within 0.3 s gives
+    // MouseState.TiaoZheng, a second left press on the same object within 0.3 s (with no drag between) gives
     // MouseState.mouseDoubleClick; states 2 and 3 open the object's pop-up menu (ShowPopMenu).
     int iUseObjOldLayer;
     GameObject gmeReleased, gmeLastDown;
@@ -65,6 +65,7 @@ public partial class CameraMain_S : MonoBehaviour
                 TCControlPlane = GameObject.Find("TCControlPlane");
             }
             MoveGameObjectByMouse(ShowLine.UseObj, tmpOldMouseX, tmpOldMouseY, tmpMouseX, tmpMouseY);
+            gmeLastDown = null;   // a drag is no click: the next press starts no double click
         }
         ShowPopMenu();
         Lab3D.mouseX = tmpMouseX;

@@ -18,6 +18,20 @@ public class Labs001Tests
 	}
 
 	[Fact]
+	public void Lab001_TapePulledThroughRunningTimer_GetsSpacedDots()
+	{
+		Lab.Boot("phy_gao_001");
+		Host.RunFrames(30);
+		Lab.Run("hold zhiDai", "pullw 0.5 0 0 10", "release", "slider Canvas/startSlider 1", "hold zhiDai", "pullw -0.45 0 0 30", "release", "wait 5");
+		var dots = phy_gao_001.instance.dotTra;
+		Assert.Same(phy_gao_001.instance.zhiDai, dots.parent);
+		Assert.Equal(18, dots.childCount);
+		Assert.Equal(0.021f, (dots.GetChild(17).localPosition.x - dots.GetChild(0).localPosition.x) / 17, 3);
+		Assert.Contains("Canvas/Message/TipMess [Text]: #418", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab001_DistanceTypedBeforeChoosingPoints_IsCleared()
 	{
 		Lab.Boot("phy_gao_001");
@@ -39,6 +53,21 @@ public class Labs001Tests
 		Assert.Contains("Canvas/Message/TipMess [Text]: #125", dump);
 		Assert.Equal(1f, phy_gao_002.instance.slider_KaiGuan.value);
 		Assert.Equal(1f, phy_gao_002.instance.slider_KaiGuanVR.value);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab003_Release_DrivesCartForHalfASecond()
+	{
+		Lab.Boot("phy_gao_003");
+		Host.RunFrames(30);
+		var lab = phy_gao_003.instance;
+		Lab.Run("click Canvas/ReleaseButton", "wait 10");
+		Assert.True(lab.isMove);
+		float v = lab.car.GetComponent<Rigidbody>().velocity.x;
+		Assert.True(v > -0.0098f && v < 0f);
+		Host.RunFrames(30);
+		Assert.False(lab.isMove);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -154,13 +183,27 @@ public class Labs001Tests
 	}
 
 	[Fact]
-	public void Lab010_FrictionSlider_GivesMuAndFrictionOnCart()
+	public void Lab009_Record_WritesForceOfHungWeights()
+	{
+		Lab.Boot("phy_gao_009");
+		Host.RunFrames(10);
+		Lab.Run("click ResultPanel/BiaoGe/Record");
+		Assert.Equal("0", Host.Find("FInput0").GetComponent<InputField>().text);
+		Assert.Equal(0f, phy_gao_009_BiaoGeData.mydata[0][0].F);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab010_WeightDraggedOntoCart_AddsMassAndFriction()
 	{
 		Lab.Boot("phy_gao_010");
 		Host.RunFrames(10);
-		Lab.Run("slider Canvas/frictionSlider 0.5", "wait 2");
+		Lab.Run("slider Canvas/frictionSlider 0.5", "mouse djz1", "wait 20");
 		Assert.Contains("phy_gao_010/FrictionSliderText [Text]: #429020.48", Host.Dump());
-		Assert.Equal("质量:0.50kg \r\n摩擦力:2.35N", phy_gao_010_Car.instance.fritiontext.text);
+		Assert.Equal("质量:0.30kg \r\n摩擦力:1.41N", phy_gao_010_Car.instance.fritiontext.text);
+		Lab.Run("hold djz1", "pullw -0.79 0 0 10", "release", "wait 2");
+		Assert.True(Host.Find("djz1").GetComponent<phy_gao_010_GouMa>().onTheCar);
+		Assert.Equal("质量:0.35kg \r\n摩擦力:1.65N", phy_gao_010_Car.instance.fritiontext.text);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 }

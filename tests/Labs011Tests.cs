@@ -6,15 +6,17 @@ using Xunit;
 public class Labs011Tests
 {
 	[Fact]
-	public void Lab011_OneWeightEachHook_GivesHalfNewtonEachSide()
+	public void Lab011_RingHeldAtMiddle_LocksAndShowsBothPulls()
 	{
 		Lab.Boot("phy_gao_011");
 		Host.RunFrames(30);
-		Lab.Run("meet GouMa1/gouma1 phy_gou_003", "meet GouMa2/gouma2 phy_gou_004", "meet GouMa3/gouma3 phy_gou_003", "wait 5");
-		Assert.Equal(1, phy_gao_011.instance.leftGouMaNum);
+		Lab.Run("meet GouMa1/phy_gou_005 phy_gou_003", "meet GouMa2/phy_gou_005 phy_gou_004", "meet GouMa3/phy_gou_005 GouMa1/phy_gou_005", "wait 5");
+		Assert.Equal(2, phy_gao_011.instance.leftGouMaNum);
 		Assert.Equal(1, phy_gao_011.instance.rightGouMaNum);
-		Assert.Equal(0.5f, phy_gao_011.instance.leftF);
-		Assert.Equal(0.5f, phy_gao_011.instance.rightF);
+		Lab.Run("hold TopMoveDir", "wait 3", "release");
+		string dump = Host.Dump();
+		Assert.Contains("phy_gao_011/F1NText/Child0 [TextMesh]: 1N\n", dump);
+		Assert.Contains("phy_gao_011/F2NText/Child0 [TextMesh]: 0.5N\n", dump);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -30,17 +32,20 @@ public class Labs011Tests
 	}
 
 	[Fact]
-	public void Lab013_Record_RunsClockAndShowsEqualForces()
+	public void Lab013_PullLeftHook_ShowsForceFromRodHeight()
 	{
 		Lab.Boot("phy_gao_013");
 		Host.RunFrames(30);
 		Lab.Run("click CanvasPlaceholder/Record", "wait 59");
 		Assert.Contains("phy_gao_013/tuRecordText [Text]: #45442", Host.Dump());
 		Assert.Equal(1f, phy_gao_013.instance.startTime, 2);
-		Assert.Equal("3.0043857", phy_gao_013.instance.left3DText.GetChild(0).GetComponent<TextMesh>().text);
-		Assert.Equal("3.0043857", phy_gao_013.instance.right3DText.GetChild(0).GetComponent<TextMesh>().text);
-		Lab.Run("click CanvasPlaceholder/Record", "wait 30");
-		Assert.Equal(1f, phy_gao_013.instance.startTime, 1);
+		Assert.Equal("0", phy_gao_013.instance.left3DText.GetChild(0).GetComponent<TextMesh>().text);
+		Lab.Run("hold gouZiLDir", "pullw 0.0456 0 0 5", "wait 1");
+		var lab = phy_gao_013.instance;
+		Assert.Equal((0.0685f - lab.tanHuangLL.localPosition.y) / 0.0228f, lab.leftF);
+		Assert.Equal(2f, lab.leftF, 0);
+		Assert.Equal(lab.leftF.ToString(), lab.left3DText.GetChild(0).GetComponent<TextMesh>().text);
+		Assert.Equal(0f, lab.rightF);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -72,6 +77,20 @@ public class Labs011Tests
 	}
 
 	[Fact]
+	public void Lab016_RaisedHammerReleased_LaunchesLeftBall()
+	{
+		Lab.Boot("phy_gao_016");
+		Host.RunFrames(30);
+		var lab = phy_gao_016.instance;
+		Assert.False(lab.isDropChui);
+		Lab.Run("hold chuiDir", "pullw 0.1 0.06 0 5", "release", "wait 16");
+		Assert.True(lab.isDropBall);
+		Assert.Equal(-0.37f, lab.offsetPercent, 2);
+		Assert.Equal(-0.75f - 0.75f * lab.offsetPercent, lab.leftBall.GetComponent<Rigidbody>().velocity.x, 5);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab016_Restart_ReloadsTheLab()
 	{
 		Lab.Boot("phy_gao_016");
@@ -84,16 +103,18 @@ public class Labs011Tests
 	}
 
 	[Fact]
-	public void Lab017_ReleaseAfterLevelling_LaunchesBallFromZeroPoint()
+	public void Lab017_RaisedMagnetThenRelease_DropsBallFromIt()
 	{
 		Lab.Boot("phy_gao_017");
 		Host.RunFrames(30);
-		Lab.Run("click MyCanvas/TiaoZhengPannel/Balance", "wait 200", "click MyCanvas/TiaoZhengPannel/Release", "wait 5");
 		var lab = phy_gao_017.instance;
+		Lab.Run("mouse ciTieDir", "wait 20", "hold ciTieDir", "pullw -0.0866 0.05 0 5", "wait 1", "release");
+		Assert.Equal(0.4654f, lab.ciTieTra.position.y, 3);
+		Lab.Run("click MyCanvas/TiaoZhengPannel/Balance", "wait 200", "click MyCanvas/TiaoZhengPannel/Release", "wait 5");
 		Assert.True(lab.startDrop);
-		Assert.True(lab.isFixBallPos);
-		Assert.Equal(lab.zeroZero.position, lab.ball.position);
-		Assert.Equal(0.3f + 10 * (lab.ciTieTra.position.y - 0.4117775f), lab.ballRigid.velocity.x, 4);
+		Assert.True(lab.ballRigid.useGravity);
+		Assert.False(lab.isFixBallPos);
+		Assert.Equal(lab.ciTieTra.position + new Vector3(0.02f, -0.01f, 0), lab.ball.position);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -105,6 +126,19 @@ public class Labs011Tests
 		Lab.Run("click MyCanvas/TiaoZhengPannel/Release");
 		Assert.Contains("Canvas/Message/TipMess [Text]: tishiXianTiaoPing", Host.Dump());
 		Assert.False(phy_gao_017.instance.startDrop);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab018_TypedRow_GivesBothForces()
+	{
+		Lab.Boot("phy_gao_018");
+		Host.RunFrames(30);
+		Lab.Run("input Canvas/Table/Row1/GaoDu 0.3", "input Canvas/Table/Row1/BanJing 0.2", "input Canvas/Table/Row1/ShiJian 10", "input Canvas/Table/Row1/QuanShu 5");
+		string dump = Host.Dump();
+		Assert.Contains("Canvas/Table/Row1/F_mg [InputField]: 3.3E-1\n", dump);
+		Assert.Contains("Canvas/Table/Row1/F_T [InputField]: 9.9E-2\n", dump);
+		Assert.Equal(2, Instance018.instances._DataCtrl018.RecordIndex);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
