@@ -6,7 +6,7 @@ using Xunit;
 public class Labs011Tests
 {
 	[Fact]
-	public void Lab011_RingHeldAtMiddle_LocksAndShowsBothPulls()
+	public void Lab011_RingHeldAtMiddle_LocksAndShowsPullsAndF0()
 	{
 		Lab.Boot("phy_gao_011");
 		Host.RunFrames(30);
@@ -17,6 +17,8 @@ public class Labs011Tests
 		string dump = Host.Dump();
 		Assert.Contains("phy_gao_011/F1NText/Child0 [TextMesh]: 1N\n", dump);
 		Assert.Contains("phy_gao_011/F2NText/Child0 [TextMesh]: 0.5N\n", dump);
+		// F0: the pulls' component against the top block's facing (down): 1·0.7234 + 0.5·0.7170
+		Assert.Contains("phy_gao_011/F0ShadowNText/Child0 [TextMesh]: 1.08N\n", dump);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
