@@ -185,6 +185,7 @@ public partial class phy_gao_002 : MonoBehaviour
 
         // The slider is launched only after the hand reaches the end of its push. The hand then
         // retracts while the slider is already moving.
+        state_HuaKuai = HuaKuaiState.Stop;
         StopMoving_HuaKuai();
         if (state_FenBu == FunBuState.XiTiao)
             ct_HuaKuai = StartCoroutine(HuaKuai_MoveXiTiao());

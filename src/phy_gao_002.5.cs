@@ -226,7 +226,7 @@ public partial class phy_gao_002 : MonoBehaviour
 
 
             //推动滑块
-            ct_HandPush = StartCoroutine(HandPush_PushHuaKuai());
+            ct_HandPush = StartCoroutine(MoveStart_HuaKuai_SE());
 
 
             //按钮上显示文本为"复位"
@@ -299,7 +299,7 @@ public partial class phy_gao_002 : MonoBehaviour
 
 
             //推动滑块
-            ct_HandPush = StartCoroutine(HandPush_PushHuaKuai());
+            ct_HandPush = StartCoroutine(MoveStart_HuaKuai_SE());
 
 
             //按钮上显示文本为"复位"

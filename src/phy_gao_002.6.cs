@@ -46,7 +46,7 @@ public partial class phy_gao_002 : MonoBehaviour {
                 StopCoroutine(ct_HandPush);
                 ct_HandPush = null;
             }
-            ct_HandPush = StartCoroutine(HandPush_PushHuaKuai());
+            ct_HandPush = StartCoroutine(MoveStart_HuaKuai_SE());
             SetButtonText_HuaKuai(s_FuWei);
         }
     }
@@ -222,7 +222,7 @@ public partial class phy_gao_002 : MonoBehaviour {
                 // to one 0.012 step.
                 if (go_HuaKuai.transform.localPosition.z <= -1.0f)
                 {
-                    state_HuaKuai = HuaKuaiState.Stop;
+                    state_HuaKuai = HuaKuaiState.Wait;
                     break;
                 }
                 else

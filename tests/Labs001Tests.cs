@@ -42,6 +42,22 @@ public class Labs001Tests
 	}
 
 	[Fact]
+	public void Lab002_PushThroughBothGates_ShowsGateTimesAndSpeeds()
+	{
+		Lab.Boot("phy_gao_002");
+		Host.RunFrames(30);
+		Lab.Run("click Canvas/FenBu3", "wait 120", "click Canvas/ZheGuangPian2", "click Canvas/button_HuaKuai", "wait 300");
+		Assert.Equal(0.02f / 0.48f * 1000f, phy_gao_002.instance.time_Left, 2);
+		Assert.Equal(0.02f / 0.48f * 1000f, phy_gao_002.instance.time_Right, 2);
+		string dump = Host.Dump();
+		Assert.Contains("go_Data/Child0 [TextMesh]: = 41.667", dump);
+		Assert.Contains("go_Data/Child1 [TextMesh]: = 41.667", dump);
+		Assert.Contains("panel_InfoVR/Child2 [Text]: V0 = 0.48", dump);
+		Assert.Contains("panel_InfoVR/Child4 [Text]: V = 0.48", dump);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab002_AirSwitchOffWhileGliderMoves_IsRefusedAndSnapsBack()
 	{
 		Lab.Boot("phy_gao_002");
