@@ -64,6 +64,7 @@ public partial class phy_gao_002 : MonoBehaviour {
         }
         else if (state_HuaKuai == HuaKuaiState.Stop)
         {
+            state_HuaKuai = HuaKuaiState.Hand;
             go_HuaKuai.transform.SetParent(null);
             StopMoving_HuaKuai();
             go_HuaKuai.transform.eulerAngles = Vector3.zero;

@@ -46,7 +46,9 @@ public class Labs001Tests
 	{
 		Lab.Boot("phy_gao_002");
 		Host.RunFrames(30);
-		Lab.Run("click Canvas/FenBu3", "wait 120", "click Canvas/ZheGuangPian2", "click Canvas/button_HuaKuai", "wait 300");
+		Lab.Run("click Canvas/FenBu3", "wait 120", "click Canvas/button_HuaKuai", "wait 300");
+		Assert.Equal(0.005f / 0.48f * 1000f, phy_gao_002.instance.time_Left, 2);
+		Lab.Run("click Canvas/button_HuaKuai", "wait 200", "click Canvas/ZheGuangPian2", "click Canvas/button_HuaKuai", "wait 300");
 		Assert.Equal(0.02f / 0.48f * 1000f, phy_gao_002.instance.time_Left, 2);
 		Assert.Equal(0.02f / 0.48f * 1000f, phy_gao_002.instance.time_Right, 2);
 		string dump = Host.Dump();
