@@ -141,8 +141,8 @@ public partial class phy_gao_002 : MonoBehaviour
                     // t2=120, t3=300 and t4=310 ms, it is 0.5*(610-220) = 195 ms.
                     time_RL = 0.5f * (t4 + t3 - t2 - t1);
                     Data_ShowValue(DataType.right, time_Right, true);
-                    Data_ShowValue(DataType.RL, time_RL, true);
                     PanelInfo_ShowValue(DataType.v2, vv2, true);
+                    Data_ShowValue(DataType.RL, time_RL, true);
                     // The acceleration is the speed change divided by the gap. The factor of 1000
                     // turns milliseconds into seconds. For example, (0.8-0.5)*1000/195 ≈ 1.54.
                     PanelInfo_ShowValue(DataType.a, (vv2 - vv1) * 1000f / time_RL, true);
@@ -188,9 +188,9 @@ public partial class phy_gao_002 : MonoBehaviour
         state_HuaKuai = HuaKuaiState.Stop;
         StopMoving_HuaKuai();
         if (state_FenBu == FunBuState.XiTiao)
-            ct_HuaKuai = StartCoroutine(HuaKuai_MoveXiTiao());
+            ct_HuaKuai = StartCoroutine(Play());
         else if (state_FenBu == FunBuState.YuanLi)
-            ct_HuaKuai = StartCoroutine(HuaKuai_MoveYuanLi());
+            ct_HuaKuai = StartCoroutine(HuaKuaiManualMove());
         else if (state_FenBu == FunBuState.YunSu)
             ct_HuaKuai = StartCoroutine(HuaKuai_MoveYunSu());
 

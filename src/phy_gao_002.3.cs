@@ -91,7 +91,7 @@ public partial class phy_gao_002 : MonoBehaviour
 
         // The handle is kept so StopMoving_HuaKuai can end the return trip if the step changes
         // again mid-way.
-        ct_HuaKuai = StartCoroutine(HuaKuai_Move2Start());
+        ct_HuaKuai = StartCoroutine(HuaKuai_Update());
 
         cd_HuaKuai.enabled = false;
 
@@ -198,7 +198,7 @@ public partial class phy_gao_002 : MonoBehaviour
 
         state_HuaKuai = HuaKuaiState.Hand;
 
-        ct_HuaKuai = StartCoroutine(HuaKuai_Move2Start());
+        ct_HuaKuai = StartCoroutine(HuaKuai_Update());
 
         cd_HuaKuai.enabled = false;
 

@@ -47,7 +47,7 @@ public partial class phy_gao_002 : MonoBehaviour
         go_HuaKuai.transform.eulerAngles = Vector3.zero;
         state_HuaKuai = HuaKuaiState.Hand;
         // The handle is kept so later code can stop this return coroutine.
-        ct_HuaKuai = StartCoroutine(HuaKuai_Move2Start());
+        ct_HuaKuai = StartCoroutine(HuaKuai_Update());
         cd_HuaKuai.enabled = false;
         // Each run draws a slightly different speed, between 0.48 and 0.52, so repeated attempts
         // do not give the same reading.
@@ -124,7 +124,7 @@ public partial class phy_gao_002 : MonoBehaviour
         go_HuaKuai.transform.SetParent(null);
         go_HuaKuai.transform.eulerAngles = Vector3.zero;
         state_HuaKuai = HuaKuaiState.Hand;
-        ct_HuaKuai = StartCoroutine(HuaKuai_Move2Start());
+        ct_HuaKuai = StartCoroutine(HuaKuai_Update());
         cd_HuaKuai.enabled = false;
         SetSpeed(0.5f);
 

@@ -50,8 +50,8 @@ public partial class phy_gao_002 : MonoBehaviour
 
 
 
-        //-------------------滑块在手中时,移到中线并进入下一步-----------------------
-        if (state_HuaKuai == HuaKuaiState.Hand)
+        //-------------------滑块在初始位置时,拿到手中移到中线并进入下一步-----------------------
+        if (state_HuaKuai == HuaKuaiState.Init)
         {
 
             //-------------------开关关闭时,不可进行实验,显示提示信息-----------------------
@@ -82,7 +82,7 @@ public partial class phy_gao_002 : MonoBehaviour
 
 
                 //把滑块对准刻度槽中线
-                ct_HuaKuai = StartCoroutine(HuaKuai_Move2Mid());
+                ct_HuaKuai = StartCoroutine(FollowHuaKuai());
 
 
                 // Runs right after the move to the middle line starts, not after it ends.
@@ -153,7 +153,7 @@ public partial class phy_gao_002 : MonoBehaviour
 
 
             //启动协程-->滑块在粗调中移动
-            ct_HuaKuai = StartCoroutine(HuaKuai_MoveCuTiao());
+            ct_HuaKuai = StartCoroutine(MoveHuaKuai());
 
 
             //按钮上显示文本为"复位"
@@ -192,7 +192,7 @@ public partial class phy_gao_002 : MonoBehaviour
 
 
             //把滑块对准刻度槽中线
-            ct_HuaKuai = StartCoroutine(HuaKuai_Move2Mid());
+            ct_HuaKuai = StartCoroutine(FollowHuaKuai());
 
 
             //按钮上显示文本为"释放"

@@ -22,6 +22,7 @@ public partial class phy_gao_002 : MonoBehaviour {
         }
         else if (state_HuaKuai == HuaKuaiState.Stop || state_HuaKuai == HuaKuaiState.Wait)
         {
+            state_HuaKuai = HuaKuaiState.Hand;
             // The glider is detached from any parent and its rotation cleared before returning, so
             // the world-space z steps in HuaKuai_Move2Start move it straight back along the track.
             go_HuaKuai.transform.SetParent(null);
@@ -90,7 +91,7 @@ public partial class phy_gao_002 : MonoBehaviour {
             // the same time.
             StopMoving_HuaKuai();
             state_HuaKuai = HuaKuaiState.Moving;
-            ct_HuaKuai = StartCoroutine(HuaKuai_MoveJiaSu());
+            ct_HuaKuai = StartCoroutine(Shake_Away_JiShiQi());
             SetButtonText_HuaKuai(s_FuWei);
         }
     }
@@ -106,6 +107,7 @@ public partial class phy_gao_002 : MonoBehaviour {
         }
         else if (state_HuaKuai == HuaKuaiState.Stop)
         {
+            state_HuaKuai = HuaKuaiState.Hand;
             go_HuaKuai.transform.SetParent(null);
             StopMoving_HuaKuai();
             go_HuaKuai.transform.eulerAngles = Vector3.zero;

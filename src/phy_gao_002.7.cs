@@ -24,7 +24,8 @@ public partial class phy_gao_002 : MonoBehaviour
                     panel_InfoVR.GetChild(7).GetChild(1).GetChild(0).GetComponent<Text>().text = string.Format("v = {0:0.00}", 0.5f / v_PingJun);
                     panel_InfoVR.GetChild(7).GetChild(2).GetChild(0).GetComponent<Text>().text = string.Format("V0 = {0:0.00}", v_PingJun);
                     // Feeds the same quotient, scaled by 1000, into the RL data slot, so the RL
-                    // cell and the VR line at child 7 always come from one value.
+                    // cell and the VR line at child 7 come from one value (the acceleration run
+                    // writes its own gap to the RL cell after this).
                     Data_ShowValue(DataType.RL, 0.5f / v_PingJun * 1000f, true);
                 }
                 else

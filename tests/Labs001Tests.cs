@@ -46,7 +46,12 @@ public class Labs001Tests
 	{
 		Lab.Boot("phy_gao_002");
 		Host.RunFrames(30);
-		Lab.Run("click Canvas/FenBu3", "wait 120", "click Canvas/button_HuaKuai", "wait 300");
+		var lab = phy_gao_002.instance;
+		Lab.Run("click Canvas/FenBu2", "wait 150", "click Canvas/PlayAndStop", "wait 300", "click Canvas/PlayAndStop", "wait 300");
+		Assert.InRange(Timer002(lab) - 0.02f / 0.2f * 1000f, -0.15f, 0.15f);
+		Lab.Run("click Canvas/PlayAndStop", "wait 300", "click Canvas/PlayAndStop", "wait 300");
+		Assert.InRange(Timer002(lab) - 0.02f / 0.2f * 1000f, -0.15f, 0.15f);
+		Lab.Run("click Canvas/FenBu3", "wait 150", "click Canvas/button_HuaKuai", "wait 300");
 		Assert.Equal(0.005f / 0.48f * 1000f, phy_gao_002.instance.time_Left, 2);
 		Lab.Run("click Canvas/button_HuaKuai", "wait 200", "click Canvas/ZheGuangPian2", "click Canvas/button_HuaKuai", "wait 300");
 		Assert.Equal(0.02f / 0.48f * 1000f, phy_gao_002.instance.time_Left, 2);
@@ -57,6 +62,73 @@ public class Labs001Tests
 		Assert.Contains("panel_InfoVR/Child2 [Text]: V0 = 0.48", dump);
 		Assert.Contains("panel_InfoVR/Child4 [Text]: V = 0.48", dump);
 		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab002_GliderTakenInHandAndReleased_TimesTheTiltedRun_LevelledOpensTheFineRun()
+	{
+		Lab.Boot("phy_gao_002");
+		Host.RunFrames(30);
+		var lab = phy_gao_002.instance;
+		Lab.Run("slider Canvas/slider_KaiGuan 1", "hold go_HuaKuai", "release", "wait 150", "click Canvas/button_HuaKuai", "wait 200");
+		Assert.Contains("MessageBuZhou/err1 [Text]: #25", Host.Dump());
+		float acc = 9.81f * Mathf.Sin(Mathf.Abs(lab.curDeg_DaoGui) * Mathf.Deg2Rad);
+		Assert.InRange(Timer002(lab) - PassMs002(0.2523f, 0.005f, acc), -0.2f, 0.2f);
+		Lab.Run("click Canvas/button_HuaKuai", "wait 150", "click Canvas/ZheGuangPian2", "click Canvas/button_HuaKuai", "wait 200");
+		Assert.InRange(Timer002(lab) - PassMs002(0.2523f, 0.02f, acc), -0.2f, 0.2f);
+		Lab.Run("click Canvas/button_HuaKuai", "wait 150", "click Canvas/ZheGuangPian0");
+		for (int i = 0; i < 200 && lab.curDeg_DaoGui > 0.1f; i++)
+			Lab.Run("hold phy_gao_002/tr_TiaoPingDown", "release", "wait 20");
+		Lab.Run("click Canvas/button_HuaKuai", "wait 100", "click Canvas/button_XiTiao", "wait 200", "click Canvas/button_HuaKuai", "wait 400");
+		float slope = 9.81f * Mathf.Sin(-lab.curDeg_DaoGui * Mathf.Deg2Rad);
+		Assert.InRange(lab.time_Left - PassMs002(0.4f, 0.005f, slope, 0.5f), -0.2f, 0.2f);
+		Assert.InRange(lab.time_Right - PassMs002(1f, 0.005f, slope, 0.5f), -0.2f, 0.2f);
+		Assert.Contains("Canvas/Message/TipMess [Text]: #124", Host.Dump());
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab002_AcceleratedRun_ShowsGateTimesSpeedsAndAcceleration()
+	{
+		Lab.Boot("phy_gao_002");
+		Host.RunFrames(30);
+		var lab = phy_gao_002.instance;
+		Lab.Run("click Canvas/FenBu4", "wait 150", "click Canvas/button_HuaKuai", "wait 400");
+		float a = lab.m_FaMa / (lab.m_FaMa + 200f);
+		Assert.InRange(lab.time_Left - PassMs002(0.4f, 0.005f, a), -0.2f, 0.2f);
+		Assert.InRange(lab.time_Right - PassMs002(1f, 0.005f, a), -0.2f, 0.2f);
+		string dump = Host.Dump();
+		Assert.Contains("go_Data/Child3 [TextMesh]: = 1.910", dump);
+		Assert.Contains("panel_InfoVR/Child2 [Text]: V0 = 0.24", dump);
+		Assert.Contains("panel_InfoVR/Child4 [Text]: V = 0.38", dump);
+		Assert.Contains("panel_InfoVR/Child6 [Text]: A = 0.07 ", dump);
+		Lab.Run("click Canvas/button_HuaKuai", "wait 150", "click Canvas/ZheGuangPian2", "click Canvas/button_HuaKuai", "wait 400");
+		a = lab.m_FaMa / (lab.m_FaMa + 200f);
+		Assert.InRange(lab.time_Left - PassMs002(0.4f, 0.02f, a), -0.2f, 0.2f);
+		Assert.InRange(lab.time_Right - PassMs002(1f, 0.02f, a), -0.2f, 0.2f);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	// Time (ms) for a shading plate of length L to pass a gate at distance x, starting at speed v0 with acceleration a.
+	static float PassMs002(float x, float L, float a, float v0 = 0f) => (Mathf.Sqrt(v0 * v0 + 2 * a * (x + L / 2)) - Mathf.Sqrt(v0 * v0 + 2 * a * (x - L / 2))) / a * 1000f;
+
+	// The four-digit timer of lab 002 read back from its lit segments (record_Numbers) and decimal points.
+	static float Timer002(phy_gao_002 lab)
+	{
+		string s = "";
+		GameObject[] points = { lab.point1.gameObject, lab.point2.gameObject, lab.point3.gameObject };
+		for (int c = 0; c < 4; c++)
+		{
+			Transform digit = lab.go_Num_JiShi.transform.GetChild(c);
+			for (int n = 0; n < 10; n++)
+			{
+				bool lit = true;
+				for (int i = 0; i < 7; i++) lit &= digit.GetChild(i).gameObject.activeSelf == lab.record_Numbers[n, i];
+				if (lit) { s += n; break; }
+			}
+			if (c < 3 && points[c].activeSelf) s += ".";
+		}
+		return float.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 	}
 
 	[Fact]
