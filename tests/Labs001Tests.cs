@@ -152,14 +152,35 @@ public class Labs001Tests
 	}
 
 	[Fact]
-	public void Lab007_LeavePunchModeWithFewerThanTwoHoles_IsRefused()
+	public void Lab007_TwoHolesPunchedAndHungInTurn_DrawBothLinesAndShowCentre()
 	{
 		Lab.Boot("phy_gao_007");
 		Host.RunFrames(10);
-		Lab.Run("click Canvas/ֹ", "click Canvas/ֹ");
-		Assert.Contains("Canvas/Message/TipMess [Text]: 42\n", Host.Dump());
-		Assert.Contains("Canvas/ֹ/Text [Text]: 41", Host.Dump());
+		Assert.Equal(4, phy_gao_007.instance.boardNum);   // Random.Range(1, 6) from seed 0: 1 + (int)(0.7262·5)
+		Lab.Run("click Canvas/ֹ", "mouse board04/Kong1", "meet board04/Kong1 DaKongBuShiBan trigger", "wait 10", "click Canvas/ֹ");
+		Assert.Contains("Canvas/Message/TipMess [Text]: 42\n", Host.Dump());   // one hole: punching goes on
 		Assert.True(phy_gao_007.instance.isDaKong);
+		Lab.Run("mouse board04/Kong2", "meet board04/Kong2 DaKongBuShiBan trigger", "wait 10", "click Canvas/ֹ");
+		var board = phy_gao_007_Board.instance;
+		Assert.Equal(2, board.kongNum);
+		Assert.False(phy_gao_007.instance.isDaKong);
+		Transform kong1 = Host.Find("board04/Kong1").transform, kong2 = Host.Find("board04/Kong2").transform;
+		Assert.True(kong1.GetComponent<MeshRenderer>().enabled && kong2.GetComponent<MeshRenderer>().enabled);
+		// hole 1 (x -0.15) onto the nail (x 0.06): drop it there, hang, and after 60 calm frames its line shows
+		Lab.Run("hold board04", "pullw 0.21 0 0 5", "meet lineRoot/Line board04/Kong1 trigger", "release", "meet board04/Kong1 lineRoot/Line/ClickHere trigger", "wait 61");
+		Assert.InRange(kong1.position.x, 0.052f, 0.068f);
+		Assert.True(board.isHang);
+		Assert.Same(kong1, board.hangKongTra);
+		Assert.True(kong1.GetChild(0).gameObject.activeSelf);
+		Assert.False(board.center.gameObject.activeSelf);
+		// take it down by a drag, hole 2 (0.1 right of hole 1) onto the nail, hang again: two lines, the centre shows
+		Lab.Run("hold board04", "pullw -0.1 0 0 5", "meet lineRoot/Line board04/Kong2 trigger", "release", "meet board04/Kong2 lineRoot/Line/ClickHere trigger", "wait 61");
+		Assert.InRange(kong2.position.x, 0.052f, 0.068f);
+		Assert.Same(kong2, board.hangKongTra);
+		Assert.True(kong2.GetChild(0).gameObject.activeSelf);
+		Assert.Equal(2, phy_gao_007_Kong.lineNum);
+		Assert.True(board.center.gameObject.activeSelf);
+		Assert.Contains("canvasTB/第一层/MessageBuZhou/err1 [Text]: 68\n", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 

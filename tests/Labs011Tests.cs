@@ -52,6 +52,25 @@ public class Labs011Tests
 	}
 
 	[Fact]
+	public void Lab013_RightScalePulledLeft_JoinsAndBothReadThePull()
+	{
+		Lab.Boot("phy_gao_013");
+		Host.RunFrames(30);
+		Lab.Run("hold tanHuangR", "pullw -0.142 0 0 5", "release", "wait 2");
+		var lab = phy_gao_013.instance;
+		Assert.True(lab.isTogether);
+		Assert.Equal(0.068f, lab.tanHuangR.position.x - lab.tanHuangL.position.x, 4);
+		Lab.Run("hold rightHand", "pullw 0.049 0 0 5", "wait 1");
+		// half the stretch beyond the joined 0.068 moves each hook: F = gap / 0.0228 on both
+		float gap = (lab.tanHuangR.position.x - lab.tanHuangL.position.x - 0.068f) / 2;
+		Assert.Equal(gap / 0.0228f, lab.leftF, 4);
+		Assert.Equal(gap / 0.0228f, lab.rightF, 4);
+		Assert.Equal(1.09f, lab.rightF, 2);
+		Assert.Equal(lab.leftF.ToString("0.0000"), lab.rightF.ToString("0.0000"));
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab014_UniformGlass_MovesAtConstantSpeedWhileBlockRises()
 	{
 		Lab.Boot("phy_gao_014");
