@@ -6,7 +6,8 @@ public partial class CameraMain_S : MonoBehaviour
     #region 鼠标操作
     // The desktop mouse loop (its VR twin is JD_VR_Ctr): a left press sets Lab3D.mouseState to
     // MouseState.Left and, when the ray hits a scene object, holds that object in ShowLine.UseObj on the
-    // "PlayerControl" layer the labs test; moving the mouse drags it through MoveGameObjectByMouse.
+    // "PlayerControl" layer the labs test (one resting on "Object003" goes on "Object003Mid" and one on "Release" on
+    // "ReleaseOne", the held layers 074 and 076 test); moving the mouse drags it through MoveGameObjectByMouse.
     // The release sets MouseState.Up and leaves the object held for that frame, so the labs see
     // "layer 8 and state 0" and may end the drag themselves (layer 0, ShowLine.UseObj = null); what
     // they leave is given back at the next frame or press. A right press picks the same way with
@@ -48,7 +49,7 @@ public partial class CameraMain_S : MonoBehaviour
                 fTimeLastDown = Time.time;
                 ShowLine.UseObj = hit.transform.gameObject;
                 iUseObjOldLayer = ShowLine.UseObj.layer;
-                ShowLine.UseObj.layer = LayerMask.NameToLayer("PlayerControl");
+                ShowLine.UseObj.layer = HeldLayer(iUseObjOldLayer);
                 Lab3D.isMouseSelected = true;
                 Lab3D.lastSelectedGmeObjName = ShowLine.UseObj.transform.root.name;
                 // The grab point and its offset from the object, so the drag keeps the object under it.
@@ -76,7 +77,7 @@ public partial class CameraMain_S : MonoBehaviour
     {
         if (gmeReleased == null)
             return;
-        if (gmeReleased.layer == LayerMask.NameToLayer("PlayerControl"))
+        if (gmeReleased.layer == HeldLayer(iUseObjOldLayer))
         {
             gmeReleased.layer = iUseObjOldLayer;
         }
@@ -85,6 +86,15 @@ public partial class CameraMain_S : MonoBehaviour
             ShowLine.UseObj = null;
         }
         gmeReleased = null;
+    }
+
+    int HeldLayer(int iLayer)
+    {
+        if (iLayer == LayerMask.NameToLayer("Object003"))
+            return LayerMask.NameToLayer("Object003Mid");
+        if (iLayer == LayerMask.NameToLayer("Release"))
+            return LayerMask.NameToLayer("ReleaseOne");
+        return LayerMask.NameToLayer("PlayerControl");
     }
     #endregion
 }

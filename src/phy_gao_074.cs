@@ -46,7 +46,7 @@ public class phy_gao_074 : MonoBehaviour
     /// <summary>
     /// 震动摇杆计时器
     /// </summary>
-    private float PerTimeShakeSLP;
+    private float PerTimeShakeSLP = 1f;
     /// <summary>
     /// 产生粒子效果之前的间隔时间
     /// </summary>

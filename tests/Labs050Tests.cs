@@ -432,17 +432,27 @@ public class Labs050Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// The cotton's drag limits (CheckTC_MianHua): left of the glass x <= -0.06; above y 0.28 x <= 0.0055; in the bore x within
+	// +-0.0055 and y >= 0.025. Dropped in the bore it snaps to x 0, 0.005 from the bottom (0, 0.02, 0), so the seated
+	// piston's hand press fires (within 0.01).
 	[Fact]
 	public void Lab073_CottonThenPiston_AssemblesFireSyringe()
 	{
 		Lab.Boot("phy_gao_073");
 		Host.RunFrames(30);
 		var lab = phy_gao_073.instance;
-		Lab.Run("mouse phy_gao_073/go_MianHua", "meet phy_gao_073/script_TongUp #76768",
-			"mouse phy_gao_073/go_HuoSai", "meet phy_gao_073/script_TongUp #76792");
+		Lab.Run("hold #76768", "pullw 0.3 0 0 5");
+		Assert.Equal(-0.06f, lab.go_MianHua.position.x, 4);   // the glass's side stops it
+		Lab.Run("pullw 0 0.3 0 5", "pullw 0.1 0 0 5");
+		Assert.Equal(0.0055f, lab.go_MianHua.position.x, 4);
+		Lab.Run("pullw 0 -0.4 0 5");
+		Assert.Equal(0.025f, lab.go_MianHua.position.y, 4);
+		Lab.Run("meet phy_gao_073/script_TongUp #76768", "release", "hold #76792", "pullw 0 0.3 0 5", "pullw -0.3 0 0 5",
+			"meet phy_gao_073/script_TongUp #76792", "release", "hold phy_gao_073/Trigger_Hand", "release");
+		Assert.Equal(new Vector3(0, 0.025f, 0), lab.go_MianHua.position);
 		Assert.Equal(phy_gao_073.Step.step2, lab.step);
 		Assert.Equal(new Vector3(0, 0.29f, 0), lab.go_HuoSai.position);
-		Assert.Contains("MessageBuZhou/err1 [Text]: #36268", Host.Dump());
+		Assert.True((bool)typeof(phy_gao_073).GetField("isFire", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(lab));
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -452,31 +462,40 @@ public class Labs050Tests
 		Lab.Boot("phy_gao_073");
 		Host.RunFrames(30);
 		var lab = phy_gao_073.instance;
-		Lab.Run("mouse phy_gao_073/go_HuoSai", "meet phy_gao_073/script_TongUp #76792");
+		Lab.Run("mouse #76792", "meet phy_gao_073/script_TongUp #76792");
 		Assert.Contains("Canvas/Message/TipMess [Text]: #76742", Host.Dump());
 		Assert.Equal(new Vector3(0.3f, 0.04f, 0), lab.go_HuoSai.position);
 		Assert.Equal(phy_gao_073.Step.step1, lab.step);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// The ball meets the stopper and rises to the mid point (0.02 a physics step) and the end (0.01 a step), above 0.3,
+	// so the bottle's lever shakes for 1 s between 150 and 180 degrees, then stops at 180 with the water gone.
 	[Fact]
-	public void Lab074_BallMeetsStopper_MovesItToEndAndTagsIt()
+	public void Lab074_BallMeetsStopper_RisesToEndAndShakesTheLever()
 	{
 		Lab.Boot("phy_gao_074");
 		Host.RunFrames(30);
 		var lab = Host.Find("_phy_gao_074").GetComponent<phy_gao_074>();
-		Lab.Run("meet CPR1 PingSai", "wait 5");
+		Lab.Run("meet CPR1 PingSai", "wait 30");
 		Assert.Equal("CP018", lab.CP001.tag);
 		Assert.False(lab.PingSaiMove);
+		Assert.InRange(lab.ShakeSLPObj.transform.localEulerAngles.z, 149f, 179f);
+		Assert.Equal(lab.PingSai.transform.position, lab.CP001.transform.position);
+		Lab.Run("wait 60");
+		Assert.Equal(180f, lab.ShakeSLPObj.transform.localEulerAngles.z, 3);
 		Assert.Equal(lab.PingSaiMoveEndPos.position, lab.CP001.transform.position);
+		Assert.Equal(Vector3.zero, lab.Water.transform.localScale);
+		Assert.True(lab.Object002Water.activeSelf);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
 	// A click on the paper tube (texture at its start offset 0.5) shrinks it from 4 to 0.8 and back at 0.1 a physics step
-	// (0.01 s), leaving the texture at 0.5 - 3.2 * 4.375 = -13.5, the gas piece 0.1 shorter and the tube free to lift 0.5;
-	// a second click is refused until the tube is inserted (its texture is no longer at 0.5).
+	// (0.01 s), leaving the texture at 0.5 - 3.2 * 4.375 = -13.5, the gas piece 0.1 shorter and the tube free to lift 0.5
+	// and at rest on "Object003". Held, it is on "Object003Mid": lifted to 0.15 it may go left, and at x -0.18 it goes in
+	// and drips; after 1.4 s the second step shows and the tube is back at its place.
 	[Fact]
-	public void Lab074_TubeClick_ShrinksAndRestoresTubeAndShortensGasOnce()
+	public void Lab074_TubeClick_ShrinksTubeThenItLiftsAndGoesIn()
 	{
 		Lab.Boot("phy_gao_074");
 		Host.RunFrames(30);
@@ -488,7 +507,17 @@ public class Labs050Tests
 		Assert.Equal(-13.5f, lab.WaterCylinderMats.material.mainTextureOffset.y, 3);
 		Assert.Equal(0.9f, lab.ShapePiSai.transform.localScale.z, 3);
 		Assert.Equal(new Vector3(0, 0.5f, 0), lab.Dummy004TC.max);
-		Assert.False(lab.IsDummy004ScaleChange);
+		Lab.Run("wait 10", "hold Object002", "pullw -0.25 0 0 5");   // 0.3 s after the last click: no double click
+		Assert.Equal(0f, lab.Dummy004Parent.transform.localPosition.x);   // not lifted: it cannot go left
+		Lab.Run("pullw 0 0.2 0 5");
+		Assert.Equal(new Vector3(-0.5f, 0, 0), lab.Dummy004TC.min);
+		Lab.Run("pullw -0.25 0 0 5");
+		Assert.False(lab.Dummy004Parent.activeSelf);
+		Assert.True(lab.Dummy004InSLPParent.activeSelf);
+		Lab.Run("release", "wait 150");
+		Assert.Contains("MessageBuZhou/err1 [Text]: 拉动摇杆，即可以摇动气体", Host.Dump());
+		Assert.True(lab.Dummy004Parent.activeSelf);
+		Assert.Equal(Vector3.zero, lab.Dummy004Parent.transform.localPosition);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -518,19 +547,27 @@ public class Labs050Tests
 	}
 
 	// The lab's Start gives the curve panel its scales (1 s and 0.05 a grid line), so the panel draws its grid at start
-	// (it looped for ever at scale 0). Its samples wait for a sphere pull, which needs the layer "ReleaseOne" (stays).
+	// (it looped for ever at scale 0). A mouse release puts the sphere proxies on "Release"; held, a proxy is on
+	// "ReleaseOne", so pulled 0.1 aside level with the thread it turns both threads to 90 degrees, and StartBtnOne lets
+	// sphere one go and starts the curve: a sample a frame, sphere one's x + 0.01.
 	[Fact]
-	public void Lab076_CurvePanel_DrawsItsGridAndReleaseWaitsForAPull()
+	public void Lab076_PulledSphere_ReleasesAndRecords()
 	{
 		Lab.Boot("phy_gao_076");
 		Host.RunFrames(30);
 		var lab = Host.Find("phy_gao_076").GetComponent<phy_gao_076>();
 		Assert.Contains("ImagePanelY/ImagePanelYText_2 [Text]: 0.1", Host.Dump());
 		Assert.Equal(2, lab.panelSetting.labObjCurve.curves.Count);
-		Lab.Run("click Canvas/RecordBtn", "click Canvas/StartBtnOne", "wait 10");
+		Lab.Run("click Canvas/RecordBtn", "wait 1", "hold phy_gao_076/JinShuSphereOneLook", "pullw 0.1 0 0 5", "release",
+			"click Canvas/StartBtnOne", "wait 10");
+		Assert.Equal(90f, lab.LineCylinderOne.transform.localEulerAngles.z, 3);
+		Assert.Equal(90f, lab.LineCylinderTwo.transform.localEulerAngles.z, 3);
+		Assert.True(lab.JinShuSphereOneRigid.useGravity);
 		Assert.True(lab.IsRecordTB);
-		Assert.Equal(0, lab.panelSetting.labObjCurve.iRecordState);   // the thread hangs straight: nothing to release
-		Assert.Empty(lab.panelSetting.labObjCurve.curves[0].curveDatas);
+		Assert.Equal(1, lab.panelSetting.labObjCurve.iRecordState);
+		var pts = lab.panelSetting.labObjCurve.curves[0].curveDatas;
+		Assert.True(pts.Count >= 10);
+		Assert.Equal(lab.JinShuSphereOne.transform.position.x + 0.01f, pts[pts.Count - 1].fDataY);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
