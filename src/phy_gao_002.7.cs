@@ -78,9 +78,8 @@ public partial class phy_gao_002 : MonoBehaviour
             go_Lines.SetActive(true);
         go_LineLeft.position = go_LeftFollow.position;
         go_LineDown.localPosition = startPos_Fama;
-        // Defers the rest of the setup by 0.05 s through a string-named Invoke, so a rename of
-        // Lines_Init_Invoke breaks it with no compile error.
-        Invoke("Lines_Init_Invoke", 0.05f);
+        // Defers the ropes' refresh by 0.05 s through a string-named Invoke.
+        Invoke("Lines_Refresh", 0.05f);
     }
     void Lines_Follow(float dis)
     {

@@ -487,6 +487,14 @@ public class Labs050Tests
 		Assert.Equal(lab.PingSaiMoveEndPos.position, lab.CP001.transform.position);
 		Assert.Equal(Vector3.zero, lab.Water.transform.localScale);
 		Assert.True(lab.Object002Water.activeSelf);
+		// The gas piece (resting on "Object003", held on "Object003Mid") pushed down 0.3, 0.4 and 0.32 (the code counts each
+		// stop: 1 - 0.3 - 0.4 - 0.3 = 0; the held pull lands about 2% short) releases the gas.
+		Lab.Run("hold DaQiObj", "pullw 0 -0.3 0 3", "wait 2", "pullw 0 -0.4 0 3", "wait 2");
+		Assert.InRange(lab.TotalAddY, 0.25f, 0.35f);
+		Lab.Run("pullw 0 -0.32 0 3", "wait 2");
+		Assert.Equal(1f, lab.TotalAddY);
+		Assert.False(lab.Object002Water.activeSelf);
+		Assert.True(lab.CP001.GetComponent<Rigidbody>().useGravity);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 

@@ -109,7 +109,7 @@ namespace UnityEngine
                     if (tn == null) continue;
                     var t = FindType(tn);
                     if (t == null) { Warn("scenes.txt: no component type " + tn); continue; }
-                    if (g.comps.Any(c => c.GetType() == t)) continue;
+                    if (t == typeof(GameObject) || g.comps.Any(c => c.GetType() == t)) continue;
                     if (AddInternal(g, t, false) is MonoBehaviour mb) placed.Add(mb);
                 }
             }
@@ -124,7 +124,7 @@ namespace UnityEngine
         static void Settings(GameObject g, string tok)
         {
             var ct = FindType(tok.Split('(')[0]);
-            object c = ct == typeof(Transform) || ct == typeof(RectTransform) ? g.tr : g.comps.First(x => ct.IsInstanceOfType(x));
+            object c = ct == typeof(GameObject) ? g : ct == typeof(Transform) || ct == typeof(RectTransform) ? g.tr : g.comps.First(x => ct.IsInstanceOfType(x));
             foreach (var kv in tok.Substring(tok.IndexOf('(') + 1).TrimEnd(')').Split(';'))
             {
                 var k = kv.Split('=')[0]; var vals = kv.Substring(k.Length + 1).Split(',').Select(Uri.UnescapeDataString).ToArray();  // %20 = space
@@ -134,7 +134,7 @@ namespace UnityEngine
         static void SetPath(GameObject g, object o, string[] keys, int i, string[] vals)
         {
             var (mt, get, set) = Member(o.GetType(), keys[i]);
-            if (i == keys.Length - 1) { set(o, Value(g, mt, vals, keys[i])); return; }
+            if (i == keys.Length - 1) { set(o, o is GameObject && keys[i] == "layer" ? LayerMask.NameToLayer(vals[0]) : Value(g, mt, vals, keys[i])); return; }   // a layer by its name
             var v = get(o);   // `list.member=...`: into each element
             if (v is IList l) foreach (var e in l) SetPath(g, e, keys, i + 1, vals); else SetPath(g, v, keys, i + 1, vals);
         }
@@ -290,6 +290,7 @@ namespace UnityEngine
                     foreach (var t in ts)
                         if (typeof(Component).IsAssignableFrom(t) && !t.IsGenericTypeDefinition) { types.TryAdd(t.Name, t); types.TryAdd(t.FullName, t); }
                 }
+                types["GameObject"] = typeof(GameObject);   // `GameObject(layer=NAME)`: the object's own settings
             }
             return types.TryGetValue(name, out var r) ? r : null;
         }
