@@ -42,7 +42,8 @@ public class phy_gao_049_DataSetting : MonoBehaviour
         // already in the list would receive these settings in its place.
         panelSetting.labObjCurve.curves.Add(new LabObjectCurve.Curve());
 
-        panelSetting.labObjCurve.curves[0].strDrawType = "线状图";
+        panelSetting.labObjCurve.curves[0].strDrawType = "点连线";
+        panelSetting.labObjCurve.curves[0].isShow = true;
         panelSetting.labObjCurve.curves[0].strDataSourceType = "第one行数值";
         panelSetting.labObjCurve.curves[0].strNameX = "当前时间s";
         panelSetting.labObjCurve.curves[0].strNameY = "小车速度(cm/s)";

@@ -58,7 +58,8 @@ public class phy_gao_056_DataSetting : MonoBehaviour {
 		//该曲线的数据源类型
 		panelSetting.labObjCurve.curves[0].strDataSourceType = "电脑无源采集";
 		//绘制方式
-		panelSetting.labObjCurve.curves[0].strDrawType = "Curve";
+		panelSetting.labObjCurve.curves[0].strDrawType = "DotLine";
+		panelSetting.labObjCurve.curves[0].isShow = true;
 		//该曲线X轴坐标的数据名称
 		panelSetting.labObjCurve.curves[0].strNameX = "";
 		//该曲线Y轴坐标的数据名称

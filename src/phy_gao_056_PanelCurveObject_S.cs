@@ -481,7 +481,8 @@ public class phy_gao_056_PanelCurveObject_S : MonoBehaviour
 
     /// <summary>
     /// Rebuilds the CurveV sample dots and the CurveL_ fitted line from the table data in
-    /// phy_gao_009_BiaoGeData, for visible curves of the recorded source type.
+    /// phy_gao_009_BiaoGeData, for visible curves of the table source type; the recorded curve is
+    /// drawn by Update.
     /// </summary>
     void ReFreshCurveTable()
     {
@@ -516,7 +517,7 @@ public class phy_gao_056_PanelCurveObject_S : MonoBehaviour
             if (!labObjCurve.curves[n].isShow)
                 continue;
 
-            if (labObjCurve.curves[n].strDataSourceType != "电脑无源采集")
+            if (labObjCurve.curves[n].strDataSourceType != "表格数据")
                 continue;
 
             for (i = 0; i < labObjCurve.curves[n].curveDatas.Count; i++)

@@ -24,7 +24,8 @@ public class phy_gao_060_ShouMove : MonoBehaviour
     {
         if (phy_gao_060.instance.isShouMove == true)
         {
-            // num counts upward turns, so photoFeis needs at least six entries, indexes 0 to 5.
+            // num counts upward turns and is read after the sixth one too, so photoFeis needs seven
+            // entries, indexes 0 to 6.
             if (num < 6)
             {
                 lizi.SetActive(true);

@@ -230,10 +230,15 @@ public class Labs022Tests
 	{
 		Lab.Boot("phy_gao_032");
 		Host.RunFrames(30);
-		// The switch lever let go after a drag (layer 8, mouseState 0), set as the harness does: `mouse PATH` does
-		// not leave that state, the mouse loop gives the layer back on release before the lab reads it.
-		Host.Find("phy_gao_032/kaiguan01").layer = 8;
-		Host.RunFrames(1);
+		// The switch lever dragged a few degrees down from its pivot (under 10°: closed), then let go (at 30° or less it
+		// snaps shut, at 0°).
+		var lever = phy_gao_032.instance.laGan01.transform;
+		Lab.Run("hold phy_gao_032/kaiguan01", "pullw 0.05 -0.005 0 2");
+		Assert.InRange(lever.localEulerAngles.z, 1f, 10f);
+		Assert.True(phy_gao_032.instance.isClose01);
+		Lab.Run("release", "wait 1");
+		Assert.Equal(0f, lever.localEulerAngles.z);
+		Assert.True(phy_gao_032.instance.isClose01);
 		Lab.Run("mouse phy_gao_032/jiazi", "wait 2", "input phy_gao_032/content/r0/c4/input 1.5");
 		var dump = Host.Dump();
 		Assert.Contains("phy_gao_032/content/r0/c1/v [InputField]: 1.842\n", dump);

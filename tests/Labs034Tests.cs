@@ -326,6 +326,18 @@ public class Labs034Tests
 		Assert.Equal(lab.startTime, last.fDataX, 4);
 		Assert.Equal((lab.rotation.localEulerAngles.z - 90) / 35 * 30, last.fDataY, 3);   // pulled down: the needle below 90
 		Assert.True(last.fDataY < -10);
+		var body = phy_gao_049_DataSetting.instance.panelSetting.gmePanelBody.transform;
+		int dots = 0, lines = 0;
+		RectTransform lastDot = null;
+		foreach (Transform c in body)
+		{
+			if (c.name.StartsWith("BL_")) { dots++; lastDot = c.GetComponent<RectTransform>(); }
+			if (c.name.StartsWith("Line_")) lines++;
+		}
+		Assert.Equal(8, dots);   // draw type "点连线": a dot a sample, a line between each two
+		Assert.Equal(7, lines);
+		Assert.Equal(last.fDataX * 20 - 50, lastDot.anchoredPosition.x, 3);   // x·20 px per 1 s from −50
+		Assert.Equal(last.fDataY * 13 / 10 - 2, lastDot.anchoredPosition.y, 3);   // y·13 px per 10 from −2
 		Assert.Equal(2, lab.buZhouNum);
 		Lab.Run("release", "click Canvas_main/RecordBtn", "click Canvas_main/ClearBtn", "wait 1");
 		Assert.Equal(0f, lab.startTime);

@@ -110,7 +110,7 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab056_FastRotorWithRightBrushDown_LightsRightLampAndRecordsHalfWave()
+	public void Lab056_FastRotorWithRightBrushInnerThenOuter_RecordsHalfThenFullWave()
 	{
 		Lab.Boot("phy_gao_056");
 		Host.RunFrames(30);
@@ -126,6 +126,21 @@ public class Labs050Tests
 		Assert.Equal(3, data.Count);
 		Assert.Equal(3 / 60f, data[2].fDataX, 4);
 		Assert.Equal(0.5f * Mathf.Sin(112.5f * Mathf.Deg2Rad), data[2].fDataY, 4);
+		Lab.Run("slider phy_gao_056/rightMoveSlider 2", "wait 4");   // the outer position: the full sine, at 135° … 225°
+		Assert.Equal(2f, lab.vrrightMoveSlider.value);
+		Assert.Equal(-0.46f, lab.right.localPosition.y);
+		Assert.Equal(8, data.Count);
+		Assert.Equal(0.5f * Mathf.Sin(225f * Mathf.Deg2Rad), data[7].fDataY, 4);   // below zero: the half-wave gives 0 past 180°
+		Assert.True(lab.leftLight.gameObject.activeSelf);
+		Assert.False(lab.rightLight.gameObject.activeSelf);
+		int dots = 0, lines = 0;
+		foreach (Transform c in phy_gao_056_DataSetting.instance.panelSetting.gmePanelBody.transform)
+		{
+			if (c.name.StartsWith("CurveBL_")) dots++;
+			if (c.name.StartsWith("CurveLine_")) lines++;
+		}
+		Assert.Equal(8, dots);   // draw type "DotLine": a dot a sample, a line between each two
+		Assert.Equal(7, lines);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -201,17 +216,37 @@ public class Labs050Tests
 	}
 
 	[Fact]
-	public void Lab060_DrawThenSeventyThreeDrops_GiveDropVolumeAndStep2()
+	public void Lab060_DropsWaterPowderFilmAndTracing_RunThrough_HintWhenTheDropComesBeforeThePowder()
 	{
 		Lab.Boot("phy_gao_060");
 		Host.RunFrames(30);
+		var lab = phy_gao_060.instance;
 		Lab.Run("mouse phy_gao_060/zhusheqi", "wait 100", "mouse phy_gao_060/zhusheqi", "wait 5");
 		var drops = new string[73];   // 73 · 0.01069 ≥ 0.78
 		System.Array.Fill(drops, "meet shuidi(Clone) phy_gao_060/liangtong");
 		Lab.Run(drops);
-		Assert.Equal(2, phy_gao_060.instance.buzhouNum);
+		Assert.Equal(2, lab.buzhouNum);
 		Assert.Contains("phy_gao_060/num [Text]: 73", Host.Dump());
 		Assert.Contains("phy_gao_060/tiji [Text]: " + (1f / 73), Host.Dump());
+		Lab.Run("mouse phy_gao_060/shaobei", "wait 250");   // the tray fills at 0.25 a second
+		Assert.Equal(3, lab.buzhouNum);
+		Lab.Run("mouse phy_gao_060/zhusheqi", "wait 2");   // the drop before the powder
+		Assert.Contains("Canvas/Message/TipMess [Text]: FeijuanCeShiqi2Mess9", Host.Dump());
+		Assert.False(lab.isDiye);
+		Assert.Equal(3, lab.buzhouNum);
+		Lab.Run("click Canvas/ButtonSaFeiZiFen", "wait 300");   // the hand sprinkles through photoFeis[0..6]
+		Assert.Equal(4, lab.buzhouNum);
+		Assert.False(lab.isShouMove);
+		Lab.Run("mouse phy_gao_060/zhusheqi", "wait 200", "meet shuidi(Clone) phy_gao_060/shuicao", "wait 120");   // the film spreads
+		Assert.Equal(5, lab.buzhouNum);
+		Lab.Run("mouse phy_gao_060/boli", "wait 2", "mouse phy_gao_060/jihaobi", "wait 20", "mouse phy_gao_060/fanggezhi", "wait 2");
+		Assert.Equal(8, lab.buzhouNum);
+		Lab.Run("mouse phy_gao_060/pencial", "wait 150");   // the pencil draws the four sides, 0.06 at 0.002 a frame each
+		var pen = Phy_gao_060_PenMove.instance;
+		Assert.Equal(1f, pen.lines[lab.changeNum].transform.GetChild(3).localScale.z, 3);
+		Assert.Equal(new Vector3(0.25f, 0.002f, 0.05f), lab.pencial.transform.position);
+		Assert.Contains("phy_gao_060/area [Text]: 2\n", Host.Dump());
+		Assert.Contains("phy_gao_060/large [Text]: " + new[] { "2", "7", "7", "6" }[lab.changeNum] + "\n", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
