@@ -193,14 +193,17 @@ public class Labs080Tests
 	}
 
 	// The DOTween stand-in through the lab's own tweens: DOMoveX(-0.034, 0.5 s) with OnComplete(AniPlayBackwards),
-	// which frees the stopper and plays DOMoveX(-0.2, 0.5 s) with OnComplete(AniBackOver).
+	// which frees the stopper at the valve's height and plays DOMoveX(-0.2, 0.5 s) with OnComplete(AniBackOver); then the
+	// fill and the drain down to the hole. Pulling the stopper before any water is refused with a hint.
 	[Fact]
-	public void Lab090_ValveMeetsItsSpot_TweensInThenBackAndRunsBothCallbacks()
+	public void Lab090_StopperRefusedBeforeWater_ValveTweensThenFillDrainsToTheHole()
 	{
 		Lab.Boot("phy_gao_090");
 		Host.RunFrames(5);
 		var lab = Host.Find("phy_gao_090").GetComponent<phy_gao_090>();
 		Assert.False(lab.WaterHole.activeSelf);   // the hole and the stopper start hidden
+		Lab.Run("click Canvas/MuSaiButton");
+		Assert.Contains("TipMess [Text]: 请勿操作落锤组件", Host.Dump());
 		Lab.Run("meet DaKongQi Sphere", "wait 14");
 		float x = lab.DaKongQi.transform.position.x;
 		Assert.True(x > -0.4f && x < -0.034f, "mid-tween x " + x);
@@ -211,6 +214,13 @@ public class Labs080Tests
 		Lab.Run("wait 35");
 		Assert.Equal(-0.2f, lab.DaKongQi.transform.position.x, 4);
 		Assert.False(lab.DaKongQi.activeSelf);   // AniBackOver ran
+		// Filled in steps of 0.007 to 1.925, unstopped, it drains by 0.007 a tick while at or above (0.5 - 0.2) * 5 = 1.5.
+		Lab.Run("click Canvas/AddWaterButton", "wait 350");
+		Assert.Equal(1.925f, lab.SLPwater.transform.localScale.y, 3);
+		Lab.Run("click Canvas/MuSaiButton", "wait 500");
+		Assert.True(lab.WaterHole.activeSelf);
+		Assert.False(lab.DrawOffWater);   // the drain stopped
+		Assert.Equal(1.498f, lab.SLPwater.transform.localScale.y, 3);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -286,10 +296,11 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
-	// Salt is refused while the lamp's lid sits closed; with the lid dragged off (it snaps to its open pose) the bottle pours
-	// for AddSaltTime = 2 s of fixed steps. (Lighting the flame that the salt colours hangs on hidden names.)
+	// Salt is refused while the lamp's lid sits closed; with the lid dragged off (it snaps to its open pose), the match
+	// pulled out of its box lights, its flame lights the lamp's wick, and the bottle pours for AddSaltTime = 2 s of fixed
+	// steps, after which the salt flame takes over and step two (massTip) shows.
 	[Fact]
-	public void Lab095_SaltRefusedWithLidOn_PoursForTwoSecondsOnceLidIsOff()
+	public void Lab095_SaltRefusedWithLidOn_MatchLightsLampAndSaltTurnsFlameAfterTwoSeconds()
 	{
 		Lab.Boot("phy_gao_095");
 		Host.RunFrames(5);
@@ -300,12 +311,23 @@ public class Labs080Tests
 		Assert.Equal(2f, lab.AddSaltTime);
 		Lab.Run("hold Shape", "wait 1", "pullw 0.25 -0.1 0 10", "release", "wait 2");
 		Assert.Equal(new Vector3(-0.22f, 0.0446f, 0f), lab.Shape.transform.localPosition);
+		// The match and its box take names from the shared counter at start (box 0, match 1).
+		var match = Host.Find("虚拟相机0/#752061").GetComponent<huochai095>();
+		Lab.Run("hold 虚拟相机0/#752061", "pullw 0 0.1 0 5", "release", "wait 2");
+		Assert.Equal(2, match.iDianRanState);
+		Assert.True(match.gmeFire.GetComponent<ParticleSystem>().isPlaying);
+		Lab.Run("meet 虚拟相机0/#752061/Flare_acetylene_JiFa Shape002 trigger", "wait 2");
+		Assert.True(lab.FlarePS.isPlaying);   // the lamp burns
 		Lab.Run("click phy_gao_095/AddSaltButton", "wait 5");
 		Assert.True(bottle.activeSelf);
 		Assert.InRange(lab.AddSaltTime, 0.01f, 1.99f);
+		Assert.True(lab.FlarePS.isPlaying);
 		Lab.Run("wait 150");
 		Assert.Equal(0f, lab.AddSaltTime);
 		Assert.False(bottle.activeSelf);
+		Assert.False(lab.FlarePS.isPlaying);
+		Assert.True(lab.AddSaltFirePS.isPlaying);   // the salt-coloured flame
+		Assert.Contains("MessageBuZhou/err1 [Text]: massTip", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -474,7 +496,7 @@ public class Labs080Tests
 	}
 
 	[Fact]
-	public void Lab105_RotateBeforeMagnetPlaced_IsRefusedWithHint()
+	public void Lab105_RotateRefusedOutsideField_MagnetDraggedInBendsBeamsAndRotateMirrors()
 	{
 		Lab.Boot("phy_gao_105");
 		Host.RunFrames(5);
@@ -483,6 +505,18 @@ public class Labs080Tests
 		Assert.Contains("TipMess [Text]: key_phy_gao_051", Host.Dump());
 		Assert.Equal(1f, Host.Find("phy_gao_105/vrdianyuankaiguan").GetComponent<Slider>().value);
 		Assert.False(lab.iscishiMove);   // the magnet rests outside the field (0.75, 0.07)
+		// Picked up, the magnet turns upright; dragged on its plane (x-y, z 0) into the field to about (0.3, 0.25) and let go.
+		Lab.Run("hold phy_gao_105/citie", "pullw -0.45 0.18 0 10", "release", "wait 2");
+		var p = lab.citie.transform.position;
+		Assert.Equal(0.3f, p.x, 2);
+		Assert.Equal(0.25f, p.y, 2);
+		Assert.Equal(0f, p.z);
+		Assert.True(lab.iscishiMove);
+		float angle = (40 * p.x - 16.4f) * (-10 * p.y + 3.3f);
+		Assert.Equal(-3.5f, angle, 1);   // (0.2988, 0.2510): -4.449 * 0.790 = -3.515 degrees
+		Assert.Equal(360f + angle, lab.sportLight.transform.eulerAngles.x, 2);
+		Lab.Run("click phy_gao_105/RotateButton", "wait 2");   // turned, the magnet bends the beams the other way
+		Assert.Equal(-angle, lab.sportLight.transform.eulerAngles.x, 2);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -509,14 +543,22 @@ public class Labs080Tests
 		Host.RunFrames(3);
 		var slider = Host.Find("物镜焦距调节滑块").GetComponent<Slider>();
 		Assert.Equal(-0.162f, slider.value);   // Start picks the low power
+		var lab = Host.Find("bly_XianWeiJing").GetComponent<bly_XianWeiJing>();
 		var image = Host.Find("bly_XianWeiJing/ShiXiang").transform;   // the objective's real image: 1/v = 1/f - 1/u
+		Assert.Equal(0.138f, lab.uWu, 4);   // the object at x -0.3, the objective at -0.162 (f 0.1)
 		Lab.Run("click 物镜焦距调节滑块/高倍", "wait 2");
 		Assert.Equal(-0.2435f, slider.minValue);
 		Assert.Equal(-0.242f, slider.value);
-		Assert.Equal(-0.242f + 1f / (1f / 0.05f + 1f / 0.242f), image.position.x, 4);
+		Assert.Equal(0.058f, lab.uWu, 4);   // the object at x -0.3, the objective at -0.242 (f 0.05)
+		Assert.Equal(-0.242f + 1f / (1f / 0.05f - 1f / 0.058f), image.position.x, 4);
+		Assert.Equal(-6.25f, lab.KWu, 2);
+		Assert.Equal(10.64f, lab.KMu, 2);   // the eyepiece (f 0.75 at 0.8) sees the image 0.68 away: a virtual image
 		Lab.Run("click 物镜焦距调节滑块/低倍", "wait 2");
 		Assert.Equal(-0.177f, slider.minValue);
-		Assert.Equal(-0.162f + 1f / (1f / 0.1f + 1f / 0.162f), image.position.x, 4);
+		Assert.Equal(0.138f, lab.uWu, 4);
+		Assert.Equal(-0.162f + 1f / (1f / 0.1f - 1f / 0.138f), image.position.x, 4);
+		Assert.Equal(-2.63f, lab.KWu, 2);
+		Assert.Equal(6.92f, lab.KMu, 2);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 

@@ -106,7 +106,7 @@ namespace UnityEngine
                 {
                     if (tok.StartsWith("on:") || tok.Contains('(')) later.Add((g, tok));
                     var tn = tok.StartsWith("on:") ? null : tok.Split('(')[0];
-                    if (tn == null) continue;
+                    if (tn == null || tn == "GameObject") continue;
                     var t = FindType(tn);
                     if (t == null) { Warn("scenes.txt: no component type " + tn); continue; }
                     if (g.comps.Any(c => c.GetType() == t)) continue;
@@ -124,7 +124,7 @@ namespace UnityEngine
         static void Settings(GameObject g, string tok)
         {
             var ct = FindType(tok.Split('(')[0]);
-            object c = ct == typeof(Transform) || ct == typeof(RectTransform) ? g.tr : g.comps.First(x => ct.IsInstanceOfType(x));
+            object c = tok.StartsWith("GameObject(") ? g : ct == typeof(Transform) || ct == typeof(RectTransform) ? g.tr : g.comps.First(x => ct.IsInstanceOfType(x));   // GameObject(layer=NAME)
             foreach (var kv in tok.Substring(tok.IndexOf('(') + 1).TrimEnd(')').Split(';'))
             {
                 var k = kv.Split('=')[0]; var vals = kv.Substring(k.Length + 1).Split(',').Select(Uri.UnescapeDataString).ToArray();  // %20 = space
@@ -157,6 +157,7 @@ namespace UnityEngine
                 return t == typeof(Vector3) ? new Vector3(n[0], n[1], n[2]) : (object)new Vector2(n[0], n[1]);
             }
             List<object> items;
+            if (field == "layer" && t == typeof(int)) return LayerMask.NameToLayer(vals[0]);   // a layer by its name
             if (many && vals.Length == 1 && !et.IsPrimitive && et != typeof(string) && int.TryParse(vals[0], out int count))
                 items = Enumerable.Range(0, count).Select(i => New(g, et, field + i)).ToList();   // `field=N`: N elements
             else items = vals.Select(v => One(g, et, v.Trim())).ToList();

@@ -1,6 +1,8 @@
 // Stand-in for Unity's physics (UnityEngine.Rigidbody, Collider and subclasses, joints, Physics, RaycastHit,
 // Collision) — engine not available here. Plain data: bodies never move by themselves; ray and overlap
-// queries hit only the object the scripted mouse is on (Input.ScriptedHit).
+// queries hit the object the scripted mouse is on (Input.ScriptedHit); a ray given a layer mask hits that object
+// only on a masked layer, and also meets the box colliders and plane meshes (MeshCollider: a plane of 10 × 10 at
+// local y 0) on the masked layers where it crosses them, the nearest first.
 using System;
 
 namespace UnityEngine
@@ -118,22 +120,52 @@ namespace UnityEngine
             return c != null ? c : go.AddComponent<BoxCollider>();
         }
         static int hitFrame = -1, hits;
-        static bool Hit(Vector3 origin, Vector3 dir, out RaycastHit hit)
+        static bool Hit(Vector3 origin, Vector3 dir, out RaycastHit hit, float max = float.PositiveInfinity, int mask = -5)
         {
             hit = default;
             var c = Target();
-            if (c == null) return false;
+            if (c != null && mask != -5 && (mask & 1 << c.gameObject.layer) == 0) c = null;   // the object under the mouse is on an unmasked layer
+            if (c == null && (mask == -5 || !Crossed(origin, dir.normalized, max, mask, out hit))) return false;
             if (hitFrame != Time.frameCount) { hitFrame = Time.frameCount; hits = 0; }
             if (++hits > 32) return false;   // a ray cast again from each hit (a reflected beam) ends, as it would leave the object
+            if (c == null) return true;
             var p = c.transform.position;
             hit = new RaycastHit { c = c, point = p, normal = -dir.normalized, distance = Vector3.Distance(origin, p) };
             return true;
         }
+        // The nearest masked box or plane the ray crosses, worked in each collider's own space (a ray starting inside a box misses it).
+        static bool Crossed(Vector3 o, Vector3 d, float max, int mask, out RaycastHit hit)
+        {
+            hit = default;
+            foreach (var g in Host.All())
+                foreach (var c in g.GetComponents<Collider>())
+                {
+                    if (!c.enabled || !g.activeInHierarchy || (mask & 1 << g.layer) == 0 || !(c is BoxCollider || c is MeshCollider)) continue;
+                    var t = c.transform; Vector3 lo = t.InverseTransformPoint(o), ld = t.InverseTransformPoint(o + d) - lo;
+                    var b = c as BoxCollider;
+                    Vector3 mn = b != null ? b.center - b.size / 2 : new Vector3(-5, 0, -5), mx = b != null ? b.center + b.size / 2 : new Vector3(5, 0, 5);
+                    float t0 = 0, t1 = float.PositiveInfinity; int ax = -1;
+                    for (int i = 0; i < 3 && t0 <= t1; i++)
+                    {
+                        if (Mathf.Abs(ld[i]) < 1e-9f) { if (lo[i] < mn[i] || lo[i] > mx[i]) t1 = -1; continue; }   // parallel: inside the slab or never
+                        float a = (mn[i] - lo[i]) / ld[i], e = (mx[i] - lo[i]) / ld[i];
+                        if (a > e) { var s = a; a = e; e = s; }
+                        if (a > t0) { t0 = a; ax = i; }
+                        t1 = Mathf.Min(t1, e);
+                    }
+                    if (t0 > t1 || ax < 0) continue;
+                    var p = t.TransformPoint(lo + ld * t0); float dist = Vector3.Distance(o, p);
+                    if (dist > max || hit.collider != null && dist >= hit.distance) continue;
+                    var n = Vector3.zero; n[ax] = -Mathf.Sign(ld[ax]);
+                    hit = new RaycastHit { c = c, point = p, normal = t.TransformDirection(n).normalized, distance = dist };
+                }
+            return hit.collider != null;
+        }
 
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = -5) => Hit(ray.origin, ray.direction, out hitInfo);
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = -5) => Hit(origin, direction, out hitInfo);
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) => Hit(ray.origin, ray.direction, out var h) ? new[] { h } : new RaycastHit[0];
-        public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask) => Hit(start, end - start, out hitInfo);
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = -5) => Hit(ray.origin, ray.direction, out hitInfo, maxDistance, layerMask);
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = -5) => Hit(origin, direction, out hitInfo, maxDistance, layerMask);
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) => Hit(ray.origin, ray.direction, out var h, maxDistance, layerMask) ? new[] { h } : new RaycastHit[0];
+        public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask) => Hit(start, end - start, out hitInfo, (end - start).magnitude, layerMask);
         public static Collider[] OverlapSphere(Vector3 position, float radius) { var c = Target(); return c != null ? new[] { c } : new Collider[0]; }
     }
 }
