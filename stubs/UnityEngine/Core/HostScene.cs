@@ -106,10 +106,10 @@ namespace UnityEngine
                 {
                     if (tok.StartsWith("on:") || tok.Contains('(')) later.Add((g, tok));
                     var tn = tok.StartsWith("on:") ? null : tok.Split('(')[0];
-                    if (tn == null) continue;
+                    if (tn == null || tn == "GameObject") continue;
                     var t = FindType(tn);
                     if (t == null) { Warn("scenes.txt: no component type " + tn); continue; }
-                    if (t == typeof(GameObject) || g.comps.Any(c => c.GetType() == t)) continue;
+                    if (g.comps.Any(c => c.GetType() == t)) continue;
                     if (AddInternal(g, t, false) is MonoBehaviour mb) placed.Add(mb);
                 }
             }
@@ -124,7 +124,7 @@ namespace UnityEngine
         static void Settings(GameObject g, string tok)
         {
             var ct = FindType(tok.Split('(')[0]);
-            object c = ct == typeof(GameObject) ? g : ct == typeof(Transform) || ct == typeof(RectTransform) ? g.tr : g.comps.First(x => ct.IsInstanceOfType(x));
+            object c = tok.StartsWith("GameObject(") ? g : ct == typeof(Transform) || ct == typeof(RectTransform) ? g.tr : g.comps.First(x => ct.IsInstanceOfType(x));   // GameObject(layer=NAME)
             foreach (var kv in tok.Substring(tok.IndexOf('(') + 1).TrimEnd(')').Split(';'))
             {
                 var k = kv.Split('=')[0]; var vals = kv.Substring(k.Length + 1).Split(',').Select(Uri.UnescapeDataString).ToArray();  // %20 = space
@@ -134,7 +134,7 @@ namespace UnityEngine
         static void SetPath(GameObject g, object o, string[] keys, int i, string[] vals)
         {
             var (mt, get, set) = Member(o.GetType(), keys[i]);
-            if (i == keys.Length - 1) { set(o, o is GameObject && keys[i] == "layer" ? LayerMask.NameToLayer(vals[0]) : Value(g, mt, vals, keys[i])); return; }   // a layer by its name
+            if (i == keys.Length - 1) { set(o, Value(g, mt, vals, keys[i])); return; }
             var v = get(o);   // `list.member=...`: into each element
             if (v is IList l) foreach (var e in l) SetPath(g, e, keys, i + 1, vals); else SetPath(g, v, keys, i + 1, vals);
         }
@@ -157,6 +157,7 @@ namespace UnityEngine
                 return t == typeof(Vector3) ? new Vector3(n[0], n[1], n[2]) : (object)new Vector2(n[0], n[1]);
             }
             List<object> items;
+            if (field == "layer" && t == typeof(int)) return LayerMask.NameToLayer(vals[0]);   // a layer by its name
             if (many && vals.Length == 1 && !et.IsPrimitive && et != typeof(string) && int.TryParse(vals[0], out int count))
                 items = Enumerable.Range(0, count).Select(i => New(g, et, field + i)).ToList();   // `field=N`: N elements
             else items = vals.Select(v => One(g, et, v.Trim())).ToList();
@@ -290,7 +291,6 @@ namespace UnityEngine
                     foreach (var t in ts)
                         if (typeof(Component).IsAssignableFrom(t) && !t.IsGenericTypeDefinition) { types.TryAdd(t.Name, t); types.TryAdd(t.FullName, t); }
                 }
-                types["GameObject"] = typeof(GameObject);   // `GameObject(layer=NAME)`: the object's own settings
             }
             return types.TryGetValue(name, out var r) ? r : null;
         }
