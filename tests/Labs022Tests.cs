@@ -74,15 +74,52 @@ public class Labs022Tests
 	}
 
 	[Fact]
-	public void Lab025_SphereOnMachineBrush_ChargesAndEndsStepOne()
+	public void Lab025_SphereOnMachineBrush_ChargesAndEndsStepOne_ProbeAndBallCarryTheStepsToSeven()
 	{
 		Lab.Boot("phy_gao_025");
 		Host.RunFrames(30);
-		Lab.Run("slider phy_gao_025/vr_slider 1", "meet #55632 qidianji/QFanouter trigger", "wait 60");
+		var lab = phy_gao_025.instance;
+		var sphere = Host.Find("daqiu/#55632").GetComponent<phy_gao_025_Qiuti>();
+		var probe = Host.Find("#55062").GetComponent<phy_gao_025_Qudianqi>();
+		var ball = Host.Find("tiejiatai/xuanguaqiu/xuanguaxian/#55658").GetComponent<phy_gao_025_Xiaoqiu>();
+		Lab.Run("slider phy_gao_025/vr_slider 1", "meet daqiu/#55632 qidianji/QFanouter trigger", "wait 60");
 		Assert.Equal(1f, Host.Find("qidianji").GetComponent<phy_gao_025_Qidianji>().beilv);
 		// Each frame the store gains 30/60 and the sphere shares it, then gains 10/60: q = (61 + 1) / 3.
-		Assert.Equal(20.6667f, Host.Find("#55632").GetComponent<phy_gao_025_Qiuti>().current_daidian, 3);
-		Assert.Equal(BuZhou.Two, phy_gao_025.instance.buzhou);
+		Assert.Equal(20.6667f, sphere.current_daidian, 3);
+		Assert.Equal(BuZhou.Two, lab.buzhou);
+		// The machine stops (sphere and store hold 20.58); the probe goes 0.07 left onto the sphere, which still
+		// touches the brush: probe, sphere and store share 2 * 20.58, 13.72 each.
+		Lab.Run("slider phy_gao_025/vr_slider 0", "wait 5", "hold #55062", "pullw -0.07 0 0 5", "release", "wait 5");
+		Assert.Equal(13.7222f, probe.current_daidian, 3);
+		// Up, over and down onto the small ball 0.15 left of the sphere: they halve 13.72, and the step goes on.
+		Lab.Run("hold #55062", "pullw 0 0.15 0 5", "pullw -0.2 0 0 5", "pullw 0 -0.15 0 5", "wait 5", "pullw 0 0.15 0 5", "pullw 0.4 0 0 5", "release", "wait 100");
+		Assert.Equal(6.8611f, ball.current_daidian, 3);
+		Assert.Equal(BuZhou.Three, lab.buzhou);
+		// Like charges, the probe gone: the ball swings off 6.8611 * 13.7222 * (60 - 25 cm pivot-sphere) / 27040 * 10 = 1.2187°.
+		Assert.Equal(1.2187f, ball.max_angle, 3);
+		Assert.Equal(360f - 1.2187f, ball.transform.parent.parent.eulerAngles.z, 2);
+		Assert.Equal(-0.15f - 0.2f * Mathf.Sin(1.2187f * Mathf.Deg2Rad), ball.transform.position.x, 4);
+		Lab.Run("hold daqiu", "pullw -0.03 0 0 5", "release", "wait 60");
+		Assert.Equal(BuZhou.Four, lab.buzhou);
+		// Mark the ball; the probe touches the sphere again (probe, sphere, store: 34.31 / 3 = 11.44), so the ball swings
+		// 1.0651° and hangs 0.74 mm right of its mark; the stand 1 mm left brings it within the code's 0.7 mm: a second line.
+		Lab.Run("click phy_gao_025/SmallBallSetButton", "wait 5");
+		Assert.True(ball.isFlag);
+		Lab.Run("hold #55062", "pullw -0.285 0 0 5", "pullw 0 -0.155 0 5", "wait 5", "pullw 0 0.155 0 5", "pullw 0.285 0 0 5", "release", "wait 100");
+		Assert.Equal(11.4352f, sphere.current_daidian, 3);
+		Lab.Run("hold tiejiatai", "pullw -0.001 0 0 5", "release", "wait 20");
+		Assert.Equal(2, ball.GetComponent<phy_gao_025_SupportLine>().line_objs.Count);
+		Assert.Equal(BuZhou.Five, lab.buzhou);
+		// The machine's terminals touched empty its store; the three clear buttons; terminals apart, machine on: recharged.
+		Lab.Run("hold qidianji/zuochudian", "pullw 0.1 0 0 5", "release", "wait 2",
+			"click phy_gao_025/DaqiuButton", "click phy_gao_025/QudianqiButton", "click phy_gao_025/SmallBallButton", "wait 5");
+		Assert.Equal(0f, sphere.current_daidian);
+		Lab.Run("hold qidianji/zuochudian", "pullw -0.1 0 0 5", "release", "slider phy_gao_025/vr_slider 1", "wait 60", "slider phy_gao_025/vr_slider 0",
+			"hold #55062", "pullw -0.285 0 0 5", "pullw 0 -0.155 0 5", "wait 5", "pullw 0 0.155 0 5", "pullw -0.12 0 0 5", "pullw 0 -0.155 0 5", "wait 5",
+			"pullw 0 0.155 0 5", "pullw 0.4 0 0 5", "release", "wait 60");
+		Assert.Equal(BuZhou.Six, lab.buzhou);
+		Lab.Run("hold daqiu", "pullw 0.02 0 0 5", "release", "wait 5");
+		Assert.Equal(BuZhou.Seven, lab.buzhou);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -115,7 +152,7 @@ public class Labs022Tests
 	}
 
 	[Fact]
-	public void Lab027_ThreeFullProbeTouches_ChargeCylinderToNinety()
+	public void Lab027_ThreeFullProbeTouches_ChargeCylinderToNinety_ThenElectroscopeTouchesReachStepThree()
 	{
 		Lab.Boot("phy_gao_027");
 		Host.RunFrames(30);
@@ -129,6 +166,17 @@ public class Labs022Tests
 		Assert.Equal(90f, lab.faLaDiQ);
 		Assert.Equal(2, lab.buZhouNum);
 		Assert.Equal(315f, lab.faLaDiBoxLeft.localEulerAngles.x, 3);   // -90 + 90 / 2
+		// The probe (10) is carried 0.29 left onto the electroscope ball: the pool 10 splits 2 / 8.
+		Lab.Run("hold quDianQi", "pullw -0.29 0 0 10", "release", "wait 2");
+		Assert.Equal(2f, lab.quDianQiQ, 4);
+		Assert.Equal(8f, lab.yanDianQiQ, 4);
+		// Back, recharged to 10 and on again, twice: (10 + 8) / 5 = 3.6, 14.4; (10 + 14.4) / 5 = 4.88, 19.52 > 15.
+		for (int i = 0; i < 2; i++)
+			Lab.Run("hold quDianQi", "pullw 0.29 0 0 10", "release", "meet quDianQi/QuDianQiBall \"qiDianJi/Up mygugae\" trigger",
+				"hold quDianQi", "pullw -0.29 0 0 10", "release", "wait 2");
+		Assert.Equal(19.52f, lab.yanDianQiQ, 3);
+		Assert.Equal(3, lab.buZhouNum);
+		Assert.Contains("MessageBuZhou/err1 [Text]: 然后压动绿球和黄球离的近的一端\n", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 

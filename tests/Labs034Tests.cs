@@ -23,16 +23,62 @@ public class Labs034Tests
 	}
 
 	[Fact]
-	public void Lab035_StepThreeButton_ChoosesItsTerminalsAndPrompt()
+	public void Lab035_StepThree_ClipsOnTheBoxReadItsDecades()
 	{
 		Lab.Boot("phy_gao_035");
 		Host.RunFrames(30);
-		Lab.Run("click #498/fenbuPC/Viewport/Content/#36764", "wait 2");
 		var lab = phy_gao_035.instance;
+		Lab.Run("click #498/fenbuPC/Viewport/Content/#36764", "wait 2");
 		Assert.Equal(2, lab.fenbu);
 		Assert.Same(lab.positions[4], lab.position01);
-		Assert.Same(lab.positions[5], lab.position02);
 		Assert.Contains(Step + "Text [Text]: 内容2\n", Host.Dump());
+		// OFF -> Rx1K -> Rx100 -> Rx10; the clips, turned 180° for the box, drag mirrored onto its terminals at x 0.03 and -0.03.
+		Lab.Run("mouse phy_gao_035/turnRight", "wait 20", "mouse phy_gao_035/turnRight", "wait 20", "mouse phy_gao_035/turnRight", "wait 20");
+		Lab.Run("hold jiazi01", "pullw 0.02 0 0 5", "release", "wait 20", "hold jiazi02", "pullw -0.023 0 0 5", "release", "wait 2");
+		Assert.Equal(1, lab.jiazi01Num);
+		Assert.Equal(2, lab.jiazi02Num);
+		// Rx10: r = 150, zero factor 1 + 0.003 * (-3) = 0.991; box at 0: 150 / 0.991 - 150 = 1.36.
+		Assert.Contains("phy_gao_035/text [TextMesh]: 1.36Ω\n", Host.Dump());
+		Lab.Run("mouse turnRightX10", "wait 5", "mouse turnRightX1", "wait 5");
+		Assert.Equal(11f, lab.dianzu);
+		Assert.Contains("phy_gao_035/text [TextMesh]: 12.46Ω\n", Host.Dump());   // 161 / 0.991 - 150
+		Assert.Equal(2, lab.fenbuPC.UpOrDown);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab035_StepTwo_MeterInTheGapOnDA100_LightsTheBulb()
+	{
+		Lab.Boot("phy_gao_035");
+		Host.RunFrames(30);
+		var lab = phy_gao_035.instance;
+		Lab.Run("click #498/fenbuPC/Viewport/Content/#36744", "mouse phy_gao_035/turnLeft", "wait 20");
+		Assert.Equal(phy_gao_035.XuanNiuGear.DA100, lab.xuanNiuGear);
+		Lab.Run("hold jiazi01", "pullw -0.1 0 0 5", "release", "wait 20", "hold jiazi02", "pullw 0.005 0 0 5", "release", "wait 2");
+		Assert.Contains("phy_gao_035/text [TextMesh]: 0mA\n", Host.Dump());   // switch still open
+		Lab.Run("hold kaiguan01", "release", "wait 2");
+		Assert.True(lab.isClose01);
+		Assert.True(lab.lightP.activeSelf);
+		// voltage / dianzu * 1000 with dianzu 8 + 50; the battery voltage is set nowhere, so 0.
+		Assert.Contains("phy_gao_035/text [TextMesh]: 0.00mA\n", Host.Dump());
+		Assert.Equal(2, lab.fenbuPC.UpOrDown);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab035_StepFour_DiodeForwardOnRx1K_ReadsAndLights()
+	{
+		Lab.Boot("phy_gao_035");
+		Host.RunFrames(30);
+		var lab = phy_gao_035.instance;
+		Lab.Run("click #498/fenbuPC/Viewport/Content/#36784", "wait 2", "mouse phy_gao_035/turnRight", "wait 20");
+		Lab.Run("hold jiazi01", "pullw -0.1 0 0 5", "release", "wait 20", "hold jiazi02", "pullw 0.005 0 0 5", "release", "wait 2");
+		Assert.Equal(3, lab.fenbu);
+		Assert.Equal(phy_gao_035.XuanNiuGear.Rx1K, lab.xuanNiuGear);
+		// Rx1K: r = 15000, zero factor 1 + 0.003 * 10 = 1.03; dianzuEZ = 5000: 20000 / 1.03 - 15000 = 4417.48.
+		Assert.Contains("phy_gao_035/text [TextMesh]: 4417.48Ω\n", Host.Dump());
+		Assert.True(lab.lightDiedo.transform.GetChild(0).gameObject.activeSelf);
+		Assert.Equal(2, lab.fenbuPC.UpOrDown);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
