@@ -137,7 +137,7 @@ public class Labs022Tests
 	}
 
 	[Fact]
-	public void Lab027_TurningMachine_ShowsItsChargesUntilHidden()
+	public void Lab027_TurningMachine_ShowsItsChargesUntilHidden_ThenAgain()
 	{
 		Lab.Boot("phy_gao_027");
 		Host.RunFrames(30);
@@ -147,7 +147,15 @@ public class Labs022Tests
 		Assert.True(lab.qiDianJiLeftDianHe.GetChild(0).gameObject.activeInHierarchy);
 		Lab.Run("click phy_gao_027/ShowButton");
 		Assert.False(lab.qiDianJiLeftDianHe.gameObject.activeInHierarchy);
+		Assert.False(lab.faLaDiLeftZheng.parent.gameObject.activeSelf);
+		Assert.False(lab.yanDianQiRightZheng.parent.gameObject.activeSelf);
 		Assert.Equal("添加电和图示", lab.showButtonText.text);
+		// The lab goes on: the slider still turns the machine and the second click brings the markers back.
+		Lab.Run("slider phy_gao_027/speedSlider 1", "click phy_gao_027/ShowButton");
+		Assert.Equal(1f, lab.vrspeedSlider.value);
+		Assert.True(lab.faLaDiLeftZheng.parent.gameObject.activeInHierarchy);
+		Assert.True(lab.qiDianJiLeftDianHe.gameObject.activeInHierarchy);
+		Assert.Equal("分布图", lab.showButtonText.text);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -274,16 +282,15 @@ public class Labs022Tests
 	}
 
 	[Fact]
-	public void Lab032_ClosedCircuitWithClip_FillsRowFromMeters()
+	public void Lab032_SwitchDraggedShut_FillsRowFromMeters_DraggedOpen_RefusesReading()
 	{
 		Lab.Boot("phy_gao_032");
 		Host.RunFrames(30);
-		// The switch lever dragged a few degrees down from its pivot (under 10°: closed), then let go (at 30° or less it
-		// snaps shut, at 0°).
+		// The lever stands open at 60°; its handle, dragged down toward +x from the pivot (30° or less), snaps shut at 0°.
 		var lever = phy_gao_032.instance.laGan01.transform;
-		Lab.Run("hold phy_gao_032/kaiguan01", "pullw 0.05 -0.005 0 2");
-		Assert.InRange(lever.localEulerAngles.z, 1f, 10f);
-		Assert.True(phy_gao_032.instance.isClose01);
+		Assert.Equal(60f, lever.localEulerAngles.z, 3);
+		Lab.Run("hold phy_gao_032/kaiguan01", "pullw 0 -0.05 0 4");
+		Assert.InRange(lever.localEulerAngles.z, 1f, 30f);
 		Lab.Run("release", "wait 1");
 		Assert.Equal(0f, lever.localEulerAngles.z);
 		Assert.True(phy_gao_032.instance.isClose01);
@@ -293,6 +300,12 @@ public class Labs022Tests
 		Assert.Contains("phy_gao_032/content/r0/c2/v [InputField]: 0.116\n", dump);
 		Assert.Contains("phy_gao_032/content/r0/c3/v [InputField]: 15.915\n", dump);
 		Assert.Contains("phy_gao_032/content/r0/Child5/Child0 [InputField]: 0.667\n", dump);
+		// Dragged up past 30°, it springs open at 60°, and the next reading is refused.
+		Lab.Run("hold phy_gao_032/kaiguan01", "pullw -0.02 0.05 0 4", "release", "wait 1");
+		Assert.Equal(60f, lever.localEulerAngles.z, 3);
+		Assert.False(phy_gao_032.instance.isClose01);
+		Lab.Run("input phy_gao_032/content/r1/c4/input 1.5");
+		Assert.Contains("Canvas/Message/TipMess [Text]: #73\n", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 

@@ -56,7 +56,9 @@ public class Labs034Tests
 		Assert.Equal(phy_gao_035.XuanNiuGear.DA100, lab.xuanNiuGear);
 		Lab.Run("hold jiazi01", "pullw -0.1 0 0 5", "release", "wait 20", "hold jiazi02", "pullw 0.005 0 0 5", "release", "wait 2");
 		Assert.Contains("phy_gao_035/text [TextMesh]: 0mA\n", Host.Dump());   // switch still open
-		Lab.Run("hold kaiguan01", "release", "wait 2");
+		Lab.Run("hold kaiguan01", "release", "wait 30");
+		Assert.False(lab.isClose01);   // a plain click leaves the lever open at 60°
+		Lab.Run("hold kaiguan01", "pullw 0 -0.05 0 4", "release", "wait 2");   // dragged down: shut
 		Assert.True(lab.isClose01);
 		Assert.True(lab.lightP.activeSelf);
 		// voltage / dianzu * 1000 with dianzu 8 + 50; the battery voltage is set nowhere, so 0.
