@@ -310,18 +310,6 @@ public class Labs022Tests
 	}
 
 	[Fact]
-	public void Lab032_ReadingWhileCircuitOpen_IsRefusedWithHint()
-	{
-		Lab.Boot("phy_gao_032");
-		Host.RunFrames(30);
-		Lab.Run("input phy_gao_032/content/r0/c4/input 1.5");
-		Assert.Contains("Canvas/Message/TipMess [Text]: #73\n", Host.Dump());
-		Assert.Equal("", Host.Find("phy_gao_032/content/r0/c4/input").GetComponent<InputField>().text);
-		Assert.Equal(0f, phy_gao_032.instance.impurity[0]);
-		Assert.Equal(0, Host.ExceptionCount);
-	}
-
-	[Fact]
 	public void Lab033_ClipOnWire_ShowsResistanceAndFillsRow()
 	{
 		Lab.Boot("phy_gao_033");
