@@ -385,9 +385,17 @@ public class Labs034Tests
 		Assert.Equal(last.fDataX * 20 - 50, lastDot.anchoredPosition.x, 3);   // x·20 px per 1 s from −50
 		Assert.Equal(last.fDataY * 13 / 10 - 2, lastDot.anchoredPosition.y, 3);   // y·13 px per 10 from −2
 		Assert.Equal(2, lab.buZhouNum);
+		float speed = lab.speed, needle = lab.rotation.localEulerAngles.z;
 		Lab.Run("release", "click Canvas_main/RecordBtn", "click Canvas_main/ClearBtn", "wait 1");
 		Assert.Equal(0f, lab.startTime);
 		Assert.Empty(phy_gao_049_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas);
+		// Pulled past the desk it is let go at its reset pose, upright at 0.3 as it started; pulled again it follows the drag.
+		Lab.Run("hold ciTie", "pullw 0 -0.4 0 5", "release", "wait 120");
+		Assert.Equal(new Vector3(0, 0.3f, 0), lab.ciTie.position);
+		Lab.Run("hold ciTie", "pullw 0 -0.12 0 6");
+		Assert.Equal(speed, lab.speed, 4);
+		Assert.Equal(needle, lab.rotation.localEulerAngles.z, 0.1f);
+		Lab.Run("release");
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 }

@@ -469,7 +469,8 @@ public class Labs050Tests
 
 	// The cotton's drag limits (CheckTC_MianHua): left of the glass x <= -0.06; above y 0.28 x <= 0.0055; in the bore x within
 	// +-0.0055 and y >= 0.025. Dropped in the bore it snaps to x 0, 0.005 from the bottom (0, 0.02, 0), so the seated
-	// piston's hand press fires (within 0.01).
+	// piston's hand press fires (within 0.01). The piston's (CheckTC_HuoSai): x >= 0.115 up to y 0.32, above it x >= 0.032 and
+	// there y >= 0.32; it drags on the plane facing the camera, so it follows the mouse though Start turns it -90 degrees.
 	[Fact]
 	public void Lab073_CottonThenPiston_AssemblesFireSyringe()
 	{
@@ -482,8 +483,12 @@ public class Labs050Tests
 		Assert.Equal(0.0055f, lab.go_MianHua.position.x, 4);
 		Lab.Run("pullw 0 -0.4 0 5");
 		Assert.Equal(0.025f, lab.go_MianHua.position.y, 4);
-		Lab.Run("meet phy_gao_073/script_TongUp #76768", "release", "hold #76792", "pullw 0 0.3 0 5", "pullw -0.3 0 0 5",
-			"meet phy_gao_073/script_TongUp #76792", "release", "hold phy_gao_073/Trigger_Hand", "release");
+		Lab.Run("meet phy_gao_073/script_TongUp #76768", "release", "hold #76792", "pullw 0 0.3 0 5");
+		Assert.Equal(0.34f, lab.go_HuoSai.position.y, 4);   // the piston follows the drag up
+		Lab.Run("pullw -0.3 0 0 5", "pullw 0 -0.05 0 5");
+		Assert.Equal(0.032f, lab.go_HuoSai.position.x, 4);   // left over the glass mouth, down to its rim
+		Assert.Equal(0.32f, lab.go_HuoSai.position.y, 4);
+		Lab.Run("meet phy_gao_073/script_TongUp #76792", "release", "hold phy_gao_073/Trigger_Hand", "release");
 		Assert.Equal(new Vector3(0, 0.025f, 0), lab.go_MianHua.position);
 		Assert.Equal(phy_gao_073.Step.step2, lab.step);
 		Assert.Equal(new Vector3(0, 0.29f, 0), lab.go_HuoSai.position);
