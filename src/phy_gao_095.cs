@@ -674,6 +674,9 @@ public partial class phy_gao_095 : MonoBehaviour
                     Shape.GetComponent<CapsuleCollider>().enabled = true;
                 }
             }
+
+            // The lid is not tagged TC, so its TCControler does not write the stored position back: it follows here.
+            Shape.transform.localPosition = ShapeTC.localPosition;
         }
 
         #endregion

@@ -298,9 +298,9 @@ public class Labs080Tests
 
 	// Salt is refused while the lamp's lid sits closed; with the lid dragged off (it snaps to its open pose), the match
 	// pulled out of its box lights, its flame lights the lamp's wick, and the bottle pours for AddSaltTime = 2 s of fixed
-	// steps, after which the salt flame takes over and step two (massTip) shows.
+	// steps, after which the salt flame takes over and step two (massTip) shows; the lid put back puts it out.
 	[Fact]
-	public void Lab095_SaltRefusedWithLidOn_MatchLightsLampAndSaltTurnsFlameAfterTwoSeconds()
+	public void Lab095_SaltRefusedWithLidOn_MatchLightsLampAndSaltTurnsFlameAfterTwoSeconds_LidPutsItOut()
 	{
 		Lab.Boot("phy_gao_095");
 		Host.RunFrames(5);
@@ -328,6 +328,12 @@ public class Labs080Tests
 		Assert.False(lab.FlarePS.isPlaying);
 		Assert.True(lab.AddSaltFirePS.isPlaying);   // the salt-coloured flame
 		Assert.Contains("MessageBuZhou/err1 [Text]: massTip", Host.Dump());
+		// The lid put back on the burning lamp puts the flame out and, by its four closing stages, rests on the lamp.
+		Lab.Run("hold Shape", "wait 1", "pullw -0.2 0.14 0 10", "release", "wait 20");
+		Assert.False(lab.AddSaltFirePS.isPlaying);
+		Assert.InRange(lab.Shape.transform.localPosition.y, 0.241f, 0.279f);   // first stage: up from 0.28 toward 0.24
+		Lab.Run("wait 200");
+		Assert.Equal(new Vector3(-0.421f, 0.185f, 0f), lab.Shape.transform.localPosition);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
