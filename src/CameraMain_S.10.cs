@@ -10,11 +10,12 @@ public partial class CameraMain_S : MonoBehaviour
     // "ReleaseOne", the held layers 074 and 076 test); moving the mouse drags it through MoveGameObjectByMouse.
     // The release sets MouseState.Up and leaves the object held for that frame, so the labs see
     // "layer 8 and state 0" and may end the drag themselves (layer 0, ShowLine.UseObj = null); what
-    // they leave is given back at the next frame or press. A right press picks the same way with
-    // MouseState.TiaoZheng, a second left press on the same object within 0.3 s (with no drag between) gives
-    // MouseState.mouseDoubleClick; states 2 and 3 open the object's pop-up menu (ShowPopMenu).
+    // they leave is given back at the next frame or press (the layer also when a lab emptied ShowLine.UseObj while
+    // it was held). A right press picks the same way with MouseState.TiaoZheng, a second left press on the same
+    // object within 0.3 s (with no drag between) gives MouseState.mouseDoubleClick; states 2 and 3 open the object's
+    // pop-up menu (ShowPopMenu).
     int iUseObjOldLayer;
-    GameObject gmeReleased, gmeLastDown;
+    GameObject gmeReleased, gmeLastDown, gmeHeld;
     float fTimeLastDown;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -33,11 +34,12 @@ public partial class CameraMain_S : MonoBehaviour
             Lab3D.mouseState = MouseState.Up;
             Lab3D.isMouseCtrlButton = false;
             Lab3D.isMouseSelected = false;
-            gmeReleased = ShowLine.UseObj;
+            gmeReleased = ShowLine.UseObj != null ? ShowLine.UseObj : gmeHeld;
         }
         if (Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1))
         {
             ReleaseUseObj();
+            gmeHeld = null;
             Lab3D.mouseState = Input.GetMouseButtonDown(0) ? MouseState.Left : MouseState.TiaoZheng;
             RaycastHit hit;
             // A press that a UI control took (NoMove, TiShiCtrl) picks nothing.
@@ -47,7 +49,7 @@ public partial class CameraMain_S : MonoBehaviour
                     Lab3D.mouseState = MouseState.mouseDoubleClick;
                 gmeLastDown = hit.transform.gameObject;
                 fTimeLastDown = Time.time;
-                ShowLine.UseObj = hit.transform.gameObject;
+                ShowLine.UseObj = gmeHeld = hit.transform.gameObject;
                 iUseObjOldLayer = ShowLine.UseObj.layer;
                 ShowLine.UseObj.layer = HeldLayer(iUseObjOldLayer);
                 Lab3D.isMouseSelected = true;

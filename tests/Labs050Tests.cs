@@ -530,6 +530,19 @@ public class Labs050Tests
 		Assert.Equal(1f, lab.TotalAddY);
 		Assert.False(lab.Object002Water.activeSelf);
 		Assert.True(lab.CP001.GetComponent<Rigidbody>().useGravity);
+		// While the ground smoke plays (non-looping: 5 s and its 0.4 s lifetime) a drag is dropped; the release gives the
+		// gas piece "Object003" back. After it the ball drags down and back up to the stopper, and a second push of 1
+		// releases the gas again, water gone (the top emitter at 0.02).
+		Lab.Run("release", "hold CP001", "pullw 0 -0.25 0 3", "release", "wait 2");
+		Assert.Equal(lab.PingSaiMoveEndPos.position, lab.CP001.transform.position);
+		Assert.Equal(LayerMask.NameToLayer("Object003"), lab.DaQiObj.layer);
+		Lab.Run("wait 320", "hold CP001", "pullw 0 -0.25 0 3", "wait 2");
+		Assert.False(lab.EndPS.isPlaying);
+		Assert.InRange(lab.CP001.transform.position.y, 0.25f, 0.3f);
+		Lab.Run("pullw 0 0.2 0 3", "meet CPR1 PingSai", "release", "wait 60", "hold DaQiObj", "pullw 0 -0.5 0 3", "wait 2",
+			"pullw 0 -0.52 0 3", "wait 2");
+		Assert.True(lab.EndPS.isPlaying);
+		Assert.Equal(0.02f, lab.HighestPSOne.startSpeed);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 

@@ -176,8 +176,10 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         internal MinMaxCurve rate;
-        internal bool paused;
-        public bool isPlaying { get; private set; }
+        internal bool paused, playing, loop = true;   // loop, duration: the main module's Looping and Duration (Unity's defaults)
+        internal float duration = 5, playTime;
+        // A non-looping system stops once its duration and its particles' lifetime have passed.
+        public bool isPlaying => playing && (loop || Time.time < playTime + duration + startLifetime);
         public int particleCount => 0;
         public Color startColor { get; set; } = new Color(1, 1, 1, 1);
         public float startSpeed { get; set; } = 5;
@@ -185,9 +187,9 @@ namespace UnityEngine
         public float startLifetime { get; set; } = 5;
         public int maxParticles { get; set; } = 1000;
         public EmissionModule emission => new EmissionModule { ps = this };
-        public void Play() { isPlaying = true; paused = false; }
-        public void Stop() { isPlaying = false; paused = false; }
-        public void Pause() { paused = isPlaying; isPlaying = false; }
+        public void Play() { if (!isPlaying) playTime = Time.time; playing = true; paused = false; }
+        public void Stop() { playing = false; paused = false; }
+        public void Pause() { paused = isPlaying; playing = false; }
         public void Clear() { }
 
         public struct MinMaxCurve
