@@ -38,7 +38,7 @@ public partial class phy_gao_002 : MonoBehaviour
         isPlaying = true;
         image_ButtonPlay.sprite = sprite_Wait;
 
-        while (pos < x_End)
+        while (pos < x_End && state_HuaKuai == HuaKuaiState.Moving)
         {
             yield return new WaitForEndOfFrame();
 
@@ -234,7 +234,7 @@ public partial class phy_gao_002 : MonoBehaviour
         PanelInfo_ShowValue(DataType.v1, 0f, false);
         PanelInfo_ShowValue(DataType.v2, 0f, false);
 
-        while (pos < x_End)
+        while (pos < x_End && state_HuaKuai == HuaKuaiState.Moving)
         {
             yield return new WaitForEndOfFrame();
 

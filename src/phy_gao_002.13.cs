@@ -192,7 +192,7 @@ public partial class phy_gao_002 : MonoBehaviour
         else if (state_FenBu == FunBuState.YuanLi)
             ct_HuaKuai = StartCoroutine(HuaKuaiManualMove());
         else if (state_FenBu == FunBuState.YunSu)
-            ct_HuaKuai = StartCoroutine(HuaKuai_MoveYunSu());
+            ct_HuaKuai = StartCoroutine(HuaKuaiAutoMove());
 
         do
         {

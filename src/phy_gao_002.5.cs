@@ -267,7 +267,7 @@ public partial class phy_gao_002 : MonoBehaviour
 
 
             //滑块回到起点
-            ct_HuaKuai = StartCoroutine(HuaKuai_Move2Start());
+            ct_HuaKuai = StartCoroutine(HuaKuai_Update());
 
 
             //按钮上显示文本为"推动"

@@ -23,12 +23,12 @@ public partial class phy_gao_002 : MonoBehaviour {
         else if (state_HuaKuai == HuaKuaiState.Stop || state_HuaKuai == HuaKuaiState.Wait)
         {
             state_HuaKuai = HuaKuaiState.Hand;
-            // The glider is detached from any parent and its rotation cleared before returning, so
-            // the world-space z steps in HuaKuai_Move2Start move it straight back along the track.
+            // The glider is detached from any parent and its rotation cleared before
+            // HuaKuai_Update returns it to the start.
             go_HuaKuai.transform.SetParent(null);
             StopMoving_HuaKuai();
             go_HuaKuai.transform.eulerAngles = Vector3.zero;
-            ct_HuaKuai = StartCoroutine(HuaKuai_Move2Start());
+            ct_HuaKuai = StartCoroutine(HuaKuai_Update());
             ShiYiTu_Init();
             SetButtonText_HuaKuai(s_TuiDong);
         }
@@ -57,8 +57,8 @@ public partial class phy_gao_002 : MonoBehaviour {
     /// </summary>
     void FuWei_YunSu()
     {
-        // Setting Wait while moving ends the move loop without a reset; a later press in Wait then
-        // sends the glider back to the start.
+        // Setting Wait while moving ends the move loop without a reset; a later press then sends
+        // the glider back to the start.
         if (state_HuaKuai == HuaKuaiState.Moving)
         {
             state_HuaKuai = HuaKuaiState.Wait;
@@ -69,13 +69,13 @@ public partial class phy_gao_002 : MonoBehaviour {
             go_HuaKuai.transform.SetParent(null);
             StopMoving_HuaKuai();
             go_HuaKuai.transform.eulerAngles = Vector3.zero;
-            ct_HuaKuai = StartCoroutine(HuaKuai_Move2Start());
+            ct_HuaKuai = StartCoroutine(HuaKuai_Update());
             SetButtonText_HuaKuai(s_TuiDong);
         }
         else if (state_HuaKuai == HuaKuaiState.Wait)
         {
             cd_HuaKuai.enabled = false;
-            ct_HuaKuai = StartCoroutine(HuaKuai_Move2Start());
+            ct_HuaKuai = StartCoroutine(HuaKuai_Update());
         }
     }
 
@@ -111,13 +111,13 @@ public partial class phy_gao_002 : MonoBehaviour {
             go_HuaKuai.transform.SetParent(null);
             StopMoving_HuaKuai();
             go_HuaKuai.transform.eulerAngles = Vector3.zero;
-            ct_HuaKuai = StartCoroutine(HuaKuai_Move2Start());
-            SetButtonText_HuaKuai(s_TuiDong);
+            ct_HuaKuai = StartCoroutine(HuaKuai_Update());
+            SetButtonText_HuaKuai(s_ShiFang);
         }
         else if (state_HuaKuai == HuaKuaiState.Wait)
         {
             cd_HuaKuai.enabled = false;
-            ct_HuaKuai = StartCoroutine(HuaKuai_Move2Start());
+            ct_HuaKuai = StartCoroutine(HuaKuai_Update());
         }
         // When the line chart is showing, this press only hides it and keeps the current button
         // text.

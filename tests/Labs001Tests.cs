@@ -49,19 +49,30 @@ public class Labs001Tests
 		var lab = phy_gao_002.instance;
 		Lab.Run("click Canvas/FenBu2", "wait 150", "click Canvas/PlayAndStop", "wait 300", "click Canvas/PlayAndStop", "wait 300");
 		Assert.InRange(Timer002(lab) - 0.02f / 0.2f * 1000f, -0.15f, 0.15f);
-		Lab.Run("click Canvas/PlayAndStop", "wait 300", "click Canvas/PlayAndStop", "wait 300");
+		// A reset while paused at the gate edge ends the run; the next press returns the glider.
+		Lab.Run("click Canvas/button_HuaKuai", "wait 2", "click Canvas/button_HuaKuai", "wait 200");
+		AtStart002(lab, lab.go_HandPush, "推动");
+		Lab.Run("click Canvas/PlayAndStop", "wait 300", "click Canvas/PlayAndStop", "wait 300", "click Canvas/PlayAndStop", "wait 300", "click Canvas/PlayAndStop", "wait 300");
 		Assert.InRange(Timer002(lab) - 0.02f / 0.2f * 1000f, -0.15f, 0.15f);
-		Lab.Run("click Canvas/FenBu3", "wait 150", "click Canvas/button_HuaKuai", "wait 300");
-		Assert.Equal(0.005f / 0.48f * 1000f, phy_gao_002.instance.time_Left, 2);
-		Lab.Run("click Canvas/button_HuaKuai", "wait 200", "click Canvas/ZheGuangPian2", "click Canvas/button_HuaKuai", "wait 300");
-		Assert.Equal(0.02f / 0.48f * 1000f, phy_gao_002.instance.time_Left, 2);
-		Assert.Equal(0.02f / 0.48f * 1000f, phy_gao_002.instance.time_Right, 2);
-		string dump = Host.Dump();
-		Assert.Contains("go_Data/Child0 [TextMesh]: = 41.667", dump);
-		Assert.Contains("go_Data/Child1 [TextMesh]: = 41.667", dump);
-		Assert.Contains("panel_InfoVR/Child2 [Text]: V0 = 0.48", dump);
-		Assert.Contains("panel_InfoVR/Child4 [Text]: V = 0.48", dump);
+		Lab.Run("click Canvas/FenBu3", "wait 150", "slider Canvas/slider_HuaKuai 0", "click Canvas/button_HuaKuai", "wait 500");
+		Assert.InRange(lab.time_Left - 0.005f / 0.2f * 1000f, -0.15f, 0.15f);
+		Assert.InRange(lab.time_Right - 0.005f / 0.2f * 1000f, -0.15f, 0.15f);
+		Assert.Contains("panel_InfoVR/Child2 [Text]: V0 = 0.20", Host.Dump());
+		Lab.Run("click Canvas/button_HuaKuai", "wait 200");
+		AtStart002(lab, lab.go_HandPush, "推动");
+		Lab.Run("slider Canvas/slider_HuaKuai 1", "click Canvas/button_HuaKuai", "wait 300");
+		Assert.InRange(lab.time_Left - 0.005f / 0.8f * 1000f, -0.15f, 0.15f);
+		Assert.InRange(lab.time_Right - 0.005f / 0.8f * 1000f, -0.15f, 0.15f);
 		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	// After a reset the glider waits at its run's start with its hand, the button showing the next action.
+	static void AtStart002(phy_gao_002 lab, GameObject hand, string label)
+	{
+		Assert.Equal(phy_gao_002.HuaKuaiState.Wait, lab.state_HuaKuai);
+		Assert.Equal(lab.startPos_HuaKuai, lab.go_HuaKuai.transform.position);
+		Assert.True(hand.activeSelf);
+		Assert.Contains("Canvas/button_HuaKuai/Text [Text]: " + label, Host.Dump());
 	}
 
 	[Fact]
@@ -70,7 +81,12 @@ public class Labs001Tests
 		Lab.Boot("phy_gao_002");
 		Host.RunFrames(30);
 		var lab = phy_gao_002.instance;
-		Lab.Run("slider Canvas/slider_KaiGuan 1", "hold go_HuaKuai", "release", "wait 150", "click Canvas/button_HuaKuai", "wait 200");
+		Lab.Run("slider Canvas/slider_KaiGuan 1", "hold go_HuaKuai", "release", "wait 150");
+		Transform screw = lab.tr_TiaoPing.transform;
+		float rise = screw.localPosition.y - 0.057f;
+		Lab.Run("hold phy_gao_002/tr_TiaoPing", "pullw 0 -0.03 0 10", "release", "click Canvas/button_HuaKuai", "wait 200");
+		Assert.InRange(rise - (screw.localPosition.y - 0.057f), 0.02f, 0.03f);
+		Assert.Equal(Mathf.Atan2(screw.localPosition.y - 0.057f, 0.666f) * Mathf.Rad2Deg, lab.curDeg_DaoGui, 3);
 		Assert.Contains("MessageBuZhou/err1 [Text]: #25", Host.Dump());
 		float acc = 9.81f * Mathf.Sin(Mathf.Abs(lab.curDeg_DaoGui) * Mathf.Deg2Rad);
 		Assert.InRange(Timer002(lab) - PassMs002(0.2523f, 0.005f, acc), -0.2f, 0.2f);
@@ -84,6 +100,8 @@ public class Labs001Tests
 		Assert.InRange(lab.time_Left - PassMs002(0.4f, 0.005f, slope, 0.5f), -0.2f, 0.2f);
 		Assert.InRange(lab.time_Right - PassMs002(1f, 0.005f, slope, 0.5f), -0.2f, 0.2f);
 		Assert.Contains("Canvas/Message/TipMess [Text]: #124", Host.Dump());
+		Lab.Run("click Canvas/button_HuaKuai", "wait 200");
+		AtStart002(lab, lab.go_HandPush, "推动");
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
@@ -102,7 +120,10 @@ public class Labs001Tests
 		Assert.Contains("panel_InfoVR/Child2 [Text]: V0 = 0.24", dump);
 		Assert.Contains("panel_InfoVR/Child4 [Text]: V = 0.38", dump);
 		Assert.Contains("panel_InfoVR/Child6 [Text]: A = 0.07 ", dump);
-		Lab.Run("click Canvas/button_HuaKuai", "wait 150", "click Canvas/ZheGuangPian2", "click Canvas/button_HuaKuai", "wait 400");
+		Lab.Run("click Canvas/button_HuaKuai", "wait 150");
+		AtStart002(lab, lab.go_HandStay, "释放");
+		Assert.True(lab.go_Lines.activeSelf);
+		Lab.Run("click Canvas/ZheGuangPian2", "click Canvas/button_HuaKuai", "wait 400");
 		a = lab.m_FaMa / (lab.m_FaMa + 200f);
 		Assert.InRange(lab.time_Left - PassMs002(0.4f, 0.02f, a), -0.2f, 0.2f);
 		Assert.InRange(lab.time_Right - PassMs002(1f, 0.02f, a), -0.2f, 0.2f);
