@@ -60,7 +60,8 @@ public partial class CameraMain_S : MonoBehaviour
                 isFirstMove = true;
             }
         }
-        else if (ShowLine.UseObj != null && Lab3D.mouseState == MouseState.Left && (tmpMouseX != tmpOldMouseX || tmpMouseY != tmpOldMouseY))
+        // A lab lets go of the object it was handed by putting it on layer 0 (049's desk reset).
+        else if (ShowLine.UseObj != null && (ShowLine.UseObj != gmeHeld || gmeHeld.layer != 0) && Lab3D.mouseState == MouseState.Left && (tmpMouseX != tmpOldMouseX || tmpMouseY != tmpOldMouseY))
         {
             // The plane that constrained drags move along (the "TCControlPlane" prefab, CameraMain_S.4.cs:194).
             if (TCControlPlane == null)

@@ -342,13 +342,12 @@ public partial class phy_gao_049 : MonoBehaviour
         if (ciTie.gameObject.layer == 8 && Lab3D.mouseState == 1)
         {
             // If the magnet drops below 0.01, it is reset upright at height 0.3 and released by
-            // setting layer 0 and letting go of the held object.
+            // setting layer 0.
             if (ciTie.position.y < 0.01f)
             {
                 ciTie.eulerAngles = new Vector3(90, 0, 0);
                 ciTie.position = new Vector3(0, 0.3f, 0);
                 ciTie.gameObject.layer = 0;
-                ShowLine.UseObj = null;
             }
             else
             {
