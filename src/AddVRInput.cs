@@ -8,8 +8,8 @@ public class AddVRInput : MonoBehaviour
    
     GameObject t;
     /// <summary>
-    /// Under ExecuteInEditMode this adds another InputFieldMagnger each time Start runs, because
-    /// nothing checks whether one already exists.
+    /// Under ExecuteInEditMode this adds an InputFieldMagnger each time Start runs, to every
+    /// InputField child that does not already have one.
     /// </summary>
     void Start()
     {
@@ -18,7 +18,8 @@ public class AddVRInput : MonoBehaviour
         for (int i = 0; i < iF.Length; i++)
         {
             //给该物体添加InputFieldMagnger.cs脚本
-            iF[i].gameObject.AddComponent<InputFieldMagnger>();
+            if (iF[i].gameObject.GetComponent<InputFieldMagnger>() == null)
+                iF[i].gameObject.AddComponent<InputFieldMagnger>();
         }
         print(this.gameObject.name + "所有子物体添加脚本VRInput成功");
     }
