@@ -164,12 +164,12 @@ public class Bly_JiaoTouDiGuan : MonoBehaviour
         {
             // More than 50 drops is clamped to 50, the size of the pool.
             shuiDiSpeed = 1 / ((50 - 1) * 0.05f) * 3;
-            StartCoroutine(JiYaDiGuanIEnumerator(50, shuiDiTargetPos, fun, shuiDiSpeed, jiaoTouSpeed, lastDropFun));
+            StartCoroutine(JiYaDiGuanIEnumerator(50, shuiDiTargetPos, fun, jiaoTouSpeed, shuiDiSpeed, lastDropFun));
 
             return;
         }
 
-        StartCoroutine(JiYaDiGuanIEnumerator(DotNum, shuiDiTargetPos, fun, shuiDiSpeed, jiaoTouSpeed, lastDropFun));
+        StartCoroutine(JiYaDiGuanIEnumerator(DotNum, shuiDiTargetPos, fun, jiaoTouSpeed, shuiDiSpeed, lastDropFun));
 
     }
 
