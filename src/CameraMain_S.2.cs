@@ -166,12 +166,12 @@ public partial class CameraMain_S : MonoBehaviour
                     gmeCanvas.GetComponent<Canvas>().enabled = false;
                 }
 
-                if (panelCommonButtons == null)
+                if (gme_CanvasMain != null && panelCommonButtons == null)
                 {
                     panelCommonButtons = gme_CanvasMain.transform.Find("panel_CommonButtons");
                 }
 
-                if (gme_CanvasMain != null && panelCommonButtons.gameObject.activeSelf)
+                if (panelCommonButtons != null && panelCommonButtons.gameObject.activeSelf)
                 {
                     panelCommonButtons.gameObject.SetActive(false);
                 }
