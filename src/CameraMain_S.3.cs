@@ -57,7 +57,7 @@ public partial class CameraMain_S : MonoBehaviour {
             {
                 if (labObj.labMenu == null)
                     continue;
-                if (labObj.gmeObj.layer != LayerMask.NameToLayer(DyyVDbaRvM1YfIq9il.KX0HrYNeb(1176)))
+                if (labObj.gmeObj == null || labObj.gmeObj.layer != LayerMask.NameToLayer(DyyVDbaRvM1YfIq9il.KX0HrYNeb(1176)))
                 {
                     labObj.labMenu.isShowing = false;
                 }
