@@ -49,7 +49,7 @@ public partial class CameraMain_S : MonoBehaviour
                 if (isFirstMove && !tmpTranCtrl.isLocal)
                 {
                     Vector3 oldPosition = tmpGmeObj.transform.position;
-                    tmpGmeObj.transform.position = Math3D.GetFootOfPlane3D(tmpGmeObj.transform.position, TCControlPlane.transform.TransformDirection(0, 1f, 0), TCControlPlane.transform.TransformPoint(tmpTranCtrl.position));
+                    tmpGmeObj.transform.position = Math3D.GetFootOfPlane3D(tmpGmeObj.transform.position, TCControlPlane.transform.TransformDirection(0, 1f, 0), TCControlPlane.transform.position);
                     // The object was snapped onto the plane, so the stored grab offset is shifted
                     // by the same amount. Without this, the first raycast would pull the object
                     // back off the plane.
