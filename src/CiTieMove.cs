@@ -47,7 +47,7 @@ public partial class CiTieMove : MonoBehaviour
                     transform.parent = Instance021.instance.CiTieParent.transform;
                     ThisCiTieTC.localPosition = transform.localPosition;
                     // The drag limits are recomputed from where the magnet came to rest.
-                    ThisCiTieTC.min = new Vector3(transform.position.x, transform.position.y - 0.2f, transform.position.z);
+                    ThisCiTieTC.min = new Vector3(transform.localPosition.x, transform.localPosition.y - 0.2f, transform.localPosition.z);
                     ThisCiTieTC.max = transform.localPosition - new Vector3(-0.2f, 0, 0);
                     ThisCiTieTC.Refresh();
                     tag = "OBJ";
