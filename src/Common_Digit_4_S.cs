@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -78,7 +79,7 @@ public class Common_Digit_4_S : MonoBehaviour
         if (valueFloat >= 10000) { valueFloat = 9999; }
         else if (valueFloat <= 0.0001) { valueFloat = 0; }
 
-        valueString = valueFloat.ToString("0.000");
+        valueString = valueFloat.ToString("0.000", CultureInfo.InvariantCulture);
 
         // Remove the last 0
         while (valueString[valueString.Length - 1] == '0') { valueString = valueString.Substring(0, valueString.Length - 1); }
@@ -111,7 +112,7 @@ public class Common_Digit_4_S : MonoBehaviour
         if (valueFloat >= 1000) { valueFloat = 999; }
         else if (valueFloat <= 0.001) { valueFloat = 0; }
 
-        valueString = valueFloat.ToString("0.00");
+        valueString = valueFloat.ToString("0.00", CultureInfo.InvariantCulture);
 
         // Remove the last 0
         while (valueString[valueString.Length - 1] == '0') { valueString = valueString.Substring(0, valueString.Length - 1); }
@@ -145,12 +146,12 @@ public class Common_Digit_4_S : MonoBehaviour
         // "-123" with Point1 lit. 5.6789 gives "5.679", with Point3 lit.
         if (valueFloat <= -999) { valueString = "-999"; }
         else if (valueFloat <= -100) { valueString = valueFloat.ToString("0"); }
-        else if (valueFloat <= -10) { valueString = valueFloat.ToString("0.0"); }
-        else if (valueFloat <= -0.01) { valueString = valueFloat.ToString("0.00"); }
+        else if (valueFloat <= -10) { valueString = valueFloat.ToString("0.0", CultureInfo.InvariantCulture); }
+        else if (valueFloat <= -0.01) { valueString = valueFloat.ToString("0.00", CultureInfo.InvariantCulture); }
         else if (valueFloat < 0.001) { valueString = "0.000"; }
-        else if (valueFloat < 10) { valueString = valueFloat.ToString("0.000"); }
-        else if (valueFloat < 100) { valueString = valueFloat.ToString("0.00"); }
-        else if (valueFloat < 1000) { valueString = valueFloat.ToString("0.0"); }
+        else if (valueFloat < 10) { valueString = valueFloat.ToString("0.000", CultureInfo.InvariantCulture); }
+        else if (valueFloat < 100) { valueString = valueFloat.ToString("0.00", CultureInfo.InvariantCulture); }
+        else if (valueFloat < 1000) { valueString = valueFloat.ToString("0.0", CultureInfo.InvariantCulture); }
         else if (valueFloat < 9999) { valueString = valueFloat.ToString("0"); }
         else { valueString = "9999"; }
 
