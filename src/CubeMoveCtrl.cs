@@ -155,6 +155,8 @@ public partial class CubeMoveCtrl : MonoBehaviour
         if (CurrRenderer == null)
             CurrRenderer = transform.GetComponent<MeshRenderer>();
 
+        IsActive = false;
+        CurrRenderer.enabled = false;
         PerTime = 0.1f;
         ChildColorA = 0;
         ChildRenderer.material.color = new Color(0, 0, 0, ChildColorA / 255);
