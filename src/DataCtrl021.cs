@@ -490,7 +490,7 @@ public class DataCtrl021 : MonoBehaviour
         // The table shrinks only when it is at its full height (138 or 78). Repeated calls
         // therefore do not shrink it past the reduced size. The 15-unit cut is paired with a 7.5
         // shift to keep the top edge in place, and V2InDataCtrl undoes exactly the same amounts.
-        if (Table.GetComponent<RectTransform>().rect.height == 138 || TBTwo.GetComponent<RectTransform>().rect.height == 78)
+        if ((Instance021.instance._phy_gao_021.MethordIsChange && Table.GetComponent<RectTransform>().rect.height == 138) || (!Instance021.instance._phy_gao_021.MethordIsChange && TBTwo.GetComponent<RectTransform>().rect.height == 78))
         {
             if (Instance021.instance._phy_gao_021.MethordIsChange)
             {
