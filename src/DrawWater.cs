@@ -89,6 +89,7 @@ public class DrawWater : MonoBehaviour
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void drawwater(float speedtime)
     {
+        waterParent.SetActive(value: true);
         float t = 0f;
         while (t < 1f)
         {
