@@ -529,7 +529,7 @@ public partial class GuangXianCtrl : MonoBehaviour
 		if (Physics.Raycast(this.ray, out this.hit, 1000f, ~(int)this.Mask))
 		{
 			string hitName = this.hit.collider.name;
-			if (hitName == StringTable.KX0HrYNeb(16200) || hitName == StringTable.KX0HrYNeb(16216) || hitName == StringTable.KX0HrYNeb(16232) || hitName == StringTable.KX0HrYNeb(16248) || hitName == StringTable.KX0HrYNeb(16264) || hitName.Substring(0, 3) == StringTable.KX0HrYNeb(34454))
+			if (hitName == StringTable.KX0HrYNeb(16200) || hitName == StringTable.KX0HrYNeb(16216) || hitName == StringTable.KX0HrYNeb(16232) || hitName == StringTable.KX0HrYNeb(16248) || hitName == StringTable.KX0HrYNeb(16264) || hitName == StringTable.KX0HrYNeb(16280) || hitName.Substring(0, 3) == StringTable.KX0HrYNeb(34454))
 			{
 				// The ZheSheLv_S component is taken from the collider's parent. This throws if the
 				// parent or the component is missing.
