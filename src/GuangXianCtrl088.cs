@@ -364,6 +364,7 @@ public partial class GuangXianCtrl088 : MonoBehaviour
                 || hit.collider.name == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(16232)
                 || hit.collider.name == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(16248)
                 || hit.collider.name == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(16264)
+                || hit.collider.name == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(16280)
                 || hit.collider.name.Substring(0, 3) == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(34454))
             {
                 // The refractive index is read from the parent of the hit collider, so every block
