@@ -345,8 +345,12 @@ public class Instance021 : MonoBehaviour
             _phy_gao_021.OpenOnOff();
         }
         _phy_gao_021.ResetCarBalance();
-        // This clears ClickPointList, so the destroy loop over it further down has no entries to
-        // visit.
+        // Click point objects are destroyed before ClickPointList is cleared, so the destroy loop
+        // over it further down has no entries to visit.
+        for (int i = 0; i < _phy_gao_021.ClickPointList.Count; i++)
+        {
+            Destroy(_phy_gao_021.ClickPointList[i]);
+        }
         _phy_gao_021.ClickPointList.Clear();
         _phy_gao_021.RefreshBuZhouBool();
 
