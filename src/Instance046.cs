@@ -109,11 +109,11 @@ public class Instance046 : MonoBehaviour {
         #region 桌面数据表放大与缩小
         if (CameraMain_S.IsChange)
         {
-            // Both branches write z = 0, so the test differs only in when the write is skipped;
-            // with IsChange set, a z already at 0 is rewritten every frame.
+            // With IsChange set the table is brought forward to z = -0.5; otherwise it returns
+            // to z = 0, and each write is skipped once the depth is already in place.
             if (RawImage.transform.GetComponent<RectTransform>().localPosition.z != -0.5f)
             {
-                RawImage.transform.GetComponent<RectTransform>().localPosition = new Vector3(RawImage.transform.GetComponent<RectTransform>().localPosition.x, RawImage.transform.GetComponent<RectTransform>().localPosition.y, 0);
+                RawImage.transform.GetComponent<RectTransform>().localPosition = new Vector3(RawImage.transform.GetComponent<RectTransform>().localPosition.x, RawImage.transform.GetComponent<RectTransform>().localPosition.y, -0.5f);
             }
         }
         else
