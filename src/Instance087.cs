@@ -70,6 +70,7 @@ public class Instance087 : MonoBehaviour
         IsStart = true;
         for (int q = 0; q < _DianXueVRMove.moveObjs.Length; q++)
         {
+            bool isJiaZai = _DianXueVRMove.moveObjs[q].moveTra.tag == "JiaZai";
             if (q < _DianXueVRMove.moveObjs.Length)
             {
                 _DianXueVRMove.moveObjs[q].moveTra.tag = "Untagged";
@@ -81,7 +82,7 @@ public class Instance087 : MonoBehaviour
                 // Each moveCp entry needs a matching moveFollow entry at the same index.
                 _DianXueVRMove.moveObjs[q].moveCp[o].position = _DianXueVRMove.moveObjs[q].moveFollow[o].position;
             }
-            if (_DianXueVRMove.moveObjs[q].moveTra.tag == "JiaZai")
+            if (isJiaZai)
             {
                 _DianXueVRMove.enabled = false;
             }           
