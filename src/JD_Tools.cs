@@ -134,7 +134,7 @@ public class JD_Tools
 		// Whole angle over targetTime: 90 degrees in 3 s turns 30 per second.
 		tra.localRotation = Quaternion.RotateTowards(tra.localRotation, Quaternion.Euler(targetlocalEuler), Time.deltaTime * Quaternion.Angle(Quaternion.Euler(startlocalEuler), Quaternion.Euler(targetlocalEuler)) / targetTime);
 		Vector3 offset = targetlocalEuler - tra.localEulerAngles;
-		if (offset.magnitude < 0.1f)
+		if (offset.magnitude < 0.1f || tra.localRotation == Quaternion.Euler(targetlocalEuler))
 		{
 			tra.localEulerAngles = targetlocalEuler;
 			endFun?.Invoke();
