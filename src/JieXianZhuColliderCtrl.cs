@@ -60,8 +60,8 @@ public class JieXianZhuColliderCtrl : MonoBehaviour
                 if (Instance037.instance._phy_gao_037.RecordJXZTwo == JieXianZhuIndex)
                 {
                     Instance037.instance._phy_gao_037.RecordJXZTwo = 0;
-                    IsOpenOne = true;
-                    CP000OneCtrl();
+                    IsOpenTwo = true;
+                    CP000TwoCtrl();
                 }
 
                 if (!Instance037.instance.IsStart)
