@@ -387,6 +387,12 @@ public class LabObjectTable : LabObject
             }
             columns.Add(column);
         }
+        intDates.Clear();
+        floatDates.Clear();
+        strDates.Clear();
+        boolDates.Clear();
+        vector3Dates.Clear();
+        colorDates.Clear();
         //整数
         count = br.ReadInt32();
         for (int i = 0; i < count; i++)
