@@ -28,6 +28,9 @@ public partial class LineCtrl : MonoBehaviour {
     List<GameObject> SpherePerfabList = new List<GameObject>();//分段球体对象池
 
     int hitcountrecord;//记录当前帧(和上帧相比）碰撞点的个数
+
+    // Upper bound on bounce points per trace, so a closed bounce path still ends.
+    private const int MaxReflections = 100;
     List<Vector3> hitpointlist = new List<Vector3>();
     Vector3 vecA, vecB, vecM, vecN, indirection, indirectionNew;
     void Awake()
@@ -327,7 +330,7 @@ public partial class LineCtrl : MonoBehaviour {
     public void drawreflectline()
     {
         // Recursive trace: each call places one segment at the latest hit and recurses while the
-        // reflected ray still hits a mirror.
+        // reflected ray still hits a mirror, up to MaxReflections segments.
         Vector3 indir = vecB - vecA;
         float angle = Vector3.Angle(indir, hit.normal) - 90;
 
@@ -355,7 +358,7 @@ public partial class LineCtrl : MonoBehaviour {
 
         // isneedreflect moves vecA to the old vecB before casting, so distance here is the length
         // from this bounce to the next one.
-        if (isneedreflect())
+        if (SpherePerfabList.Count < MaxReflections && isneedreflect())
         {
             float distance = Vector3.Distance(vecA, vecB);
             object2cam.transform.localScale = new Vector3(linescale, linescale, distance);
@@ -416,8 +419,8 @@ public partial class LineCtrl : MonoBehaviour {
         }
         rayNew = new Ray(vecM, indirectionNew);
         // Only colliders on the "Water" layer act as mirrors; each hit appends one point, so
-        // hitpointlist grows in bounce order and AddHitPoint recurses until a ray escapes, with no
-        // depth limit of its own.
+        // hitpointlist grows in bounce order and AddHitPoint recurses until a ray escapes or
+        // MaxReflections points are collected.
         if (Physics.Raycast(rayNew.origin, rayNew.direction, out hitNew, 100, 1 << LayerMask.NameToLayer("Water")))
         {
             // hitcountrecord is only counted up while the beam is off, i.e. during the trace
@@ -449,7 +452,7 @@ public partial class LineCtrl : MonoBehaviour {
 
         rayNew = new Ray(hitNew.point, indirectionNew);
 
-        if (LineReflect())
+        if (hitpointlist.Count < MaxReflections && LineReflect())
         {
             AddHitPoint();
         }
