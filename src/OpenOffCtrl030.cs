@@ -37,11 +37,12 @@ public class OpenOffCtrl030 : MonoBehaviour
 			// Points the handle's up axis from the grab marker to the handle, then clamps z into
 			// 90..150.
 			Handle.transform.up = Handle.transform.position - HandleLook.transform.position;
-			if (Handle.transform.localEulerAngles.z > 150f)
+			float handleZ = 120f + Mathf.DeltaAngle(120f, Handle.transform.localEulerAngles.z);
+			if (handleZ > 150f)
 			{
 				Handle.transform.localEulerAngles = new Vector3(0f, 0f, 150f);
 			}
-			if (Handle.transform.localEulerAngles.z < 90f)
+			if (handleZ < 90f)
 			{
 				Handle.transform.localEulerAngles = new Vector3(0f, 0f, 90f);
 			}
