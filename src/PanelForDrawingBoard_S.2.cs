@@ -371,7 +371,7 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour
                 int wholeCount = (int)(current.fLengthAll / fBrokenWithWidth);
                 float offset = current.fLengthAll / fBrokenWithWidth - wholeCount;
                 material.mainTextureOffset = new Vector2(offset, 1f);
-                segment.GetComponent<Image>().material = material;
+                ApplyDashMaterial(segment.GetComponent<Image>(), material);
             }
 
             isCreated = true;
@@ -468,7 +468,7 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour
                 int wholeCount = (int)(current.fLengthAll / fBrokenWithWidth);
                 float offset = current.fLengthAll / fBrokenWithWidth - wholeCount;
                 material.mainTextureOffset = new Vector2(offset, 1f);
-                shaft.GetComponent<Image>().material = material;
+                ApplyDashMaterial(shaft.GetComponent<Image>(), material);
             }
 
             GameObject head;
@@ -596,7 +596,7 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour
                     int wholeCount = (int)(current.fLengthAll / fBrokenWithWidth);
                     float offset = current.fLengthAll / fBrokenWithWidth - wholeCount;
                     material.mainTextureOffset = new Vector2(offset, 1f);
-                    segment.GetComponent<Image>().material = material;
+                    ApplyDashMaterial(segment.GetComponent<Image>(), material);
                 }
             }
 
@@ -759,7 +759,7 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour
                     int wholeCount = (int)(current.fLengthAll / fBrokenWithWidth);
                     float offset = current.fLengthAll / fBrokenWithWidth - wholeCount;
                     material.mainTextureOffset = new Vector2(offset, 1f);
-                    segment.GetComponent<Image>().material = material;
+                    ApplyDashMaterial(segment.GetComponent<Image>(), material);
                 }
             }
 
@@ -787,5 +787,19 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour
         }
 
         isCreated = true;
+    }
+
+    // Assigns a per-segment material and destroys the one it replaces, unless that one is shared
+    // with the base segment templates.
+    private void ApplyDashMaterial(Image image, Material material)
+    {
+        Material old = image.material;
+        image.material = material;
+        if (old != null && old != material
+            && old != gmeImageBaseHalf.GetComponent<Image>().material
+            && old != gmeImageBaseFull.GetComponent<Image>().material)
+        {
+            Destroy(old);
+        }
     }
 }
