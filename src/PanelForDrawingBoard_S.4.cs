@@ -363,7 +363,6 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
                 float fDistance = Vector2.Distance(vct2Start, vct2End);
                 float fRad = Math3D.XYToRad(vct2End.x - vct2Start.x, vct2End.y - vct2Start.y);
                 float fDegree = fRad * Mathf.Rad2Deg;
-                drawObj.penLengths.Add(fDistance);
 
                 if (drawObj.strLineType == StringTable.KX0HrYNeb(8854)) {
                     GameObject gmeImage = Instantiate(gmeImageBaseFull, UVector3.zero,
