@@ -30,7 +30,10 @@ public class PointIndexCtrl : MonoBehaviour
 
         if (!Instance022.instance._phy_gao_022.ShowText)
         {
-            TextPos.gameObject.SetActive(false);
+            if (TextPos != null)
+            {
+                TextPos.gameObject.SetActive(false);
+            }
             PointText.gameObject.SetActive(false);
         }
 
