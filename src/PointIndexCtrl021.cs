@@ -27,7 +27,7 @@ public class PointIndexCtrl021 : MonoBehaviour {
 			Index = transform.Find("Index/Text").GetComponent<Text>();
 		}
 
-		if (!Instance021.instance._phy_gao_021.ShowText)
+		if (TextPos != null && !Instance021.instance._phy_gao_021.ShowText)
 		{
 			TextPos.gameObject.SetActive(false);
 		}
