@@ -1180,10 +1180,10 @@ public partial class ReadData : MonoBehaviour
             return;
         }
 
-        // The format check accepts the plain float string or one decimal place, whatever the
-        // setting.
+        // The format check accepts the plain float string, or one decimal place for the 10
+        // setting and two for the 20 and 50 settings.
         if (CLZ_Down_IF.text != (float.Parse(ZSBF_IF.text) + float.Parse(XSBF_IF.text)).ToString()
-            && CLZ_Down_IF.text != (float.Parse(ZSBF_IF.text) + float.Parse(XSBF_IF.text)).ToString("f1"))
+            && CLZ_Down_IF.text != (float.Parse(ZSBF_IF.text) + float.Parse(XSBF_IF.text)).ToString(Instance046.instance.YBKC_YBC_Length == 10 ? "f1" : "f2"))
         {
             phy_gao_046.TiShiXiaoShuWeiShuBuZhengQue();
             IfWrongReturn(CLZ_Down_IF);
@@ -1761,7 +1761,7 @@ public partial class ReadData : MonoBehaviour
             }
             if (Instance046.instance.JSG_Scale == 3)
             {
-                return 54;
+                return 52;
             }
             if (Instance046.instance.JSG_Scale == 4)
             {
