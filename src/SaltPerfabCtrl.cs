@@ -6,6 +6,10 @@ public class SaltPerfabCtrl : MonoBehaviour
     float LiveTime;
     private void Start()
     {
+        // The script is added at run time by phy_gao_095.CreateSaltPerfab, so no inspector value
+        // reaches these fields; each grain falls for one second.
+        MoveSpeed = 0.1f;
+        LiveTime = 1f;
     }
 
     // Update is called once per frame
