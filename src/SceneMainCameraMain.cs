@@ -131,7 +131,7 @@ public class SceneMainCameraMain : MonoBehaviour
 		text.text = KX0HrYNeb(33562) + Lab3D.currentSceneTitleName;
 		yield return false;
 		WWW www = new WWW(url);
-		yield return false;
+		yield return www;
 		byte[] fileData = (www.assetBundle.LoadAsset(sceneName + KX0HrYNeb(33576), typeof(TextAsset)) as TextAsset).bytes;
 		byte[] key = new byte[36];
 		int position = LabData.fileHead.Length;
@@ -170,11 +170,17 @@ public class SceneMainCameraMain : MonoBehaviour
 			text.text = KX0HrYNeb(33414);
 			return;
 		}
+		StartCoroutine(LoadLab3DAssetbundleRoutine(path, astName));
+	}
+
+	private IEnumerator LoadLab3DAssetbundleRoutine(string path, string astName)
+	{
 		WWW www = new WWW(KX0HrYNeb(33426) + Application.dataPath + KX0HrYNeb(7240) + path);
+		yield return www;
 		if (www.error != null || www.size <= 0)
 		{
 			Debug.LogError(KX0HrYNeb(33444));
-			return;
+			yield break;
 		}
 		string assetName;
 		if (path.LastIndexOf(KX0HrYNeb(7240)) != -1)
