@@ -95,7 +95,7 @@ public class SelfJiSuan018 : MonoBehaviour
                 return;
             }
 
-            if (ShiJian.text != "" && QuanShu.text != "")
+            if (ShiJian.text != "" && QuanShu.text != "" && BanJing.text != "")
                 F_T.text = (0.05f * Mathf.Pow(6.28f / (float.Parse(ShiJian.text) / float.Parse(QuanShu.text)), 2) * float.Parse(BanJing.text)).ToString("0.#E+0");
 
             if (F_mg.text != "" && F_T.text != "")
@@ -108,8 +108,11 @@ public class SelfJiSuan018 : MonoBehaviour
                 Instance018.instances._DataCtrl018.IsRecordData = true;
                 // Only this handler advances the row counters, so a row moves on only when the
                 // turn inputs are finished after F_mg is already filled.
-                Instance018.instances._DataCtrl018.RecordDataIndex++;
-                Instance018.instances._DataCtrl018.RecordIndex++;
+                if (Index == Instance018.instances._DataCtrl018.RecordIndex)
+                {
+                    Instance018.instances._DataCtrl018.RecordDataIndex++;
+                    Instance018.instances._DataCtrl018.RecordIndex++;
+                }
             }
         }      
     }
