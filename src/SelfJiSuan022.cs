@@ -89,11 +89,10 @@ public class SelfJiSuan022 : MonoBehaviour
                 Instance022.instance._DataCtrl022.List_DongNeng[z].text = "";
             }
 
-            if (Instance022.instance._DataCtrl022.List_ShiNeng[z].text == "")
+            if (Instance022.instance._DataCtrl022.List_ShiNeng[z].text == "" && Instance022.instance._DataCtrl022.List_JuLi[z].text != "")
             {
                 Instance022.instance._DataCtrl022.List_ShiNeng[z].text = "";
-                // Fills any empty potential energy; the matching distance text must parse or this
-                // throws.
+                // Fills any empty potential energy whose matching distance text is filled in.
                 Instance022.instance._DataCtrl022.List_ShiNeng[z].text = (9.8f * float.Parse(Instance022.instance._DataCtrl022.List_JuLi[z].text)).ToString("f2");
             }
 
