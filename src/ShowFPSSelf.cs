@@ -21,6 +21,7 @@ public class ShowFPSSelf : MonoBehaviour
 			return;
 		}
 		frameCounter++;
+		frameTimeAccumulator += Time.deltaTime;
 		// OnGUI may run several times per frame, so this counts GUI events, not frames.
 		if (frameCounter > frequencyFPS)
 		{
