@@ -346,8 +346,7 @@ public partial class ShowLine : MonoBehaviour
             if (other.tag == "EditObj" || other.tag == "FatherObj")
             {
 
-                // The resolved root is cached in TriggerObjStay, so HandStayObj reuses it without
-                // walking the hierarchy again on every stay callback.
+                // The resolved root is also kept in TriggerObjStay.
                 ObjInHandforTrigger = CheckParent(other.gameObject.transform);
                 TriggerObjStay = ObjInHandforTrigger;
             }
@@ -366,9 +365,9 @@ public partial class ShowLine : MonoBehaviour
         {
             if (other.tag == "EditObj" || other.tag == "FatherObj")
             {
-                // This restores the root found on enter instead of resolving the collider again,
-                // so a stay on a child keeps pointing at the same root.
-                ObjInHandforTrigger = TriggerObjStay;
+                // This resolves the collider again on each stay callback, so the hand object
+                // follows the collider that is still being touched.
+                ObjInHandforTrigger = CheckParent(other.gameObject.transform);
             }
             if (other.transform.gameObject.layer == LayerMask.NameToLayer("RayIgnore") ||
                 other.transform.gameObject.layer == LayerMask.NameToLayer("UI") ||
