@@ -221,7 +221,7 @@ public partial class StartButton : MonoBehaviour
 
             // If the ruler moves away from its reference position during the countdown, the run is
             // aborted and the button reverts to its press label.
-            if (startPosition != GangChi.instance.originalPosition)
+            if (gangchi.position != startPosition)
             {
                 countDown.gameObject.SetActive(false);
                 vrcountDown.gameObject.SetActive(false);
@@ -239,7 +239,7 @@ public partial class StartButton : MonoBehaviour
             // it aborts the run.
             if (stopRandomTime > Time.realtimeSinceStartup - dropStartTime)
             {
-                if (startPosition != GangChi.instance.originalPosition)
+                if (gangchi.position != startPosition)
                 {
                     TiShiGangChiYiDong();
                     startText.text = Lab3D.languagesDic["11"];
