@@ -30,8 +30,8 @@ public class SureExit : MonoBehaviour {
         }
         else
         {
-            // When CanvasOther is assigned its raycaster is left as it is here.
-            CanvasDefault.GetComponent<WorldCanvasRaycast>().enabled = false;
+            // When CanvasOther is assigned its own raycaster is turned off here.
+            CanvasOther.GetComponent<WorldCanvasRaycast>().enabled = false;
         }
 
         if (CanvasBlackBoard != null)
