@@ -82,9 +82,9 @@ public partial class TCControler : MonoBehaviour
             {
                 continue;
             }
-            // Entries are matched by object name, so only the first entry with the same name is
+            // Entries are matched by object reference, so only this object's entry is
             // removed.
-            if (Lab3D.tranCtrls[i].gameObject.name == gameObject.name)
+            if (Lab3D.tranCtrls[i].gameObject == gameObject)
             {
                 Lab3D.tranCtrls.Remove(Lab3D.tranCtrls[i]);
                 return;
