@@ -41,6 +41,7 @@ public class TiShiCtrl : MonoBehaviour
 
     private WorldCanvasRaycast _WorldCanvasRaycastVR;
     private WorldCanvasRaycast _WorldCanvasRaycast;
+    private List<GameObject> vrHiddenObjects = new List<GameObject>();
     private float singleWord;//单个字的长宽
 
     public GameObject CanvasVR;
@@ -284,15 +285,18 @@ public class TiShiCtrl : MonoBehaviour
         {
             // While the dianji object exists under CanvasVR, both TB canvases, the VR canvas and
             // the room clone are hidden. Once it is gone, they are shown again. GameObject.Find
-            // skips inactive objects, so only the CanvasVR field can bring its canvas back.
-            if (GameObject.Find("CanvasVR/labRoomUI/dianji") != null)
+            // skips inactive objects, so dianji is looked up through the CanvasVR field and the
+            // hidden objects are remembered so they can be brought back.
+            if (CanvasVR != null && CanvasVR.transform.Find("labRoomUI/dianji") != null && CanvasVR.transform.Find("labRoomUI/dianji").gameObject.activeSelf)
             {
                 if (GameObject.Find("CanvasTB") != null)
                 {
+                    vrHiddenObjects.Add(GameObject.Find("CanvasTB"));
                     GameObject.Find("CanvasTB").SetActive(false);
                 }
                 if (GameObject.Find("canvasTB") != null)
                 {
+                    vrHiddenObjects.Add(GameObject.Find("canvasTB"));
                     GameObject.Find("canvasTB").SetActive(false);
                 }
                 if (CanvasVR != null)
@@ -301,11 +305,20 @@ public class TiShiCtrl : MonoBehaviour
                 }
                 if (GameObject.Find("DelRoom4_v2 Variant(Clone)") != null)
                 {
+                    vrHiddenObjects.Add(GameObject.Find("DelRoom4_v2 Variant(Clone)"));
                     GameObject.Find("DelRoom4_v2 Variant(Clone)").SetActive(false);
                 }
             }
             else
             {
+                foreach (GameObject hidden in vrHiddenObjects)
+                {
+                    if (hidden != null)
+                    {
+                        hidden.SetActive(true);
+                    }
+                }
+                vrHiddenObjects.Clear();
                 if (GameObject.Find("CanvasTB") != null)
                 {
                     GameObject.Find("CanvasTB").gameObject.SetActive(true);
