@@ -88,6 +88,7 @@ public class UI_DownUpClick : VRPointer.IWatcher
             }
             else
             {
+                pointerData.eligibleForClick = false;
 
                 // Still held: the press stays only while some hovered object lies under the
                 // pressed one, else it ends with pointer-up and no click.
