@@ -22,11 +22,17 @@ namespace WebGL_JD
         }
 
         /// <summary>
-        /// Parses a JSON string straight into List&lt;T&gt;.
+        /// Parses a JSON array string into List&lt;T&gt;.
         /// </summary>
         public static List<T> CreateListFromJSON(string jsonString)
         {
-            return JsonUtility.FromJson<List<T>>(jsonString);
+            return JsonUtility.FromJson<ListWrapper>("{\"items\":" + jsonString + "}").items;
+        }
+
+        [Serializable]
+        private class ListWrapper
+        {
+            public List<T> items;
         }
 
     }
