@@ -61,7 +61,7 @@ public class WoodCtrl : MonoBehaviour {
 
             // isOnGround is static, so this block shares it with the other block's script and
             // either one's landing affects both.
-            if (isOnGround)
+            if (!isOnGround)
             {
                 if (StartStopButton.instance.isStart)
                 {
