@@ -63,7 +63,7 @@ public class WoodCtrl2 : MonoBehaviour
                 return;
             }
 
-            if (isOnGround)
+            if (!isOnGround)
             {
                 if (StartStopButton.instance.isStart)
                 {
