@@ -160,6 +160,7 @@ public partial class YLscripts : MonoBehaviour
 			this.lineperfab.transform.localScale = new Vector3(this.linescale, this.linescale, -20f);
 		}
 		this.lineperfab.SetActive(true);
+		this.hitpointlist.Clear();
 		if (this.LineReflect())
 		{
 			this.AddHitPoint();
@@ -235,6 +236,16 @@ public partial class YLscripts : MonoBehaviour
 		{
 			return false;
 		}
+		// A point already in this trace (kept in hitpointlist, cleared before each trace) means the
+		// beam is retracing its path, so it ends here.
+		for (int i = 0; i < this.hitpointlist.Count; i++)
+		{
+			if (this.hitpointlist[i] == this.hit.point)
+			{
+				return false;
+			}
+		}
+		this.hitpointlist.Add(this.hit.point);
 		this.vecB = this.hit.point;
 		return true;
 	}
@@ -255,6 +266,14 @@ public partial class YLscripts : MonoBehaviour
 		if (this.hitNew.collider.gameObject.name != "xu")
 		{
 			return false;
+		}
+		// A point already in this trace means the beam is retracing its path, so it ends here.
+		for (int i = 0; i < this.hitpointlist.Count; i++)
+		{
+			if (this.hitpointlist[i] == this.hitNew.point)
+			{
+				return false;
+			}
 		}
 		// hitcountrecord only counts here while the beam is off, so the first trace in JgbCtrl
 		// seeds it; once on, Update adjusts it against the segment list.
