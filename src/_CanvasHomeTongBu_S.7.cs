@@ -14,7 +14,7 @@ public partial class _CanvasHomeTongBu_S : MonoBehaviour
     public void BackUPChoose()
     {
         string path = Application.dataPath;
-        int index = path.LastIndexOf("\\");
+        int index = Math.Max(path.LastIndexOf("\\"), path.LastIndexOf("/"));
         string processName = "Backup";
         System.Diagnostics.Process[] ps = System.Diagnostics.Process.GetProcessesByName(processName);
         foreach (System.Diagnostics.Process p in ps)
