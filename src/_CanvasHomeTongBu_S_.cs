@@ -115,12 +115,10 @@ public partial class _CanvasHomeTongBu_S : MonoBehaviour
         if (Phy_Gao_Labs.currentScene == "")
             return;
 
-        // Blocks repeat clicks so only one loading coroutine is started. The flag is set before
-        // the demo check, so a refused scene still leaves it set.
+        // Blocks repeat clicks so only one loading coroutine is started. The flag is set after
+        // the demo check, so a refused scene leaves it clear.
         if (isClickRunButton == true)
             return;
-
-        isClickRunButton = true;
 
         // If the current scene matches an entry whose isDemo flag is false, the method returns
         // before any physics settings change or loading begins.
@@ -132,6 +130,8 @@ public partial class _CanvasHomeTongBu_S : MonoBehaviour
                     return;
             }
         }
+
+        isClickRunButton = true;
 
         // Three scenes get zero bounce and sleep thresholds, a very small contact offset and seven
         // solver iterations. These settings are global, so they remain in force for whatever loads
