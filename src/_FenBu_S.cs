@@ -109,8 +109,8 @@ public class _FenBu_S : MonoBehaviour
     
     /// <summary>
     /// Highlights the pressed step, then syncs the matching highlight in the desktop panel (when
-    /// CameraMain_S.IsChange is true) or in the VR panel; obj is dereferenced there without the
-    /// null check used above, so a press with nothing selected throws.
+    /// CameraMain_S.IsChange is true) or in the VR panel; the sync is skipped when nothing is
+    /// selected.
     /// </summary>
     public void OnClick_Step()
     {
@@ -134,6 +134,7 @@ public class _FenBu_S : MonoBehaviour
         #endregion
 
         #region//选择布置的时候 选择框的显示
+        if (obj == null) return;
         // Each panel's previous highlight is cleared before the new one is set; reversing the
         // order would clear a step that was just selected when old and new share a name match.
         if (CameraMain_S.IsChange)
