@@ -26,6 +26,7 @@ public class _JDHighLightObjMgr_S : MonoBehaviour
     /// </summary>
     public void UpdateHighLightBlue()
     {
+        curHighLightBlue.RemoveAll(h => h == null);
         if (curHighLightBlue.Count > 0)
         {
             for (int i = 0; i < curHighLightBlue.Count; i++)
