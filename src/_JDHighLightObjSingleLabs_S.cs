@@ -10,8 +10,8 @@ public class _JDHighLightObjSingleLabs_S : MonoBehaviour
     [Header("所有需要添加黄色高亮的对象")]
     public GameObject[] goYellow;
     private bool isFirstUpdate;
-    private Color colorBlue;
-    private Color colorYellow;
+    private Color colorBlue = Color.blue;
+    private Color colorYellow = Color.yellow;
 
     private void Start()
     {
@@ -51,8 +51,7 @@ public class _JDHighLightObjSingleLabs_S : MonoBehaviour
                     if (!goBlue[i].GetComponent<Highlighter>())
                         goBlue[i].AddComponent<Highlighter>().enabled = false;
                     // The gradient gets a single key at time 0, so the tween holds one colour;
-                    // colorBlue and colorYellow are never assigned here and keep their default
-                    // value.
+                    // colorBlue and colorYellow take their values from their field declarations.
                     goBlue[i].GetComponent<Highlighter>().tweenGradient.colorKeys = new GradientColorKey[1] { new GradientColorKey(colorBlue, 0) };
                 }
             }
