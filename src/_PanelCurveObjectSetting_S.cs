@@ -562,24 +562,20 @@ public class _PanelCurveObjectSetting_S : MonoBehaviour
 
         float valScale = 0f;
 
-        if (float.TryParse(inputFieldScaleX.text, out valScale) == false)
+        if (float.TryParse(inputFieldScaleX.text, out valScale) == false || valScale <= 0f)
         {
-            if (valScale <= 0f)
-            {
-                Lab3D.ShowMessageBox("Error", "X scale is error !", 0, inputFieldScaleX);
-            }
+            Lab3D.ShowMessageBox("Error", "X scale is error !", 0, inputFieldScaleX);
+            return;
         }
         else
         {
             labObjCurve.fScaleX = valScale;
         }
 
-        if (float.TryParse(inputFieldScaleY.text, out valScale) == false)
+        if (float.TryParse(inputFieldScaleY.text, out valScale) == false || valScale <= 0f)
         {
-            if (valScale <= 0f)
-            {
-                Lab3D.ShowMessageBox("Error", "Y scale is error !", 0, inputFieldScaleY);
-            }
+            Lab3D.ShowMessageBox("Error", "Y scale is error !", 0, inputFieldScaleY);
+            return;
         }
         else
         {
