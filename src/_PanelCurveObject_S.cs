@@ -59,7 +59,7 @@ public class _PanelCurveObject_S : MonoBehaviour
         labObjCurve.fWidth = gameObject.GetComponent<RectTransform>().rect.width;
         labObjCurve.fHeight = gameObject.GetComponent<RectTransform>().rect.height;
         labObjCurve.anchoredPosition = gameObject.GetComponent<RectTransform>().anchoredPosition;
-        gameObject.name = gameObject.name;
+        labObjCurve.name = gameObject.name;
         Lab3D.labObjs.Add(labObjCurve);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -979,14 +979,15 @@ public class _PanelCurveObject_S : MonoBehaviour
         int a, b, c;
         for (a = gmePanelBody.transform.childCount - 1; a >= 0; a--)
         {
-            if (gmePanelBody.transform.GetChild(a).gameObject.name.StartsWith("曲线Table列表"))
+            if (gmePanelBody.transform.GetChild(a).gameObject.name.StartsWith("曲线系列") ||
+                gmePanelBody.transform.GetChild(a).gameObject.name.StartsWith("曲线表格"))
             {
                 DestroyImmediate(gmePanelBody.transform.GetChild(a).gameObject);
             }
         }
         for (b = gmePanelBody.transform.childCount - 1; b >= 0; b--)
         {
-            if (gmePanelBody.transform.GetChild(b).gameObject.name.StartsWith("曲线控制表列表"))
+            if (gmePanelBody.transform.GetChild(b).gameObject.name.StartsWith("曲线线段"))
             {
                 DestroyImmediate(gmePanelBody.transform.GetChild(b).gameObject);
             }
