@@ -48,7 +48,8 @@ public partial class _PanelShow_S : MonoBehaviour
 
     /// <summary>
     /// Runs the screen-space hit test at most once per rendered frame. FixedUpdate can run zero or
-    /// several times per frame, so Update re-arms the flag and this clears it.
+    /// several times per frame, so Update re-arms the flag and this clears it; Update first runs it
+    /// itself, so a frame with no fixed step still tests the press.
     /// </summary>
     void FixedUpdate()
     {
@@ -77,7 +78,8 @@ public partial class _PanelShow_S : MonoBehaviour
 
     void Update()
     {
-        // Re-arms the once-per-frame hit test in FixedUpdate.
+        // Runs the hit test if no fixed step ran this frame, then re-arms it in FixedUpdate.
+        FixedUpdate();
         isCanFixedUpdate = true;
 
         // Applies the inverse of the global UI scale to all three axes. Example: base 1 and
