@@ -47,9 +47,11 @@ public class _PanelShow_S_old : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     void OnDisable()
     {
-        // Restores whichever panel was focused when this one started, even if that panel has since
-        // been destroyed.
-        Lab3D.gmePanelControlDown = gmeParent;
+        // If this panel still holds focus, restores whichever panel was focused when this one started.
+        if (Lab3D.gmePanelControlDown == gameObject)
+        {
+            Lab3D.gmePanelControlDown = gmeParent;
+        }
     }
 
     // MODAL
