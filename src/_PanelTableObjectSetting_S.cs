@@ -26,7 +26,7 @@ public class _PanelTableObjectSetting_S : MonoBehaviour
 
     public int recordCount;
 
-    private int index;
+    private int index = -1;
     private bool isSelectingGme;
     private bool isModified;
     private int iPlayStation;   // 进入表格设置功能前的iPlayStation
@@ -149,6 +149,7 @@ public class _PanelTableObjectSetting_S : MonoBehaviour
                 imageBGColor.color = colums[i].ColBG;
                 imageFontColor.color = colums[i].ColFont;
 
+                isSelectingGme = true;
                 dropDownBL.value = 0;
 
                 for (int j = 0; j < dropDownBL.options.Count; j++)
@@ -159,6 +160,7 @@ public class _PanelTableObjectSetting_S : MonoBehaviour
                         break;
                     }
                 }
+                isSelectingGme = false;
             }
         }
         #endregion
@@ -539,6 +541,10 @@ public class _PanelTableObjectSetting_S : MonoBehaviour
     /// </summary>
     public void OnValueChangeFordropDownBL()
     {
+        if (isSelectingGme)
+        {
+            return;
+        }
         string s = dropDownBL.options[dropDownBL.value].text;               //当前选择的名称
         string strSymbol;                                                   //符号
         string strShowName;                                                 //显示名称
