@@ -269,7 +269,7 @@ public class _PlaneBlackboard_S : MonoBehaviour
         }
         else if (gmeSYJL.layer == LayerMask.NameToLayer("Outline"))
         {
-            gmeSYBZ.layer = 0;
+            gmeSYJL.layer = 0;
             Lab3D.mouseState = 0;
             if (strCurrent != "jl")
             {
