@@ -19,8 +19,14 @@ public class _WELMETIABlackboardSelfAdaption : MonoBehaviour
         tx.GetComponent<RectTransform>().sizeDelta = new Vector2(456, tx.GetComponent<RectTransform>().sizeDelta.y);
         rectTra = GetComponent<RectTransform>();
         // The overlay already exists under the parent, so no second copy is made.
-        if (transform.parent.Find("textNote(Clone)"))
+        Transform existingClone = transform.parent.Find("textNote(Clone)");
+        if (existingClone)
+        {
+            textNoteClone = existingClone.gameObject;
+            cloneRectTra = textNoteClone.GetComponent<RectTransform>();
+            cloneTx = textNoteClone.GetComponent<Text>();
             return;
+        }
 
         textNoteClone = Instantiate(gameObject, transform.parent);
         textNoteClone.name = "textNote(Clone)";
@@ -195,7 +201,7 @@ public class _WELMETIABlackboardSelfAdaption : MonoBehaviour
                             suoJinNum = 0;
                         }
 
-                        if (chineseCount == 2)
+                        if (chineseCount == 2 && suoJinCount > 1)
                             tmpStr[k] = tmpStr[k].Remove(0, chineseCount);
                     }
 
