@@ -229,10 +229,11 @@ public class _WELMETIAHighLightUIMgr_S:MonoBehaviour
             for(int i = 0; i < tmpObjects.Length; i++)
             {
                 ChangeHighLightColorSingle(tmpObjects[i], ct,i);
+                if (!isUIHighLighting) break;
             }
         }
 
-        isHighLightColor = true;
+        isHighLightColor = isUIHighLighting;
     }
 
 
@@ -278,6 +279,8 @@ public class _WELMETIAHighLightUIMgr_S:MonoBehaviour
             MaskableGraphic tmpObj = (MaskableGraphic)obj;
 
             tmpNormalColorList.Add(tmpObj.color);
+
+            tmpHighLightColorList.Add(highLightColor);
 
             // MaskableGraphic always takes highLightColor, whatever ct is.
             if ((bool)tmpObj)
