@@ -32,7 +32,7 @@ public class _WELMETIAStepMgr : MonoBehaviour
 
         uiSteps = Instantiate(Resources.Load<GameObject>("UI_Steps").GetComponent<RectTransform>());
         uiSteps.name = "UI_Steps";
-        uiSteps.transform.parent = GameObject.Find("Screen Canvas").transform;
+        uiSteps.transform.SetParent(GameObject.Find("Screen Canvas").transform, false);
 
         stepContent = uiSteps.Find("ScrollView/Viewport/Content").GetComponent<RectTransform>();
         stepTextMess = stepContent.Find("Text_Step").GetComponent<UnityEngine.UI.Text>();
@@ -42,7 +42,7 @@ public class _WELMETIAStepMgr : MonoBehaviour
 
         uiHints = Instantiate(Resources.Load<GameObject>("UI_Hints").GetComponent<RectTransform>());
         uiHints.name = "UI_Hints";
-        uiHints.parent = GameObject.Find("Screen Canvas").transform;
+        uiHints.SetParent(GameObject.Find("Screen Canvas").transform, false);
 
         uiHintTra = uiHints.Find("Hint");
         uiWarnTra = uiHints.Find("Warn");
