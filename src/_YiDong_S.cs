@@ -169,8 +169,8 @@ public partial class _YiDong_S : MonoBehaviour
             // Rotation is applied as a delta per frame, so the reference position must advance
             // every frame the drag is active.
             mouseOldPosition = mousePosition;
-            // Only a mouse release clears the drag flag here.
-            if (Input.GetMouseButtonUp(0))
+            // A mouse or trigger release clears the drag flag here.
+            if (Input.GetMouseButtonUp(0) || ShowLine.TriggerReleasedThisFrame)
             {
                 bolMouseX = false;
             }
@@ -211,7 +211,7 @@ public partial class _YiDong_S : MonoBehaviour
                 }
             }
             mouseOldPosition = mousePosition;
-            if (Input.GetMouseButtonUp(0))
+            if (Input.GetMouseButtonUp(0) || ShowLine.TriggerReleasedThisFrame)
             {
                 bolMouseY = false;
             }
@@ -251,7 +251,7 @@ public partial class _YiDong_S : MonoBehaviour
                 }
             }
             mouseOldPosition = mousePosition;
-            if (Input.GetMouseButtonUp(0))
+            if (Input.GetMouseButtonUp(0) || ShowLine.TriggerReleasedThisFrame)
             {
                 bolMouseZ = false;
             }
