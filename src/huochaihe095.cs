@@ -16,6 +16,8 @@ public partial class huochaihe095 : MonoBehaviour
 
 	private huochai095 _huoChai095;
 
+	private GameObject huoChaiCopy;
+
 	private void Awake()
 	{
 		this.labObj = new LabObject();
@@ -93,12 +95,13 @@ public partial class huochaihe095 : MonoBehaviour
 			{
 				this.labObj.gmeObj.GetComponent<Rigidbody>().useGravity = false;
 				this._huoChai095.isCopy = false;
-				if (Lab3D.isStart0)
+				if (Lab3D.isStart0 && this.huoChaiCopy == null)
 				{
 					// While not always showing shadows and the experiment is running, a new match
-					// is cloned from the inactive template at the striking-point child every
-					// frame, and the component reference moves to the clone.
+					// is cloned from the inactive template at the striking-point child when no
+					// clone exists, and the component reference moves to the clone.
 					this.GmeHuoChai = UnityEngine.Object.Instantiate<GameObject>(this.HuoChaiObj, this.Dot.transform.position, Quaternion.identity);
+					this.huoChaiCopy = this.GmeHuoChai;
 					this._huoChai095 = this.GmeHuoChai.GetComponent<huochai095>();
 				}
 			}
@@ -147,8 +150,8 @@ public partial class huochaihe095 : MonoBehaviour
 
 	public void UpdateTransFormForLink()
 	{
-		// Following only applies while this object is on the UI layer.
-		if (this.labObj.gmeObj.layer != LayerMask.NameToLayer("UI"))
+		// Following does not apply while this object is on the UI layer.
+		if (this.labObj.gmeObj.layer == LayerMask.NameToLayer("UI"))
 		{
 			return;
 		}
