@@ -68,9 +68,9 @@ public class phy_gao_001_InputField : MonoBehaviour
 					// comes out zero or negative.
 					float beyondLen = 0.02f * (green2 - green1);
 					float t = float.Parse(transform.GetComponent<InputField>().text);
-					// Exact float comparison: the typed time must parse to the same float as 0.02
+					// Approximate float comparison: the typed time must parse to about the same float as 0.02
 					// times the tick count between the green dots, e.g. 3 ticks gives 0.06.
-					if (t == beyondLen)
+					if (Mathf.Approximately(t, beyondLen))
 					{
 						phy_gao_001.instance.time[phy_gao_001.instance.weiZhiDianNum - 1] = t;
 					}
