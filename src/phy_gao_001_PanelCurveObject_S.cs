@@ -382,7 +382,7 @@ public class phy_gao_001_PanelCurveObject_S: MonoBehaviour
 		if (CameraMain_S.IsChange == true)
 		{
 			//根据设置面板的数据计算坐标的比例
-			if (phy_gao_001_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas.Count > 0
+			if (phy_gao_001_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas.Count > 5
 			    && phy_gao_001_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[5].fDataX > 0)
 			{
 				// The x tick becomes about a quarter of the sixth sample's x, kept to two
