@@ -217,9 +217,9 @@ public partial class phy_gao_003 : MonoBehaviour {
             TiShiWuXuZaiCeLiang();
             return;
         }
-        // The tenth marked dot plus the offset must stay on the tape, so every row's two neighbour
-        // dots exist.
-        if (putNums[9] + distanceNum >= points.Count)
+        // The tenth marked dot plus the offset must stay on the tape, and no measured dot minus the
+        // offset may fall before its start, so every row's two neighbour dots exist.
+        if (putNums[9] + distanceNum >= points.Count || putNums.Skip(n).Min() - distanceNum < 0)
         {
             TiShiZuiHouYiGeBiaoZhiDian();
             return;
