@@ -602,13 +602,11 @@ public class phy_gao_003_PanelCurveObject_S : MonoBehaviour {
         }
         for (int i = 0; i < labObjCurve.curves.Count; i++)
         {
-            // A full redraw shows only record-time curves that have both axis names set. Curves
-            // that use elapsed time on an axis keep only the parts drawn live in Update, and the
-            // cleanup above removes those.
+            // A full redraw shows every visible record-time curve, including curves that use
+            // elapsed time on an axis, since the cleanup above removes the parts drawn live in
+            // Update.
             if (!labObjCurve.curves[i].isShow
-                || labObjCurve.curves[i].strDataSourceType != Lab3D.DataSourceType_RecordTime
-                || labObjCurve.curves[i].strNameX == ""
-                || labObjCurve.curves[i].strNameY == "")
+                || labObjCurve.curves[i].strDataSourceType != Lab3D.DataSourceType_RecordTime)
             {
                 continue;
             }
