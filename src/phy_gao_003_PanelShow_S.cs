@@ -70,6 +70,9 @@ public partial class phy_gao_003_PanelShow_S : MonoBehaviour
 
     void Update()
     {
+        // Run the click test here when no fixed step ran this frame, so a one-frame button-down
+        // is never missed.
+        FixedUpdate();
         isCanFixedUpdate = true;
         if (Lab3D.isReSized)
         {
