@@ -40,7 +40,7 @@ public class phy_gao_003_Point : MonoBehaviour
 
             // At most ten marks are selected; once ten are chosen, a click on an unselected mark
             // does nothing here and the full-selection hint below fires.
-            if (phy_gao_003.instance.chosePoints.Count < 10)
+            if (phy_gao_003.instance.chosePoints.Count < 10 || num == 1)
             {
                 if (num == 0)
                 {
