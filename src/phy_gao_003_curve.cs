@@ -49,17 +49,19 @@ public class phy_gao_003_curve : MonoBehaviour
         }
 
 
-        // While recording, segments are rebuilt every frame, and new data is taken when elapsed
-        // time passes fOldTime by more than the step.
+        // While recording, segments are rebuilt every frame, and new data is taken when the time
+        // passes fOldTime by more than the step.
         if (labCurveTable.iRecordState == 1)
         {
             fRecordTime = (float)Lab3D.fTimeUpdate - fStartRecordTime;
             LabObjectCurve.Curve.CurveData data = new LabObjectCurve.Curve.CurveData();
             data.fTime = fRecordTime;
-            if (fRecordTime - fOldTime > fStepTimeForRecord)
+            if ((float)Lab3D.fTimeUpdate - fOldTime > fStepTimeForRecord)
             {
                 for (int i = 0; i < labCurveTable.curves.Count; i++)
                 {
+                    data = new LabObjectCurve.Curve.CurveData();
+                    data.fTime = fRecordTime;
 
                     // Record-time curves put elapsed time on Y. Other curves read the named
                     // variable, and an empty Y name gives 0.
@@ -191,9 +193,9 @@ public class phy_gao_003_curve : MonoBehaviour
                     }
 
 
-                    // Both ends are a minus Lab3D.iTrailLength, clamped to the valid range. For
-                    // example, a 4 with trail 1 gives index 3 for both.
-                    int pointA = a - 0 - Lab3D.iTrailLength;
+                    // pointB is a minus Lab3D.iTrailLength and pointA is one before it, clamped to
+                    // the valid range. For example, a 4 with trail 1 gives indices 2 and 3.
+                    int pointA = a - 1 - Lab3D.iTrailLength;
                     int pointB = a + 0 - Lab3D.iTrailLength;
                     if (pointA < 0)
                     {
@@ -335,6 +337,7 @@ public class phy_gao_003_curve : MonoBehaviour
             case 1:
                 {
                     labCurveTable.iRecordState = 2;
+                    fPauseRecordTime = (float)Lab3D.fTimeUpdate;
                     break;
                 }
             case 2:
