@@ -68,15 +68,16 @@ public partial class phy_gao_006_BallCtrl : MonoBehaviour {
                 // placed on the surface below if that surface is the teacher port, otherwise just
                 // under what lies above it plus 0.008.
                 if (offset.magnitude > 0.2f * ballR) {
-                    // If this ray hits nothing, ballHit.transform is null and the name check
-                    // throws.
+                    // If this ray hits nothing, ballHit.transform is null and the upward ray is
+                    // used instead.
                     Physics.Raycast(transform.position, Vector3.down, out ballHit);
-                    if (ballHit.transform.gameObject.name == "virtualTeacherport(Clone)") {
+                    if (ballHit.transform != null && ballHit.transform.gameObject.name == "virtualTeacherport(Clone)") {
                         transform.position = ballHit.point + Vector3.up * ballR;
                     }
                     else {
-                        Physics.Raycast(transform.position, Vector3.up, out ballHit);
-                        transform.position = ballHit.point + Vector3.up * (ballR + 0.008f);
+                        if (Physics.Raycast(transform.position, Vector3.up, out ballHit)) {
+                            transform.position = ballHit.point + Vector3.up * (ballR + 0.008f);
+                        }
                     }
                     originalPosition = transform.position;
                     ballRigid.useGravity = false;
@@ -93,11 +94,10 @@ public partial class phy_gao_006_BallCtrl : MonoBehaviour {
             Vector3 offset = transform.position - originalPosition;
             if (offset.magnitude > 0.2f * ballR || transform.position.y < 0.075f) {
                 Physics.Raycast(transform.position, Vector3.down, out ballHit);
-                if (ballHit.transform.gameObject.name == "virtualTeacherport(Clone)") {
+                if (ballHit.transform != null && ballHit.transform.gameObject.name == "virtualTeacherport(Clone)") {
                     transform.position = ballHit.point + Vector3.up * ballR;
                 }
-                else {
-                    Physics.Raycast(transform.position, Vector3.up, out ballHit);
+                else if (Physics.Raycast(transform.position, Vector3.up, out ballHit)) {
                     transform.position = ballHit.point + Vector3.up * (ballR + 0.008f);
                 }
                 originalPosition = transform.position;
@@ -193,8 +193,8 @@ public partial class phy_gao_006_BallCtrl : MonoBehaviour {
             if (phy_gao_006.instance.frictionSlider.value == 0f) {
                 // With zero friction the speed is forced to energy conservation from the release
                 // height: v = sqrt(2*9.81*(dropY - y)); e.g. dropY 0.3, y 0.1 gives about 1.98. If
-                // y rises above dropY the root is NaN.
-                ballRigid.velocity = ballRigid.velocity.normalized * Mathf.Sqrt(2 * 9.81f * (phy_gao_006.instance.dropPosition.y - transform.position.y));
+                // y rises above dropY the speed is set to zero.
+                ballRigid.velocity = ballRigid.velocity.normalized * Mathf.Sqrt(Mathf.Max(0f, 2 * 9.81f * (phy_gao_006.instance.dropPosition.y - transform.position.y)));
             }
             else if (isFirstDroping) {
                 float moveDrop = xishu * (0.32f - phy_gao_006.instance.move.transform.position.y) / 0.32f;
@@ -208,9 +208,9 @@ public partial class phy_gao_006_BallCtrl : MonoBehaviour {
                     }
                 }
                 else if (phy_gao_006.instance.dropPosition.x > -0.15f && transform.position.x < -0.15f) {
-                    // This branch tests the height without moveDrop, yet moveDrop is subtracted
-                    // inside the root, so the root can still be taken of a negative value.
-                    if (phy_gao_006.instance.dropPosition.y * (0.5f + 0.5f * (1 - phy_gao_006.instance.frictionSlider.value)) - transform.position.y > 0) {
+                    // This branch tests the height with moveDrop subtracted, matching the value
+                    // inside the root.
+                    if (phy_gao_006.instance.dropPosition.y * (0.5f + 0.5f * (1 - phy_gao_006.instance.frictionSlider.value)) - transform.position.y - moveDrop > 0) {
                         ballRigid.velocity = ballRigid.velocity.normalized * Mathf.Sqrt(2 * 9.81f * (phy_gao_006.instance.dropPosition.y * (0.5f + 0.5f * (1 - phy_gao_006.instance.frictionSlider.value)) - transform.position.y - moveDrop));
                     }
                 }
