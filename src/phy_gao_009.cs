@@ -435,7 +435,10 @@ public partial class phy_gao_009 : MonoBehaviour
             phy_gao_009_BiaoGeData.instance.ClearAllData(1);
             phy_gao_009_BiaoGeData.ClearData();
             phy_gao_009_BiaoGeData.dataNum = 0;
-            phy_gao_009_QuXianSetting.instance.panelSetting.labObjCurve.curves.RemoveAt(1);
+            if (phy_gao_009_QuXianSetting.instance.panelSetting.labObjCurve.curves.Count > 1)
+            {
+                phy_gao_009_QuXianSetting.instance.panelSetting.labObjCurve.curves.RemoveAt(1);
+            }
             isLineShow[0] = false;
             isLineShow[1] = false;
             phy_gao_009_BiaoGeData.goodData[0] = 0;
