@@ -273,14 +273,14 @@ public partial class phy_gao_009_PanelShow_S : MonoBehaviour
         //exception standard
         else
         {
-            // Mouse left of the press point: if the width is under fMaxWidth it is set straight to
+            // Mouse left of the press point: the width follows the mouse delta, capped at
             // fMaxWidth. The centre shifts by half the growth so the right edge holds.
             fWidth = (gameObject.GetComponent<RectTransform>().rect.width);
-            if (fWidth < fMaxWidth)
+            if (fWidth <= fMaxWidth)
             {
-                fWidth = fMaxWidth;
+                fWidth = Mathf.Min(fOldWidth - (Input.mousePosition.x - v3MouseWhenDown.x) / s_fScale, fMaxWidth);
                 fX = (fOldWidth - fWidth) / 2 * (s_fScale);
-                gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(fMaxWidth, gameObject.GetComponent<RectTransform>().rect.height);
+                gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(fWidth, gameObject.GetComponent<RectTransform>().rect.height);
                 gameObject.transform.position = v3OldPosition + new Vector3(fX, 0, 0);
             }
             else
@@ -590,11 +590,11 @@ public partial class phy_gao_009_PanelShow_S : MonoBehaviour
                 }
             }
 
-            // The height path mirrors the width path. Note that the two arms use opposite signs
-            // for the y delta.
+            // The height path mirrors the width path. Both arms add the y delta to the snapshot
+            // height.
             if (fOldHeight >= fHeight)
             {
-                fHeight = (fOldHeight - (Input.mousePosition.y - v3MouseWhenDown.y) / s_fScale);
+                fHeight = (fOldHeight + (Input.mousePosition.y - v3MouseWhenDown.y) / s_fScale);
             }
             else
             {
@@ -669,7 +669,7 @@ public partial class phy_gao_009_PanelShow_S : MonoBehaviour
 
             if (fOldHeight >= fHeight)
             {
-                fHeight = (fOldHeight - (Input.mousePosition.y - v3MouseWhenDown.y) / s_fScale);
+                fHeight = (fOldHeight + (Input.mousePosition.y - v3MouseWhenDown.y) / s_fScale);
             }
             else
             {
