@@ -72,6 +72,8 @@ public partial class phy_gao_010_PanelShow_S : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // On a frame with no physics step the flag is still set, so the click test runs here once.
+        FixedUpdate();
         isCanFixedUpdate = true;
         if (Lab3D.isReSized == true)
         {
