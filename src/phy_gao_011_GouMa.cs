@@ -187,15 +187,15 @@ public partial class phy_gao_011_GouMa : MonoBehaviour
         {
             curGoumaNum = 1;
         }
-        else if (hangTra.GetComponent<phy_gao_011_GouMa>() != null)
+        else if (EndsHangChain(hangTra.GetComponent<phy_gao_011_GouMa>()))
         {
             if (topHangTra == hangTra.GetComponent<phy_gao_011_GouMa>().hangTra)
             {
                 curGoumaNum = 2;
             }
         }
-        else if (hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
-            GetComponent<phy_gao_011_GouMa>() != null)
+        else if (EndsHangChain(hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
+            GetComponent<phy_gao_011_GouMa>()))
         {
             if (topHangTra == hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
                 GetComponent<phy_gao_011_GouMa>().hangTra)
@@ -203,9 +203,9 @@ public partial class phy_gao_011_GouMa : MonoBehaviour
                 curGoumaNum = 3;
             }
         }
-        else if (hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
+        else if (EndsHangChain(hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
-            GetComponent<phy_gao_011_GouMa>() != null)
+            GetComponent<phy_gao_011_GouMa>()))
         {
             if (topHangTra == hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
                 GetComponent<phy_gao_011_GouMa>().hangTra.
@@ -214,10 +214,10 @@ public partial class phy_gao_011_GouMa : MonoBehaviour
                 curGoumaNum = 4;
             }
         }
-        else if (hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
+        else if (EndsHangChain(hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
-            GetComponent<phy_gao_011_GouMa>() != null)
+            GetComponent<phy_gao_011_GouMa>()))
         {
             if (topHangTra == hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
                 GetComponent<phy_gao_011_GouMa>().hangTra.
@@ -227,11 +227,11 @@ public partial class phy_gao_011_GouMa : MonoBehaviour
                 curGoumaNum = 5;
             }
         }
-        else if (hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
+        else if (EndsHangChain(hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
-            GetComponent<phy_gao_011_GouMa>() != null)
+            GetComponent<phy_gao_011_GouMa>()))
         {
             if (topHangTra == hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
                 GetComponent<phy_gao_011_GouMa>().hangTra.
@@ -242,12 +242,12 @@ public partial class phy_gao_011_GouMa : MonoBehaviour
                 curGoumaNum = 6;
             }
         }
-        else if (hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
+        else if (EndsHangChain(hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
-            GetComponent<phy_gao_011_GouMa>() != null)
+            GetComponent<phy_gao_011_GouMa>()))
         {
             if (topHangTra == hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
                 GetComponent<phy_gao_011_GouMa>().hangTra.
@@ -259,13 +259,13 @@ public partial class phy_gao_011_GouMa : MonoBehaviour
                 curGoumaNum = 7;
             }
         }
-        else if (hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
+        else if (EndsHangChain(hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
-            GetComponent<phy_gao_011_GouMa>() != null)
+            GetComponent<phy_gao_011_GouMa>()))
         {
             if (topHangTra == hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
                 GetComponent<phy_gao_011_GouMa>().hangTra.
@@ -278,14 +278,14 @@ public partial class phy_gao_011_GouMa : MonoBehaviour
                 curGoumaNum = 8;
             }
         }
-        else if (hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
+        else if (EndsHangChain(hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
-            GetComponent<phy_gao_011_GouMa>() != null)
+            GetComponent<phy_gao_011_GouMa>()))
         {
             if (topHangTra == hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
                 GetComponent<phy_gao_011_GouMa>().hangTra.
@@ -299,7 +299,7 @@ public partial class phy_gao_011_GouMa : MonoBehaviour
                 curGoumaNum = 9;
             }
         }
-        else if (hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
+        else if (EndsHangChain(hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
@@ -307,7 +307,7 @@ public partial class phy_gao_011_GouMa : MonoBehaviour
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
             GetComponent<phy_gao_011_GouMa>().hangTra.
-            GetComponent<phy_gao_011_GouMa>() != null)
+            GetComponent<phy_gao_011_GouMa>()))
         {
             if (topHangTra == hangTra.GetComponent<phy_gao_011_GouMa>().hangTra.
                 GetComponent<phy_gao_011_GouMa>().hangTra.
@@ -333,6 +333,14 @@ public partial class phy_gao_011_GouMa : MonoBehaviour
         {
             transform.rotation = Quaternion.Euler(-90, 0, 0);
         }
+    }
+
+    // True when the given weight exists and the link above it ends the chain: the top hook,
+    // nothing, or anything that is not a weight.
+    private bool EndsHangChain(phy_gao_011_GouMa link)
+    {
+        return link != null && (link.hangTra == null || link.hangTra == topHangTra
+            || link.hangTra.GetComponent<phy_gao_011_GouMa>() == null);
     }
 
     private void LateUpdate()
