@@ -70,8 +70,8 @@ public partial class phy_gao_012 : MonoBehaviour
                         biao3.GetChild(3).GetChild(i).GetChild(0).GetChild(1).GetComponent<Text>().text = biao1.GetChild(3).GetChild(2).GetChild(0).GetChild(1).GetComponent<Text>().text;
                         biao3.GetChild(2).GetChild(i).GetChild(0).GetComponent<InputField>().text = (carTotalM * 1000f).ToString();
                         // The reciprocal column is 1 divided by the mass in grams as displayed;
-                        // 500 g gives 0.002, shown as "0.00" under F2.
-                        biao3.GetChild(4).GetChild(i).GetChild(0).GetChild(1).GetComponent<Text>().text = string.Format("{0:F2}", 1f / float.Parse(biao3.GetChild(2).GetChild(i).GetChild(0).GetComponent<InputField>().text));
+                        // 500 g gives 0.002, shown as "0.002".
+                        biao3.GetChild(4).GetChild(i).GetChild(0).GetChild(1).GetComponent<Text>().text = (1f / float.Parse(biao3.GetChild(2).GetChild(i).GetChild(0).GetComponent<InputField>().text)).ToString();
                         phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[i - 1].fDataY = float.Parse(biao3.GetChild(3).GetChild(i).GetChild(0).GetChild(1).GetComponent<Text>().text);
                         // X holds the mass in grams here; Tu1ChangeButton swaps it with the
                         // reciprocal column when the graph mode changes.
