@@ -43,6 +43,10 @@ public partial class phy_gao_012_GouMa2g : MonoBehaviour
             {
                 return;
             }
+            if (gouMaInTuoPan.Contains(transform))
+            {
+                return;
+            }
             //让选中的钩码变成车的子物体
             transform.parent = gouMaTra;
             gouMaInTuoPan.Add(transform);
