@@ -74,7 +74,7 @@ public class phy_gao_012_InputField : MonoBehaviour
                             // Force is hanging mass (kg) times 9.8; the mass cell shows grams,
                             // hence the 1000 factor in the line above.
                             panelBody2.GetChild(3).GetChild(i).GetChild(0).GetChild(1).GetComponent<Text>().text = (phy_gao_012.instance.gouMaToTalM * 9.8f).ToString();
-                            phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[i - 1].fDataY = float.Parse(panelBody2.GetChild(4).GetChild(i).GetChild(0).GetChild(1).GetComponent<Text>().text);
+                            phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[i - 1].fDataY = Mathf.Abs(v1 - v2) / v3 / v3;
                             phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[i - 1].fDataX = phy_gao_012.instance.gouMaToTalM * 9.8f;
                             //刷新
                             phy_gao_012_QuXianSetting.instance.panelSetting.ReFreshCurveTable();
@@ -93,7 +93,7 @@ public class phy_gao_012_InputField : MonoBehaviour
                             // Reciprocal of the gram value just written; a zero mass makes this
                             // infinity rather than throwing.
                             panelBody3.GetChild(4).GetChild(i).GetChild(0).GetChild(1).GetComponent<Text>().text = string.Format("{0:F8} m", 1f / float.Parse(panelBody3.GetChild(2).GetChild(i).GetChild(0).GetComponent<InputField>().text));
-                            phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[i - 1].fDataY = float.Parse(panelBody3.GetChild(3).GetChild(i).GetChild(0).GetChild(1).GetComponent<Text>().text);
+                            phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[i - 1].fDataY = Mathf.Abs(v1 - v2) / v3 / v3;
                             phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[i - 1].fDataX = phy_gao_012.instance.carTotalM * 1000;
                             //刷新
                             phy_gao_012_QuXianSetting.instance.panelSetting.ReFreshCurveTable();
@@ -106,9 +106,9 @@ public class phy_gao_012_InputField : MonoBehaviour
             else if (phy_gao_012.instance.dotTra.childCount == 0) {
                 if (phy_gao_012.instance.isAandF) {
                     for (int i = 1; i < 7; i++) {
-                        if (panelBody2.GetChild(4).GetChild(i).GetChild(0).GetChild(1).GetComponent<Text>().text == "" && i > 0) {
+                        if (panelBody2.GetChild(4).GetChild(i).GetChild(0).GetChild(1).GetComponent<Text>().text == "" && i > 1) {
                             panelBody2.GetChild(4).GetChild(i - 1).GetChild(0).GetChild(1).GetComponent<Text>().text = panelBody1.GetChild(3).GetChild(2).GetChild(0).GetChild(1).GetComponent<Text>().text;
-                            phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[i - 2].fDataY = float.Parse(panelBody2.GetChild(4).GetChild(i - 1).GetChild(0).GetChild(1).GetComponent<Text>().text);
+                            phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[i - 2].fDataY = Mathf.Abs(v1 - v2) / v3 / v3;
                             phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[i - 2].fDataX = phy_gao_012.instance.gouMaToTalM * 9.8f;
                             //刷新
                             phy_gao_012_QuXianSetting.instance.panelSetting.ReFreshCurveTable();
@@ -119,9 +119,9 @@ public class phy_gao_012_InputField : MonoBehaviour
                 }
                 else {
                     for (int i = 1; i < 8; i++) {
-                        if (panelBody3.GetChild(3).GetChild(i).GetChild(0).GetChild(1).GetComponent<Text>().text == "" && i > 0) {
+                        if (panelBody3.GetChild(3).GetChild(i).GetChild(0).GetChild(1).GetComponent<Text>().text == "" && i > 1) {
                             panelBody3.GetChild(3).GetChild(i - 1).GetChild(0).GetChild(1).GetComponent<Text>().text = panelBody1.GetChild(3).GetChild(2).GetChild(0).GetChild(1).GetComponent<Text>().text;
-                            phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[i - 2].fDataY = float.Parse(panelBody3.GetChild(3).GetChild(i - 1).GetChild(0).GetChild(1).GetComponent<Text>().text);
+                            phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[i - 2].fDataY = Mathf.Abs(v1 - v2) / v3 / v3;
                             phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[i - 2].fDataX = phy_gao_012.instance.carTotalM * 1000;
                             //刷新
                             phy_gao_012_QuXianSetting.instance.panelSetting.ReFreshCurveTable();
@@ -143,9 +143,9 @@ public class phy_gao_012_InputField : MonoBehaviour
             // the text shown.
             phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[num].fDataX = float.Parse(string.Format("{0:F8}", mass / 1000 * 9.8f));
             // The point's Y is taken and the curve refreshed only once acceleration for that row
-            // exists.
+            // exists; only the number before the unit copied from table 1 is read.
             if (transform.parent.parent.parent.GetChild(4).GetChild(num + 1).GetChild(0).GetChild(1).GetComponent<Text>().text != "") {
-                phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[num].fDataY = float.Parse(transform.parent.parent.parent.GetChild(4).GetChild(num + 1).GetChild(0).GetChild(1).GetComponent<Text>().text);
+                phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[num].fDataY = float.Parse(transform.parent.parent.parent.GetChild(4).GetChild(num + 1).GetChild(0).GetChild(1).GetComponent<Text>().text.Split(' ')[0]);
                 phy_gao_012_QuXianSetting.instance.panelSetting.ReFreshCurveTable();
                 UpdateGoodData();
             }
@@ -160,7 +160,7 @@ public class phy_gao_012_InputField : MonoBehaviour
             if (phy_gao_012.instance.isAandM) {
                 phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[num].fDataX = float.Parse(string.Format("{0:F8}", interval));
                 if (transform.parent.parent.parent.GetChild(3).GetChild(num + 1).GetChild(0).GetChild(1).GetComponent<Text>().text != "") {
-                    phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[num].fDataY = float.Parse(transform.parent.parent.parent.GetChild(3).GetChild(num + 1).GetChild(0).GetChild(1).GetComponent<Text>().text);
+                    phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[num].fDataY = float.Parse(transform.parent.parent.parent.GetChild(3).GetChild(num + 1).GetChild(0).GetChild(1).GetComponent<Text>().text.Split(' ')[0]);
                     phy_gao_012_QuXianSetting.instance.panelSetting.ReFreshCurveTable();
                     UpdateGoodData();
                 }
@@ -168,7 +168,7 @@ public class phy_gao_012_InputField : MonoBehaviour
             else {
                 phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[num].fDataX = 1f / (interval / 1f);
                 if (transform.parent.parent.parent.GetChild(3).GetChild(num + 1).GetChild(0).GetChild(1).GetComponent<Text>().text != "") {
-                    phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[num].fDataY = float.Parse(transform.parent.parent.parent.GetChild(3).GetChild(num + 1).GetChild(0).GetChild(1).GetComponent<Text>().text);
+                    phy_gao_012_QuXianSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[num].fDataY = float.Parse(transform.parent.parent.parent.GetChild(3).GetChild(num + 1).GetChild(0).GetChild(1).GetComponent<Text>().text.Split(' ')[0]);
                     phy_gao_012_QuXianSetting.instance.panelSetting.ReFreshCurveTable();
                     UpdateGoodData();
                 }
