@@ -107,6 +107,7 @@ public class phy_gao_012_PanelCurveObject_S : MonoBehaviour
                     }
 
                     LabObjectCurve.Curve.CurveData tmpCurveData = new LabObjectCurve.Curve.CurveData();
+                    float fParsed;
 
                     // An axis named "시간" plots the elapsed record time. Any other name is looked
                     // up as a program variable by name.
@@ -119,9 +120,9 @@ public class phy_gao_012_PanelCurveObject_S : MonoBehaviour
                         int indexX = LabProgram.NameToIndex(labObjCurve.curves[iCurve].strNameX);
                         if (indexX != -1)
                         {
-                            // float.Parse throws if the variable's text value is not a number,
-                            // which would stop this frame's Update.
-                            tmpCurveData.fDataX = float.Parse(LabProgram.BLs[indexX].strValue);
+                            // A variable whose text value is not a number records 0.
+                            float.TryParse(LabProgram.BLs[indexX].strValue, out fParsed);
+                            tmpCurveData.fDataX = fParsed;
                         }
                         else
                         {
@@ -140,7 +141,8 @@ public class phy_gao_012_PanelCurveObject_S : MonoBehaviour
                         int indexY = LabProgram.NameToIndex(labObjCurve.curves[iCurve].strNameY);
                         if (indexY != -1)
                         {
-                            tmpCurveData.fDataY = float.Parse(LabProgram.BLs[indexY].strValue);
+                            float.TryParse(LabProgram.BLs[indexY].strValue, out fParsed);
+                            tmpCurveData.fDataY = fParsed;
                         }
                         else
                         {
@@ -1102,7 +1104,8 @@ public class phy_gao_012_PanelCurveObject_S : MonoBehaviour
 
         for (int i = 0; i < gmePanelBody.transform.childCount; i++)
         {
-            if (gmePanelBody.transform.GetChild(i).gameObject.name.StartsWith("곡선표라인"))
+            if (gmePanelBody.transform.GetChild(i).gameObject.name.StartsWith("곡선표끝")
+                || gmePanelBody.transform.GetChild(i).gameObject.name.StartsWith("큰표끝"))
             {
                 DestroyImmediate(gmePanelBody.transform.GetChild(i).gameObject);
                 i--;
