@@ -113,6 +113,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
         if (labObjCurve.iRecordState == 1 && Time.realtimeSinceStartup - fOldTime > fStepTimeForRecord)
         {
             fOldTime = Time.realtimeSinceStartup;
+            fRecordTime = Time.time - fStartRecordTime;
             for (int i = 0; i < labObjCurve.curves.Count; i++)
             {
                 GameObject gmeCurve;
@@ -472,9 +473,10 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
         }
 
         // After a redraw, the settings panel's first curve is checked for a second X value of
-        // exactly 0.3, together with step state in phy_gao_020, to run Analyse. This reads
-        // curves[0].curveDatas[1], so it throws if that curve has fewer than two points.
-        if (phy_gao_020_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[1].fDataX == 0.3f
+        // exactly 0.3, together with step state in phy_gao_020, to run Analyse. The check is
+        // skipped when that curve has fewer than two points.
+        if (phy_gao_020_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas.Count > 1
+            && phy_gao_020_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[1].fDataX == 0.3f
             && phy_gao_020.instance.buZhouNum == 2
             && phy_gao_020.instance.analyseNum >= 0)
         {
@@ -504,12 +506,10 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
         for (i = 0; i < labObjCurve.curves.Count; i++)
         {
             GameObject gmeCurve;
-            // Curves with an empty X or Y name are skipped here, even though Update records them
-            // with substitute values.
+            // Curves with an empty X or Y name are redrawn too, from the substitute values that
+            // Update records for them.
             if (!labObjCurve.curves[i].isShow
-                || labObjCurve.curves[i].strDataSourceType != "2DTime"
-                || labObjCurve.curves[i].strNameX == ""
-                || labObjCurve.curves[i].strNameY == "")
+                || labObjCurve.curves[i].strDataSourceType != "2DTime")
             {
                 continue;
             }
