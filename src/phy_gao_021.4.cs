@@ -199,10 +199,9 @@ public partial class phy_gao_021 : MonoBehaviour {
                 }
                 else
                 {
-                    // The half-gap used here is measured to the previous dot, not the next one, so
-                    // this Max is only the midpoint when the spacing on both sides is about the
-                    // same.
-                    PointList[i].transform.GetComponent<PointIndexCtrl021>().Max = PointList[i].transform.position.x + 0.5f * (PointList[i].transform.position.x - PointList[i - 1].transform.position.x);
+                    // The half-gap used here is measured to the next dot, so this Max is the
+                    // midpoint with that dot.
+                    PointList[i].transform.GetComponent<PointIndexCtrl021>().Max = PointList[i].transform.position.x + 0.5f * (PointList[i + 1].transform.position.x - PointList[i].transform.position.x);
                 }
             }
         }
