@@ -370,10 +370,14 @@ public partial class phy_gao_022 : MonoBehaviour
 							}
 							ClickPointList.Add(hit.collider.gameObject);
 						}
-						if (ClickPointList.Count == 1 && hitPoint.PointIndex > ClickPointList[0].GetComponent<PointIndexCtrl>().PointIndex)
+						else if (ClickPointList.Count == 1 && hitPoint.PointIndex > ClickPointList[0].GetComponent<PointIndexCtrl>().PointIndex)
 						{
 							ClickPointList.Add(hit.collider.gameObject);
 							SelectPointJianGe = ClickPointList[1].transform.GetComponent<PointIndexCtrl>().PointIndex - ClickPointList[0].transform.GetComponent<PointIndexCtrl>().PointIndex;
+						}
+						else
+						{
+							return;
 						}
 					}
 					// Four picks give enough rows to compare energies. The step-four prompt is
@@ -555,10 +559,14 @@ public partial class phy_gao_022 : MonoBehaviour
 							}
 							ClickPointList.Add(ShowLine.NormalTr.gameObject);
 						}
-						if (ClickPointList.Count == 1 && releasedPoint.PointIndex > ClickPointList[0].GetComponent<PointIndexCtrl>().PointIndex)
+						else if (ClickPointList.Count == 1 && releasedPoint.PointIndex > ClickPointList[0].GetComponent<PointIndexCtrl>().PointIndex)
 						{
 							ClickPointList.Add(ShowLine.NormalTr.gameObject);
 							SelectPointJianGe = ClickPointList[1].transform.GetComponent<PointIndexCtrl>().PointIndex - ClickPointList[0].transform.GetComponent<PointIndexCtrl>().PointIndex;
+						}
+						else
+						{
+							return;
 						}
 					}
 					if (ClickPointList.Count >= 4)
@@ -1114,7 +1122,10 @@ public partial class phy_gao_022 : MonoBehaviour
 		Lab3D.labScene.lookAtPositionNow1 = new Vector3(-0.9f, 0.1f, 0f);
 		// Click ranges must be recomputed after the scale change, because the dots' world
 		// positions have moved.
-		RefreshPointMinAndMax(5f);
+		if (PointList.Count > 0)
+		{
+			RefreshPointMinAndMax(5f);
+		}
 		BuZhouSan();
 		PaperTape.transform.GetComponent<Rigidbody>().isKinematic = false;
 	}
