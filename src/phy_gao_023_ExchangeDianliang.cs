@@ -244,6 +244,7 @@ public class phy_gao_023_ExchangeDianliang : MonoBehaviour
 
     public void ExchangeDianliangLeft()
     {
+        isganying = false;
         if(state == 0)
         {
             current_left =(current_right+current_left)/2;
