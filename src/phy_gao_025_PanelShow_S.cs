@@ -80,6 +80,8 @@ public partial class phy_gao_025_PanelShow_S : MonoBehaviour // 窗口框对象�
     }
     void Update()
     {
+        // On a frame with no physics step the flag is still set, so the click test runs here once.
+        FixedUpdate();
         isCanFixedUpdate = true;
 
         // 场景视图大小变化时
