@@ -160,11 +160,11 @@ public class phy_gao_025_Qiuti : MonoBehaviour
                 c = (current_daidian + qidianji.left_dianrong_dianliang) * 0.5f;
                 if (Mathf.Abs(c) > max_dianliang)
                 {
-                    d = c - max_dianliang;
-                    // When c is below zero, this branch and the one for the store both flip the
-                    // sign of c - d and c + d. The result does not mirror the positive case.
-                    current_daidian = c > 0 ? c - d : -(c - d);
-                    qidianji.left_dianrong_dianliang = c > 0 ? c + d : -(c + d);
+                    d = c > 0 ? c - max_dianliang : c + max_dianliang;
+                    // When c is below zero, d is measured from -max_dianliang, so the result
+                    // mirrors the positive case.
+                    current_daidian = c - d;
+                    qidianji.left_dianrong_dianliang = c + d;
                     return;
                 }
                 else
@@ -180,9 +180,9 @@ public class phy_gao_025_Qiuti : MonoBehaviour
         {
             if (current_daidian < 0)
             {
-                // The absolute value makes f never negative, and the sign is put back with the
+                // f holds the negated average, and the sign is put back with the
                 // minus on the next assignments.
-                f = Mathf.Abs(current_daidian + qidianji.right_dianrong_dianliang) * 0.5f;
+                f = -(current_daidian + qidianji.right_dianrong_dianliang) * 0.5f;
                 if (f > max_dianliang)
                 {
                     g = f - max_dianliang;
@@ -193,9 +193,9 @@ public class phy_gao_025_Qiuti : MonoBehaviour
                 else
                 {
                     current_daidian = -f;
-                    // This branch writes the averaged value to the left store, even though the
-                    // other negative-charge branches exchange with the right store.
-                    qidianji.left_dianrong_dianliang = -f;
+                    // This branch writes the averaged value to the right store, like the
+                    // other negative-charge branches.
+                    qidianji.right_dianrong_dianliang = -f;
                     return;
                 }
             }
@@ -204,9 +204,9 @@ public class phy_gao_025_Qiuti : MonoBehaviour
                 h = (current_daidian + qidianji.right_dianrong_dianliang) * 0.5f;
                 if (Mathf.Abs(h) > max_dianliang)
                 {
-                    i = h - max_dianliang;
-                    current_daidian = h > 0 ? h - i : -(h - i);
-                    qidianji.right_dianrong_dianliang = h > 0 ? h + i : -(h + i);
+                    i = h > 0 ? h - max_dianliang : h + max_dianliang;
+                    current_daidian = h - i;
+                    qidianji.right_dianrong_dianliang = h + i;
                     return;
                 }
                 else
