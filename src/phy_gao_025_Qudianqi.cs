@@ -182,7 +182,7 @@ public class phy_gao_025_Qudianqi : MonoBehaviour
                 {
                     float c = avg - max_dianliang;
                     current_daidian = avg > 0 ? avg - c : -(avg - c);
-                    qiuti.current_daidian = avg > 0 ? avg + c : -(avg + c);
+                    qiuti.current_daidian = avg > 0 ? avg + c : 2f * avg + max_dianliang;
                 }
                 else
                 {
@@ -221,7 +221,7 @@ public class phy_gao_025_Qudianqi : MonoBehaviour
                 {
                     float c = avg - max_dianliang;
                     current_daidian = avg > 0 ? avg - c : -(avg - c);
-                    qiuti.current_daidian = avg > 0 ? avg + c : -(avg + c);
+                    qiuti.current_daidian = avg > 0 ? avg + c : 2f * avg + max_dianliang;
                 }
                 else
                 {
@@ -263,7 +263,7 @@ public class phy_gao_025_Qudianqi : MonoBehaviour
                 {
                     float c = avg - max_dianliang;
                     current_daidian = avg > 0 ? avg - c : -(avg - c);
-                    xiaoqiu.current_daidian = avg > 0 ? avg + c : -(avg + c);
+                    xiaoqiu.current_daidian = avg > 0 ? avg + c : 2f * avg + max_dianliang;
                 }
                 else
                 {
@@ -297,7 +297,7 @@ public class phy_gao_025_Qudianqi : MonoBehaviour
                 {
                     float c = avg - max_dianliang;
                     current_daidian = avg > 0 ? avg - c : -(avg - c);
-                    xiaoqiu.current_daidian = avg > 0 ? avg + c : -(avg + c);
+                    xiaoqiu.current_daidian = avg > 0 ? avg + c : 2f * avg + max_dianliang;
                 }
                 else
                 {
@@ -337,7 +337,7 @@ public class phy_gao_025_Qudianqi : MonoBehaviour
                 {
                     float c = avg - max_dianliang;
                     current_daidian = avg > 0 ? avg - c : -(avg - c);
-                    qidianji.left_dianrong_dianliang = avg > 0 ? avg + c : -(avg + c);
+                    qidianji.left_dianrong_dianliang = avg > 0 ? avg + c : 2f * avg + max_dianliang;
                 }
                 else
                 {
@@ -348,11 +348,10 @@ public class phy_gao_025_Qudianqi : MonoBehaviour
         }
         else if (pro == Pro.Fu)
         {
-            // Both charges are zero or negative here. The result is written back as the negative
-            // of the averaged size.
+            // f holds the negated average, and the result is written back with the minus.
             if (current_daidian <= 0)
             {
-                float f = Mathf.Abs(current_daidian + qidianji.right_dianrong_dianliang) * 0.5f;
+                float f = -(current_daidian + qidianji.right_dianrong_dianliang) * 0.5f;
                 if (f > max_dianliang)
                 {
                     float g = f - max_dianliang;
@@ -372,7 +371,7 @@ public class phy_gao_025_Qudianqi : MonoBehaviour
                 {
                     float c = avg - max_dianliang;
                     current_daidian = avg > 0 ? avg - c : -(avg - c);
-                    qidianji.right_dianrong_dianliang = avg > 0 ? avg + c : -(avg + c);
+                    qidianji.right_dianrong_dianliang = avg > 0 ? avg + c : 2f * avg + max_dianliang;
                 }
                 else
                 {
