@@ -285,7 +285,7 @@ public partial class phy_gao_025_SupportLine : MonoBehaviour
         {
             canDraw = true;
         }
-        if (CameraMain_S.IsChange && LabCtrl.GetComponent<phy_gao_025>().isMoveT)
+        if (CameraMain_S.IsChange && LabCtrl.GetComponent<phy_gao_025>().isMoveT && lineNum < max_angleBalls.Count)
         {
             // On a camera change while a move is pending, a new line is drawn only when the angle
             // differs from the entry lineNum points at.
