@@ -697,14 +697,12 @@ public partial class phy_gao_025_Xiaoqiu : MonoBehaviour
             }
             if (current_daidian < 0)
             {
-                // This branch takes the absolute value, so a negative total comes out positive on
-                // both sides.
-                float num_ball_dianrong = Mathf.Abs(current_daidian + qidianji.left_dianrong_dianliang) * 0.5f;
-                if (num_ball_dianrong > max_dianliang)
+                float num_ball_dianrong = (current_daidian + qidianji.left_dianrong_dianliang) * 0.5f;
+                if (Mathf.Abs(num_ball_dianrong) > max_dianliang)
                 {
                     float overflow = num_ball_dianrong - max_dianliang;
                     current_daidian = num_ball_dianrong > 0 ? num_ball_dianrong - overflow : -(num_ball_dianrong - overflow);
-                    qidianji.left_dianrong_dianliang = num_ball_dianrong > 0 ? num_ball_dianrong + overflow : -(num_ball_dianrong + overflow);
+                    qidianji.left_dianrong_dianliang = num_ball_dianrong > 0 ? num_ball_dianrong + overflow : 2f * num_ball_dianrong + max_dianliang;
                     return;
                 }
                 current_daidian = num_ball_dianrong;
@@ -716,7 +714,7 @@ public partial class phy_gao_025_Xiaoqiu : MonoBehaviour
             // 给小球带电变负取正
             if (current_daidian < 0)
             {
-                float num_dian_minus = Mathf.Abs(current_daidian + qidianji.right_dianrong_dianliang) * 0.5f;
+                float num_dian_minus = -(current_daidian + qidianji.right_dianrong_dianliang) * 0.5f;
                 if (num_dian_minus > max_dianliang)
                 {
                     float overflow = num_dian_minus - max_dianliang;
@@ -735,7 +733,7 @@ public partial class phy_gao_025_Xiaoqiu : MonoBehaviour
                 {
                     float overflow = num_dian_add - max_dianliang;
                     current_daidian = num_dian_add > 0 ? num_dian_add - overflow : -(num_dian_add - overflow);
-                    qidianji.right_dianrong_dianliang = num_dian_add > 0 ? num_dian_add + overflow : -(num_dian_add + overflow);
+                    qidianji.right_dianrong_dianliang = num_dian_add > 0 ? num_dian_add + overflow : 2f * num_dian_add + max_dianliang;
                     return;
                 }
                 current_daidian = num_dian_add;
@@ -775,7 +773,7 @@ public partial class phy_gao_025_Xiaoqiu : MonoBehaviour
                 {
                     float overflow = num_ball_dianrong - max_dianliang;
                     current_daidian = num_ball_dianrong > 0 ? num_ball_dianrong - overflow : -(num_ball_dianrong - overflow);
-                    qudianqi.current_daidian = num_ball_dianrong > 0 ? num_ball_dianrong + overflow : -(num_ball_dianrong + overflow);
+                    qudianqi.current_daidian = num_ball_dianrong > 0 ? num_ball_dianrong + overflow : 2f * num_ball_dianrong + max_dianliang;
                 }
                 else
                 {
@@ -807,7 +805,7 @@ public partial class phy_gao_025_Xiaoqiu : MonoBehaviour
                 {
                     float overflow = num_dian_add - max_dianliang;
                     current_daidian = num_dian_add > 0 ? num_dian_add - overflow : -(num_dian_add - overflow);
-                    qudianqi.current_daidian = num_dian_add > 0 ? num_dian_add + overflow : -(num_dian_add + overflow);
+                    qudianqi.current_daidian = num_dian_add > 0 ? num_dian_add + overflow : 2f * num_dian_add + max_dianliang;
                     return;
                 }
                 current_daidian = num_dian_add;
@@ -845,7 +843,7 @@ public partial class phy_gao_025_Xiaoqiu : MonoBehaviour
                 {
                     float overflow = num_ball_dianrong - max_dianliang;
                     current_daidian = num_ball_dianrong > 0 ? num_ball_dianrong - overflow : -(num_ball_dianrong - overflow);
-                    qiuti.current_daidian = num_ball_dianrong > 0 ? num_ball_dianrong + overflow : -(num_ball_dianrong + overflow);
+                    qiuti.current_daidian = num_ball_dianrong > 0 ? num_ball_dianrong + overflow : 2f * num_ball_dianrong + max_dianliang;
                     return;
                 }
                 current_daidian = num_ball_dianrong;
@@ -873,9 +871,9 @@ public partial class phy_gao_025_Xiaoqiu : MonoBehaviour
             float num_dian_add = (current_daidian + qiuti.current_daidian) * 0.5f;
             if (Mathf.Abs(num_dian_add) > max_dianliang)
             {
-                float overflow = num_dian_add - max_dianliang;
-                current_daidian = num_dian_add > 0 ? num_dian_add - overflow : -(num_dian_add - overflow);
-                qiuti.current_daidian = num_dian_add > 0 ? num_dian_add + overflow : -(num_dian_add + overflow);
+                float overflow = Mathf.Abs(num_dian_add) - max_dianliang;
+                current_daidian = num_dian_add > 0 ? num_dian_add - overflow : num_dian_add + overflow;
+                qiuti.current_daidian = num_dian_add > 0 ? num_dian_add + overflow : num_dian_add - overflow;
                 return;
             }
             current_daidian = num_dian_add;
