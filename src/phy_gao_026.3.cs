@@ -151,7 +151,7 @@ public partial class phy_gao_026 : MonoBehaviour {
 	public void SpeedSliderChange(float f){
 		// The hint applies only to the setups whose names match these three localized entries;
 		// every other setup skips the clamp check.
-		if (showObj.name == Language.Get("69") || showObj.name == Language.Get("70") || showObj.name == Language.Get ("103")) {
+		if (showObj != null && (showObj.name == Language.Get("69") || showObj.name == Language.Get("70") || showObj.name == Language.Get ("103"))) {
 			bool zhengLock = jiaZiZheng.GetComponent<phy_gao_026_JiaZi> ().isLock;
 			bool fuLock = jiaZiFu.GetComponent<phy_gao_026_JiaZi> ().isLock;
 			// If exactly one clamp is locked, speed is refused: both sliders return to 0 and the
@@ -171,7 +171,7 @@ public partial class phy_gao_026 : MonoBehaviour {
 	}
 
 	public void VRSpeedSliderChange(float f){
-		if (showObj.name == Language.Get("69") || showObj.name == Language.Get("70") || showObj.name == Language.Get ("103")) {
+		if (showObj != null && (showObj.name == Language.Get("69") || showObj.name == Language.Get("70") || showObj.name == Language.Get ("103"))) {
 			bool zhengLock = jiaZiZheng.GetComponent<phy_gao_026_JiaZi> ().isLock;
 			bool fuLock = jiaZiFu.GetComponent<phy_gao_026_JiaZi> ().isLock;
 			if (zhengLock != fuLock) {
