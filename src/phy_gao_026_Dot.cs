@@ -83,11 +83,11 @@ public class phy_gao_026_Dot : MonoBehaviour {
                             Move();
                         }
                         break;
-                    // This case checks the clamp but never calls Move, so the dot gets no push in
-                    // this setup.
+                    // This case checks the clamp before pushing the dot in this setup.
                     case "sdy2":
                         if (!phy_gao_026.instance.jiaZiZheng.GetComponent<phy_gao_026_JiaZi>().isLock)
                         { return; }
+                        Move();
                         break;
                     case "dxy3":
                         if (!phy_gao_026.instance.jiaZiFu.GetComponent<phy_gao_026_JiaZi>().isLock)
