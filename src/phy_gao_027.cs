@@ -220,19 +220,31 @@ public partial class phy_gao_027 : MonoBehaviour
             rightBingDir.rotation = rightBing.rotation;
         }
 
-        // Charges are clamped to their maxima before display so the marker counts and box angles
-        // never go past full.
+        // Charges are clamped to their maxima in either sign before display so the marker counts
+        // and box angles never go past full.
         if (quDianQiQ > quDianQiQMax)
         {
             quDianQiQ = quDianQiQMax;
+        }
+        else if (quDianQiQ < -quDianQiQMax)
+        {
+            quDianQiQ = -quDianQiQMax;
         }
         if (faLaDiQ > faLaDiQMax)
         {
             faLaDiQ = faLaDiQMax;
         }
+        else if (faLaDiQ < -faLaDiQMax)
+        {
+            faLaDiQ = -faLaDiQMax;
+        }
         if (yanDianQiQ > yanDianQiQMax)
         {
             yanDianQiQ = yanDianQiQMax;
+        }
+        else if (yanDianQiQ < -yanDianQiQMax)
+        {
+            yanDianQiQ = -yanDianQiQMax;
         }
 
         // Positive, negative and zero charge each show a different marker set, and the set of the
