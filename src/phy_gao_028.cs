@@ -685,7 +685,8 @@ public partial class phy_gao_028 : MonoBehaviour
     IEnumerator BuZhouSanYanChi()
     {
         yield return new WaitForSeconds(3);
-        BuZhouSan();
+        if (buZhouNum == 2)
+            BuZhouSan();
     }
 
     /// <summary>
@@ -699,7 +700,8 @@ public partial class phy_gao_028 : MonoBehaviour
     IEnumerator BuZhouSiYanChi()
     {
         yield return new WaitForSeconds(3);
-        BuZhouSi();
+        if (buZhouNum == 3)
+            BuZhouSi();
     }
 
     public Text zhuanDongSuLv, vrzhuanDongSuLv;
