@@ -122,10 +122,10 @@ public class phy_gao_028_QuDianQi : MonoBehaviour
             else
             {
                 rigid.velocity = Vector3.zero;
-                // dx / |dx| is just the sign (+1 or -1), so the force is the offset times 6000
-                // with that sign. This branch only runs when |dx| >= 0.4, so the division never
+                // |dx| / |dx| is just 1, so the force is the offset times 6000, pointing toward
+                // the frame. This branch only runs when |dx| >= 0.4, so the division never
                 // sees zero.
-                rigid.AddForce((new Vector3(phy_gao_028.instance.jinShuKuang.position.x, transform.position.y, 0) - transform.position) * (transform.position.x - phy_gao_028.instance.jinShuKuang.position.x) * 10 / Mathf.Abs(transform.position.x - phy_gao_028.instance.jinShuKuang.position.x)*600);
+                rigid.AddForce((new Vector3(phy_gao_028.instance.jinShuKuang.position.x, transform.position.y, 0) - transform.position) * Mathf.Abs(transform.position.x - phy_gao_028.instance.jinShuKuang.position.x) * 10 / Mathf.Abs(transform.position.x - phy_gao_028.instance.jinShuKuang.position.x)*600);
             }
         }
         else if (phy_gao_028.instance.jinShuKuangK< 0)
