@@ -267,9 +267,9 @@ public class phy_gao_029_JingDianQi : MonoBehaviour
         if (Lab3D.mouseState == 1 && gameObject.layer == 8)
             return;
 
-        // Exit uses a lower height split than entry, so a lead is classed as upper over a wider
-        // range when leaving.
-        if (other.transform.position.y > 0.1717f)
+        // Exit uses the same height split as entry, so a lead is classed the same way when
+        // leaving.
+        if (other.transform.position.y > 0.244f)
         {
             if (other.name == Lab3D.LINE1)
             {
