@@ -312,7 +312,7 @@ public class phy_gao_031 : MonoBehaviour
             // marked by a negative X. The loop bound stops it at maxData.
             if (ceLiangNum < maxData)
             {
-                for (int i = 0; i < maxData; i++)
+                for (int i = 0; i < maxData && ceLiangNum < maxData; i++)
                 {
                     if (phy_gao_031_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[ceLiangNum].fDataX < 0)
                     {
