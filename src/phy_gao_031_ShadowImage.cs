@@ -37,7 +37,7 @@ public class phy_gao_031_ShadowImage : MonoBehaviour {
         }
 
         canSetFalse = false;
-        StartCoroutine("phy_gao_031_ShadowImage_BiaoShowImage_SetMinus1");
+        StartCoroutine(SetActive());
         biaoImageTra.position = transform.position;
         // The parent's name must parse as an integer; otherwise int.Parse throws.
         phy_gao_031.instance.clearInt = int.Parse(transform.parent.name);
