@@ -495,7 +495,7 @@ using UnityEngine.SceneManagement;
                         allPosition.transform.GetChild(4).position = new Vector3(allPosition.transform.GetChild(5).position.x, allPosition.transform.GetChild(5).position.y / 2, allPosition.transform.GetChild(4).position.z);
                     }
 
-                    isRotate = true;
+                    isRotate = index > -1;
                     auxiliaryLine.SetActive(true);
                     auxiliaryLine.transform.position = new Vector3(jiazi.transform.position.x, auxiliaryLine.transform.position.y, auxiliaryLine.transform.position.z);
                 }
