@@ -25,17 +25,14 @@ public class phy_gao_032_Button : MonoBehaviour {
             }
 
             phy_gao_032.instance.isRemeber = true;
-            total = 1;
-            // Counts how many of the lists' slots hold a value larger than the one before,
-            // starting at 1 for slot 0. Zero entries are skipped, so only a fully filled and
-            // strictly rising list makes the total equal the count.
-            for (lineNum = 1; lineNum < phy_gao_032.instance.impurity.Count; lineNum++) {
+            total = 0;
+            // Counts how many of the lists' slots are filled. Zero entries are skipped, so only
+            // a fully filled list makes the total equal the count.
+            for (lineNum = 0; lineNum < phy_gao_032.instance.impurity.Count; lineNum++) {
                 if (phy_gao_032.instance.impurity[lineNum] == 0) {
                     continue;
                 }
-                if (phy_gao_032.instance.impurity[lineNum] > phy_gao_032.instance.impurity[lineNum - 1]) {
-                    total++;
-                }
+                total++;
             }
             // When every slot is filled, a blank row is added before storing, so the reading below
             // always finds a zero slot. Example: 9 slots holding 1..9 give total 9, so a tenth row
