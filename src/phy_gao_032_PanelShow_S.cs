@@ -98,6 +98,10 @@ public partial class phy_gao_032_PanelShow_S : MonoBehaviour
 				Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale);
 		}
 
+		// Runs the hit test here when no physics step ran in this frame.
+		if (isCanFixedUpdate)
+			FixedUpdate ();
+
 		// Re-arms the FixedUpdate hit test. FixedUpdate can run several times or not at all in one
 		// frame, so the flag limits the test to one run per rendered frame.
 		isCanFixedUpdate = true;
