@@ -150,6 +150,7 @@ public class phy_gao_033 : MonoBehaviour
         isjiazi = false;
         isxifu = false;
         choseLine = true;
+        ChoseLine(index);
         isRemeber = false;
         //指针
         u = -0.0015f;
@@ -384,8 +385,8 @@ public class phy_gao_033 : MonoBehaviour
             // span starts.
             length = jiazi.transform.position.x + 0.5f;
             // Cross-section area from diameter: zhijing 0.0002 gives PI * 0.0001 * 0.0001 ≈
-            // 3.14e-8. zhijing stays 0 until ChoseLine runs, which would make seare 0 and dianzu
-            // infinite.
+            // 3.14e-8. zhijing is first set by ChoseLine in Start, so seare is never 0 and dianzu
+            // stays finite.
             seare = Mathf.PI * zhijing / 2 * zhijing / 2;
             // R = ρL/S; e.g. ρ 1e-6, length 0.5, S 3.14e-8 gives about 15.9 Ω.
             dianzu = dianzulv * length / seare;
