@@ -490,15 +490,15 @@ public class phy_gao_033_PanelCurveObject_S : MonoBehaviour
                     {
                         if (labObjCurve.curves[curevIndex].curveDatas[q].fDataX > 0)
                         {
-                            fitX = labObjCurve.curves[curevIndex].curveDatas[q].fDataX;
-                            fitY = labObjCurve.curves[curevIndex].curveDatas[q].fDataY;
+                            fitX += labObjCurve.curves[curevIndex].curveDatas[q].fDataX;
+                            fitY += labObjCurve.curves[curevIndex].curveDatas[q].fDataY;
                             fitCount++;
                         }
                     }
 
-                    // fitX and fitY keep only the last positive point, not a sum, so avgX and avgY
-                    // are that point divided by fitCount and the slope reduces to fitY / fitX of
-                    // that one point. If no point has X > 0, fitCount is 0 and the slope is NaN.
+                    // fitX and fitY are sums over the positive points, so avgX and avgY are their
+                    // averages and the slope is avgY / avgX.
+                    // If no point has X > 0, fitCount is 0 and the slope is NaN.
                     float avgY = fitY / fitCount;
                     avgX = fitX / fitCount;
                     slope = avgY / avgX;
