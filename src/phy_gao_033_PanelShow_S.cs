@@ -91,6 +91,8 @@ public partial class phy_gao_033_PanelShow_S : MonoBehaviour
 
     void Update()//改变面板视角缩放度-基于图纸的尺寸测量放样
     {
+        // Runs the click test here when no physics step ran in this frame.
+        FixedUpdate();
         isCanFixedUpdate = true;
         if (Lab3D.isReSized)
         {
