@@ -1664,7 +1664,7 @@ public class phy_gao_035 : MonoBehaviour
 
             {
 
-                turnButton.transform.GetChild(0).GetComponent<MeshRenderer>().material = new Material(black);
+                turnButton.transform.GetChild(0).GetComponent<MeshRenderer>().sharedMaterial = black;
 
             }
 
@@ -1674,7 +1674,7 @@ public class phy_gao_035 : MonoBehaviour
 
             {
 
-                ShowLine.ObjInHandforRay.transform.GetChild(0).GetComponent<MeshRenderer>().material = new Material(yellow);
+                ShowLine.ObjInHandforRay.transform.GetChild(0).GetComponent<MeshRenderer>().sharedMaterial = yellow;
 
             }
 
@@ -1702,7 +1702,7 @@ public class phy_gao_035 : MonoBehaviour
 
                 {
 
-                    turnButton.transform.GetChild(0).GetComponent<MeshRenderer>().material = new Material(black);
+                    turnButton.transform.GetChild(0).GetComponent<MeshRenderer>().sharedMaterial = black;
 
                 }
 
@@ -1712,7 +1712,7 @@ public class phy_gao_035 : MonoBehaviour
 
                 {
 
-                    temp.transform.GetChild(0).GetComponent<MeshRenderer>().material = new Material(yellow);
+                    temp.transform.GetChild(0).GetComponent<MeshRenderer>().sharedMaterial = yellow;
 
                 }
 
@@ -1726,7 +1726,7 @@ public class phy_gao_035 : MonoBehaviour
 
                 {
 
-                    turnButton.transform.GetChild(0).GetComponent<MeshRenderer>().material = new Material(black);
+                    turnButton.transform.GetChild(0).GetComponent<MeshRenderer>().sharedMaterial = black;
 
                 }
 

@@ -129,6 +129,7 @@ namespace UnityEngine
         Material[] ms;
         public bool enabled { get; set; } = true;
         public Material material { get => ms != null && ms.Length > 0 && ms[0] != null ? ms[0] : (ms = new[] { new Material() })[0]; set => ms = new[] { value }; }
+        public Material sharedMaterial { get => material; set => material = value; }
         public Material[] sharedMaterials { get => ms ?? new[] { material }; set => ms = value; }
         public ShadowCastingMode shadowCastingMode { get; set; } = ShadowCastingMode.On;
         public bool receiveShadows { get; set; } = true;
