@@ -312,12 +312,13 @@ public class phy_gao_036 : MonoBehaviour {
 			for(int i = 1;i < 3;i ++){
 				biaoPanelBody.GetChild(i).GetChild(clearInt).GetChild(0).GetChild(1).GetComponent<Text>().text = "";
 			}
-			// Only a row holding positive values lowers goodData.
+			// This decrement is replaced by the recount in UpdateGoodData after the row is cleared.
 			if(phy_gao_036_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[clearInt].fDataX > 0 && phy_gao_036_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[clearInt].fDataY > 0){
 				goodData --;
 			}
 			phy_gao_036_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[clearInt].fDataX = -10000;
 			phy_gao_036_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[clearInt].fDataY = -10000;
+			UpdateGoodData();
 			// A deleted row before the current end pulls ceLiangNum back, so the next recording
 			// refills that row.
 			if(ceLiangNum > clearInt){
