@@ -19,7 +19,11 @@ public class phy_gao_036_ShadowImage : MonoBehaviour {
     void Update () {
         if (biaoImageTra == null)//实时取一次Image物体 Image物体实例化时，注册
         {
-            biaoImageTra = GameObject.Find("Image").transform;//跨场景找物体
+            GameObject imageObj = GameObject.Find("Image");//跨场景找物体
+            if (imageObj != null)
+            {
+                biaoImageTra = imageObj.transform;
+            }
         }
 
     }
