@@ -1144,16 +1144,16 @@ public partial class phy_gao_037 : MonoBehaviour
     }
 
     /// <summary>
-    /// The button caption doubles as its state. While it shows the "open" text, pressing hides the
+    /// The button caption doubles as its state. While it shows the "close" text, pressing hides the
     /// arrows and switches the caption; otherwise the arrows are allowed again.
     /// </summary>
     public void JianTouBtnCtrl()
     {
-        if (TuShiBtnText.text == Lab3D.languagesDic["打开图示光效"])
+        if (TuShiBtnText.text == Lab3D.languagesDic["关闭图示光效"])
         {
             IsAllowTuShiOpen = false;
-            TuShiBtnText.text = Lab3D.languagesDic["关闭图示光效"];
-            TuShiBtnTextVR.text = Lab3D.languagesDic["关闭图示光效"];
+            TuShiBtnText.text = Lab3D.languagesDic["打开图示光效"];
+            TuShiBtnTextVR.text = Lab3D.languagesDic["打开图示光效"];
             F.SetActive(false);
             F_f.SetActive(false);
             DircetionI.SetActive(false);
@@ -1163,8 +1163,8 @@ public partial class phy_gao_037 : MonoBehaviour
         }
 
         IsAllowTuShiOpen = true;
-        TuShiBtnText.text = Lab3D.languagesDic["打开图示光效"];
-        TuShiBtnTextVR.text = Lab3D.languagesDic["打开图示光效"];
+        TuShiBtnText.text = Lab3D.languagesDic["关闭图示光效"];
+        TuShiBtnTextVR.text = Lab3D.languagesDic["关闭图示光效"];
         if (isDianLuOpen)
         {
             F.SetActive(true);
