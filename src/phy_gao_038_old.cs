@@ -301,10 +301,10 @@ public partial class phy_gao_038_old : MonoBehaviour
                         new Vector3(0, boxTra.GetChild(1).position.y, boxTra.GetChild(1).position.z),
                         shakeSpeed * Time.unscaledDeltaTime);
 
-                    // This end test reads boxTra itself, not child 1, so the shake may stop before
-                    // child 1 is back at 0. Ending the shake resets isStart and puts the dots back
+                    // This end test reads child 1, so the shake stops only once child 1 is back at
+                    // 0. Ending the shake resets isStart and puts the dots back
                     // at their saved positions.
-                    if (boxTra.position.x > -0.001f)
+                    if (Mathf.Abs(boxTra.GetChild(1).position.x) < 0.001f)
                     {
                         isShake = false;
                         isStart = false;
