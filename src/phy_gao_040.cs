@@ -261,7 +261,7 @@ public partial class phy_gao_040 : MonoBehaviour
             // localEulerAngles.y is reported in 0..360, so small negative tilts arrive as values
             // near 360. Subtracting 360 below recovers them, for example 355 becomes -5. Both
             // sides are clamped to ±8.
-            if (daoxian.transform.localEulerAngles.y <= 9 && daoxian.transform.localEulerAngles.y >= 0)
+            if (daoxian.transform.localEulerAngles.y <= 180 && daoxian.transform.localEulerAngles.y >= 0)
             {
                 if (daoxian.transform.localEulerAngles.y > 8)
                 {
