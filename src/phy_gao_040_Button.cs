@@ -64,7 +64,7 @@ public class phy_gao_040_Button : MonoBehaviour
                 dianliu02Line.SetActive(true);
                 force01Line.SetActive(true);
                 force02Line.SetActive(false);
-                hand.SetActive(true);
+                hand.SetActive(num == 0);
                 hand.transform.eulerAngles = new Vector3(0, 180, 180);
             }
             else if (phy_gao_040.instance.isCiJi == true && phy_gao_040.instance.isDianJi == false)
@@ -73,7 +73,7 @@ public class phy_gao_040_Button : MonoBehaviour
                 dianliu02Line.SetActive(false);
                 force01Line.SetActive(false);
                 force02Line.SetActive(true);
-                hand.SetActive(true);
+                hand.SetActive(num == 0);
                 hand.transform.eulerAngles = new Vector3(0, 0, 180);
             }
             else if (phy_gao_040.instance.isCiJi == false && phy_gao_040.instance.isDianJi == false)
@@ -82,7 +82,7 @@ public class phy_gao_040_Button : MonoBehaviour
                 dianliu02Line.SetActive(false);
                 force01Line.SetActive(true);
                 force02Line.SetActive(false);
-                hand.SetActive(true);
+                hand.SetActive(num == 0);
                 hand.transform.eulerAngles = new Vector3(0, 0, 0);
             }
             else
@@ -91,7 +91,7 @@ public class phy_gao_040_Button : MonoBehaviour
                 dianliu02Line.SetActive(true);
                 force01Line.SetActive(false);
                 force02Line.SetActive(true);
-                hand.SetActive(true);
+                hand.SetActive(num == 0);
                 hand.transform.eulerAngles = new Vector3(0, 180, 0);
             }
         }
