@@ -246,6 +246,8 @@ public partial class phy_gao_044 : MonoBehaviour
                 if (laganAngle > 30)
                 {
                     laGan.transform.localEulerAngles = new Vector3(0, 0, 60);
+                    kaiguan01.GetComponent<Slider>().value = 0;
+                    vrKaiguan.GetComponent<Slider>().value = 0;
                     isKaiguan = false;
                 }
                 else
