@@ -1383,6 +1383,7 @@ public partial class phy_gao_045 : MonoBehaviour
                     float degXuanZhuanMid = 0;
                     Vector3 tempPoint = Vector3.zero;
                     float tempDis = 0;
+                    lengthLine = 0;
                     // 每转过1度沿z方向前进的距离
                     float tanRot = ridusLine * Mathf.Tan(curRotDeg * Mathf.Deg2Rad) / 90;
 
@@ -1394,8 +1395,7 @@ public partial class phy_gao_045 : MonoBehaviour
                         // Steps in quarter turns until a sample point leaves the bulb, which
                         // brackets the crossing for the bisection below. The lengthLine < 1.5 test
                         // also stops the search when the helix never leaves the bulb. lengthLine
-                        // still holds the value from the previous call, so it affects whether the
-                        // loop runs at all.
+                        // is reset to 0 before the search, so the loop always runs at least once.
                         while (tempDis < ridusLight * ridusLight && lengthLine < 1.5f)
                         {
                             turn++;
@@ -1451,6 +1451,7 @@ public partial class phy_gao_045 : MonoBehaviour
                             turn++;
                             degXuanZhuanMid = 90 + turn * 90;
                             tempPoint = centerLine + ridusLine * new Vector3(Mathf.Cos(degXuanZhuanMid * Mathf.Deg2Rad), Mathf.Sin(degXuanZhuanMid * Mathf.Deg2Rad), 0);
+                            tempPoint.z = (degXuanZhuanMid - 90) * tanRot;
                             tempDis = Vector3.SqrMagnitude(tempPoint - centerLight);
                             lengthLine = ridusLine * (degXuanZhuanMid - 90) * Mathf.Deg2Rad;
                         }
