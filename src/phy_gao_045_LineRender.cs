@@ -24,6 +24,7 @@ public class phy_gao_045_LineRender : MonoBehaviour
 		}
 
 		lr = transform.GetComponent<LineRenderer>();
+		lr.positionCount = pos.Length;
 		lr.SetPositions(pos);
 	}
 }

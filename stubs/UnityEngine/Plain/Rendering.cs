@@ -151,6 +151,7 @@ namespace UnityEngine
         public float startWidth { get; set; } = 1;
         public float endWidth { get; set; } = 1;
         public void SetVertexCount(int count) => Array.Resize(ref pos, Math.Max(0, count));
+        public int positionCount { get => pos.Length; set => SetVertexCount(value); }
         public void SetPosition(int index, Vector3 position) { if (index >= 0 && index < pos.Length) pos[index] = position; }
         public void SetPositions(Vector3[] positions) { for (int i = 0; i < pos.Length && i < positions.Length; i++) pos[i] = positions[i]; }
         public void SetColors(Color start, Color end) { c0 = start; c1 = end; }
