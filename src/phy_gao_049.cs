@@ -379,7 +379,7 @@ public partial class phy_gao_049 : MonoBehaviour
                 // Worked example with speed -2.5, maxSpeed 5 and pianZhuanMax 150: the target is
                 // 90 + 150 × 0.5 = 165, approached by lerpSpeed × deltaTime each frame.
                 rotation.localEulerAngles = new Vector3(rotation.localEulerAngles.x
-                    , rotation.localEulerAngles.y, Mathf.Lerp(rotation.localEulerAngles.z, 90 + pianZhuanMax * (speed / -maxSpeed), lerpSpeed * Time.deltaTime));
+                    , rotation.localEulerAngles.y, Mathf.LerpAngle(rotation.localEulerAngles.z, 90 + pianZhuanMax * (speed / -maxSpeed), lerpSpeed * Time.deltaTime));
             }
             else if (speed > 0)
             {
@@ -388,12 +388,12 @@ public partial class phy_gao_049 : MonoBehaviour
                     speed = maxSpeed;
                 }
                 rotation.localEulerAngles = new Vector3(rotation.localEulerAngles.x
-                    , rotation.localEulerAngles.y, Mathf.Lerp(rotation.localEulerAngles.z, 90 - pianZhuanMax * (speed / maxSpeed), lerpSpeed * Time.deltaTime));
+                    , rotation.localEulerAngles.y, Mathf.LerpAngle(rotation.localEulerAngles.z, 90 - pianZhuanMax * (speed / maxSpeed), lerpSpeed * Time.deltaTime));
             }
             else if (speed == 0)
             {
                 rotation.localEulerAngles = new Vector3(rotation.localEulerAngles.x
-                    , rotation.localEulerAngles.y, Mathf.Lerp(rotation.localEulerAngles.z, 90, lerpSpeed * Time.deltaTime));
+                    , rotation.localEulerAngles.y, Mathf.LerpAngle(rotation.localEulerAngles.z, 90, lerpSpeed * Time.deltaTime));
             }
         }
         else
@@ -405,7 +405,7 @@ public partial class phy_gao_049 : MonoBehaviour
                     speed = -maxSpeed;
                 }
                 rotation.localEulerAngles = new Vector3(rotation.localEulerAngles.x
-                    , rotation.localEulerAngles.y, Mathf.Lerp(rotation.localEulerAngles.z, 90 - pianZhuanMax * (speed / -maxSpeed), lerpSpeed * Time.deltaTime));
+                    , rotation.localEulerAngles.y, Mathf.LerpAngle(rotation.localEulerAngles.z, 90 - pianZhuanMax * (speed / -maxSpeed), lerpSpeed * Time.deltaTime));
             }
             else if (speed > 0)
             {
@@ -414,10 +414,13 @@ public partial class phy_gao_049 : MonoBehaviour
                     speed = maxSpeed;
                 }
                 rotation.localEulerAngles = new Vector3(rotation.localEulerAngles.x
-                    , rotation.localEulerAngles.y, Mathf.Lerp(rotation.localEulerAngles.z, 90 + pianZhuanMax * (speed / maxSpeed), lerpSpeed * Time.deltaTime));
+                    , rotation.localEulerAngles.y, Mathf.LerpAngle(rotation.localEulerAngles.z, 90 + pianZhuanMax * (speed / maxSpeed), lerpSpeed * Time.deltaTime));
             }
-            rotation.localEulerAngles = new Vector3(rotation.localEulerAngles.x
-                , rotation.localEulerAngles.y, Mathf.Lerp(rotation.localEulerAngles.z, 90, lerpSpeed * Time.deltaTime));
+            else if (speed == 0)
+            {
+                rotation.localEulerAngles = new Vector3(rotation.localEulerAngles.x
+                    , rotation.localEulerAngles.y, Mathf.LerpAngle(rotation.localEulerAngles.z, 90, lerpSpeed * Time.deltaTime));
+            }
         }
 
         if (speed == 0)
