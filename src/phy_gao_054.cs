@@ -198,12 +198,12 @@ public partial class phy_gao_054 : MonoBehaviour
     }
     public void StartStep2()
     {
-        TiShiCtrl.instance.BuZhouMess("gao_scenestep_phy_gao_054_2", "gao_scenestepmess_phy_gao_054_2");
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic["gao_scenestep_phy_gao_054_2"], Lab3D.languagesDic["gao_scenestepmess_phy_gao_054_2"]);
         step = Step.step2;
     }
     public void StartStep3()
     {
-        TiShiCtrl.instance.BuZhouMess("gao_scenestep_phy_gao_054_3", "gao_scenestepmess_phy_gao_054_2");
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic["gao_scenestep_phy_gao_054_3"], Lab3D.languagesDic["gao_scenestepmess_phy_gao_054_3"]);
         step = Step.step3;
     }
     public enum Step
