@@ -606,7 +606,7 @@ public class phy_gao_056_PanelCurveObject_S : MonoBehaviour
     /// <summary>
     /// Rebuilds every recorded dot (CurveBL_) and segment (CurveLine_) for visible curves. This is
     /// needed after any change of origin, scale, size or visibility. Curves with an empty X or Y
-    /// name are skipped here, although Update still draws them live.
+    /// name are rebuilt here as well, matching what Update draws live.
     /// </summary>
     void ReFreshCurveBL()  //刷新曲线与坐标系的位置关系
     {
@@ -632,9 +632,6 @@ public class phy_gao_056_PanelCurveObject_S : MonoBehaviour
                 continue;
 
             if (labObjCurve.curves[i].strDataSourceType != "电脑无源采集")
-                continue;
-
-            if (labObjCurve.curves[i].strNameX == "" || labObjCurve.curves[i].strNameY == "")
                 continue;
 
             // The first sample doubles as its own predecessor, so the cull test at j = 0 compares
@@ -1223,6 +1220,8 @@ public class phy_gao_056_PanelCurveObject_S : MonoBehaviour
         {
             labObjCurve.curves[i].curveDatas.Clear();
         }
+
+        ReFreshCurveBL();
     }
 
     //弹跳出PanelCurveObject_Setting界面
