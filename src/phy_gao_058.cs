@@ -781,9 +781,9 @@ public class phy_gao_058 : MonoBehaviour
 	}
 	/// <summary>
 	/// While a timed change is pending, this only re-evaluates the lamp. Otherwise a power-on state
-	/// is dropped before the current type is flipped. BiHeKaiGuan (at 0.5 s) runs before
-	/// DaKaiDianYuan (at 0.55 s), so the switch is closed and the lock released before power
-	/// returns.
+	/// is dropped before the current type is flipped. With the switch closed, DaKaiDianYuan (at
+	/// 0.5 s) runs before BiHeKaiGuan (at 0.55 s), so power returns while the switch is open and
+	/// the switch then closes again.
 	/// </summary>
 	public void SwitchDianYuan()
 	{
@@ -797,12 +797,16 @@ public class phy_gao_058 : MonoBehaviour
 		{
 			isChanging = true;
 			ChangeDianYuan(false);
-			Invoke("BiHeKaiGuan",0.5f);
 			if(doesTongDian)
 			{
 				ChangeKaiGuanDeg(60f);
 				SetKaiGuanTrigger(60);
-				Invoke("DaKaiDianYuan",0.55f);
+				Invoke("DaKaiDianYuan",0.5f);
+				Invoke("BiHeKaiGuan",0.55f);
+			}
+			else
+			{
+				Invoke("BiHeKaiGuan",0.5f);
 			}
 		}
 
