@@ -32,7 +32,7 @@ public class phy_gao_060_ShouMove : MonoBehaviour
                 shou.SetActive(true);
 
                 shou.transform.Translate(new Vector3(0, speed * Time.deltaTime));
-                if (shou.transform.position.y > 0.28f)
+                if (shou.transform.position.y > 0.28f && speed > 0)
                 {
 
                     // The first upward pass runs at 0.4, later passes at 0.2, bouncing between
