@@ -352,7 +352,7 @@ public partial class phy_gao_062 : MonoBehaviour
                 }
                 else
                 {
-                    timeText.text = hours.ToString() + "小时" + minutes.ToString() + "分";
+                    timeText.text = (hours - fraction).ToString() + "小时" + minutes.ToString() + "分";
                 }
             }
             else
