@@ -1006,10 +1006,12 @@ public partial class phy_gao_063 : MonoBehaviour
     {
         int texSize = (int)(slider_Texture.value * 2048);
         Debug.Log(texSize);
+        RenderTexture old_rt = camera_XianWeiJing.targetTexture;
         RenderTexture rt = new RenderTexture(texSize, texSize, 16);
         camera_XianWeiJing.targetTexture = rt;
 
         image.texture = rt;
+        if (old_rt != null) Destroy(old_rt);
     }
 
     /// <summary>
