@@ -9,20 +9,22 @@ public class phy_gao_065_ShadowImage : MonoBehaviour {
     void Start() {
         canSetFalse = (false);
         if (GameObject.Find(
-                $"UIGameObject/phy_gao_065/SetUp/ShadowImage/Image1\n            ") !=
+                $"UIGameObject/phy_gao_065/SetUp/ShadowImage/Image1") !=
             (null)) {
             biaoImageTra =
                 GameObject.Find(
-                    $"UIGameObject/phy_gao_065/SetUp/ShadowImage/Image1\n            ").transform;
+                    $"UIGameObject/phy_gao_065/SetUp/ShadowImage/Image1").transform;
         }
     }
 
     void Update() {
         // Looked up again every frame until found, since Start may run before the marker exists.
         if ((biaoImageTra) == (null)) {
-            biaoImageTra =
-                GameObject.Find($"UIGameObject/phy_gao_065/SetUp/ShadowImage/Image1\n            ")
-                    .transform;
+            GameObject biaoImageObj =
+                GameObject.Find($"UIGameObject/phy_gao_065/SetUp/ShadowImage/Image1");
+            if (biaoImageObj != null) {
+                biaoImageTra = biaoImageObj.transform;
+            }
         }
     }
 
