@@ -298,18 +298,19 @@ public partial class phy_gao_066 : MonoBehaviour
             }
             else
             {
-                // Negative entries are ignored, and the stored value stays.
-                if (int.Parse(Line3.GetChild(i).GetChild(0).GetComponent<InputField>().text) < 0)
+                // Negative or non-numeric entries are ignored, and the stored value stays.
+                int value;
+                if (!int.TryParse(Line3.GetChild(i).GetChild(0).GetComponent<InputField>().text, out value) || value < 0)
                 {
                     continue;
                 }
                 // Re-parsing happens every frame, so an unchanged value is skipped. Otherwise the
                 // chart would be rebuilt each frame.
-                if (data[i - 1] == (int.Parse(Line3.GetChild(i).GetChild(0).GetComponent<InputField>().text)))
+                if (data[i - 1] == value)
                 {
                     continue;
                 }
-                data[i - 1] = int.Parse(Line3.GetChild(i).GetChild(0).GetComponent<InputField>().text);
+                data[i - 1] = value;
                 UpdateData();
             }
         }
