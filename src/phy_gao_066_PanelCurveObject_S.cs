@@ -95,6 +95,7 @@ public class phy_gao_066_PanelCurveObject_S : MonoBehaviour
         {
             // Set before the curve loop so every curve gets its sample on the same tick.
             fOldTime = Time.realtimeSinceStartup;
+            fRecordTime = Time.time - fStartRecordTime;
             for (int i = 0; i < labObjCurve.curves.Count; i++)
             {
                 // Only curves fed from the live variable list are sampled here. Other source types
