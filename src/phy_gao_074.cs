@@ -318,12 +318,14 @@ public class phy_gao_074 : MonoBehaviour
                             HighestPSTwo.Play();
                         }
                         // After the release the ball falls under gravity again, gets the timed
-                        // push above, and becomes a solid collider on the default layer; TotalAddY
-                        // goes back to 1 for the next compression.
+                        // push above (the gas rises for the same 0.2 s), and becomes a solid
+                        // collider on the default layer; TotalAddY goes back to 1 for the next
+                        // compression.
                         Object002Water.SetActive(false);
                         CP001Rigid.useGravity = true;
                         AddForceLeft = true;
                         PSisStart = true;
+                        PerTimePS = 0.2f;
                         TotalAddY = 1f;
                         CP001.layer = 0;
                         CP001.GetComponent<BoxCollider>().isTrigger = false;
@@ -337,7 +339,7 @@ public class phy_gao_074 : MonoBehaviour
         if (PSisStart == true)
         {
             PerTimePS -= Time.deltaTime;
-            if (pertime <= 0)
+            if (PerTimePS <= 0)
             {
                 for (int i = 0; i < ListPS.Count; i++)
                 {
