@@ -315,6 +315,7 @@ public class phy_gao_075_PanelCurveObject_S : MonoBehaviour
         labObjCurve.fCenterX = centerX;
         labObjCurve.fCenterY = centerY;
         ReFreshGrid();
+        ReFreshCurveTable();
         ReFreshCurveBL();
     }
 
