@@ -524,10 +524,9 @@ public partial class phy_gao_078 : MonoBehaviour
     private void ApplyLength(Transform ball, float length)
     {
         ball.localPosition = new Vector3(0, 0, 0.5f * length);
-        // The hinge anchor is 25 times the length, while LSliderChange divides the same anchor by
-        // mSlider.value. The two formulas only match when the mass slider is 1, so a drag after a
-        // mass change moves the anchor to a different place than the slider did.
-        ball.parent.parent.GetComponent<HingeJoint>().connectedAnchor = new Vector3(0, 25 * length, 0);
+        // The hinge anchor is 25 times the length divided by the mass scale, the same formula
+        // LSliderChange uses with mSlider.value.
+        ball.parent.parent.GetComponent<HingeJoint>().connectedAnchor = new Vector3(0, 25 * length / (ball.localScale.x / 0.02f), 0);
         // Dividing by ball.localScale.x / 0.02 cancels the mass scale set in MSliderChange (0.02 *
         // f). This keeps the child rod at the same visual length whatever the bob size. With f =
         // 2, the scale factor is 2 and the rod scale y becomes length / 2.
