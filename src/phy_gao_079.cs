@@ -677,9 +677,10 @@ public partial class phy_gao_079 : MonoBehaviour
                             {
                                 timeTs.Add(time / num);
                             }
-                            // Only the desktop readout is written in this branch, unlike the other
-                            // side, which writes to vrData as well.
+                            // Both the desktop and the VR readouts are written in this branch, as
+                            // on the other side.
                             data.transform.GetChild(2).GetComponent<Text>().text = (time / num).ToString(StringTable.Get(39726)) + StringTable.Get(14132);
+                            vrData.transform.GetChild(2).GetComponent<Text>().text = (time / num).ToString(StringTable.Get(39726)) + StringTable.Get(14132);
                             smallBallDir.GetComponent<SphereCollider>().enabled = true;
                             isCeliang = false;
                             isRefush = true;
