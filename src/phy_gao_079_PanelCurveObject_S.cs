@@ -418,6 +418,10 @@ public void OnIsShowToggleChanged()
 				}
 			}
 
+			if ( fCount == 0 ) {
+				continue;
+			}
+
 			fK /= fCount;
 
 			// The curve y = k·sqrt(x) is drawn as 1000 chained segments, starting at the origin
