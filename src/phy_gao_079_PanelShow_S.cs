@@ -79,6 +79,8 @@ public partial class phy_gao_079_PanelShow_S : MonoBehaviour
     }
 
     void Update () {
+        // On a frame with no physics step the flag is still set, so the click test runs here once.
+        FixedUpdate();
         isCanFixedUpdate = true;
         if (Lab3D.isReSized) {
             // The scale is the inverse of the shared zoom factor. For example, a base of 1 and a
