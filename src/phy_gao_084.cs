@@ -285,6 +285,12 @@ public partial class phy_gao_084 : MonoBehaviour
         {
             ((canvas_World).GetComponent<GraphicRaycaster>()).enabled = false;
             ((canvas_World).GetComponent<WorldCanvasRaycast>()).enabled = true;
+            ((vrcanvas).GetComponent<WorldCanvasRaycast>()).enabled = true;
+            if (camera_VR == null)
+            {
+                camera_VR = ShowLine.VR_Head.transform;
+            }
+            cameraMain = camera_VR;
         }
         else
         {
