@@ -538,12 +538,12 @@ public partial class phy_gao_085 : MonoBehaviour {
 			go = Instantiate(prefab_Circle);
 			go.GetComponent<phy_gao_085_Circle>().doesLoop = false;
 		}
-		// The parent is set after position and scale are reset, so those values are applied in the
-		// frame of the storage object.
+		// The parent is set before position and scale are reset, so those values are applied in the
+		// frame of the new parent.
+		go.transform.SetParent(parent);
 		go.transform.localPosition = Vector3.zero;
 		go.transform.localScale = Vector3.one;
 		go.GetComponent<Renderer>().material.color = color;
-		go.transform.SetParent(parent);
 		go.transform.GetComponent<Animator>().SetFloat("Speed", 1f);
 		go.SetActive(true);
 	}
@@ -893,8 +893,12 @@ public partial class phy_gao_085 : MonoBehaviour {
 			go_WorldCanvas.SetActive(false);
 			panel_ShiYiTu.gameObject.SetActive(false);
 			panel_ShiYiTuVR.gameObject.SetActive(false);
-			go_CircleA.GetChild(0).gameObject.SetActive(false);
-			go_CircleB.GetChild(0).gameObject.SetActive(false);
+			if (go_CircleA.childCount > 0) {
+				go_CircleA.GetChild(0).gameObject.SetActive(false);
+			}
+			if (go_CircleB.childCount > 0) {
+				go_CircleB.GetChild(0).gameObject.SetActive(false);
+			}
 			lr_CircleL.gameObject.SetActive(false);
 			lr_CircleR.gameObject.SetActive(false);
 			if (ct_Circle != null) {
