@@ -458,9 +458,8 @@ public class phy_gao_087 : MonoBehaviour
 
         if (JgbIsOpen)
         {
-            // The light-path object is activated on both branches, so turning the pointer off does
-            // not hide it here.
-            GuangXian.SetActive(true);
+            // Turning the pointer off hides the light-path object.
+            GuangXian.SetActive(false);
 
             JgbIsOpen = false;
             IsChanging = true;
