@@ -1411,6 +1411,8 @@ public class phy_gao_087_PanelCurveObject_S : MonoBehaviour
         {
             labObjCurve.curves[i].curveDatas.Clear();
         }
+        ReFreshCurveTable();
+        ReFreshCurveBL();
     }
 
 
