@@ -287,6 +287,7 @@ public class phy_gao_088 : MonoBehaviour
             // BooSliderValueChange is set, so N is not changed a second time. Update clears both
             // flags on the first frame after the mouse is released.
             ZSL_sliderVR.value = ZSL_slider.value;
+            ZSL_ValueVR = ZSL_sliderVR.value;
             ZSL_text.text = Lab3D.languagesDic["refractionRate"] + "N" + "=" + _BanYuanBoliZhuan.GetComponent<ZheSheLv_S>().N.ToString("0.00");
             ZSL_textVR.text = Lab3D.languagesDic["refractionRate"] + "N" + "=" + _BanYuanBoliZhuan.GetComponent<ZheSheLv_S>().N.ToString("0.00");
         }
@@ -296,13 +297,14 @@ public class phy_gao_088 : MonoBehaviour
         if (BooSliderValueChange == false)
         {
             BooSliderValueChangeVR = true;
-            // Same delta rule as the desktop slider, but against ZSL_ValueVR, which is never
+            // Same delta rule as the desktop slider, but against ZSL_ValueVR, which is also
             // updated when the desktop slider copies its value over.
             float a = ZSL_sliderVR.value - ZSL_ValueVR;
             ZSL_ValueVR = ZSL_sliderVR.value;
             _BanYuanBoliZhuan.GetComponent<ZheSheLv_S>().N += a / 100;
             _BanYuanBoliZhuan.transform.GetChild(0).GetComponent<ZheSheLv_S>().N += a / 100;
             ZSL_slider.value = ZSL_sliderVR.value;
+            ZSL_Value = ZSL_slider.value;
             ZSL_text.text = Lab3D.languagesDic["refractionRate"] + "N" + "=" + _BanYuanBoliZhuan.GetComponent<ZheSheLv_S>().N.ToString("0.00");
             ZSL_textVR.text = Lab3D.languagesDic["refractionRate"] + "N" + "=" + _BanYuanBoliZhuan.GetComponent<ZheSheLv_S>().N.ToString("0.00");
         }
