@@ -144,7 +144,6 @@ public partial class phy_gao_090 : MonoBehaviour
                 if (hit.collider.name == "ShaoBei01")
                 {
                     lineperfab.transform.localScale = new Vector3(linescale, linescale, -20f);
-                    return;
                 }
                 else if (hit.collider.gameObject.name == "Cylinder")
                 {
@@ -220,9 +219,9 @@ public partial class phy_gao_090 : MonoBehaviour
             // rather than every 0.1 s; the fill rate therefore follows frame rate.
             if (PerTime <= 0.09f)
             {
-                if (WaterHole.activeSelf)
+                if (WaterHole.activeSelf && SLPwater.transform.localScale.y <= 1.92)
                 {
-                    // With the opening active, filling has no upper cap here.
+                    // With the opening active, filling is capped at the same level as below.
                     SLPwater.transform.localScale += new Vector3(0, WaterChangeSpeed, 0);
                 }
                 else if (SLPwater.transform.localScale.y <= 1.92)
@@ -446,7 +445,7 @@ public partial class phy_gao_090 : MonoBehaviour
     {
         // A full container moves the prompts to step three and unlocks the valve part's slide from
         // -0.0455 to -0.0145; otherwise the prompts stay on step two.
-        if (SLPwater.transform.localScale.y >= 1.929)
+        if (SLPwater.transform.localScale.y >= 1.92)
         {
             BuZhouSan();
             if (MuSai.activeSelf)
