@@ -263,9 +263,9 @@ public partial class phy_gao_091 : MonoBehaviour
             if (MoveObj_Z.layer == 8)
             {
                 IsMoveZByZ = true;
-                // The drag starts from the current mouse position, so the first MoveZ frame yields
-                // no jump.
-                DownPosZ = Input.mousePosition;
+                // The drag starts from the current mouse or handle position, so the first MoveZ
+                // frame yields no jump.
+                DownPosZ = CameraMain_S.IsChange ? MoveObj_Z.transform.localPosition : Input.mousePosition;
                 MoveObj_Z.layer = 0;
                 ShowLine.UseObj = null;
             }
