@@ -540,8 +540,7 @@ public partial class phy_gao_092 : MonoBehaviour
                             }
                             // Reparenting happens even when the drop fails for lack of a single
                             // slit, leaving the inactive red filter under the tube. The green and
-                            // blue branches instead return early, which skips the rest of release,
-                            // including destroying the follower.
+                            // blue branches instead reparent only when the drop succeeds.
                             Obj_LvSePianHong.transform.SetParent(Obj_DanFengGuan.transform);
                             if (YiQiIsWell())
                             {
@@ -603,7 +602,6 @@ public partial class phy_gao_092 : MonoBehaviour
                             else
                             {
                                 TiShiAnZhuangDanFeng();
-                                return;
                             }
                         }
                         Obj_LvSePianX.SetActive(false);
@@ -626,7 +624,6 @@ public partial class phy_gao_092 : MonoBehaviour
                             else
                             {
                                 TiShiAnZhuangDanFeng();
-                                return;
                             }
                         }
                         Obj_LvSePianX.SetActive(false);
@@ -743,10 +740,10 @@ public partial class phy_gao_092 : MonoBehaviour
                     {
                         CreateGanSheTiaoWen();
                     }
-                    // Putting the tube back after a slit swap in step seven (RecordShuangFengSize
+                    // Putting the tube back after a slit swap from step eight on (RecordShuangFengSize
                     // ≠ 0) moves to step nine, and the swap record is cleared so this happens once
                     // per swap.
-                    if (Instance092.instance.Bool_BuZhouSeven && !Instance092.instance.Bool_BuZhouEight && (Instance092.instance.RecordShuangFengSize != 0f))
+                    if (Instance092.instance.Bool_BuZhouSeven && Instance092.instance.Bool_BuZhouEight && (Instance092.instance.RecordShuangFengSize != 0f))
                     {
                         Instance092.instance.BuZhouNine();
                         Instance092.instance.RecordShuangFengSize = 0f;
