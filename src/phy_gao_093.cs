@@ -192,6 +192,7 @@ public class phy_gao_093 : MonoBehaviour // 薄膜干涉之劈尖
             rayLight = new Ray(LightObj.transform.position, RightWall.transform.position - ShouDianTong.transform.position);// 创建发射光线
 
             HitLight = Physics.RaycastAll(rayLight, 1000, Mask); // Mask指示激光只跟遮罩层碰撞
+            System.Array.Sort(HitLight, (x, y) => x.distance.CompareTo(y.distance));
             HitLightTrue = new List<RaycastHit>();
 
             for (int i = 0; i < HitLight.Length; ++i)
