@@ -265,8 +265,8 @@ public partial class phy_gao_094 : MonoBehaviour
             isOpen = false;
         }
 
-        // The overlay view only runs while isfull is true. OnDrop clears isfull, so after the
-        // first drop only the lights-only branches below run.
+        // The overlay view only runs while isfull is true. OnDrop clears isfull and StopMove (the
+        // move animation's end) sets it again, so meanwhile only the lights-only branches below run.
         if (isOpen && isfull)
         {
             sportLight.SetActive(true);
