@@ -171,6 +171,7 @@ public partial class phy_gao_096 : MonoBehaviour
     void CreateCube()
     {
 
+        r = 255; b = 0; a = 255;
         //绿色递增
         for (int i = 0; i < 6; i++)
         {
