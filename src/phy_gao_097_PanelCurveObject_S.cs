@@ -1293,6 +1293,8 @@ public class phy_gao_097_PanelCurveObject_S : MonoBehaviour
         if (labObjCurve.iRecordState == 1)                                                       //当记录情况下点击停止按钮时
         {
             labObjCurve.iRecordState = 2;                                                     //更改当前图像记录状态
+
+            fPauseRecordTime = UnityEngine.Time.time;                                               //暂停录制的起始时间，就是此刻
         }
 
         //更改实验状态 
