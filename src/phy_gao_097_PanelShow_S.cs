@@ -33,10 +33,10 @@ public partial class phy_gao_097_PanelShow_S : MonoBehaviour
 	/// </summary>
 	void Awake()
 	{
-        cursorTexture1 = Resources.Load("UI\\ico_jiantou_46_1") as Texture2D;
-        cursorTexture2 = Resources.Load("UI\\ico_jiantou_46_2") as Texture2D;
-        cursorTexture3 = Resources.Load("UI\\ico_jiantou_46_3") as Texture2D;
-        cursorTexture4 = Resources.Load("UI\\ico_jiantou_46_4") as Texture2D;
+        cursorTexture1 = Resources.Load("UI/ico_jiantou_46_1") as Texture2D;
+        cursorTexture2 = Resources.Load("UI/ico_jiantou_46_2") as Texture2D;
+        cursorTexture3 = Resources.Load("UI/ico_jiantou_46_3") as Texture2D;
+        cursorTexture4 = Resources.Load("UI/ico_jiantou_46_4") as Texture2D;
     }
 
 	void Start()
@@ -82,6 +82,7 @@ public partial class phy_gao_097_PanelShow_S : MonoBehaviour
 
     void Update()
     {
+		FixedUpdate();
 		isCanFixedUpdate = true;
 		// The scale is the inverse of the global panel scale, so the panel keeps a constant
 		// on-screen size. For example, with base 1 and scale 2, localScale is 0.5.
