@@ -72,7 +72,7 @@ public partial class phy_gao_100: MonoBehaviour
             left.position = new Vector3(leftPengZhuangForwardPosX, left.position.y, left.position.z);
             // Only X is restored from the saved start. Y and Z are taken from the current
             // position.
-            right.position = new Vector3(rightPengZhuangForwardPosX, left.position.y, left.position.z);
+            right.position = new Vector3(rightPengZhuangForwardPosX, right.position.y, right.position.z);
             //文字隐藏并且清除
             leftText1.text = string.Format("{0}km/s", 0);
             leftText2.text = string.Format("{0}km/s", 0);
