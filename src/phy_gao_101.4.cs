@@ -23,7 +23,7 @@ public partial class phy_gao_101 : MonoBehaviour
 							// Counts half a fixed step per step, so the shown running time is half
 							// the real time spent in the window.
 							t12 += Time.fixedDeltaTime / 2;
-							leftText2.text = string.Format("左车碰前站立时间:{0}", t12);
+							leftText2.text = string.Format("左车碰后站立时间:{0}", t12);
 							leftText2.gameObject.SetActive(true);
 							SetNumber(t12);
 						}
@@ -34,7 +34,7 @@ public partial class phy_gao_101 : MonoBehaviour
 						// and keeps its flag unset, so it can be timed again on a later pass.
 						if (v1Late == 0)
 						{
-							leftText2.text = string.Format("左车碰前站立时间:{0}", "0.0");
+							leftText2.text = string.Format("左车碰后站立时间:{0}", "0.0");
 							SetNumber(0);
 						}
 						else
@@ -42,7 +42,7 @@ public partial class phy_gao_101 : MonoBehaviour
 							isRecordT12 = true;
 							// Once the cart has left, the counted value is replaced by width over
 							// speed; Abs keeps the time positive when the cart moves left.
-							leftText2.text = string.Format("左车碰前站立时间:{0}", Mathf.Abs(zheGuangPian / v1Late));
+							leftText2.text = string.Format("左车碰后站立时间:{0}", Mathf.Abs(zheGuangPian / v1Late));
 							leftText2.gameObject.SetActive(true);
 							SetNumber(Mathf.Abs(zheGuangPian / v1Late));
 						}
@@ -59,7 +59,7 @@ public partial class phy_gao_101 : MonoBehaviour
 							// Only a cart that is still moving after the collision is timed; a
 							// stopped cart inside a gate leaves t22 unchanged.
 							t22 += Time.fixedDeltaTime / 2;
-							rightText2.text = string.Format("右车碰前站立时间:{0}", t22);
+							rightText2.text = string.Format("右车碰后站立时间:{0}", t22);
 							rightText2.gameObject.SetActive(true);
 							SetNumber(t22);
 						}
@@ -68,13 +68,13 @@ public partial class phy_gao_101 : MonoBehaviour
 					{
 						if (v2Late == 0)
 						{
-							rightText2.text = string.Format("右车碰前站立时间:{0}", "0.0");
+							rightText2.text = string.Format("右车碰后站立时间:{0}", "0.0");
 							SetNumber(0);
 						}
 						else
 						{
 							isRecordT22 = true;
-							rightText2.text = string.Format("右车碰前站立时间:{0}", Mathf.Abs(zheGuangPian / v2Late));
+							rightText2.text = string.Format("右车碰后站立时间:{0}", Mathf.Abs(zheGuangPian / v2Late));
 							rightText2.gameObject.SetActive(true);
 							SetNumber(Mathf.Abs(zheGuangPian / v2Late));
 						}
