@@ -82,7 +82,7 @@ public partial class phy_gao_101 : MonoBehaviour
 
         // Only x is restored; y and z keep their current values.
         left.position = new Vector3(leftPengZhuangForwardPosX, left.position.y, left.position.z);
-        right.position = new Vector3(rightPengZhuangForwardPosX, left.position.y, left.position.z);
+        right.position = new Vector3(rightPengZhuangForwardPosX, right.position.y, right.position.z);
 
         leftText1.text = string.Format("V1:");
         leftText2.text = string.Format("V1':");
