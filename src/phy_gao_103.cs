@@ -100,7 +100,7 @@ public class phy_gao_103 : MonoBehaviour {
                     // Ramps spin up during the delay: the factor (0.5 - RotateLaterTime) * 2 grows
                     // toward 1 as the timer counts down from 0.5, so the cone eases up to the
                     // steady rate of 100 degrees per second used once draining starts.
-                    ConeRotate.transform.localEulerAngles -= new Vector3(0, Time.deltaTime * 100 * (0.5f - RotateLaterTime) * 2, 0);
+                    ConeRotate.transform.localEulerAngles -= new Vector3(0, Time.deltaTime * 100 * Mathf.Clamp01((0.5f - RotateLaterTime) * 2), 0);
                 }
                 else
                 {
