@@ -270,7 +270,7 @@ public class phy_gao_104 : MonoBehaviour
         {
             // The beam is pushed 0.005 horizontally toward the viewer, with y set to zero, so it
             // renders in front of the lamp tube from either camera.
-            var forward = go_Deng.position - cameraMain.position;
+            var forward = cameraMain.position - go_Deng.position;
             forward.y = 0;
             forward = forward.normalized;
 
