@@ -37,9 +37,9 @@ public partial class phy_gao_DianXian : MonoBehaviour {
                 // While IsChange is true the ray is not rebuilt and last frame's ray is reused.
                 ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             }
-            // The hit result is ignored; on a miss, hit keeps its previous point.
-            Physics.Raycast(ray, out hit, Mathf.Infinity, 1 << LayerMask.NameToLayer("phy_gao_DianXian_Update_Terrain"));
-            curLine.transform.GetChild(0).GetChild(1).position = hit.point;
+            // On a miss, the moving end keeps its previous position.
+            if (Physics.Raycast(ray, out hit, Mathf.Infinity, 1 << LayerMask.NameToLayer("phy_gao_DianXian_Update_Terrain")))
+                curLine.transform.GetChild(0).GetChild(1).position = hit.point;
         }
     }
 }
