@@ -146,6 +146,29 @@ public class ToolsTests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	[Fact]
+	public void DigitDisplay_CommaDecimalCulture_StillLightsThePoint()
+	{
+		var culture = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		try
+		{
+			Lab.Boot("Common_Digit_4_S");
+			Host.RunFrames(3);
+			string Shown() => string.Concat("4321".Select(d => Host.Find("Digit4/" + d).GetComponent<Common_Digit_Number_S>().Value))
+				+ (Host.Find("Digit4/.3").activeSelf ? " .3" : "") + (Host.Find("Digit4/.1").activeSelf ? " .1" : "");
+			Assert.Equal("3140 .3", Shown());
+			Host.Find("Digit4").GetComponent<Common_Digit_4_S>().Value = -12.5f;
+			Host.RunFrames(2);
+			Assert.Equal("-125 .1", Shown());
+			Assert.Equal(0, Host.ExceptionCount);
+		}
+		finally
+		{
+			System.Globalization.CultureInfo.CurrentCulture = culture;
+		}
+	}
+
 	// ---- tools that no lab held: their tool scenes (src/scenes.txt) ----
 	[Fact]
 	public void SureExit_CancelHidesTheDialog_ConfirmQuits()
