@@ -619,4 +619,18 @@ public class Labs080Tests
 		Assert.Equal(0.5f, pipette.curHeight);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
+
+	[Fact]
+	public void PipetteTest_KeyE_SqueezesTheBulbAtItsOwnSpeed()
+	{
+		Lab.Boot("phy_gao_Test");
+		Host.RunFrames(2);
+		var bulb = Host.Find("diGuan/jiaoTouUp").transform;
+		Lab.Run("key Q", "wait 120");
+		float open = bulb.localScale.x;
+		// One drop: after the 0.5 s pause the bulb presses toward x 3 at 0.5 a second (the drop falls at 5).
+		Lab.Run("key E", "wait 59");
+		Assert.InRange(open - bulb.localScale.x, 0.2f, 0.3f);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
 }
