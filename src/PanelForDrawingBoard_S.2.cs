@@ -658,9 +658,6 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour
             float length = Vector2.Distance(from, to);
             float radian = Math3D.XYToRad(to.x - from.x, to.y - from.y);
             float angle = radian * Mathf.Rad2Deg;
-            // penLengths gets two entries per point on every frame, here and after drawing, so it
-            // keeps growing while the drag goes on.
-            current.penLengths.Add(length);
 
             if (strLineType == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8854))
             {
