@@ -207,6 +207,19 @@ public class Labs001Tests
 	}
 
 	[Fact]
+	public void Lab004_AirSliders_SetWoodBlocksDragWhileFalling()
+	{
+		Lab.Boot("phy_gao_004");
+		Host.RunFrames(10);
+		Lab.Run("slider canvas/AirCoe 1", "slider canvas/AirCoe2 0.5", "click canvas/StartStop", "wait 5");
+		Assert.Equal(0.9f, WoodCtrl.instance.dragIndex, 4);    // 0.9 + (1 - 1) * 0.1
+		Assert.Equal(0.9f, WoodCtrl2.instance.dragIndex, 4);   // 0.9 + (1 - 0.5 * 2) * 0.1
+		Lab.Run("slider canvas/AirCoe 0", "wait 2");
+		Assert.Equal(1f, WoodCtrl.instance.dragIndex, 4);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab005_RulerNotCaughtAfterCountdown_FailsWithScore()
 	{
 		Lab.Boot("phy_gao_005");
