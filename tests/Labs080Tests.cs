@@ -338,6 +338,24 @@ public class Labs080Tests
 	}
 
 	[Fact]
+	public void Lab095_SaltGrains_FallBeforeTheyGo()
+	{
+		Lab.Boot("phy_gao_095");
+		Host.RunFrames(5);
+		var lab = Host.Find("phy_gao_095").GetComponent<phy_gao_095>();
+		Lab.Run("hold Shape", "wait 1", "pullw 0.25 -0.1 0 10", "release", "wait 2");
+		Lab.Run("click phy_gao_095/AddSaltButton", "wait 3");
+		var grains = lab.gmeGme.GetComponentsInChildren<SaltPerfabCtrl>();
+		Assert.NotEmpty(grains);
+		var grain = grains[0].transform;
+		Vector3 p0 = grain.position;
+		Host.RunFrames(6);
+		Assert.True(grain.gameObject != null);
+		Assert.Equal(0.01f, Vector3.Distance(p0, grain.position), 3);   // 0.1 per second for 0.1 s
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab096_AddPrism_SizesBandFromPrismPositionAndSwitchesLabel()
 	{
 		Lab.Boot("phy_gao_096");
