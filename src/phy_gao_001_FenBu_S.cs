@@ -118,10 +118,10 @@ public class phy_gao_001_FenBu_S : MonoBehaviour
     public void OnClick_Step()
     {
         // Relies on the event system's selection being the clicked button; a click that leaves no
-        // selection would throw here.
+        // selection only slides the panel.
         GameObject nowClickObj = EventSystem.current.currentSelectedGameObject;//找到当前被点击的步骤
 
-        if (nowClickObj.name.StartsWith("BuZhou"))// 判断当前选中的是否是步骤
+        if (nowClickObj != null && nowClickObj.name.StartsWith("BuZhou"))// 判断当前选中的是否是步骤
         {
             if (nowStep == null)
             {
