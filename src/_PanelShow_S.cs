@@ -97,8 +97,10 @@ public partial class _PanelShow_S : MonoBehaviour
 
     void OnDisable()
     {
-        // Pops this panel off the stack by restoring the panel that was in front when it started.
-        Lab3D.gmePanelControlDown = gmeParent;
+        // Pops this panel off the stack by restoring the panel that was in front when it started,
+        // if this panel still holds focus.
+        if (Lab3D.gmePanelControlDown == this.gameObject)
+            Lab3D.gmePanelControlDown = gmeParent;
     }
     /// <summary>
     /// Brings this panel to the front and flags the press as a UI click.
