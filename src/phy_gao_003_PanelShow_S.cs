@@ -87,9 +87,9 @@ public partial class phy_gao_003_PanelShow_S : MonoBehaviour
     //当object变为不可用或非激活状态时此函数被调用
     private void OnDisable()
     {
-        // Restores the panel recorded in Start. If panels are disabled out of order, the slot can
-        // point at a panel that is no longer the topmost.
-        Lab3D.gmePanelControlDown = gmeParent;
+        // Restores the panel recorded in Start, if this panel still holds the slot.
+        if (Lab3D.gmePanelControlDown == this.gameObject)
+            Lab3D.gmePanelControlDown = gmeParent;
     }
     #region 绝对校准
     public void OnMouseDown()
