@@ -57,6 +57,7 @@ public class phy_gao_001_PanelCurveObject_S: MonoBehaviour
         gameObject.name = phy_gao_001_LabObjectQuXianSetting_S.nameGameObject;
         labObjCurve = new LabObjectCurve();
 		labObjCurve.gmeObj = this.gameObject;
+		labObjCurve.name = this.gameObject.name;
         labObjCurve.fWidth = this.gameObject.GetComponent<RectTransform>().rect.width;
         labObjCurve.fHeight = this.gameObject.GetComponent<RectTransform>().rect.height;
 		// The data object joins the shared Lab3D list at once so it exists before any Start runs;
