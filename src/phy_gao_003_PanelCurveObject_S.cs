@@ -76,6 +76,7 @@ public class phy_gao_003_PanelCurveObject_S : MonoBehaviour {
         this.gameObject.name = "Tab_Curve_";
         labObjCurve = new LabObjectCurve();
         labObjCurve.gmeObj = this.gameObject;
+        labObjCurve.name = this.gameObject.name;
 
         labObjCurve.fWidth = this.gameObject.GetComponent<RectTransform>().rect.width;
         labObjCurve.fHeight = this.gameObject.GetComponent<RectTransform>().rect.height;
