@@ -66,6 +66,15 @@ public class ToolsTests
 	}
 
 	[Fact]
+	public void TableSettings_DeleteAndModifyOnATableWithNoColumns_DoNothing()
+	{
+		Lab.Boot("_PanelTableObject_S");
+		Lab.Run("wait 2", "click Canvas/_Table_/ButtonSetting", "click _PanelTableSetting_/ButtonDelete", "click _PanelTableSetting_/ButtonModify");
+		Assert.NotNull(Host.Find("_PanelTableSetting_"));
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void ColorPicker_OkClosesIt_PickedColourReachesTheNewColumn()
 	{
 		Lab.Boot("_PanelTableObject_S");
