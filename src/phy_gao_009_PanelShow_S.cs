@@ -89,6 +89,8 @@ public partial class phy_gao_009_PanelShow_S : MonoBehaviour
 
     void Update()
     {
+        // On a frame with no physics step the flag is still set, so the click test runs here once.
+        FixedUpdate();
         isCanFixedUpdate = true;
         if (Lab3D.isReSized == true)
         {
