@@ -102,12 +102,11 @@ public class phy_gao_009_PanelCurveObject_S : MonoBehaviour {
                         if (labObjCurve.curves[i].strNameX == "Z") {
                             curveData.fDataX = fRecordTime;
                         } else {
-                            // A name that NameToIndex cannot resolve records 0 on that axis. A
-                            // resolved value must be numeric text, because float.Parse throws on
-                            // anything else.
+                            // A name that NameToIndex cannot resolve records 0 on that axis, and so
+                            // does a resolved value that is not numeric text.
                             int iX = LabProgram.NameToIndex(labObjCurve.curves[i].strNameX);
                             if (iX != -1)
-                                curveData.fDataX = float.Parse(LabProgram.BLs[iX].strValue);
+                                float.TryParse(LabProgram.BLs[iX].strValue, out curveData.fDataX);
                             else
                                 curveData.fDataX = 0;
                         }
@@ -116,7 +115,7 @@ public class phy_gao_009_PanelCurveObject_S : MonoBehaviour {
                         } else {
                             int iY = LabProgram.NameToIndex(labObjCurve.curves[i].strNameY);
                             if (iY != -1)
-                                curveData.fDataY = float.Parse(LabProgram.BLs[iY].strValue);
+                                float.TryParse(LabProgram.BLs[iY].strValue, out curveData.fDataY);
                             else
                                 curveData.fDataY = 0;
                         }
