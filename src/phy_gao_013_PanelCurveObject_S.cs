@@ -123,10 +123,10 @@ public class phy_gao_013_PanelCurveObject_S : MonoBehaviour {
                     }
                     else
                     {
-                        // float.Parse throws on a value string that is not a number and uses the
+                        // A value string that is not a number records 0. Parsing uses the
                         // current culture, so a value such as "1,5" parses differently depending
                         // on locale.
-                        cdd.fDataX = float.Parse(LabProgram.BLs[index].strValue);
+                        float.TryParse(LabProgram.BLs[index].strValue, out cdd.fDataX);
                     }
                 }
                 //Y的值
