@@ -134,11 +134,11 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                 }
                 else
                 {
-                    // An unknown variable name gives -1 and the value falls back to 0. float.Parse
-                    // throws a FormatException if the variable's text is not a number.
+                    // An unknown variable name gives -1 and the value falls back to 0, as it
+                    // does when the variable's text is not a number.
                     int ix = LabProgram.NameToIndex(labObjCurve.curves[i].strNameX);
                     if (ix == -1) data.fDataX = 0f;
-                    else data.fDataX = float.Parse(LabProgram.BLs[ix].strValue);
+                    else float.TryParse(LabProgram.BLs[ix].strValue, out data.fDataX);
                 }
 
                 // An empty Y name plots the recording time on Y.
@@ -150,7 +150,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                 {
                     int iy = LabProgram.NameToIndex(labObjCurve.curves[i].strNameY);
                     if (iy == -1) data.fDataY = 0f;
-                    else data.fDataY = float.Parse(LabProgram.BLs[iy].strValue);
+                    else float.TryParse(LabProgram.BLs[iy].strValue, out data.fDataY);
                 }
                 data.fTime = fRecordTime;
                 labObjCurve.curves[i].curveDatas.Add(data);
