@@ -186,9 +186,8 @@ public class phy_gao_021_PanelCurveObject_S : MonoBehaviour
                     }
                     else
                     {
-                        // The stored value is parsed with float.Parse, so a value that does not
-                        // parse throws here and aborts the rest of this frame's sampling.
-                        curveData.fDataX = float.Parse(LabProgram.BLs[intIndexX].strValue);
+                        // A stored value that does not parse records 0.
+                        float.TryParse(LabProgram.BLs[intIndexX].strValue, out curveData.fDataX);
                     }
                 }
 
@@ -205,7 +204,7 @@ public class phy_gao_021_PanelCurveObject_S : MonoBehaviour
                     }
                     else
                     {
-                        curveData.fDataY = float.Parse(LabProgram.BLs[intIndexY].strValue);
+                        float.TryParse(LabProgram.BLs[intIndexY].strValue, out curveData.fDataY);
                     }
                 }
 
