@@ -154,9 +154,8 @@ private void Awake()
                     }
                     else
                     {
-                        // float.Parse throws on text that is not a number. That would abort the
-                        // rest of this frame's sampling for every later curve.
-                        curveData.fDataX = float.Parse(LabProgram.BLs[dataIndexX].strValue);
+                        // Text that is not a number records 0.
+                        float.TryParse(LabProgram.BLs[dataIndexX].strValue, out curveData.fDataX);
                     }
                 }
                 if (labObjCurve.curves[i].strNameY == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(11080))
@@ -172,7 +171,7 @@ private void Awake()
                     }
                     else
                     {
-                        curveData.fDataY = float.Parse(LabProgram.BLs[dataIndexY].strValue);
+                        float.TryParse(LabProgram.BLs[dataIndexY].strValue, out curveData.fDataY);
                     }
                 }
                 curveData.fTime = fRecordTime;
