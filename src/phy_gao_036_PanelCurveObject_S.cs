@@ -127,12 +127,12 @@ public class phy_gao_036_PanelCurveObject_S : MonoBehaviour
                 else
                 {
                     fCurveDatasIndex = LabProgram.NameToIndex(labObjCurve.curves[i].strNameX);
-                    // An unknown variable name plots as 0 and does not stop recording. float.Parse
-                    // throws if the variable's value text is not a number in the current culture.
+                    // An unknown variable name, or value text that is not a number in the current
+                    // culture, plots as 0 and does not stop recording.
                     if (fCurveDatasIndex == -1)
                         cpData.fDataX = 0f;
                     else
-                        cpData.fDataX = float.Parse(LabProgram.BLs[fCurveDatasIndex].strValue);
+                        float.TryParse(LabProgram.BLs[fCurveDatasIndex].strValue, out cpData.fDataX);
                 }
                 if (labObjCurve.curves[i].strNameY == "时间")
                     cpData.fDataY = fRecordTime;
@@ -142,7 +142,7 @@ public class phy_gao_036_PanelCurveObject_S : MonoBehaviour
                     if (fCurveDatasIndex == -1)
                         cpData.fDataY = 0f;
                     else
-                        cpData.fDataY = float.Parse(LabProgram.BLs[fCurveDatasIndex].strValue);
+                        float.TryParse(LabProgram.BLs[fCurveDatasIndex].strValue, out cpData.fDataY);
                 }
                 cpData.fTime = fRecordTime;
                 labObjCurve.curves[i].curveDatas.Add(cpData);
