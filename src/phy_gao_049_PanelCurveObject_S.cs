@@ -119,9 +119,8 @@ public class phy_gao_049_PanelCurveObject_S : MonoBehaviour {
 						curvedata.fDataX = 0f;
 					}
 					else {
-						// float.Parse throws on a value string that is not a number, which stops
-						// the rest of this frame's update.
-						curvedata.fDataX = float.Parse(LabProgram.BLs[BLIndex].strValue);
+						// A value string that is not a number records 0.
+						float.TryParse(LabProgram.BLs[BLIndex].strValue, out curvedata.fDataX);
 					}
 				}
 				if (labObjCurve.curves[i].strNameY == "当前时间s") {
