@@ -201,10 +201,9 @@ public class phy_gao_076_PanelCurveObject_S : MonoBehaviour
                             }
                             else
                             {
-                                // float.Parse throws FormatException if the variable's text is not
-                                // a number in the current culture, which would abort this frame's
-                                // sampling.
-                                curveData.fDataX = float.Parse(LabProgram.BLs[x0].strValue);
+                                // A variable whose text is not a number in the current culture
+                                // records 0.
+                                float.TryParse(LabProgram.BLs[x0].strValue, out curveData.fDataX);
                             }
                         }
                         if (labObjCurve.curves[n].strNameY == "Time")
@@ -236,7 +235,7 @@ public class phy_gao_076_PanelCurveObject_S : MonoBehaviour
                             }
                             else
                             {
-                                curveData.fDataX = float.Parse(LabProgram.BLs[x0].strValue);
+                                float.TryParse(LabProgram.BLs[x0].strValue, out curveData.fDataX);
                             }
                         }
                         if (labObjCurve.curves[n].strNameY == "Time")
