@@ -101,9 +101,9 @@ public class phy_gao_086_PanelCurveObject_S : MonoBehaviour
                     }
                     else
                     {
-                        // The stored value is text, so float.Parse throws if it is not a number in
-                        // the current culture's format.
-                        data.fDataX = float.Parse(LabProgram.BLs[index].strValue);
+                        // The stored value is text; one that is not a number in the current
+                        // culture's format records 0.
+                        float.TryParse(LabProgram.BLs[index].strValue, out data.fDataX);
                     }
                 }
 
