@@ -1038,7 +1038,7 @@ public partial class phy_gao_022 : MonoBehaviour
 				}
 				else
 				{
-					pointCtrl.Max = PointList[i].transform.position.x + 0.5f * (PointList[i].transform.position.x - PointList[i - 1].transform.position.x);
+					pointCtrl.Max = PointList[i].transform.position.x + 0.5f * (PointList[i + 1].transform.position.x - PointList[i].transform.position.x);
 				}
 			}
 		}
@@ -1071,7 +1071,7 @@ public partial class phy_gao_022 : MonoBehaviour
 			}
 			else
 			{
-				pointCtrl2.Max = PointList[j].transform.position.x + 0.5f * (PointList[j].transform.position.x - PointList[j - 1].transform.position.x);
+				pointCtrl2.Max = PointList[j].transform.position.x + 0.5f * (PointList[j + 1].transform.position.x - PointList[j].transform.position.x);
 			}
 		}
 	}
