@@ -213,6 +213,16 @@ public class Labs011Tests
 	}
 
 	[Fact]
+	public void Lab020_RefreshAfterClear_RedrawsWithoutError()
+	{
+		Lab.Boot("phy_gao_020");
+		Host.RunFrames(30);
+		Lab.Run("click DataSetting//ButtonClear", "click DataSetting//ButtonRefresh");
+		Assert.Empty(phy_gao_020_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab021_PushOnLevelTrack_TiltTooSmallAndReleaseRefused()
 	{
 		Lab.Boot("phy_gao_021");
