@@ -17,7 +17,7 @@ public class phy_gao_031_ShadowImage : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-	    if(null == biaoImageTra)//电位器的表盘
+	    if(null == biaoImageTra && GameObject.Find("phy_gao_031_ShadowImage_Start_piBiaoPan003_view_01_image") != null)//电位器的表盘
 	        biaoImageTra = GameObject.Find("phy_gao_031_ShadowImage_Start_piBiaoPan003_view_01_image").transform;
     }
 
