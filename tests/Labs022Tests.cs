@@ -310,6 +310,19 @@ public class Labs022Tests
 	}
 
 	[Fact]
+	public void Lab032_ClampDroppedOffEveryWireBeforeAnyWasChosen_ShowsNoCurrentAndThrowsNothing()
+	{
+		Lab.Boot("phy_gao_032");
+		Host.RunFrames(30);
+		Lab.Run("hold phy_gao_032/kaiguan01", "pullw 0 -0.05 0 4", "release", "wait 1");
+		Assert.True(phy_gao_032.instance.isClose01);
+		// The wires lie at y 0; the clamp let go 0.1 above them picks none.
+		Lab.Run("hold phy_gao_032/jiazi", "pullw 0 0.1 0 4", "release", "wait 5");
+		Assert.False(phy_gao_032.instance.isRotate);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab033_ClipOnWire_ShowsResistanceAndFillsRow()
 	{
 		Lab.Boot("phy_gao_033");
@@ -322,6 +335,17 @@ public class Labs022Tests
 		Assert.Contains("phy_gao_033/connect/r0/Child2/Child0 [InputField]: 0.50\n", dump);
 		Assert.Contains("phy_gao_033/connect/r0/Child3/Child0 [InputField]: 3.14\n", dump);
 		Assert.Contains("phy_gao_033/connect/r0/Child4/Child0 [InputField]: 0.16\n", dump);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab033_FirstClipDropOffEveryWire_SnapsToTheFirstWireAndReadsIt()
+	{
+		Lab.Boot("phy_gao_033");
+		Host.RunFrames(30);
+		// The wires lie at y 0; the clip let go 0.1 above them matches none and snaps onto the first.
+		Lab.Run("hold phy_gao_033/jiazi", "pullw 0 0.1 0 4", "release", "wait 2");
+		Assert.Contains("phy_gao_033/resistanceText [TextMesh]: 15.9155Ω\n", Host.Dump());
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
