@@ -136,6 +136,23 @@ public class Labs034Tests
 	}
 
 	[Fact]
+	public void Lab037_DiagramButtonShowingOpen_AllowsTheArrowsAndShowsClose()
+	{
+		Lab.Boot("phy_gao_037");
+		Host.RunFrames(30);
+		var lab = Host.Find("phy_gao_037").GetComponent<phy_gao_037>();
+		var caption = Host.Find("Canvas-BeiJing").transform.Find("Text1-TuShi").GetComponent<Text>();
+		Assert.Equal(Lab3D.languagesDic["打开图示光效"], caption.text);
+		Lab.Run("click Canvas-BeiJing/Text1-TuShi");
+		Assert.True(lab.IsAllowTuShiOpen);
+		Assert.Equal(Lab3D.languagesDic["关闭图示光效"], caption.text);
+		Lab.Run("click Canvas-BeiJing/Text1-TuShi");
+		Assert.False(lab.IsAllowTuShiOpen);
+		Assert.Equal(Lab3D.languagesDic["打开图示光效"], caption.text);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab038_ShowLines_RevealsTheSetOfThePoles()
 	{
 		Lab.Boot("phy_gao_038_old");
