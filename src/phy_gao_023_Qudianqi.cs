@@ -211,10 +211,10 @@ public class phy_gao_023_Qudianqi : MonoBehaviour
                 if (Mathf.Abs(c) > max_dianliang)
                 {
                     d = c - max_dianliang;
-                    // When the probe is negative but the average comes out positive, the results
-                    // are negated.
+                    // When the average is below zero, the probe is held at -max_dianliang and the
+                    // store keeps the rest.
                     current_daidian = c > 0 ? c - d : -(c - d);
-                    qidianji.left_dianrong_dianliang = c > 0 ? c + d : -(c + d);
+                    qidianji.left_dianrong_dianliang = c > 0 ? c + d : 2f * c + max_dianliang;
                 }
                 else
                 {
@@ -228,9 +228,8 @@ public class phy_gao_023_Qudianqi : MonoBehaviour
         {
             if (current_daidian <= 0)
             {
-                // The magnitude is taken, so both sides come out negative or zero whatever the
-                // sign of the sum.
-                f = Mathf.Abs(current_daidian + qidianji.right_dianrong_dianliang) * 0.5f;
+                // f is the negated average, so both sides get the sign of the sum.
+                f = -(current_daidian + qidianji.right_dianrong_dianliang) * 0.5f;
                 if (f > max_dianliang)
                 {
                     g = f - max_dianliang;
@@ -250,7 +249,7 @@ public class phy_gao_023_Qudianqi : MonoBehaviour
                 {
                     i = h - max_dianliang;
                     current_daidian = h > 0 ? h - i : -(h - i);
-                    qidianji.right_dianrong_dianliang = h > 0 ? h + i : -(h + i);
+                    qidianji.right_dianrong_dianliang = h > 0 ? h + i : 2f * h + max_dianliang;
                 }
                 else
                 {
