@@ -954,15 +954,20 @@ public class phy_gao_057 : MonoBehaviour
             if (doesDianYuan)
             {
                 // A connected lead is dropped before the mode flips, and the switch is opened too
-                // if it was closed. DaKaiDianYuan reconnects after 0.55 s and clears isChanging.
+                // if it was closed. DaKaiDianYuan then reconnects after 0.5 s, while the switch is
+                // open, and BiHeKaiGuan closes it again after 0.55 s and clears isChanging.
                 isChanging = true;
                 ChangeDianYuan(false);
-                Invoke("BiHeKaiGuan", 0.5f);
                 if (doesTongDian)
                 {
                     ChangeKaiGuanDeg(60);
                     SetKaiGuanTrigger(60);
-                    Invoke("DaKaiDianYuan", 0.55f);
+                    Invoke("DaKaiDianYuan", 0.5f);
+                    Invoke("BiHeKaiGuan", 0.55f);
+                }
+                else
+                {
+                    Invoke("BiHeKaiGuan", 0.5f);
                 }
             }
             if (isZhiLiu)
