@@ -185,6 +185,31 @@ public class Labs050Tests
 	}
 
 	[Fact]
+	public void Lab058_CurrentChangeWithSwitchClosed_PowerReturnsAndSwitchClosesAgain()
+	{
+		Lab.Boot("phy_gao_058");
+		Host.RunFrames(30);
+		var lab = phy_gao_058.instance;
+		Lab.Run("slider Canvas/dianYuanSlider 1", "slider Canvas/kaiGuanSlider 1", "click Canvas/switchButton", "wait 70");
+		Assert.True(lab.doesDianYuan);
+		Assert.True(lab.doesTongDian);   // power returns at 0.5 s with the switch open, the switch closes at 0.55 s
+		Assert.True(lab.dengPao.GetChild(1).gameObject.activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
+	public void Lab057_CurrentChangeWithSwitchClosed_PowerReturnsAndSwitchClosesAgain()
+	{
+		Lab.Boot("phy_gao_057");
+		Host.RunFrames(30);
+		var lab = phy_gao_057.instance;
+		Lab.Run("slider Canvas/dianYuanSlider 1", "slider Canvas/kaiGuanSlider 1", "wait 40", "click Canvas/switchButton", "wait 70");
+		Assert.True(lab.doesDianYuan);
+		Assert.True(lab.doesTongDian);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab059_SwitchClosedAndLeftClipDragged_MetersSettleOnClipRatio()
 	{
 		Lab.Boot("phy_gao_059");
