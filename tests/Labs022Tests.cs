@@ -124,6 +124,21 @@ public class Labs022Tests
 	}
 
 	[Fact]
+	public void Lab025_SphereOnInnerBrush_SharesWithTheRightStore()
+	{
+		Lab.Boot("phy_gao_025");
+		Host.RunFrames(30);
+		var sphere = Host.Find("daqiu/#55632").GetComponent<phy_gao_025_Qiuti>();
+		var machine = Host.Find("qidianji").GetComponent<phy_gao_025_Qidianji>();
+		Lab.Run("slider phy_gao_025/vr_slider 1", "meet daqiu/#55632 qidianji/QFaninner trigger", "wait 60");
+		// The mirror of the outer brush: the sphere shares with the right store, q = -(61 + 1) / 3, the left store untouched.
+		Assert.Equal(-20.6667f, sphere.current_daidian, 3);
+		Assert.Equal(-20.5f, machine.right_dianrong_dianliang, 3);
+		Assert.Equal(31f, machine.left_dianrong_dianliang, 3);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab026_ChargeButton_SwitchesLikeAndUnlikeCharges()
 	{
 		Lab.Boot("phy_gao_026");
