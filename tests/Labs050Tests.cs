@@ -396,6 +396,16 @@ public class Labs050Tests
 	}
 
 	[Fact]
+	public void Lab066_MinusSignTypedInACountField_KeepsTheStoredCount()
+	{
+		Lab.Boot("phy_gao_066");
+		Host.RunFrames(30);
+		Lab.Run(Bar066 + "OneNumAdd", "input phy_gao_066/Line3/One/Input -", "wait 5");
+		Assert.Equal(1, phy_gao_066.instance.data[1]);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab067_WeightOnPlatform_TurnsDialAndAdvancesStep()
 	{
 		Lab.Boot("phy_gao_067");
