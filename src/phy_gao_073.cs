@@ -163,6 +163,11 @@ public partial class phy_gao_073 : MonoBehaviour
 
         cameraMain = GameObject.Find(key(474)).transform;
         isVR = CameraMain_S.IsChange;
+        if (isVR)
+        {
+            camera_VR = ShowLine.VR_Head.transform;
+            cameraMain = camera_VR;
+        }
 
         StartStep1();
         go_MianHua.tag = key(166);
