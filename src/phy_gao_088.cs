@@ -327,9 +327,8 @@ public class phy_gao_088 : MonoBehaviour
 
         if (JgbIsOpen)
         {
-            // The light path is switched on in both branches; only the button look and the sliders
-            // tell on from off.
-            GuangXian.SetActive(true);
+            // Turning the pointer off hides the light path.
+            GuangXian.SetActive(false);
             JgbIsOpen = false;
             // IsChanging is raised around the slider writes so a re-entrant JgbCtrl call from them
             // returns early.
