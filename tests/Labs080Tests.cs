@@ -156,6 +156,21 @@ public class Labs080Tests
 	}
 
 	[Fact]
+	public void Lab087_LaserSwitchedOff_HidesTheLightPath()
+	{
+		Lab.Boot("phy_gao_087");
+		Host.RunFrames(5);
+		var lab = Host.Find("Pop_Up_GAO_Gp").GetComponent<phy_gao_087>();
+		Lab.Run("mouse ---- 波粒实验 ----/JiGuang/Cylinder", "wait 2");
+		Assert.True(lab.JgbIsOpen);
+		Assert.True(lab.GuangXian.activeSelf);
+		Lab.Run("mouse ---- 波粒实验 ----/JiGuang/Cylinder", "wait 2");
+		Assert.False(lab.JgbIsOpen);
+		Assert.False(lab.GuangXian.activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab088_CollectWithLaserOffIsRefused_ThenFillsAngleIndexAndReciprocal()
 	{
 		Lab.Boot("phy_gao_088");
