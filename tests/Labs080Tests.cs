@@ -189,6 +189,19 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// Each slider adds its own change to N, so after the VR slider's move the desktop slider counts only its own move.
+	[Fact]
+	public void Lab088_VrSliderThenDesktopSlider_EachMoveCountsOnce()
+	{
+		Lab.Boot("phy_gao_088");
+		Host.RunFrames(2);
+		Lab.Run("slider VRUIView/ON/Slider1 20", "wait 2", "slider UI/ON/Slider1 30", "wait 2");
+		Assert.Equal(1.3f, Host.Find("半圆玻璃转盘/BanYuanBoiLIZhuan").GetComponent<ZheSheLv_S>().N, 4);
+		Lab.Run("slider VRUIView/ON/Slider1 40", "wait 2");
+		Assert.Equal(1.4f, Host.Find("半圆玻璃转盘/BanYuanBoiLIZhuan").GetComponent<ZheSheLv_S>().N, 4);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
 	[Fact]
 	public void Lab089_LaserOnShowsStepTwo_AndRotateButtonTogglesHandle()
 	{
