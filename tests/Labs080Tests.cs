@@ -252,6 +252,21 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// Water added again after the drain through the hole stops at the full mark like the first fill.
+	[Fact]
+	public void Lab090_RefillAfterDrain_StopsAtTheFullMark()
+	{
+		Lab.Boot("phy_gao_090");
+		Host.RunFrames(5);
+		var lab = Host.Find("phy_gao_090").GetComponent<phy_gao_090>();
+		Lab.Run("meet DaKongQi Sphere", "wait 70", "click Canvas/AddWaterButton", "wait 350", "click Canvas/MuSaiButton", "wait 500");
+		Assert.False(lab.DrawOffWater);
+		Lab.Run("click Canvas/AddWaterButton", "wait 350");
+		Assert.False(lab.IsAddWater);
+		Assert.Equal(1.925f, lab.SLPwater.transform.localScale.y, 3);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
 	// The lamp lights on the second press of its switch knob; a slider drag that ends at 2400 (d = 0.1) or 400 (d = 0.25) puts
 	// spot i at (i + 1) * x * 0.65 / d / 2.5, x the screen-to-slit distance (0.8336 in the scene list).
 	[Fact]
