@@ -542,6 +542,24 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// The first run spins the cone up one way only: it never turns backwards before it turns forwards.
+	[Fact]
+	public void Lab103_FirstRun_ConeNeverTurnsBackwards()
+	{
+		Lab.Boot("phy_gao_103");
+		Host.RunFrames(5);
+		var lab = Host.Find("phy_gao_103").GetComponent<phy_gao_103>();
+		Lab.Run("click phy_gao_103/StartButton", "slider phy_gao_103/PlaySpeedSlider 1");
+		for (int i = 0; i < 240; i++)
+		{
+			Host.RunFrames(1);
+			float y = lab.ConeRotate.transform.localEulerAngles.y;
+			Assert.True(y == 0f || y > 180f, "cone turned backwards to " + y + " at " + i);
+		}
+		Assert.True(lab.ConeRotate.transform.localEulerAngles.y > 180f);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
 	// The rod rubbed on CoverB (-maxValue = -100) shares half with the plate (-50); under the UV lamp with the power on the
 	// plate's charge rises by curSpeed = minSpeed + (maxSpeed - minSpeed) * strength a second.
 	[Fact]
