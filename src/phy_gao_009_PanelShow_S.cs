@@ -103,9 +103,10 @@ public partial class phy_gao_009_PanelShow_S : MonoBehaviour
 
     void OnDisable()
     {
-        // Restores the panel that was active before this one. Destroy in OnClose and OnCancel also
-        // passes through here.
-        Lab3D.gmePanelControlDown = gmeParent;
+        // Restores the panel that was active before this one, if this panel still holds focus.
+        // Destroy in OnClose and OnCancel also passes through here.
+        if (Lab3D.gmePanelControlDown == gameObject)
+            Lab3D.gmePanelControlDown = gmeParent;
     }
 
     public void OnMouseDown()
