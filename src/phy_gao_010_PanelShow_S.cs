@@ -91,7 +91,8 @@ public partial class phy_gao_010_PanelShow_S : MonoBehaviour
     private void OnDisable()
     {
         //退出全局变量
-        Lab3D.gmePanelControlDown = gmeParent;
+        if (Lab3D.gmePanelControlDown == this.gameObject)
+            Lab3D.gmePanelControlDown = gmeParent;
     }
 
     public void OnMouseDown()
