@@ -96,9 +96,10 @@ public partial class phy_gao_025_PanelShow_S : MonoBehaviour // 窗口框对象�
 
     void OnDisable()
     {
-        // Restores the previous top panel when this one is hidden or destroyed. This only undoes
-        // Start correctly if panels close in reverse order of opening.
-        Lab3D.gmePanelControlDown = gmeParent;
+        // Restores the previous top panel when this one is hidden or destroyed, if this one is
+        // still the top panel.
+        if (Lab3D.gmePanelControlDown == this.gameObject)
+            Lab3D.gmePanelControlDown = gmeParent;
     }
     public void OnMouseDown() // 备份（最上层）显示窗口  
     {
