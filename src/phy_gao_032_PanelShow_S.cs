@@ -112,9 +112,10 @@ public partial class phy_gao_032_PanelShow_S : MonoBehaviour
 	/// </summary>
 	void OnDisable()
 	{
-		// Restores the previous panel as the active one. If this panel was the first in the chain,
-		// this may set it to null.
-		Lab3D.gmePanelControlDown = gmeParent;
+		// Restores the previous panel as the active one, if this panel is still active. If this
+		// panel was the first in the chain, this may set it to null.
+		if (Lab3D.gmePanelControlDown == this.gameObject)
+			Lab3D.gmePanelControlDown = gmeParent;
 	}
 
 	/// <summary>
