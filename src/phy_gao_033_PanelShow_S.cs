@@ -104,9 +104,10 @@ public partial class phy_gao_033_PanelShow_S : MonoBehaviour
 
     private void OnDisable()
     {
-        // Hands the current-panel slot back to the panel saved in Start, even if another panel
-        // took it meanwhile.
-        Lab3D.gmePanelControlDown = gmeParent;
+        // Hands the current-panel slot back to the panel saved in Start, if this panel still
+        // holds it.
+        if (Lab3D.gmePanelControlDown == this.gameObject)
+            Lab3D.gmePanelControlDown = gmeParent;
     }
 
     #region
