@@ -91,9 +91,10 @@ public partial class phy_gao_079_PanelShow_S : MonoBehaviour
     }
 
     void OnDisable () {
-        // This restores the panel that was current before Start ran. If panels close out of order,
-        // the one restored may not be the most recent.
-        Lab3D.gmePanelControlDown = this.gmeParent;
+        // This restores the panel that was current before Start ran, if this panel is still the
+        // current one.
+        if (Lab3D.gmePanelControlDown == this.gameObject)
+            Lab3D.gmePanelControlDown = this.gmeParent;
     }
 
     /// <summary>
