@@ -94,9 +94,11 @@ public partial class phy_gao_097_PanelShow_S : MonoBehaviour
 
     void OnDisable()
     {
-        // This restores the pointer saved in Start. It runs on disable as well as on destroy, so
-        // hiding a panel also hands control back to the panel below it.
-        Lab3D.gmePanelControlDown = gmeParent;
+        // This restores the pointer saved in Start, if it still points at this panel. It runs on
+        // disable as well as on destroy, so hiding a panel also hands control back to the panel
+        // below it.
+        if (Lab3D.gmePanelControlDown == gameObject)
+            Lab3D.gmePanelControlDown = gmeParent;
     }
 
     public void OnMouseDown()
