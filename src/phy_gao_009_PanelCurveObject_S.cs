@@ -54,6 +54,7 @@ public class phy_gao_009_PanelCurveObject_S : MonoBehaviour {
     name = "phy_gao_009_PanelCurveObject_S";
     labObjCurve = new LabObjectCurve();
     labObjCurve.gmeObj = gameObject;
+    labObjCurve.name = gameObject.name;
     labObjCurve.fWidth = gameObject.GetComponent<RectTransform>().rect.width;
     labObjCurve.fHeight = gameObject.GetComponent<RectTransform>().rect.height;
     // Registers in Lab3D.labObjs before Start. Other code can then fill labObjCurve, for example
