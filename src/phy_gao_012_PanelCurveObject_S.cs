@@ -60,6 +60,7 @@ public class phy_gao_012_PanelCurveObject_S : MonoBehaviour
 
         labObjCurve = new LabObjectCurve();
         labObjCurve.gmeObj = gameObject;
+        labObjCurve.name = gameObject.name;
         labObjCurve.fWidth = gameObject.GetComponent<RectTransform>().rect.width;
         labObjCurve.fHeight = gameObject.GetComponent<RectTransform>().rect.height;
         Lab3D.labObjs.Add(labObjCurve);
