@@ -59,6 +59,7 @@ public class phy_gao_013_PanelCurveObject_S : MonoBehaviour {
         labObjCurve = new LabObjectCurve();
         labObjCurve.gmeObj = gameObject;
         gameObject.name = "PanelCurveObject";
+        labObjCurve.name = gameObject.name;
         Lab3D.labObjs.Add(labObjCurve);
         labObjCurve.fWidth = gameObject.GetComponent<RectTransform>().rect.width;
         labObjCurve.fHeight = gameObject.GetComponent<RectTransform>().rect.height;
