@@ -75,6 +75,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
         // back from it, which may have been filled in after Awake.
         labObjCurve = new LabObjectCurve();
         labObjCurve.gmeObj = gameObject;
+        labObjCurve.name = gameObject.name;
         name = "curvePanel";
         labObjCurve.anchoredPosition = gameObject.GetComponent<RectTransform>().anchoredPosition;
         labObjCurve.fWidth = gameObject.GetComponent<RectTransform>().rect.width;
