@@ -72,6 +72,7 @@ public class phy_gao_021_PanelCurveObject_S : MonoBehaviour
         this.gameObject.name = "3D虚拟实验室";
 
         labObjCurve.gmeObj=this.gameObject;
+        labObjCurve.name = this.gameObject.name;
         Lab3D.labObjs.Add(labObjCurve);
     }
 
