@@ -64,6 +64,7 @@ private void Awake()
         labObjCurve = new LabObjectCurve();
        Lab3D.labObjs.Add(labObjCurve);
         labObjCurve.gmeObj = gameObject;
+        labObjCurve.name = gameObject.name;
         // Record the panel's initial size and position in Awake so labObjCurve holds real values
         // before anything reads it in Start.
         labObjCurve.fHeight=gameObject.GetComponent<RectTransform>().rect.height;
