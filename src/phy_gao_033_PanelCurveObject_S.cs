@@ -64,6 +64,7 @@ public class phy_gao_033_PanelCurveObject_S : MonoBehaviour
         Lab3D.labObjs.Add(labObjCurve);
 
         labObjCurve.gmeObj = this.gameObject;
+        labObjCurve.name = this.gameObject.name;
        
 
     }
