@@ -65,6 +65,7 @@ public class phy_gao_036_PanelCurveObject_S : MonoBehaviour
         labObjCurve.fHeight = gameObject.GetComponent<RectTransform>().rect.height;
         Lab3D.labObjs.Add(labObjCurve);
         labObjCurve.gmeObj = gameObject;
+        labObjCurve.name = gameObject.name;
     }
 
 
