@@ -60,6 +60,7 @@ public class phy_gao_049_PanelCurveObject_S : MonoBehaviour {
         name = "PanelCurveObject_";
 		labObjCurve = new LabObjectCurve ();
 		labObjCurve.gmeObj = gameObject;
+		labObjCurve.name = gameObject.name;
 		labObjCurve.fWidth = GetComponent<RectTransform>().rect.width;
 		labObjCurve.fHeight = GetComponent<RectTransform>().rect.height;
 		labObjCurve.anchoredPosition = GetComponent<RectTransform>().anchoredPosition;
