@@ -81,6 +81,7 @@ public class phy_gao_056_PanelCurveObject_S : MonoBehaviour
         gameObject.name = "PanelCurveObject";
         labObjCurve = new LabObjectCurve();
         labObjCurve.gmeObj = gameObject;
+        labObjCurve.name = gameObject.name;
         
         labObjCurve.fWidth = gameObject.GetComponent<RectTransform>().rect.width;
         labObjCurve.fHeight = gameObject.GetComponent<RectTransform>().rect.height;
