@@ -56,6 +56,7 @@ public class phy_gao_066_PanelCurveObject_S : MonoBehaviour
         gameObject.name = "08_Curve";
         labObjCurve = new LabObjectCurve();
         labObjCurve.gmeObj = gameObject;
+        labObjCurve.name = gameObject.name;
         // 存储Curve尺寸 //
         labObjCurve.fWidth = gameObject.GetComponent<RectTransform>().rect.width;
         labObjCurve.fHeight = gameObject.GetComponent<RectTransform>().rect.height;
