@@ -14,6 +14,7 @@ public class phy_gao_075_PanelCurveObject_S : MonoBehaviour
         // runs. OnDestroy removes it again.
         labObjCurve = new LabObjectCurve();
         labObjCurve.gmeObj = gameObject;
+        labObjCurve.name = gameObject.name;
         labObjCurve.fWidth = gameObject.GetComponent<RectTransform>().rect.width;
         labObjCurve.fHeight = gameObject.GetComponent<RectTransform>().rect.height;
         Lab3D.labObjs.Add(labObjCurve);
