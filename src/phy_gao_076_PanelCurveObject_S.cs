@@ -74,6 +74,7 @@ public class phy_gao_076_PanelCurveObject_S : MonoBehaviour
         this.name = "New_Curve";
         labObjCurve = new LabObjectCurve();             // 设置对应的实验物体数据对象
         labObjCurve.gmeObj = this.gameObject;           // 这个是连接实验物体和所在的UI界面
+        labObjCurve.name = this.gameObject.name;
         // 实验物体数据与界面数据赋值部分,开始.
         labObjCurve.fWidth = this.gameObject.GetComponent<RectTransform>().rect.width;
         labObjCurve.fHeight = this.gameObject.GetComponent<RectTransform>().rect.height;
