@@ -61,6 +61,7 @@ private	void Awake () {
 	gameObject.name = GetText(11022);
 	labObjCurve = new LabObjectCurve();
 	labObjCurve.gmeObj = gameObject;
+	labObjCurve.name = gameObject.name;
 	labObjCurve.fWidth = gameObject.GetComponent<RectTransform>().rect.width;
 	labObjCurve.fHeight = gameObject.GetComponent<RectTransform>().rect.height;
 	Lab3D.labObjs.Add( labObjCurve );
