@@ -37,6 +37,7 @@ public class phy_gao_086_PanelCurveObject_S : MonoBehaviour
         // with a stored position, centre or curves, and Start then applies those values.
         this.labObjCurve = new LabObjectCurve();
         this.labObjCurve.gmeObj = this.gameObject;
+        this.labObjCurve.name = this.gameObject.name;
         this.labObjCurve.fWidth = this.gameObject.GetComponent<RectTransform>().rect.width;
         this.labObjCurve.fHeight = this.gameObject.GetComponent<RectTransform>().rect.height;
         Lab3D.labObjs.Add(this.labObjCurve);
