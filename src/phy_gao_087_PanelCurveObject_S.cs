@@ -195,6 +195,7 @@ public class phy_gao_087_PanelCurveObject_S : MonoBehaviour
         name = "" + Lab3D.GetVariableName(() => labObjCurve);
         labObjCurve = new LabObjectCurve();
         labObjCurve.gmeObj = gameObject;
+        labObjCurve.name = gameObject.name;
         labObjCurve.fWidth = gameObject.GetComponent<RectTransform>().rect.width;
         labObjCurve.fHeight = gameObject.GetComponent<RectTransform>().rect.height;
         //临时保存用于播放的曲线（坐标）对象编辑数据结构体对象。
