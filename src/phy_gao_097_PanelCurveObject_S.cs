@@ -96,6 +96,7 @@ public class phy_gao_097_PanelCurveObject_S : MonoBehaviour
 
         //添加属性到LabObjectCurve
         labObjCurve.gmeObj = this.gameObject;
+        labObjCurve.name = this.gameObject.name;
         labObjCurve.fWidth = this.gameObject.GetComponent<RectTransform>().rect.width;
         labObjCurve.fHeight = this.gameObject.GetComponent<RectTransform>().rect.height;
 
