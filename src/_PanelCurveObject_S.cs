@@ -118,7 +118,7 @@ public class _PanelCurveObject_S : MonoBehaviour
                     if (index1 == -1)
                         tempCurveData.fDataX = 0;
                     else
-                        tempCurveData.fDataX = float.Parse(LabProgram.BLs[index1].strValue);
+                        float.TryParse(LabProgram.BLs[index1].strValue, out tempCurveData.fDataX);
                 }
                 if (labObjCurve.curves[a].strNameY == "时间")
                 {
@@ -130,7 +130,7 @@ public class _PanelCurveObject_S : MonoBehaviour
                     if (index2 == -1)
                         tempCurveData.fDataY = 0;
                     else
-                        tempCurveData.fDataY = float.Parse(LabProgram.BLs[index2].strValue);
+                        float.TryParse(LabProgram.BLs[index2].strValue, out tempCurveData.fDataY);
                 }
                 tempCurveData.fTime = fRecordTime;
 
