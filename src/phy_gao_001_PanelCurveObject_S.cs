@@ -122,7 +122,7 @@ public class phy_gao_001_PanelCurveObject_S: MonoBehaviour
                     else
                     {
                         //手动输入填数据到curveData之中
-                        data.fDataX = float.Parse(LabProgram.BLs[index].strValue);
+                        float.TryParse(LabProgram.BLs[index].strValue, out data.fDataX);
                     }
                 }
                 if (labObjCurve.curves[i].strNameY == "默认")
