@@ -157,9 +157,9 @@ public class phy_gao_003_PanelCurveObject_S : MonoBehaviour {
                         }
                         else
                         {
-                            // float.Parse throws if the stored value is not a number in the
-                            // current culture, which ends this frame's Update early.
-                            data.fDataX = float.Parse(LabProgram.BLs[bl].strValue);
+                            // A stored value that is not a number in the current culture
+                            // records 0.
+                            float.TryParse(LabProgram.BLs[bl].strValue, out data.fDataX);
                         }
                     }
 
@@ -176,7 +176,7 @@ public class phy_gao_003_PanelCurveObject_S : MonoBehaviour {
                         }
                         else
                         {
-                            data.fDataY = float.Parse(LabProgram.BLs[bl].strValue);
+                            float.TryParse(LabProgram.BLs[bl].strValue, out data.fDataY);
                         }
                     }
                     data.fTime = fRecordTime;
