@@ -75,7 +75,7 @@ public class phy_gao_003_curve : MonoBehaviour
                             data.fDataY = 0;
                         } else
                         {
-                            data.fDataY = float.Parse(LabProgram.BLs[LabProgram.NameToIndex(labCurveTable.curves[i].strNameY)].strValue);
+                            float.TryParse(LabProgram.BLs[LabProgram.NameToIndex(labCurveTable.curves[i].strNameY)].strValue, out data.fDataY);
                         }
                     }
 
@@ -86,7 +86,7 @@ public class phy_gao_003_curve : MonoBehaviour
                         data.fDataX = 0;
                     } else
                     {
-                        data.fDataX = float.Parse(LabProgram.BLs[LabProgram.NameToIndex(labCurveTable.curves[i].strNameX)].strValue);
+                        float.TryParse(LabProgram.BLs[LabProgram.NameToIndex(labCurveTable.curves[i].strNameX)].strValue, out data.fDataX);
                     }
                     
                     // isEliminate grows with true for each new index, so points are shown by
