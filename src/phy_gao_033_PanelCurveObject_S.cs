@@ -126,10 +126,9 @@ public class phy_gao_033_PanelCurveObject_S : MonoBehaviour
                     int i = LabProgram.NameToIndex(labObjCurve.curves[curIndex].strNameX);
                     if (i != -1)
                     {
-                        // float.Parse throws on a value that is not a number and uses the current
-                        // culture, so a decimal comma or an empty value stops the frame's
-                        // sampling.
-                        curveData.fDataX = float.Parse(LabProgram.BLs[i].strValue);
+                        // A value that is not a number, such as an empty one, records 0. Parsing
+                        // uses the current culture, so a decimal comma depends on locale.
+                        float.TryParse(LabProgram.BLs[i].strValue, out curveData.fDataX);
                     }
                     else
                     {
@@ -150,7 +149,7 @@ public class phy_gao_033_PanelCurveObject_S : MonoBehaviour
                     int i = LabProgram.NameToIndex(labObjCurve.curves[curIndex].strNameY);
                     if (i != -1)
                     {
-                        curveData.fDataY = float.Parse(LabProgram.BLs[i].strValue);
+                        float.TryParse(LabProgram.BLs[i].strValue, out curveData.fDataY);
                     }
                     else
                     {
