@@ -156,8 +156,8 @@ public class phy_gao_056_PanelCurveObject_S : MonoBehaviour
                 cData = new LabObjectCurve.Curve.CurveData();
 
                 // An empty X name means X takes phy_gao_056.instance.startTime. Otherwise X comes
-                // from the named LabProgram variable, or 0 if the name is not found. float.Parse
-                // throws if that variable's text is not a number.
+                // from the named LabProgram variable, or 0 if the name is not found or that
+                // variable's text is not a number.
                 if (labObjCurve.curves[j].strNameX == "")
                     cData.fDataX = phy_gao_056.instance.startTime;
                 else
@@ -166,7 +166,7 @@ public class phy_gao_056_PanelCurveObject_S : MonoBehaviour
                     if (i == -1)
                         cData.fDataX = 0;
                     else
-                        cData.fDataX = float.Parse(LabProgram.BLs[i].strValue);
+                        float.TryParse(LabProgram.BLs[i].strValue, out cData.fDataX);
                 }
 
                 // An empty Y name means Y is the elapsed record time. Otherwise a synthetic Y is
