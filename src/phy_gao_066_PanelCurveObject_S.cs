@@ -117,7 +117,7 @@ public class phy_gao_066_PanelCurveObject_S : MonoBehaviour
                     if (indexX == -1)
                         data.fDataX = 0;
                     else
-                        data.fDataX = float.Parse(LabProgram.BLs[indexX].strValue);
+                        float.TryParse(LabProgram.BLs[indexX].strValue, out data.fDataX);
                 }
                 if (labObjCurve.curves[i].strNameY == "T")
                 {
@@ -129,7 +129,7 @@ public class phy_gao_066_PanelCurveObject_S : MonoBehaviour
                     if (indexY == -1)
                         data.fDataY = 0;
                     else
-                        data.fDataY = float.Parse(LabProgram.BLs[indexY].strValue);
+                        float.TryParse(LabProgram.BLs[indexY].strValue, out data.fDataY);
                 }
                 data.fTime = fRecordTime;
                 // The point is stored before anything is drawn, so the data stays complete even
