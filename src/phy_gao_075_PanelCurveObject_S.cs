@@ -157,9 +157,8 @@ public class phy_gao_075_PanelCurveObject_S : MonoBehaviour
                     }
                     else
                     {
-                        // float.Parse throws on text that is not a number, which would stop this
-                        // frame's sampling for the remaining curves.
-                        data.fDataX = float.Parse(LabProgram.BLs[n].strValue);
+                        // Text that is not a number records 0.
+                        float.TryParse(LabProgram.BLs[n].strValue, out data.fDataX);
                     }
                 }
                 if (curve.strNameY == "Time")
