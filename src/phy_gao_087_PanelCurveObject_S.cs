@@ -277,7 +277,7 @@ public class phy_gao_087_PanelCurveObject_S : MonoBehaviour
                                     }
                                     else
                                     {
-                                        curveData.fDataX = float.Parse(LabProgram.BLs[iIndexX].strValue);
+                                        float.TryParse(LabProgram.BLs[iIndexX].strValue, out curveData.fDataX);
                                     }
                                 }
                                 if (curve.strNameY == strNameTime)
@@ -293,7 +293,7 @@ public class phy_gao_087_PanelCurveObject_S : MonoBehaviour
                                     }
                                     else
                                     {
-                                        curveData.fDataY = float.Parse(LabProgram.BLs[iIndexY].strValue);
+                                        float.TryParse(LabProgram.BLs[iIndexY].strValue, out curveData.fDataY);
                                     }
                                 }
                                 curveData.fTime = fRecordTime;
