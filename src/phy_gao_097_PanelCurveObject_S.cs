@@ -173,7 +173,7 @@ public class phy_gao_097_PanelCurveObject_S : MonoBehaviour
                     else
                     {
                         // If the name is not found, the index is -1 and the value is recorded as
-                        // 0. float.Parse throws if the stored string is not a number.
+                        // 0, as it is if the stored string is not a number.
                         int iIndex = LabProgram.NameToIndex(labObjCurve.curves[i].strNameX);
                         if (iIndex == -1)
                         {
@@ -181,7 +181,7 @@ public class phy_gao_097_PanelCurveObject_S : MonoBehaviour
                         }
                         else
                         {
-                            curveData.fDataX = float.Parse(LabProgram.BLs[iIndex].strValue);
+                            float.TryParse(LabProgram.BLs[iIndex].strValue, out curveData.fDataX);
                         }
                     }
 
