@@ -272,9 +272,9 @@ public class phy_gao_086_PanelCurveObject_S : MonoBehaviour
         labObjCurve.fCenterX = centerX;
         centerY = Input.mousePosition.y / this.transform.lossyScale.y + relativeY;
         labObjCurve.fCenterY = centerY;
-        // Panning redraws the grid and the live curves only. Table dots and fitted lines keep
-        // their old positions until the next full refresh.
+        // Panning redraws the grid, the table dots and fitted lines, and the live curves.
         ReFreshGrid();
+        ReFreshCurveTable();
         ReFreshCurveBL();
     }
 
