@@ -94,6 +94,7 @@ public class phy_gao_013_PanelCurveObject_S : MonoBehaviour {
         if (labObjCurve.iRecordState == 1 && Time.realtimeSinceStartup - fOldTime > fStepTimeForRecord)
         {
             fOldTime = Time.realtimeSinceStartup;
+            fRecordTime = Time.time - fStartRecordTime;
 
             for (int i = 0; i < labObjCurve.curves.Count; i++)
             {
@@ -133,8 +134,6 @@ public class phy_gao_013_PanelCurveObject_S : MonoBehaviour {
                 //Y的值
                 if (labObjCurve.curves[i].strNameY == "TIME")
                 {
-                    // fRecordTime is set only in OnButtonRecordClick and never advances in Update,
-                    // so every sample in one recording gets the same Y and fTime.
                     cdd.fDataY = fRecordTime;
                 }
                 else if (i == 0)
