@@ -75,8 +75,8 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
         // back from it, which may have been filled in after Awake.
         labObjCurve = new LabObjectCurve();
         labObjCurve.gmeObj = gameObject;
-        labObjCurve.name = gameObject.name;
         name = "curvePanel";
+        labObjCurve.name = gameObject.name;
         labObjCurve.anchoredPosition = gameObject.GetComponent<RectTransform>().anchoredPosition;
         labObjCurve.fWidth = gameObject.GetComponent<RectTransform>().rect.width;
         labObjCurve.fHeight = gameObject.GetComponent<RectTransform>().rect.height;
