@@ -207,7 +207,7 @@ public class Labs011Tests
 		Host.RunFrames(30);
 		var curve = phy_gao_020_DataSetting.instance.panelSetting.labObjCurve.curves[0];
 		Assert.Equal(2, curve.curveDatas.Count);
-		Lab.Run("click DataSetting//ButtonClear");
+		Lab.Run("click DataSetting/curvePanel/ButtonClear");
 		Assert.Empty(curve.curveDatas);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
@@ -217,7 +217,7 @@ public class Labs011Tests
 	{
 		Lab.Boot("phy_gao_020");
 		Host.RunFrames(30);
-		Lab.Run("click DataSetting//ButtonClear", "click DataSetting//ButtonRefresh");
+		Lab.Run("click DataSetting/curvePanel/ButtonClear", "click DataSetting/curvePanel/ButtonRefresh");
 		Assert.Empty(phy_gao_020_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
