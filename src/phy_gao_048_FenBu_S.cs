@@ -132,7 +132,7 @@ public class phy_gao_048_FenBu_S : MonoBehaviour
 
         // Only objects whose names start with "BuZhou" count as steps. Other selections skip the
         // highlight and the scene reset, but still slide the panel up.
-        if (_clickedButtonRef.name.StartsWith("BuZhou"))
+        if (_clickedButtonRef != null && _clickedButtonRef.name.StartsWith("BuZhou"))
         {
             if (nowStep == null)
             {
