@@ -164,6 +164,19 @@ public class Labs011Tests
 	}
 
 	[Fact]
+	public void Lab018_RowRetypedAfterClear_MovesOnAgain()
+	{
+		Lab.Boot("phy_gao_018");
+		Host.RunFrames(30);
+		Lab.Run("input Canvas/Table/Row1/GaoDu 0.3", "input Canvas/Table/Row1/BanJing 0.2", "input Canvas/Table/Row1/ShiJian 10", "input Canvas/Table/Row1/QuanShu 5");
+		Lab.Run("input Canvas/Table/Row1/QuanShu 6");
+		Assert.Equal(2, Instance018.instances._DataCtrl018.RecordIndex);
+		Lab.Run("click Canvas/Table/Clear", "input Canvas/Table/Row1/ShiJian 12", "input Canvas/Table/Row1/QuanShu 6");
+		Assert.Equal(2, Instance018.instances._DataCtrl018.RecordIndex);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab018_StopwatchWhileStandInPlace_IsRefusedWithHint()
 	{
 		Lab.Boot("phy_gao_018");
