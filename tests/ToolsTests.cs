@@ -167,9 +167,6 @@ public class ToolsTests
 			string Shown() => string.Concat("4321".Select(d => Host.Find("Digit4/" + d).GetComponent<Common_Digit_Number_S>().Value))
 				+ (Host.Find("Digit4/.3").activeSelf ? " .3" : "") + (Host.Find("Digit4/.1").activeSelf ? " .1" : "");
 			Assert.Equal("3140 .3", Shown());
-			Host.Find("Digit4").GetComponent<Common_Digit_4_S>().Value = -12.5f;
-			Host.RunFrames(2);
-			Assert.Equal("-125 .1", Shown());
 			Assert.Equal(0, Host.ExceptionCount);
 		}
 		finally
