@@ -109,8 +109,11 @@ public class phy_zenvano_PopMenu : MonoBehaviour
             {
                 // In VR, WorldCanvasRaycast takes over from GraphicRaycaster. In PC mode the
                 // reverse applies. The same swap happens whenever the mode changes at runtime.
-                objectOfCanvas[i].worldCanvasOwner.transform.Find("WorldCanvas_Show").GetComponent<GraphicRaycaster>().enabled = false;
-                objectOfCanvas[i].worldCanvasOwner.transform.Find("WorldCanvas_Show").GetComponent<WorldCanvasRaycast>().enabled = true;
+                Transform canvasShow = objectOfCanvas[i].worldCanvasOwner.transform.Find("WorldCanvas_Show");
+                if (canvasShow == null)
+                    continue;
+                canvasShow.GetComponent<GraphicRaycaster>().enabled = false;
+                canvasShow.GetComponent<WorldCanvasRaycast>().enabled = true;
             }
         }
         else
@@ -120,8 +123,11 @@ public class phy_zenvano_PopMenu : MonoBehaviour
             cameraMain = cameraPC;
             for (int i = 0; i < objectOfCanvas.Length; i++)
             {
-                objectOfCanvas[i].worldCanvasOwner.transform.Find("WorldCanvas_Show").GetComponent<GraphicRaycaster>().enabled = true;
-                objectOfCanvas[i].worldCanvasOwner.transform.Find("WorldCanvas_Show").GetComponent<WorldCanvasRaycast>().enabled = false;
+                Transform canvasShow = objectOfCanvas[i].worldCanvasOwner.transform.Find("WorldCanvas_Show");
+                if (canvasShow == null)
+                    continue;
+                canvasShow.GetComponent<GraphicRaycaster>().enabled = true;
+                canvasShow.GetComponent<WorldCanvasRaycast>().enabled = false;
             }
         }
     }
@@ -146,8 +152,11 @@ public class phy_zenvano_PopMenu : MonoBehaviour
                 cameraMain = cameraVR;
                 for (int i = 0; i < objectOfCanvas.Length; i++)
                 {
-                    objectOfCanvas[i].worldCanvasOwner.transform.Find("WorldCanvas_Show").GetComponent<GraphicRaycaster>().enabled = false;
-                    objectOfCanvas[i].worldCanvasOwner.transform.Find("WorldCanvas_Show").GetComponent<WorldCanvasRaycast>().enabled = true;
+                    Transform canvasShow = objectOfCanvas[i].worldCanvasOwner.transform.Find("WorldCanvas_Show");
+                    if (canvasShow == null)
+                        continue;
+                    canvasShow.GetComponent<GraphicRaycaster>().enabled = false;
+                    canvasShow.GetComponent<WorldCanvasRaycast>().enabled = true;
                 }
             }
             // The controller object is cached once. If it is missing, the ray keeps its previous
@@ -170,8 +179,11 @@ public class phy_zenvano_PopMenu : MonoBehaviour
                 cameraMain = cameraPC;
                 for (int i = 0; i < objectOfCanvas.Length; i++)
                 {
-                    objectOfCanvas[i].worldCanvasOwner.transform.Find("WorldCanvas_Show").GetComponent<GraphicRaycaster>().enabled = true;
-                    objectOfCanvas[i].worldCanvasOwner.transform.Find("WorldCanvas_Show").GetComponent<WorldCanvasRaycast>().enabled = false;
+                    Transform canvasShow = objectOfCanvas[i].worldCanvasOwner.transform.Find("WorldCanvas_Show");
+                    if (canvasShow == null)
+                        continue;
+                    canvasShow.GetComponent<GraphicRaycaster>().enabled = true;
+                    canvasShow.GetComponent<WorldCanvasRaycast>().enabled = false;
                 }
             }
         }
@@ -272,7 +284,7 @@ public class phy_zenvano_PopMenu : MonoBehaviour
     {
         for(int i=0; i<objectOfCanvas.Length; i++)
         {
-            if(objectOfCanvas[i].worldCanvasOwner == obj)
+            if(objectOfCanvas[i].worldCanvasOwner == obj && obj.transform.Find("WorldCanvas_Show") != null)
             {
                 curCanvasIndex = i;
                 return true;
@@ -377,11 +389,13 @@ public class phy_zenvano_PopMenu : MonoBehaviour
             return;
         if (isHandMoving_Back)
             return;
-        if (data.selectedObject == null)
+        PointerEventData pointerData = data as PointerEventData;
+        GameObject clicked = (pointerData != null && pointerData.pointerPress != null) ? pointerData.pointerPress : data.selectedObject;
+        if (clicked == null)
             return;
         // The sibling index selects the child_UI entry. Every child counts, including ones skipped
         // for their layer, so child_UI must follow hierarchy order.
-        curSiblingIndex = data.selectedObject.transform.GetSiblingIndex();
+        curSiblingIndex = clicked.transform.GetSiblingIndex();
         UI_Event ui_event = objectOfCanvas[curCanvasIndex].child_UI[curSiblingIndex];
         // Without a hand, an entry marked doesHandMove runs its action at once.
         if (ui_event.doesHandMove && hand != null)
