@@ -162,12 +162,7 @@ public partial class phy_gao_073 : MonoBehaviour
         Time.fixedDeltaTime = 0.001f;
 
         cameraMain = GameObject.Find(key(474)).transform;
-        isVR = CameraMain_S.IsChange;
-        if (isVR)
-        {
-            camera_VR = ShowLine.VR_Head.transform;
-            cameraMain = camera_VR;
-        }
+        CheckCamera();
 
         StartStep1();
         go_MianHua.tag = key(166);
