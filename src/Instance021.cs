@@ -345,13 +345,6 @@ public class Instance021 : MonoBehaviour
             _phy_gao_021.OpenOnOff();
         }
         _phy_gao_021.ResetCarBalance();
-        // Click point objects are destroyed before ClickPointList is cleared, so the destroy loop
-        // over it further down has no entries to visit.
-        for (int i = 0; i < _phy_gao_021.ClickPointList.Count; i++)
-        {
-            Destroy(_phy_gao_021.ClickPointList[i]);
-        }
-        _phy_gao_021.ClickPointList.Clear();
         _phy_gao_021.RefreshBuZhouBool();
 
         _phy_gao_021.GoMa_20Obj.SetActive(true);
@@ -371,6 +364,7 @@ public class Instance021 : MonoBehaviour
         {
             Destroy(_phy_gao_021.ClickPointList[i]);
         }
+        _phy_gao_021.ClickPointList.Clear();
 
         _phy_gao_021.CP003.transform.position = _phy_gao_021.CP0033.transform.position;
         RecordCarMass = 0f;
