@@ -16,8 +16,6 @@ public partial class huochaihe095 : MonoBehaviour
 
 	private huochai095 _huoChai095;
 
-	private GameObject huoChaiCopy;
-
 	private void Awake()
 	{
 		this.labObj = new LabObject();
@@ -94,14 +92,13 @@ public partial class huochaihe095 : MonoBehaviour
 			if (!Lab3D.isAlwaysShowShadow)
 			{
 				this.labObj.gmeObj.GetComponent<Rigidbody>().useGravity = false;
-				this._huoChai095.isCopy = false;
-				if (Lab3D.isStart0 && this.huoChaiCopy == null)
+				if (Lab3D.isStart0 && this._huoChai095.isCopy)
 				{
+					this._huoChai095.isCopy = false;
 					// While not always showing shadows and the experiment is running, a new match
-					// is cloned from the inactive template at the striking-point child when no
-					// clone exists, and the component reference moves to the clone.
+					// is cloned from the inactive template at the striking-point child once the
+					// match has left the box (isCopy), and the component reference moves to the clone.
 					this.GmeHuoChai = UnityEngine.Object.Instantiate<GameObject>(this.HuoChaiObj, this.Dot.transform.position, Quaternion.identity);
-					this.huoChaiCopy = this.GmeHuoChai;
 					this._huoChai095 = this.GmeHuoChai.GetComponent<huochai095>();
 				}
 			}
