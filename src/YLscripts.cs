@@ -236,14 +236,11 @@ public partial class YLscripts : MonoBehaviour
 		{
 			return false;
 		}
-		// A point already in this trace (kept in hitpointlist, cleared before each trace) means the
-		// beam is retracing its path, so it ends here.
-		for (int i = 0; i < this.hitpointlist.Count; i++)
+		// Each trace (hitpointlist, cleared before it) ends after MaxReflections points, so a closed
+		// bounce path still ends.
+		if (this.hitpointlist.Count >= MaxReflections)
 		{
-			if (this.hitpointlist[i] == this.hit.point)
-			{
-				return false;
-			}
+			return false;
 		}
 		this.hitpointlist.Add(this.hit.point);
 		this.vecB = this.hit.point;
@@ -267,13 +264,9 @@ public partial class YLscripts : MonoBehaviour
 		{
 			return false;
 		}
-		// A point already in this trace means the beam is retracing its path, so it ends here.
-		for (int i = 0; i < this.hitpointlist.Count; i++)
+		if (this.hitpointlist.Count >= MaxReflections)
 		{
-			if (this.hitpointlist[i] == this.hitNew.point)
-			{
-				return false;
-			}
+			return false;
 		}
 		// hitcountrecord only counts here while the beam is off, so the first trace in JgbCtrl
 		// seeds it; once on, Update adjusts it against the segment list.
@@ -325,6 +318,8 @@ public partial class YLscripts : MonoBehaviour
 	private List<GameObject> linelist = new List<GameObject>();
 
 	private List<Vector3> hitpointlist = new List<Vector3>();
+
+	private const int MaxReflections = 100;
 
 	private Vector3 vecA, vecB, vecM, vecN, indirection, indirectionNew;
 
