@@ -871,9 +871,9 @@ public partial class phy_gao_025_Xiaoqiu : MonoBehaviour
             float num_dian_add = (current_daidian + qiuti.current_daidian) * 0.5f;
             if (Mathf.Abs(num_dian_add) > max_dianliang)
             {
-                float overflow = Mathf.Abs(num_dian_add) - max_dianliang;
-                current_daidian = num_dian_add > 0 ? num_dian_add - overflow : num_dian_add + overflow;
-                qiuti.current_daidian = num_dian_add > 0 ? num_dian_add + overflow : num_dian_add - overflow;
+                float overflow = num_dian_add - max_dianliang;
+                current_daidian = num_dian_add > 0 ? num_dian_add - overflow : -(num_dian_add - overflow);
+                qiuti.current_daidian = num_dian_add > 0 ? num_dian_add + overflow : 2f * num_dian_add + max_dianliang;
                 return;
             }
             current_daidian = num_dian_add;
