@@ -1,4 +1,4 @@
-// Labs 034-049: one test a lab's job, driven through its UI; a few more for refusals and mended faults the jobs rest on.
+// Labs 034-049: one test a lab's job, driven through its UI; a few more for refusals and edge cases the jobs rest on.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

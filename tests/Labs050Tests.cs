@@ -643,7 +643,7 @@ public class Labs050Tests
 	}
 
 	// The lab's Start gives the curve panel its scales (1 s and 0.05 a grid line), so the panel draws its grid at start
-	// (it looped for ever at scale 0). A mouse release puts the sphere proxies on "Release"; held, a proxy is on
+	// (at a scale of 0 its grid loop never ends). A mouse release puts the sphere proxies on "Release"; held, a proxy is on
 	// "ReleaseOne", so pulled 0.1 aside level with the thread it turns both threads to 90 degrees, and StartBtnOne lets
 	// sphere one go and starts the curve: a sample a frame, sphere one's x + 0.01.
 	[Fact]
