@@ -10,12 +10,12 @@ namespace UnityEngine
 {
     public static class JsonUtility
     {
-        static readonly JsonSerializerOptions Esc = new JsonSerializerOptions { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+        static readonly JsonSerializerOptions RelaxedEscaping = new JsonSerializerOptions { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
         public static string ToJson(object obj) => ToJson(obj, false);
         public static string ToJson(object obj, bool prettyPrint)
         {
             if (obj == null) return "";
-            var b = new StringBuilder(); W(b, obj, obj.GetType(), prettyPrint, 0); return b.ToString();
+            var b = new StringBuilder(); Write(b, obj, obj.GetType(), prettyPrint, 0); return b.ToString();
         }
         public static T FromJson<T>(string json)
         {
@@ -24,13 +24,13 @@ namespace UnityEngine
             using var doc = JsonDocument.Parse(json, new JsonDocumentOptions { AllowTrailingCommas = true });
             if (doc.RootElement.ValueKind != JsonValueKind.Object || t.IsArray || Host.IsList(t) || t.IsPrimitive || t == typeof(string))
                 throw new ArgumentException("JSON must represent an object type.");
-            return (T)R(doc.RootElement, t, null);
+            return (T)Read(doc.RootElement, t, null);
         }
 
-        static void Nl(StringBuilder b, bool p, int ind) { if (p) b.Append('\n').Append(' ', ind * 4); }
-        static void W(StringBuilder b, object v, Type t, bool p, int ind)
+        static void NewLine(StringBuilder b, bool p, int ind) { if (p) b.Append('\n').Append(' ', ind * 4); }
+        static void Write(StringBuilder b, object v, Type t, bool p, int ind)
         {
-            if (t == typeof(string)) { b.Append(JsonSerializer.Serialize((string)v ?? "", Esc)); return; }
+            if (t == typeof(string)) { b.Append(JsonSerializer.Serialize((string)v ?? "", RelaxedEscaping)); return; }
             if (t == typeof(bool)) { b.Append((bool)v ? "true" : "false"); return; }
             if (t == typeof(float)) { b.Append(((float)v).ToString("R", CultureInfo.InvariantCulture)); return; }
             if (t == typeof(double)) { b.Append(((double)v).ToString("R", CultureInfo.InvariantCulture)); return; }
@@ -40,8 +40,8 @@ namespace UnityEngine
             {
                 var e = t.IsArray ? t.GetElementType() : t.GetGenericArguments()[0];
                 b.Append('['); int i = 0;
-                if (v != null) foreach (var x in (IList)v) { if (i++ > 0) b.Append(','); Nl(b, p, ind + 1); W(b, x, e, p, ind + 1); }
-                if (i > 0) Nl(b, p, ind);
+                if (v != null) foreach (var x in (IList)v) { if (i++ > 0) b.Append(','); NewLine(b, p, ind + 1); Write(b, x, e, p, ind + 1); }
+                if (i > 0) NewLine(b, p, ind);
                 b.Append(']'); return;
             }
             if (v == null) v = Host.Create(t);
@@ -49,14 +49,14 @@ namespace UnityEngine
             foreach (var f in Host.Fields(t, true))
             {
                 if (n++ > 0) b.Append(',');
-                Nl(b, p, ind + 1); b.Append('"').Append(f.Name).Append(p ? "\": " : "\":");
-                W(b, f.GetValue(v), f.FieldType, p, ind + 1);
+                NewLine(b, p, ind + 1); b.Append('"').Append(f.Name).Append(p ? "\": " : "\":");
+                Write(b, f.GetValue(v), f.FieldType, p, ind + 1);
             }
-            if (n > 0) Nl(b, p, ind);
+            if (n > 0) NewLine(b, p, ind);
             b.Append('}');
         }
 
-        static object R(JsonElement e, Type t, object cur)
+        static object Read(JsonElement e, Type t, object cur)
         {
             switch (e.ValueKind)
             {
@@ -71,7 +71,7 @@ namespace UnityEngine
                     if (!t.IsArray && !Host.IsList(t)) return cur;
                     var et = t.IsArray ? t.GetElementType() : t.GetGenericArguments()[0];
                     var l = (IList)Activator.CreateInstance(typeof(System.Collections.Generic.List<>).MakeGenericType(et));
-                    foreach (var x in e.EnumerateArray()) l.Add(R(x, et, et.IsValueType ? Activator.CreateInstance(et) : null));
+                    foreach (var x in e.EnumerateArray()) l.Add(Read(x, et, et.IsValueType ? Activator.CreateInstance(et) : null));
                     if (!t.IsArray) return l;
                     var a = Array.CreateInstance(et, l.Count); l.CopyTo(a, 0); return a;
                 case JsonValueKind.Object:
@@ -79,7 +79,7 @@ namespace UnityEngine
                     var o = cur ?? Host.Create(t);
                     if (o == null) return null;
                     foreach (var f in Host.Fields(t, true))
-                        if (e.TryGetProperty(f.Name, out var pv)) f.SetValue(o, R(pv, f.FieldType, f.GetValue(o)));
+                        if (e.TryGetProperty(f.Name, out var pv)) f.SetValue(o, Read(pv, f.FieldType, f.GetValue(o)));
                     return o;
             }
             return cur;
