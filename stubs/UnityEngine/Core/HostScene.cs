@@ -200,12 +200,12 @@ namespace UnityEngine
         {
             var ev = spec.Split('=')[0]; var rest = spec.Substring(ev.Length + 1);
             int at = rest.IndexOf('@');
-            var tg = at < 0 ? null : PathAt(sd, root, rest.Substring(at + 1)); if (at >= 0) rest = rest.Substring(0, at);
+            var target = at < 0 ? null : PathAt(sd, root, rest.Substring(at + 1)); if (at >= 0) rest = rest.Substring(0, at);
             string arg = null; int pa = rest.IndexOf('(');
             if (pa >= 0) { arg = rest.Substring(pa + 1).TrimEnd(')'); rest = rest.Substring(0, pa); }
             var sn = rest.Substring(0, rest.LastIndexOf('.')); var mn = rest.Substring(sn.Length + 1);
             Component script = null;
-            for (var x = tg ?? g; x != null && script == null; x = x.tr.par?.go) script = x.comps.FirstOrDefault(c => c.GetType().Name == sn);
+            for (var x = target ?? g; x != null && script == null; x = x.tr.par?.go) script = x.comps.FirstOrDefault(c => c.GetType().Name == sn);
             if (script == null) throw new ArgumentException("no script " + sn);
             var m = script.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(x => x.Name == mn)
                 .OrderBy(x => x.GetParameters().Length == (arg == null ? 0 : 1) ? 0 : 1).First();
@@ -217,9 +217,9 @@ namespace UnityEngine
             else if (ev == "valueChanged") e = (UnityEngine.Events.UnityEventBase)g.comps.Select(c => c.GetType().GetProperty("onValueChanged")?.GetValue(c)).First(x => x != null);
             else
             {
-                var et = g.GetComponent<UnityEngine.EventSystems.EventTrigger>() ?? g.AddComponent<UnityEngine.EventSystems.EventTrigger>();
+                var trigger = g.GetComponent<UnityEngine.EventSystems.EventTrigger>() ?? g.AddComponent<UnityEngine.EventSystems.EventTrigger>();
                 var en = new UnityEngine.EventSystems.EventTrigger.Entry { eventID = (UnityEngine.EventSystems.EventTriggerType)Enum.Parse(typeof(UnityEngine.EventSystems.EventTriggerType), ev, true) };
-                et.triggers.Add(en); e = en.callback;
+                trigger.triggers.Add(en); e = en.callback;
             }
             e.persistent.Add((script, m, a));
         }
@@ -360,7 +360,7 @@ namespace UnityEngine
         }
 
         // ---- Instantiate ----
-        static readonly MethodInfo mwc = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+        static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
         internal static Object Clone(Object original, Transform parent, bool worldStays, bool hasPR, Vector3 pos, Quaternion rot)
         {
             if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
@@ -419,7 +419,7 @@ namespace UnityEngine
             if (IsList(t)) { var l = (IList)Create(t); map[v] = l; foreach (var x in (IList)v) l.Add(MapVal(x, map, depth + 1)); return l; }
             if (depth < 8 && !(t.Namespace ?? "").StartsWith("System") && (t.Assembly == EngineAsm || t.IsDefined(typeof(SerializableAttribute), false)))
             {
-                var c = mwc.Invoke(v, null); map[v] = c;
+                var c = memberwiseClone.Invoke(v, null); map[v] = c;
                 foreach (var f in Fields(t, false)) f.SetValue(c, MapVal(f.GetValue(v), map, depth + 1));
                 return c;
             }
@@ -461,15 +461,15 @@ namespace UnityEngine
         // ---- finding and showing ----
         static IEnumerable<GameObject> Sub(GameObject g)
         {
-            var l = new List<GameObject>(); void W(GameObject x) { l.Add(x); foreach (var k in x.tr.kids) W(k.go); }
-            W(g); return l;
+            var l = new List<GameObject>(); void Walk(GameObject x) { l.Add(x); foreach (var k in x.tr.kids) Walk(k.go); }
+            Walk(g); return l;
         }
         internal static List<GameObject> All()
         {
             var l = new List<GameObject>();
-            void W(GameObject x) { l.Add(x); foreach (var k in x.tr.kids) W(k.go); }
-            foreach (var s in scenes) foreach (var r in s.roots) W(r);
-            if (ddol != null) foreach (var r in ddol.roots) W(r);
+            void Walk(GameObject x) { l.Add(x); foreach (var k in x.tr.kids) Walk(k.go); }
+            foreach (var s in scenes) foreach (var r in s.roots) Walk(r);
+            if (ddol != null) foreach (var r in ddol.roots) Walk(r);
             return l;
         }
         static bool Match(GameObject g, string[] segs, int last, bool abs)
