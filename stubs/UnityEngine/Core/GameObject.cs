@@ -57,17 +57,17 @@ namespace UnityEngine
         public T[] GetComponents<T>() { var l = new List<T>(); foreach (var c in comps) if (c is T t) l.Add(t); return l.ToArray(); }
         public T GetComponentInChildren<T>()
         {
-            var a = Kids<T>(false, true);
+            var a = InChildren<T>(false, true);
             return a.Count > 0 ? a[0] : (T)(object)AutoAdd(typeof(T));
         }
-        public T[] GetComponentsInChildren<T>() => Kids<T>(false, false).ToArray();
-        public T[] GetComponentsInChildren<T>(bool includeInactive) => Kids<T>(includeInactive, false).ToArray();
-        internal List<T> Kids<T>(bool inactive, bool first)
+        public T[] GetComponentsInChildren<T>() => InChildren<T>(false, false).ToArray();
+        public T[] GetComponentsInChildren<T>(bool includeInactive) => InChildren<T>(includeInactive, false).ToArray();
+        internal List<T> InChildren<T>(bool includeInactive, bool first)
         {
             var l = new List<T>();
             void Walk(GameObject g)
             {
-                if (!inactive && !g.activeInHierarchy) return;
+                if (!includeInactive && !g.activeInHierarchy) return;
                 foreach (var c in g.comps) if (c is T t) { l.Add(t); if (first) return; }
                 foreach (var k in g.tr.kids) { if (first && l.Count > 0) return; Walk(k.go); }
             }

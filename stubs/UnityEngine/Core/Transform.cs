@@ -93,11 +93,11 @@ namespace UnityEngine
         public int GetSiblingIndex() => Siblings().IndexOf(this);
         public void SetSiblingIndex(int index)
         {
-            if (par != null) { kids_Move(par.kids, this, index); return; }
+            if (par != null) { MoveInList(par.kids, this, index); return; }
             if (go.sd == null) return;
             var r = go.sd.roots; r.Remove(go); r.Insert(System.Math.Max(0, System.Math.Min(index, r.Count)), go);
         }
-        static void kids_Move(List<Transform> l, Transform t, int i) { l.Remove(t); l.Insert(System.Math.Max(0, System.Math.Min(i, l.Count)), t); }
+        static void MoveInList(List<Transform> l, Transform t, int i) { l.Remove(t); l.Insert(System.Math.Max(0, System.Math.Min(i, l.Count)), t); }
         public void SetAsFirstSibling() => SetSiblingIndex(0);
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
         public void DetachChildren() { foreach (var k in kids.ToArray()) k.SetParent(null); }
