@@ -23,13 +23,13 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, float> f = new Dictionary<string, float>();
+        readonly Dictionary<string, float> floats = new Dictionary<string, float>();
         internal readonly HashSet<string> triggers = new HashSet<string>();
         internal string state;
         internal float stateTime;
         public float speed { get; set; } = 1;
-        public void SetFloat(string name, float value) => f[name] = value;
-        public float GetFloat(string name) => f.TryGetValue(name, out var v) ? v : 0;
+        public void SetFloat(string name, float value) => floats[name] = value;
+        public float GetFloat(string name) => floats.TryGetValue(name, out var v) ? v : 0;
         public void SetTrigger(string name) => triggers.Add(name);
         public void Play(string stateName, int layer, float normalizedTime) { state = stateName; stateTime = normalizedTime; }
     }

@@ -62,19 +62,19 @@ namespace UnityEngine.EventSystems
         public delegate void EventFunction<T1>(T1 handler, BaseEventData eventData);
         public static T ValidateEventData<T>(BaseEventData data) where T : class
             => data as T ?? throw new ArgumentException("Invalid type: " + data?.GetType() + " passed to event expecting " + typeof(T));
-        static EventFunction<T> P<T>(Action<T, PointerEventData> a) => (h, d) => a(h, ValidateEventData<PointerEventData>(d));
+        static EventFunction<T> WithPointerData<T>(Action<T, PointerEventData> a) => (h, d) => a(h, ValidateEventData<PointerEventData>(d));
 
-        public static EventFunction<IPointerEnterHandler> pointerEnterHandler { get; } = P<IPointerEnterHandler>((h, d) => h.OnPointerEnter(d));
-        public static EventFunction<IPointerExitHandler> pointerExitHandler { get; } = P<IPointerExitHandler>((h, d) => h.OnPointerExit(d));
-        public static EventFunction<IPointerDownHandler> pointerDownHandler { get; } = P<IPointerDownHandler>((h, d) => h.OnPointerDown(d));
-        public static EventFunction<IPointerUpHandler> pointerUpHandler { get; } = P<IPointerUpHandler>((h, d) => h.OnPointerUp(d));
-        public static EventFunction<IPointerClickHandler> pointerClickHandler { get; } = P<IPointerClickHandler>((h, d) => h.OnPointerClick(d));
-        public static EventFunction<IInitializePotentialDragHandler> initializePotentialDrag { get; } = P<IInitializePotentialDragHandler>((h, d) => h.OnInitializePotentialDrag(d));
-        public static EventFunction<IBeginDragHandler> beginDragHandler { get; } = P<IBeginDragHandler>((h, d) => h.OnBeginDrag(d));
-        public static EventFunction<IDragHandler> dragHandler { get; } = P<IDragHandler>((h, d) => h.OnDrag(d));
-        public static EventFunction<IEndDragHandler> endDragHandler { get; } = P<IEndDragHandler>((h, d) => h.OnEndDrag(d));
-        public static EventFunction<IDropHandler> dropHandler { get; } = P<IDropHandler>((h, d) => h.OnDrop(d));
-        public static EventFunction<IScrollHandler> scrollHandler { get; } = P<IScrollHandler>((h, d) => h.OnScroll(d));
+        public static EventFunction<IPointerEnterHandler> pointerEnterHandler { get; } = WithPointerData<IPointerEnterHandler>((h, d) => h.OnPointerEnter(d));
+        public static EventFunction<IPointerExitHandler> pointerExitHandler { get; } = WithPointerData<IPointerExitHandler>((h, d) => h.OnPointerExit(d));
+        public static EventFunction<IPointerDownHandler> pointerDownHandler { get; } = WithPointerData<IPointerDownHandler>((h, d) => h.OnPointerDown(d));
+        public static EventFunction<IPointerUpHandler> pointerUpHandler { get; } = WithPointerData<IPointerUpHandler>((h, d) => h.OnPointerUp(d));
+        public static EventFunction<IPointerClickHandler> pointerClickHandler { get; } = WithPointerData<IPointerClickHandler>((h, d) => h.OnPointerClick(d));
+        public static EventFunction<IInitializePotentialDragHandler> initializePotentialDrag { get; } = WithPointerData<IInitializePotentialDragHandler>((h, d) => h.OnInitializePotentialDrag(d));
+        public static EventFunction<IBeginDragHandler> beginDragHandler { get; } = WithPointerData<IBeginDragHandler>((h, d) => h.OnBeginDrag(d));
+        public static EventFunction<IDragHandler> dragHandler { get; } = WithPointerData<IDragHandler>((h, d) => h.OnDrag(d));
+        public static EventFunction<IEndDragHandler> endDragHandler { get; } = WithPointerData<IEndDragHandler>((h, d) => h.OnEndDrag(d));
+        public static EventFunction<IDropHandler> dropHandler { get; } = WithPointerData<IDropHandler>((h, d) => h.OnDrop(d));
+        public static EventFunction<IScrollHandler> scrollHandler { get; } = WithPointerData<IScrollHandler>((h, d) => h.OnScroll(d));
         public static EventFunction<ISelectHandler> selectHandler { get; } = (h, d) => h.OnSelect(d);
         public static EventFunction<IDeselectHandler> deselectHandler { get; } = (h, d) => h.OnDeselect(d);
 
