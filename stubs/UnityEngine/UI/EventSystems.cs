@@ -21,7 +21,6 @@ namespace UnityEngine.EventSystems
     public interface IScrollHandler : IEventSystemHandler { void OnScroll(PointerEventData eventData); }
     public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }
     public interface IDeselectHandler : IEventSystemHandler { void OnDeselect(BaseEventData eventData); }
-    public interface ISubmitHandler : IEventSystemHandler { void OnSubmit(BaseEventData eventData); }
 
     public class BaseEventData
     {
@@ -126,7 +125,6 @@ namespace UnityEngine.EventSystems
         public static EventSystem current
         {
             get { if (cur == null) cur = FindObjectOfType<EventSystem>(); return cur; }
-            set => cur = value;
         }
         internal static void Reset() => cur = null;
         void OnEnable() { if (cur == null) cur = this; }
@@ -166,7 +164,7 @@ namespace UnityEngine.EventSystems
 
     public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerDownHandler, IPointerUpHandler,
         IPointerClickHandler, IInitializePotentialDragHandler, IBeginDragHandler, IDragHandler, IEndDragHandler, IDropHandler,
-        IScrollHandler, ISelectHandler, IDeselectHandler, ISubmitHandler
+        IScrollHandler, ISelectHandler, IDeselectHandler
     {
         public class TriggerEvent : UnityEvent<BaseEventData> { }
         public class Entry
@@ -194,6 +192,5 @@ namespace UnityEngine.EventSystems
         public virtual void OnScroll(PointerEventData eventData) => Run(EventTriggerType.Scroll, eventData);
         public virtual void OnSelect(BaseEventData eventData) => Run(EventTriggerType.Select, eventData);
         public virtual void OnDeselect(BaseEventData eventData) => Run(EventTriggerType.Deselect, eventData);
-        public virtual void OnSubmit(BaseEventData eventData) => Run(EventTriggerType.Submit, eventData);
     }
 }
