@@ -1,6 +1,6 @@
 // Stand-in for Unity's UnityEngine.Canvas, Font and the text-layout types (TextGenerator, TextGenerationSettings,
 // UIVertex, UILineInfo, CharacterInfo, text enums) — engine not available here. Nothing is drawn; text layout is a
-// simple estimate (a CJK character is one em wide, others 0.55 em; lines break at '\n' and, when wrapping, at the width).
+// simple estimate (a CJK character is one em wide, a space 0.28 em, others 0.55 em; lines break at '\n' and, when wrapping, at the width).
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 
