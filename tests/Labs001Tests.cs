@@ -96,9 +96,9 @@ public class Labs001Tests
 		for (int i = 0; i < 200 && lab.curDeg_DaoGui > 0.1f; i++)
 			Lab.Run("hold phy_gao_002/tr_TiaoPingDown", "release", "wait 20");
 		Lab.Run("click Canvas/button_HuaKuai", "wait 100", "click Canvas/button_XiTiao", "wait 200", "click Canvas/button_HuaKuai", "wait 400");
-		float slope = 9.81f * Mathf.Sin(-lab.curDeg_DaoGui * Mathf.Deg2Rad);
-		Assert.InRange(lab.time_Left - PassMs002(0.4f, 0.005f, slope, 0.5f), -0.2f, 0.2f);
-		Assert.InRange(lab.time_Right - PassMs002(1f, 0.005f, slope, 0.5f), -0.2f, 0.2f);
+		float levelledAcc = 9.81f * Mathf.Sin(-lab.curDeg_DaoGui * Mathf.Deg2Rad);
+		Assert.InRange(lab.time_Left - PassMs002(0.4f, 0.005f, levelledAcc, 0.5f), -0.2f, 0.2f);
+		Assert.InRange(lab.time_Right - PassMs002(1f, 0.005f, levelledAcc, 0.5f), -0.2f, 0.2f);
 		Assert.Contains("Canvas/Message/TipMess [Text]: #124", Host.Dump());
 		Lab.Run("click Canvas/button_HuaKuai", "wait 200");
 		AtStart002(lab, lab.go_HandPush, "推动");
