@@ -199,7 +199,7 @@ public partial class YLscripts : MonoBehaviour
 		item.transform.SetParent(this.jgb);
 		item.transform.position = this.vecB;
 		item.SetActive(true);
-		this.indirection = Vector3.RotateTowards(vector, this.hit.normal, num * 2f * 0.017453292f, 0f);
+		this.indirection = Vector3.RotateTowards(vector, this.hit.normal, num * 2f * Mathf.Deg2Rad, 0f);
 		this.ray = new Ray(this.hit.point, this.indirection);
 		item.transform.LookAt(this.ray.GetPoint(1f));
 		if (this.isneedreflect())
@@ -284,10 +284,10 @@ public partial class YLscripts : MonoBehaviour
 		Vector3 vector = this.vecN - this.vecM;
 		float num = Vector3.Angle(vector, this.hitNew.normal) - 90f;
 		// Mirror reflection: the angle from the incoming direction to the normal, minus 90,
-		// doubled and turned into radians (0.017453292 per degree). For a head-on hit the angle is
+		// doubled and turned into radians (Mathf.Deg2Rad per degree). For a head-on hit the angle is
 		// 180, so the direction turns 180 degrees back along the normal. A maxMagnitudeDelta of 0
 		// keeps the vector's length.
-		this.indirectionNew = Vector3.RotateTowards(vector, this.hitNew.normal, num * 2f * 0.017453292f, 0f);
+		this.indirectionNew = Vector3.RotateTowards(vector, this.hitNew.normal, num * 2f * Mathf.Deg2Rad, 0f);
 		this.rayNew = new Ray(this.hitNew.point, this.indirectionNew);
 		if (this.LineReflect())
 		{

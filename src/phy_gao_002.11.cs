@@ -70,9 +70,9 @@ public partial class phy_gao_002 : MonoBehaviour {
         trans_HuaKuai.localEulerAngles = Vector3.zero;
         float direct_HuaKuai = 0f;
         float initSpeed = curSpeed_HuaKuai;
-        // Converts degrees to radians (0.017453292 ≈ π/180). This is the acceleration along the
+        // Converts degrees to radians (Mathf.Deg2Rad = π/180). This is the acceleration along the
         // track, and its sign is the opposite of the track angle.
-        float left_sin = g * Mathf.Sin(-curDeg_DaoGui * 0.017453292f);
+        float left_sin = g * Mathf.Sin(-curDeg_DaoGui * Mathf.Deg2Rad);
         float t = 0f;
         float distance = 0f;
         float distMin = -0.0541f;

@@ -260,10 +260,10 @@ public class phy_gao_003_PanelCurveObject_S : MonoBehaviour {
                         float angle = Math3D.XYToRad(dx, dy);
                         // Each segment is an image 1.3 pixels high whose width is the distance
                         // between the two points. It is rotated by the direction angle, with
-                        // radians converted to degrees by 57.29578, and centred on the midpoint.
+                        // radians converted to degrees by Mathf.Rad2Deg, and centred on the midpoint.
                         gmeLine.GetComponent<RectTransform>().sizeDelta = new Vector2(length, 1.3f);
                         gmeLine.transform.localRotation = Quaternion.identity;
-                        gmeLine.transform.Rotate(0, 0, angle * 57.29578f);
+                        gmeLine.transform.Rotate(0, 0, angle * Mathf.Rad2Deg);
                         gmeLine.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                         gmeLine.GetComponent<RectTransform>().anchoredPosition = new Vector3((x2 + x1) * 0.5f, (y2 + y1) * 0.5f);
                     }
@@ -572,7 +572,7 @@ public class phy_gao_003_PanelCurveObject_S : MonoBehaviour {
             float angle = Math3D.XYToRad(1 * labObjCurve.fScalePixelX / labObjCurve.fScaleX, slope * labObjCurve.fScalePixelY / labObjCurve.fScaleY);
             gmeLine.GetComponent<RectTransform>().sizeDelta = new Vector2(length, 1.3f);
             gmeLine.transform.localRotation = Quaternion.identity;
-            gmeLine.transform.Rotate(0, 0, angle * 57.29578f);
+            gmeLine.transform.Rotate(0, 0, angle * Mathf.Rad2Deg);
             gmeLine.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
             gmeLine.GetComponent<RectTransform>().pivot = new Vector2(0.5f, 0.5f);
             // The anchor point always lies on the line. When the intercept is zero or above, it
@@ -659,7 +659,7 @@ public class phy_gao_003_PanelCurveObject_S : MonoBehaviour {
                     float length = Mathf.Sqrt(dx * dx + dy * dy);
                     float angle = Math3D.XYToRad(dx, dy);
                     gme.transform.rotation = Quaternion.identity;
-                    gme.transform.Rotate(0, 0, angle * 57.29578f);
+                    gme.transform.Rotate(0, 0, angle * Mathf.Rad2Deg);
                     gme.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                     gme.GetComponent<RectTransform>().sizeDelta = new Vector2(length, 1.3f);
                     gme.GetComponent<RectTransform>().anchoredPosition = new Vector3((x + x1) * 0.5f, (y + y1) * 0.5f);
