@@ -13,16 +13,16 @@ public class Spring2D {
 	[MethodImpl (MethodImplOptions.NoInlining)]
 	public void doCalculateSpringForce (MegaSoft2D mod)
 	{
-		Vector2 vector = mod.masses[p1].pos - mod.masses[p2].pos;
-		float magnitude = vector.magnitude;
+		Vector2 delta = mod.masses[p1].pos - mod.masses[p2].pos;
+		float magnitude = delta.magnitude;
 		// Hooke term: with length 3, restLen 2 and ks 10, this gives 10.
-		float num = (magnitude - restLen) * ks;
+		float hookeTerm = (magnitude - restLen) * ks;
 		// Projecting the relative velocity on the spring axis damps only motion along the spring.
-		float num2 = (Vector2.Dot(mod.masses[p1].vel - mod.masses[p2].vel, vector) * kd) / magnitude;
-		Vector2 vector2 = vector * (1f / magnitude);
-		vector2 *= -(num + num2);
-		mod.masses[p1].force += vector2;
-		mod.masses[p2].force -= vector2;
+		float dampingTerm = (Vector2.Dot(mod.masses[p1].vel - mod.masses[p2].vel, delta) * kd) / magnitude;
+		Vector2 springForce = delta * (1f / magnitude);
+		springForce *= -(hookeTerm + dampingTerm);
+		mod.masses[p1].force += springForce;
+		mod.masses[p2].force -= springForce;
 	}
 	
 	[MethodImpl (MethodImplOptions.NoInlining)]
@@ -34,9 +34,9 @@ public class Spring2D {
 		{
 			float magnitude = normalized.magnitude;
 			normalized = normalized.normalized;
-			Vector2 vector = -ks * ((magnitude - restLen) * normalized);
-			mod.masses[p1].force += vector;
-			mod.masses[p2].force -= vector;
+			Vector2 springForce = -ks * ((magnitude - restLen) * normalized);
+			mod.masses[p1].force += springForce;
+			mod.masses[p2].force -= springForce;
 			len = magnitude;
 		}
 	}
@@ -44,15 +44,15 @@ public class Spring2D {
 	[MethodImpl (MethodImplOptions.NoInlining)]
 	public void doCalculateSpringForce2 (MegaSoft2D mod)
 	{
-		Vector2 vector = mod.masses[p1].pos - mod.masses[p2].pos;
-		float magnitude = vector.magnitude;
-		float num = (magnitude - restLen) * ks;
+		Vector2 delta = mod.masses[p1].pos - mod.masses[p2].pos;
+		float magnitude = delta.magnitude;
+		float hookeTerm = (magnitude - restLen) * ks;
 		// Damps the change in length since len was last stored; in this class only
 		// doCalculateSpringForce1 writes len.
-		float num2 = (magnitude - len) * kd / magnitude;
-		Vector2 vector2 = vector * (1f / magnitude);
-		vector2 *= -(num + num2);
-		mod.masses[p1].force += vector2;
-		mod.masses[p2].force -= vector2;
+		float dampingTerm = (magnitude - len) * kd / magnitude;
+		Vector2 springForce = delta * (1f / magnitude);
+		springForce *= -(hookeTerm + dampingTerm);
+		mod.masses[p1].force += springForce;
+		mod.masses[p2].force -= springForce;
 	}
 }
