@@ -193,19 +193,19 @@ public partial class YLscripts : MonoBehaviour
 	/// </summary>
 	public void drawreflectline()
 	{
-		Vector3 vector = this.vecB - this.vecA;
-		float num = Vector3.Angle(vector, this.hit.normal) - 90f;
+		Vector3 incoming = this.vecB - this.vecA;
+		float grazingAngle = Vector3.Angle(incoming, this.hit.normal) - 90f;
 		GameObject item = UnityEngine.Object.Instantiate<GameObject>(this.lineperfab);
 		item.transform.SetParent(this.jgb);
 		item.transform.position = this.vecB;
 		item.SetActive(true);
-		this.indirection = Vector3.RotateTowards(vector, this.hit.normal, num * 2f * Mathf.Deg2Rad, 0f);
+		this.indirection = Vector3.RotateTowards(incoming, this.hit.normal, grazingAngle * 2f * Mathf.Deg2Rad, 0f);
 		this.ray = new Ray(this.hit.point, this.indirection);
 		item.transform.LookAt(this.ray.GetPoint(1f));
 		if (this.isneedreflect())
 		{
-			float num2 = Vector3.Distance(this.vecA, this.vecB);
-			item.transform.localScale = new Vector3(this.linescale, this.linescale, num2 * 2.5f);
+			float segmentLength = Vector3.Distance(this.vecA, this.vecB);
+			item.transform.localScale = new Vector3(this.linescale, this.linescale, segmentLength * 2.5f);
 			item.transform.LookAt(this.ray.GetPoint(1f));
 			this.drawreflectline();
 		}
@@ -281,13 +281,13 @@ public partial class YLscripts : MonoBehaviour
 
 	public void AddHitPoint()
 	{
-		Vector3 vector = this.vecN - this.vecM;
-		float num = Vector3.Angle(vector, this.hitNew.normal) - 90f;
+		Vector3 incoming = this.vecN - this.vecM;
+		float grazingAngle = Vector3.Angle(incoming, this.hitNew.normal) - 90f;
 		// Mirror reflection: the angle from the incoming direction to the normal, minus 90,
 		// doubled and turned into radians (Mathf.Deg2Rad per degree). For a head-on hit the angle is
 		// 180, so the direction turns 180 degrees back along the normal. A maxMagnitudeDelta of 0
 		// keeps the vector's length.
-		this.indirectionNew = Vector3.RotateTowards(vector, this.hitNew.normal, num * 2f * Mathf.Deg2Rad, 0f);
+		this.indirectionNew = Vector3.RotateTowards(incoming, this.hitNew.normal, grazingAngle * 2f * Mathf.Deg2Rad, 0f);
 		this.rayNew = new Ray(this.hitNew.point, this.indirectionNew);
 		if (this.LineReflect())
 		{
