@@ -242,18 +242,18 @@ public partial class huochai095 : MonoBehaviour
 				this.distance = Vector3.Distance(position, this.OldPos);
 			}
 			this.OldPos = position;
-			float num = Time.time;
-			float num2 = 0f;
-			// OldTime is 0 only before the first lit frame, so num2 stays 0 on that frame.
+			float time = Time.time;
+			float elapsed = 0f;
+			// OldTime is 0 only before the first lit frame, so elapsed stays 0 on that frame.
 			if (this.OldTime != 0f)
 			{
-				num2 = num - this.OldTime;
+				elapsed = time - this.OldTime;
 			}
-			this.OldTime = num;
+			this.OldTime = time;
 			// Shaking out compares speed in units per second against 5. On the first lit frame
-			// num2 is 0, so a nonzero distance makes this infinite and puts the match out at once,
+			// elapsed is 0, so a nonzero distance makes this infinite and puts the match out at once,
 			// while a zero distance gives NaN, which compares false.
-			if (this.distance / num2 > 5f)
+			if (this.distance / elapsed > 5f)
 			{
 				this.gmeFire.GetComponent<ParticleSystem>().Stop();
 				this.gmeSmoke.SetActive(true);
@@ -277,14 +277,14 @@ public partial class huochai095 : MonoBehaviour
 			this.gmeBodyCube.transform.localScale = new Vector3(1f * (this.fCmol / 0.02f), 1f, 1f);
 			this.gmeHuoXin.transform.localPosition = new Vector3(-0.06882f * (this.fCmol / 0.02f), 0f, 0f);
 			this.gmeFire.transform.localPosition = this.gmeHuoXin.transform.localPosition - new Vector3(0.002f, 0f, 0f);
-			float num3;
+			float fOxygen;
 			if (this.gmeWhichRongQiIn != null)
 			{
-				num3 = 0.5f;
+				fOxygen = 0.5f;
 			}
 			else
 			{
-				num3 = 0.21f;
+				fOxygen = 0.21f;
 				if (this.fCmol > 0.0002f)
 				{
 					// The match burns 0.001 per second, so going from 0.02 to the 0.0002 floor
@@ -292,14 +292,14 @@ public partial class huochai095 : MonoBehaviour
 					this.fCmol -= 0.001f * Time.deltaTime;
 				}
 			}
-			// With num3 at 0.5 the start size is 0.05*(0.5-0.21)+0.03 = 0.0445. The 0.21 value
+			// With fOxygen at 0.5 the start size is 0.05*(0.5-0.21)+0.03 = 0.0445. The 0.21 value
 			// falls to the 0.03 branch, and nothing below 0.15 is handled.
-			if (num3 > 0.22f)
+			if (fOxygen > 0.22f)
 			{
 				this.iDianRanState = 2;
-				this.gmeFire.GetComponent<ParticleSystem>().startSize = 0.05f * (num3 - 0.21f) + 0.03f;
+				this.gmeFire.GetComponent<ParticleSystem>().startSize = 0.05f * (fOxygen - 0.21f) + 0.03f;
 			}
-			else if (num3 > 0.15f)
+			else if (fOxygen > 0.15f)
 			{
 				this.gmeFire.GetComponent<ParticleSystem>().startSize = 0.03f;
 			}
