@@ -193,11 +193,11 @@ public partial class _HuoChai_S : MonoBehaviour
 			// Only objects directly under the flame can be lit.
 			if (Physics.Raycast(new Ray(gmeFire.transform.position, Vector3.down), out var hitInfo))
 			{
-				GameObject gameObject = hitInfo.collider.gameObject;
-				if (gameObject.name.StartsWith("Thermometer"))
+				GameObject hitObject = hitInfo.collider.gameObject;
+				if (hitObject.name.StartsWith("Thermometer"))
 				{
-					GameObject gmeTarget = Lab3D.GetChildGameObjectStartsWith(gameObject, "HuoXin");
-					bool flag = false;
+					GameObject gmeTarget = Lab3D.GetChildGameObjectStartsWith(hitObject, "HuoXin");
+					bool isBlocked = false;
 					// The target stays unlit if any "L_" object lies within 0.02 of its wick;
 					// otherwise the flame must come within 0.01 of it.
 					Collider[] array = Physics.OverlapSphere(gmeTarget.transform.position, 0.02f);
@@ -205,11 +205,11 @@ public partial class _HuoChai_S : MonoBehaviour
 					{
 						if (array[i].gameObject.name.StartsWith("L_"))
 						{
-							flag = true;
+							isBlocked = true;
 							break;
 						}
 					}
-					if (!flag && Vector3.Distance(gmeFire.transform.position, gmeTarget.transform.position) < 0.01f)
+					if (!isBlocked && Vector3.Distance(gmeFire.transform.position, gmeTarget.transform.position) < 0.01f)
 					{
 						gmeTarget.SetActive(value: true);
 					}
@@ -224,16 +224,16 @@ public partial class _HuoChai_S : MonoBehaviour
 			}
 			OldPos = position;
 			float time = Time.time;
-			float num = 0f;
+			float elapsed = 0f;
 			if (OldTime != 0f)
 			{
-				num = time - OldTime;
+				elapsed = time - OldTime;
 			}
 			OldTime = time;
-			// Speed in units per second since the last frame. On the first burning frame num is 0,
+			// Speed in units per second since the last frame. On the first burning frame elapsed is 0,
 			// so a nonzero distance gives infinity and puts the match out; 0/0 gives NaN, which
 			// fails the test.
-			if (distance / num > 5f)
+			if (distance / elapsed > 5f)
 			{
 				gmeFire.GetComponent<ParticleSystem>().Stop();
 				gmeSmoke.SetActive(value: true);
