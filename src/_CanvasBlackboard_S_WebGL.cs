@@ -64,10 +64,10 @@ public class _CanvasBlackboard_S_WebGL : MonoBehaviour
 		// Each listed object sets isMouseCtrlButton on press and clears it on release.
 		if (list_AddMouseCtrl.Count > 0)
 		{
-			for (int num = 0; num < list_AddMouseCtrl.Count; num++)
+			for (int i = 0; i < list_AddMouseCtrl.Count; i++)
 			{
-				AddTriggerListener(list_AddMouseCtrl[num], EventTriggerType.PointerDown, SetTrue_IsMouseCtrlButton);
-				AddTriggerListener(list_AddMouseCtrl[num], EventTriggerType.PointerUp, SetFalse_IsMouseCtrlButton);
+				AddTriggerListener(list_AddMouseCtrl[i], EventTriggerType.PointerDown, SetTrue_IsMouseCtrlButton);
+				AddTriggerListener(list_AddMouseCtrl[i], EventTriggerType.PointerUp, SetFalse_IsMouseCtrlButton);
 			}
 		}
 		// This string is assigned here and not read anywhere in this class.
@@ -105,11 +105,11 @@ public class _CanvasBlackboard_S_WebGL : MonoBehaviour
 		// The note is reset to the origin every frame before the scroll offset is applied, so the
 		// position always comes from the scrollbar value alone.
 		rectTransformTextNote.anchoredPosition = new Vector3(0f, 0f, 0f);
-		float num = y / preferredHeight;
-		if (num <= 1f)
+		float handleSize = y / preferredHeight;
+		if (handleSize <= 1f)
 		{
 			gmeScrollBar.SetActive(true);
-			gmeScrollBar.GetComponent<Scrollbar>().size = num;
+			gmeScrollBar.GetComponent<Scrollbar>().size = handleSize;
 			noteText.GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, (preferredHeight - y) * (1f - gmeScrollBar.GetComponent<Scrollbar>().value));
 		}
 		else
@@ -164,36 +164,36 @@ public class _CanvasBlackboard_S_WebGL : MonoBehaviour
 			}
 			// Strip every carriage return so that Windows line endings match the "\n" handling and
 			// the fixed marker offsets below.
-			int num = text.IndexOf("\r");
-			while (num != -1)
+			int index = text.IndexOf("\r");
+			while (index != -1)
 			{
-				text = text.Substring(0, num) + text.Substring(num + 1, text.Length - num - 1);
-				num = text.IndexOf("\r");
+				text = text.Substring(0, index) + text.Substring(index + 1, text.Length - index - 1);
+				index = text.IndexOf("\r");
 			}
 			// Each pass deletes one character of a "\n\n" pair, so any run of blank lines shrinks
 			// to a single line break. Sections therefore never show empty lines.
-			num = text.IndexOf("\n\n");
-			while (num != -1)
+			index = text.IndexOf("\n\n");
+			while (index != -1)
 			{
-				text = text.Substring(0, num) + text.Substring(num + 1, text.Length - num - 1);
-				num = text.IndexOf("\n\n");
+				text = text.Substring(0, index) + text.Substring(index + 1, text.Length - index - 1);
+				index = text.IndexOf("\n\n");
 			}
-			int num2 = text.IndexOf("[" + Lab3D.languageSYMDJudgeStr + "]_start");
-			int num3 = text.IndexOf("[" + Lab3D.languageSYMDJudgeStr + "]_end");
-			string text2;
-			if (num2 != -1)
+			int sectionStart = text.IndexOf("[" + Lab3D.languageSYMDJudgeStr + "]_start");
+			int sectionEnd = text.IndexOf("[" + Lab3D.languageSYMDJudgeStr + "]_end");
+			string section;
+			if (sectionStart != -1)
 			{
 				// Skip the whole "[key]_start" marker plus one more character, which the collapsed
 				// text leaves as the newline after it. For a key of length 4, the marker is 12
 				// characters long. A marker at 0 therefore means the content starts at index 13.
-				text2 = text.Substring(num2 + 9 + Lab3D.languageSYMDJudgeStr.Length, num3 - num2 - 10 - Lab3D.languageSYMDJudgeStr.Length);
+				section = text.Substring(sectionStart + 9 + Lab3D.languageSYMDJudgeStr.Length, sectionEnd - sectionStart - 10 - Lab3D.languageSYMDJudgeStr.Length);
 			}
 			else
 			{
 				// Without a section marker, only the localized heading is shown.
-				text2 = Lab3D.languageSYMDStr + "\n\n";
+				section = Lab3D.languageSYMDStr + "\n\n";
 			}
-			noteText.text = text2;
+			noteText.text = section;
 			title.text = Lab3D.languageSYMDStr;
 		}
 		else if (strCurrent == "实验原理")
@@ -207,30 +207,30 @@ public class _CanvasBlackboard_S_WebGL : MonoBehaviour
 			{
 				text = Resources.Load(Lab3D.currentSceneNotesName).ToString();
 			}
-			int num = text.IndexOf("\r");
-			while (num != -1)
+			int index = text.IndexOf("\r");
+			while (index != -1)
 			{
-				text = text.Substring(0, num) + text.Substring(num + 1, text.Length - num - 1);
-				num = text.IndexOf("\r");
+				text = text.Substring(0, index) + text.Substring(index + 1, text.Length - index - 1);
+				index = text.IndexOf("\r");
 			}
-			num = text.IndexOf("\n\n");
-			while (num != -1)
+			index = text.IndexOf("\n\n");
+			while (index != -1)
 			{
-				text = text.Substring(0, num) + text.Substring(num + 1, text.Length - num - 1);
-				num = text.IndexOf("\n\n");
+				text = text.Substring(0, index) + text.Substring(index + 1, text.Length - index - 1);
+				index = text.IndexOf("\n\n");
 			}
-			int num2 = text.IndexOf("[" + Lab3D.languageSYYLJudgeStr + "]_start");
-			int num3 = text.IndexOf("[" + Lab3D.languageSYYLJudgeStr + "]_end");
-			string text2;
-			if (num2 != -1)
+			int sectionStart = text.IndexOf("[" + Lab3D.languageSYYLJudgeStr + "]_start");
+			int sectionEnd = text.IndexOf("[" + Lab3D.languageSYYLJudgeStr + "]_end");
+			string section;
+			if (sectionStart != -1)
 			{
-				text2 = text.Substring(num2 + 9 + Lab3D.languageSYYLJudgeStr.Length, num3 - num2 - 10 - Lab3D.languageSYYLJudgeStr.Length);
+				section = text.Substring(sectionStart + 9 + Lab3D.languageSYYLJudgeStr.Length, sectionEnd - sectionStart - 10 - Lab3D.languageSYYLJudgeStr.Length);
 			}
 			else
 			{
-				text2 = Lab3D.languageSYYLStr + "\n\n";
+				section = Lab3D.languageSYYLStr + "\n\n";
 			}
-			noteText.text = text2;
+			noteText.text = section;
 			title.text = Lab3D.languageSYYLStr;
 		}
 		else if (strCurrent == "实验器材")
@@ -244,30 +244,30 @@ public class _CanvasBlackboard_S_WebGL : MonoBehaviour
 			{
 				text = Resources.Load(Lab3D.currentSceneNotesName).ToString();
 			}
-			int num = text.IndexOf("\r");
-			while (num != -1)
+			int index = text.IndexOf("\r");
+			while (index != -1)
 			{
-				text = text.Substring(0, num) + text.Substring(num + 1, text.Length - num - 1);
-				num = text.IndexOf("\r");
+				text = text.Substring(0, index) + text.Substring(index + 1, text.Length - index - 1);
+				index = text.IndexOf("\r");
 			}
-			num = text.IndexOf("\n\n");
-			while (num != -1)
+			index = text.IndexOf("\n\n");
+			while (index != -1)
 			{
-				text = text.Substring(0, num) + text.Substring(num + 1, text.Length - num - 1);
-				num = text.IndexOf("\n\n");
+				text = text.Substring(0, index) + text.Substring(index + 1, text.Length - index - 1);
+				index = text.IndexOf("\n\n");
 			}
-			int num2 = text.IndexOf("[" + Lab3D.languageSYQCJudgeStr + "]_start");
-			int num3 = text.IndexOf("[" + Lab3D.languageSYQCJudgeStr + "]_end");
-			string text2;
-			if (num2 != -1)
+			int sectionStart = text.IndexOf("[" + Lab3D.languageSYQCJudgeStr + "]_start");
+			int sectionEnd = text.IndexOf("[" + Lab3D.languageSYQCJudgeStr + "]_end");
+			string section;
+			if (sectionStart != -1)
 			{
-				text2 = text.Substring(num2 + 9 + Lab3D.languageSYQCJudgeStr.Length, num3 - num2 - 10 - Lab3D.languageSYQCJudgeStr.Length);
+				section = text.Substring(sectionStart + 9 + Lab3D.languageSYQCJudgeStr.Length, sectionEnd - sectionStart - 10 - Lab3D.languageSYQCJudgeStr.Length);
 			}
 			else
 			{
-				text2 = Lab3D.languageSYQCStr + "\n\n";
+				section = Lab3D.languageSYQCStr + "\n\n";
 			}
-			noteText.text = text2;
+			noteText.text = section;
 			title.text = Lab3D.languageSYQCStr;
 		}
 		else if (strCurrent == "实验步骤")
@@ -281,30 +281,30 @@ public class _CanvasBlackboard_S_WebGL : MonoBehaviour
 			{
 				text = Resources.Load(Lab3D.currentSceneNotesName).ToString();
 			}
-			int num = text.IndexOf("\r");
-			while (num != -1)
+			int index = text.IndexOf("\r");
+			while (index != -1)
 			{
-				text = text.Substring(0, num) + text.Substring(num + 1, text.Length - num - 1);
-				num = text.IndexOf("\r");
+				text = text.Substring(0, index) + text.Substring(index + 1, text.Length - index - 1);
+				index = text.IndexOf("\r");
 			}
-			num = text.IndexOf("\n\n");
-			while (num != -1)
+			index = text.IndexOf("\n\n");
+			while (index != -1)
 			{
-				text = text.Substring(0, num) + text.Substring(num + 1, text.Length - num - 1);
-				num = text.IndexOf("\n\n");
+				text = text.Substring(0, index) + text.Substring(index + 1, text.Length - index - 1);
+				index = text.IndexOf("\n\n");
 			}
-			int num2 = text.IndexOf("[" + Lab3D.languageSYBZJudgeStr + "]_start");
-			int num3 = text.IndexOf("[" + Lab3D.languageSYBZJudgeStr + "]_end");
-			string text2;
-			if (num2 != -1)
+			int sectionStart = text.IndexOf("[" + Lab3D.languageSYBZJudgeStr + "]_start");
+			int sectionEnd = text.IndexOf("[" + Lab3D.languageSYBZJudgeStr + "]_end");
+			string section;
+			if (sectionStart != -1)
 			{
-				text2 = text.Substring(num2 + 9 + Lab3D.languageSYBZJudgeStr.Length, num3 - num2 - 10 - Lab3D.languageSYBZJudgeStr.Length);
+				section = text.Substring(sectionStart + 9 + Lab3D.languageSYBZJudgeStr.Length, sectionEnd - sectionStart - 10 - Lab3D.languageSYBZJudgeStr.Length);
 			}
 			else
 			{
-				text2 = Lab3D.languageSYBZStr + "\n\n";
+				section = Lab3D.languageSYBZStr + "\n\n";
 			}
-			noteText.text = text2;
+			noteText.text = section;
 			title.text = Lab3D.languageSYBZStr;
 		}
 		else if (strCurrent == "实验记录")
@@ -318,41 +318,41 @@ public class _CanvasBlackboard_S_WebGL : MonoBehaviour
 			{
 				text = Resources.Load(Lab3D.currentSceneNotesName).ToString();
 			}
-			int num = text.IndexOf("\r");
-			while (num != -1)
+			int index = text.IndexOf("\r");
+			while (index != -1)
 			{
-				text = text.Substring(0, num) + text.Substring(num + 1, text.Length - num - 1);
-				num = text.IndexOf("\r");
+				text = text.Substring(0, index) + text.Substring(index + 1, text.Length - index - 1);
+				index = text.IndexOf("\r");
 			}
-			num = text.IndexOf("\n\n");
-			while (num != -1)
+			index = text.IndexOf("\n\n");
+			while (index != -1)
 			{
-				text = text.Substring(0, num) + text.Substring(num + 1, text.Length - num - 1);
-				num = text.IndexOf("\n\n");
+				text = text.Substring(0, index) + text.Substring(index + 1, text.Length - index - 1);
+				index = text.IndexOf("\n\n");
 			}
-			int num2 = text.IndexOf("[" + Lab3D.languageSYJLJudgeStr + "]_start");
-			int num3 = text.IndexOf("[" + Lab3D.languageSYJLJudgeStr + "]_end");
-			string text2;
-			if (num2 != -1)
+			int sectionStart = text.IndexOf("[" + Lab3D.languageSYJLJudgeStr + "]_start");
+			int sectionEnd = text.IndexOf("[" + Lab3D.languageSYJLJudgeStr + "]_end");
+			string section;
+			if (sectionStart != -1)
 			{
-				text2 = text.Substring(num2 + 9 + Lab3D.languageSYJLJudgeStr.Length, num3 - num2 - 10 - Lab3D.languageSYJLJudgeStr.Length);
+				section = text.Substring(sectionStart + 9 + Lab3D.languageSYJLJudgeStr.Length, sectionEnd - sectionStart - 10 - Lab3D.languageSYJLJudgeStr.Length);
 			}
 			else
 			{
-				text2 = Lab3D.languageSYJLStr + "\n\n";
+				section = Lab3D.languageSYJLStr + "\n\n";
 			}
-			noteText.text = text2;
+			noteText.text = section;
 			title.text = Lab3D.languageSYJLStr;
 		}
 		float y = noteText.GetComponent<RectTransform>().sizeDelta.y;
 		float preferredHeight = noteText.preferredHeight;
 		// Recompute the scrollbar for the new text, using the same rule as in Update.
 		rectTransformTextNote.localPosition = new Vector3(0f, -25f, 0f);
-		float num4 = y / preferredHeight;
-		if (num4 <= 1f)
+		float handleSize = y / preferredHeight;
+		if (handleSize <= 1f)
 		{
 			gmeScrollBar.SetActive(true);
-			gmeScrollBar.GetComponent<Scrollbar>().size = num4;
+			gmeScrollBar.GetComponent<Scrollbar>().size = handleSize;
 			noteText.GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, (preferredHeight - y) * (1f - gmeScrollBar.GetComponent<Scrollbar>().value) * 10f);
 		}
 		else
@@ -464,16 +464,16 @@ public class _CanvasBlackboard_S_WebGL : MonoBehaviour
 		}
 		// The menu is named "Menu" so the check above can find it. A "Head" object must exist to
 		// act as its parent.
-		GameObject gameObject5 = Object.Instantiate(Resources.Load("UI/UISceneMenu_S")) as GameObject;
-		gameObject5.name = "Menu";
-		GameObject gameObject2 = GameObject.Find("Head");
-		gameObject5.transform.SetParent(gameObject2.transform);
-		gameObject5.transform.localScale = new Vector3(1f, 1f, 1f);
-		gameObject5.transform.localPosition = new Vector3(gameObject5.transform.localPosition.x, gameObject5.transform.localPosition.y, -0.5f);
-		RectTransform component = gameObject5.GetComponent<RectTransform>();
-		Rect rect = gameObject2.GetComponent<RectTransform>().rect;
+		GameObject menu = Object.Instantiate(Resources.Load("UI/UISceneMenu_S")) as GameObject;
+		menu.name = "Menu";
+		GameObject head = GameObject.Find("Head");
+		menu.transform.SetParent(head.transform);
+		menu.transform.localScale = new Vector3(1f, 1f, 1f);
+		menu.transform.localPosition = new Vector3(menu.transform.localPosition.x, menu.transform.localPosition.y, -0.5f);
+		RectTransform menuRect = menu.GetComponent<RectTransform>();
+		Rect rect = head.GetComponent<RectTransform>().rect;
 		// Shift left by half the parent's width.
-		component.anchoredPosition = new Vector3(0f - rect.width / 2f, 0f);
+		menuRect.anchoredPosition = new Vector3(0f - rect.width / 2f, 0f);
 	}
 
 	/// <summary>
