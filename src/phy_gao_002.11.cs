@@ -86,12 +86,12 @@ public partial class phy_gao_002 : MonoBehaviour {
         float timeLeft_In = Calculate_Time(0.5f * left_sin, initSpeed, -direct_Left + 0.5f * this.length_ZheGuangPian) * 1000f + UnityEngine.Random.Range(-range, range);
         float timeLeft_Out = Calculate_Time(0.5f * left_sin, initSpeed, -direct_Left - 0.5f * this.length_ZheGuangPian) * 1000f + UnityEngine.Random.Range(-range, range);
         float timeLeft_Pass = timeLeft_Out - timeLeft_In;
-        bool flag0 = false;
+        bool passedLeft = false;
         float direct_Right = this.go_RightGuangDian.position.x - direct_HuaKuai;
         float timeRight_In = Calculate_Time(0.5f * left_sin, initSpeed, -direct_Right + 0.5f * this.length_ZheGuangPian) * 1000f + UnityEngine.Random.Range(-range, range);
         float timeRight_Out = Calculate_Time(0.5f * left_sin, initSpeed, -direct_Right - 0.5f * this.length_ZheGuangPian) * 1000f + UnityEngine.Random.Range(-range, range);
         float timeRight_Pass = timeRight_Out - timeRight_In;
-        bool flag1 = false;
+        bool passedRight = false;
         this.Data_ShowValue(phy_gao_002.DataType.left, 0f, false);
         this.Data_ShowValue(phy_gao_002.DataType.right, 0f, false);
         this.Data_ShowValue(phy_gao_002.DataType.delta, 0f, false);
@@ -103,11 +103,11 @@ public partial class phy_gao_002 : MonoBehaviour {
             aim.x = direct_HuaKuai + distance;
             trans_HuaKuai.localPosition = aim;
             // Until the flag fully clears the gate, the running time since entry is shown. Once
-            // past, flag0 locks in the precomputed Pass value so it is set and displayed only
+            // past, passedLeft locks in the precomputed Pass value so it is set and displayed only
             // once.
-            if (!flag0 && distance >= direct_Left - 0.5f * this.length_ZheGuangPian) {
+            if (!passedLeft && distance >= direct_Left - 0.5f * this.length_ZheGuangPian) {
                 if (distance >= direct_Left + 0.5f * this.length_ZheGuangPian) {
-                    flag0 = true;
+                    passedLeft = true;
                     this.time_Left = timeLeft_Pass;
                     this.Data_ShowValue(phy_gao_002.DataType.left, this.time_Left, true);
                 } else {
@@ -117,9 +117,9 @@ public partial class phy_gao_002 : MonoBehaviour {
                 }
                 this.SetNumber_JiShiQi(this.time_Left);
             }
-            if (!flag1 && distance >= direct_Right - 0.5f * this.length_ZheGuangPian) {
+            if (!passedRight && distance >= direct_Right - 0.5f * this.length_ZheGuangPian) {
                 if (distance >= direct_Right + 0.5f * this.length_ZheGuangPian) {
-                    flag1 = true;
+                    passedRight = true;
                     this.time_Right = timeRight_Pass;
                     this.time_DeltaLR = this.time_Right - this.time_Left;
                     // The track counts as level when the two gate times differ by less than 0.5
