@@ -75,7 +75,7 @@ public partial class _CanvasHomeTongBu_S : MonoBehaviour
 
     public void ChnageStyle(int i)
     {
-        bool flag = false;
+        bool foundCurrent = false;
         _style = i;
         if (seachInput_Text.text != "" || seachInput_Pic.text != "")
         {
@@ -165,7 +165,7 @@ public partial class _CanvasHomeTongBu_S : MonoBehaviour
         }
         else
         {
-            flag = false;
+            foundCurrent = false;
             int sceneIndex = Phy_Gao_Labs.SceneNameToIndex(Phy_Gao_Labs.currentScene) + 1;
             int position = 0;
             for (int index = 0; index < remNum.Count; index++)
@@ -176,10 +176,10 @@ public partial class _CanvasHomeTongBu_S : MonoBehaviour
                 }
                 if (sceneIndex == remNum[index])
                 {
-                    flag = true;
+                    foundCurrent = true;
                 }
             }
-            if (flag)
+            if (foundCurrent)
             {
                 int rem = remNum.Count % col;
                 int rows = remNum.Count / col;
