@@ -92,11 +92,11 @@ public class _CanvasBlackboard_S : MonoBehaviour
         //实验目的
         if (strCurrent == "总述")
         {
-            int flag1 = note1.IndexOf("touming");
-            int flag2 = note1.IndexOf("☆");
+            int startIndex = note1.IndexOf("touming");
+            int endIndex = note1.IndexOf("☆");
             // Skips the 8-character "touming" marker and stops one character before the first "☆";
             // if either marker is absent, IndexOf returns -1 and Substring throws.
-            string stringMDname   = note1.Substring(flag1 + 8, (flag2 - flag1-9));
+            string stringMDname   = note1.Substring(startIndex + 8, (endIndex - startIndex-9));
             noteText.text = stringMDname;
 
             int indexOf12 = note1.IndexOf("yunxingguocheng");
@@ -139,25 +139,25 @@ public class _CanvasBlackboard_S : MonoBehaviour
         else if (strCurrent == "注意")
         {
             gmeSYBZ.GetComponent<Text>().color = new Color(0.85f, 0.85f, 0.85f);
-            int flag1 = note1.IndexOf("【注意事项】");
-            int flag2 = note1.IndexOf("【实验步骤】");
-            noteText.text = note1.Substring(flag1 + 6, (flag2 - flag1 - 7));
+            int startIndex = note1.IndexOf("【注意事项】");
+            int endIndex = note1.IndexOf("【实验步骤】");
+            noteText.text = note1.Substring(startIndex + 6, (endIndex - startIndex - 7));
         }
         
         //实验注意事项
         else if (strCurrent == "实验器材")
         {
             gmeSYJL.GetComponent<Text>().color = new Color(0.85f, 0.85f, 0.85f);
-            int flag1 = note1.IndexOf("【注意事项】");
-            int flag2 = note1.IndexOf("【实验仪器规格】");
-            noteText.text = note1.Substring(flag1 + 6, (flag2 - flag1 - 7));
+            int startIndex = note1.IndexOf("【注意事项】");
+            int endIndex = note1.IndexOf("【实验仪器规格】");
+            noteText.text = note1.Substring(startIndex + 6, (endIndex - startIndex - 7));
         }
         else if (strCurrent == "步骤")
         {
             gmeSYJL.GetComponent<Text>().color = new Color(0.85f, 0.85f, 0.85f);
-            int flag3 = note1.IndexOf("【仿真报告】");
+            int startIndex = note1.IndexOf("【仿真报告】");
             // Takes everything after "【仿真报告】" except the final character of the resource.
-            noteText.text = note1.Substring(flag3 + 6, (note1.Length - flag3 - 7));
+            noteText.text = note1.Substring(startIndex + 6, (note1.Length - startIndex - 7));
         }
        
     }
