@@ -1105,9 +1105,9 @@ public class phy_gao_001_PanelCurveObject_S: MonoBehaviour
     /// </summary>
     public void OnButtonSettingClick()
     {
-        GameObject obj3 = GameObject.Find("CanvasLabCoordinateSystem");
+        GameObject gmeCoordinateCanvas = GameObject.Find("CanvasLabCoordinateSystem");
         //设置面板已经打开了就不再创建
-        if (Lab3D.GetChildGameObjectStartsWith(obj3, "PanelCurveObjectSettingPos") != null)
+        if (Lab3D.GetChildGameObjectStartsWith(gmeCoordinateCanvas, "PanelCurveObjectSettingPos") != null)
         {
             return;
         }
@@ -1116,7 +1116,7 @@ public class phy_gao_001_PanelCurveObject_S: MonoBehaviour
         // click would open another copy.
         GameObject objSetting = UnityEngine.Object.Instantiate(Resources.Load(phy_gao_001_LabObjectQuXianSetting_S.nameSettingPosObject), Vector3.zero, Quaternion.identity) as GameObject;
         objSetting.name = "PanelCurveObjectSettingPos";
-        objSetting.transform.SetParent(obj3.transform);
+        objSetting.transform.SetParent(gmeCoordinateCanvas.transform);
         // Scale is the base form scale over the current one, so if the current scale is twice the
         // base the panel is drawn at 0.5 to keep the same on-screen size.
         objSetting.transform.localScale = new Vector3(Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale, Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale, Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale);

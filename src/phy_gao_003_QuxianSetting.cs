@@ -67,10 +67,10 @@ public class phy_gao_003_QuxianSetting : MonoBehaviour
 			panelSetting.labObjCurve.curves[lineNum].curveDatas.Add(new LabObjectCurve.Curve.CurveData());
 		}
 
-		for (int num = 0; num < 10; num++)
+		for (int i = 0; i < 10; i++)
 		{
-			panelSetting.labObjCurve.curves[lineNum].curveDatas[num].fDataX = -1f;
-			panelSetting.labObjCurve.curves[lineNum].curveDatas[num].fDataY = -1f;
+			panelSetting.labObjCurve.curves[lineNum].curveDatas[i].fDataX = -1f;
+			panelSetting.labObjCurve.curves[lineNum].curveDatas[i].fDataY = -1f;
 		}
 
 		panelSetting.OnButtonRefreshClick();
