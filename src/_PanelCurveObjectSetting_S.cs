@@ -670,9 +670,9 @@ public class _PanelCurveObjectSetting_S : MonoBehaviour
         // the x offset is -960.
         rectTrans.anchoredPosition = new Vector2(-rect0.width / 2f, 0f);
 
-        gmePanelColorSetting.GetComponent<_ColorSetting_S>().color = ((Graphic)image).color;
+        gmePanelColorSetting.GetComponent<_ColorSetting_S>().color = image.color;
         // gmeReturn names the swatch whose color the picker writes back to.
-        gmePanelColorSetting.GetComponent<_ColorSetting_S>().gmeReturn = ((Component)image).gameObject;
+        gmePanelColorSetting.GetComponent<_ColorSetting_S>().gmeReturn = image.gameObject;
 
         if (CameraMain_S.Is3D || CameraMain_S.IsVR)
         {
