@@ -87,8 +87,7 @@ public class _CanvasBlackboard_S_WebGL : MonoBehaviour
 		Lab3D.languageSYJLJudgeStr = Lab3D.languagesDic["${实验记录}"];
 		Lab3D.languageSYYLJudgeStr = Lab3D.languagesDic["${实验原理}"];
 		// The home scene has no notes to show. Every other scene opens on the purpose tab.
-		Scene activeScene = SceneManager.GetActiveScene();
-		if (activeScene.name != "4_Scene01_WebGL")
+		if (SceneManager.GetActiveScene().name != "4_Scene01_WebGL")
 		{
 			Btn_blackboard("实验目的");
 		}
@@ -126,8 +125,7 @@ public class _CanvasBlackboard_S_WebGL : MonoBehaviour
 		{
 			return;
 		}
-		Scene activeScene = SceneManager.GetActiveScene();
-		if (activeScene.name != "4_Scene01_WebGL")
+		if (SceneManager.GetActiveScene().name != "4_Scene01_WebGL")
 		{
 			isFirstUpdate = true;
 			// An empty translation falls back to the raw title key, so the label is never blank.

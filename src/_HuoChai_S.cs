@@ -112,14 +112,13 @@ public partial class _HuoChai_S : MonoBehaviour
 		}
 		else if (Lab3D.currentSceneName == "S_C53")
 		{
-			Scene activeScene = SceneManager.GetActiveScene();
-			string text = activeScene.name;
-			if (text == "S_C53")
+			string activeSceneName = SceneManager.GetActiveScene().name;
+			if (activeSceneName == "S_C53")
 			{
 				TheLabobj.limitMinPosition = new Vector3(-0.8f, Lab3D.labScene.desktopMin.y, 0.2358f);
 				TheLabobj.limitMaxPosition = new Vector3(1.044f, Lab3D.labScene.desktopMax.y + 3f, 0.2358f);
 			}
-			else if (text == "S_E5")
+			else if (activeSceneName == "S_E5")
 			{
 				TheLabobj.limitMinPosition = new Vector3(-0.8f, Lab3D.labScene.desktopMin.y, 0f);
 				TheLabobj.limitMaxPosition = new Vector3(1.044f, Lab3D.labScene.desktopMax.y + 3f, 0f);
@@ -127,8 +126,7 @@ public partial class _HuoChai_S : MonoBehaviour
 		}
 		else if (Lab3D.currentSceneName == "S_C33")
 		{
-			Scene activeScene = SceneManager.GetActiveScene();
-			if (activeScene.name == "S_C7")
+			if (SceneManager.GetActiveScene().name == "S_C7")
 			{
 				TheLabobj.limitMinPosition = new Vector3(-0.8f, Lab3D.labScene.desktopMin.y, -0.2f);
 				TheLabobj.limitMaxPosition = new Vector3(1.044f, Lab3D.labScene.desktopMax.y + 3f, -0.2f);
