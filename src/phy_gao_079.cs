@@ -6,7 +6,6 @@ using LitJson;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using StringTable = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
-using TelroDex = Lab3D;
 
 
 public partial class phy_gao_079 : MonoBehaviour
@@ -127,60 +126,60 @@ public partial class phy_gao_079 : MonoBehaviour
     public Text tuChangeBtnLine;
     public void ChangeLanguage()
     {
-        restartText.text = TelroDex.languagesDic[StringTable.Get(35642)];
+        restartText.text = Lab3D.languagesDic[StringTable.Get(35642)];
 
-        vrrestartText.text = TelroDex.languagesDic[StringTable.Get(35642)];
+        vrrestartText.text = Lab3D.languagesDic[StringTable.Get(35642)];
 
-        startButton.GetComponentInChildren<Text>().text = TelroDex.languagesDic[StringTable.Get(39990)];
+        startButton.GetComponentInChildren<Text>().text = Lab3D.languagesDic[StringTable.Get(39990)];
 
-        vrStartButton.GetComponentInChildren<Text>().text = TelroDex.languagesDic[StringTable.Get(39990)];
+        vrStartButton.GetComponentInChildren<Text>().text = Lab3D.languagesDic[StringTable.Get(39990)];
 
-        biaoTitle.text = TelroDex.languagesDic[StringTable.Get(42188)];
+        biaoTitle.text = Lab3D.languagesDic[StringTable.Get(42188)];
 
-        biaoL1Tx.text = TelroDex.languagesDic[StringTable.Get(35742)];
+        biaoL1Tx.text = Lab3D.languagesDic[StringTable.Get(35742)];
 
-        biaoL2Tx.text = TelroDex.languagesDic[StringTable.Get(42200)];
+        biaoL2Tx.text = Lab3D.languagesDic[StringTable.Get(42200)];
 
-        biaoL3Tx.text = TelroDex.languagesDic[StringTable.Get(42212)];
+        biaoL3Tx.text = Lab3D.languagesDic[StringTable.Get(42212)];
 
-        biaoL4Tx.text = TelroDex.languagesDic[StringTable.Get(42224)];
+        biaoL4Tx.text = Lab3D.languagesDic[StringTable.Get(42224)];
 
-        biaoL5Tx.text = TelroDex.languagesDic[StringTable.Get(42236)];
+        biaoL5Tx.text = Lab3D.languagesDic[StringTable.Get(42236)];
 
-        biaoRecordBtnTx.text = TelroDex.languagesDic[StringTable.Get(35674)];
+        biaoRecordBtnTx.text = Lab3D.languagesDic[StringTable.Get(35674)];
 
-        biaoClearBtnTx.text = TelroDex.languagesDic[StringTable.Get(35686)];
+        biaoClearBtnTx.text = Lab3D.languagesDic[StringTable.Get(35686)];
 
-        biaoDeleteBtnTx.text = TelroDex.languagesDic[StringTable.Get(38668)];
+        biaoDeleteBtnTx.text = Lab3D.languagesDic[StringTable.Get(38668)];
 
-        biaoAddBtnTx.text = TelroDex.languagesDic[StringTable.Get(48622)];
+        biaoAddBtnTx.text = Lab3D.languagesDic[StringTable.Get(48622)];
 
-        biaoChangeBtnTx.text = TelroDex.languagesDic[StringTable.Get(60542)];
+        biaoChangeBtnTx.text = Lab3D.languagesDic[StringTable.Get(60542)];
 
 
-        tuTitle.text = TelroDex.languagesDic[StringTable.Get(60542)];
+        tuTitle.text = Lab3D.languagesDic[StringTable.Get(60542)];
 
-        tuFitBtnTx.text = TelroDex.languagesDic[StringTable.Get(38738)];
+        tuFitBtnTx.text = Lab3D.languagesDic[StringTable.Get(38738)];
         // This uses += rather than =, so the looked-up label is appended to whatever text the
         // button already shows.
-        tuChangeBtnTx.text += TelroDex.languagesDic[StringTable.Get(35658)];
+        tuChangeBtnTx.text += Lab3D.languagesDic[StringTable.Get(35658)];
 
-        infoTitle.text = TelroDex.languagesDic[StringTable.Get(77950)];
+        infoTitle.text = Lab3D.languagesDic[StringTable.Get(77950)];
 
-        infoL1.text = TelroDex.languagesDic[StringTable.Get(49314)];
+        infoL1.text = Lab3D.languagesDic[StringTable.Get(49314)];
 
-        infoL2.text = TelroDex.languagesDic[StringTable.Get(77970)];
+        infoL2.text = Lab3D.languagesDic[StringTable.Get(77970)];
 
-        infoL3.text = TelroDex.languagesDic[StringTable.Get(77884)];
+        infoL3.text = Lab3D.languagesDic[StringTable.Get(77884)];
 
 
-        vrinfoTitle.text = TelroDex.languagesDic[StringTable.Get(77950)];
+        vrinfoTitle.text = Lab3D.languagesDic[StringTable.Get(77950)];
 
-        vrinfoL1.text = TelroDex.languagesDic[StringTable.Get(49314)];
+        vrinfoL1.text = Lab3D.languagesDic[StringTable.Get(49314)];
 
-        vrinfoL2.text = TelroDex.languagesDic[StringTable.Get(77970)];
+        vrinfoL2.text = Lab3D.languagesDic[StringTable.Get(77970)];
 
-        vrinfoL3.text = TelroDex.languagesDic[StringTable.Get(77884)];
+        vrinfoL3.text = Lab3D.languagesDic[StringTable.Get(77884)];
     }
     private void Start()
     {
@@ -189,15 +188,15 @@ public partial class phy_gao_079 : MonoBehaviour
         angleLater = 0;
         isCeliang = false;
 
-        TelroDex.currentSceneName = "phy_gao_079";
-        TelroDex.currentSceneTitleName = StringTable.Get(77990);
-        TelroDex.currentSceneNotesName = StringTable.Get(78018);
-        TelroDex.titleNamePY = StringTable.Get(78104);
+        Lab3D.currentSceneName = "phy_gao_079";
+        Lab3D.currentSceneTitleName = StringTable.Get(77990);
+        Lab3D.currentSceneNotesName = StringTable.Get(78018);
+        Lab3D.titleNamePY = StringTable.Get(78104);
         canvas = GameObject.Find(StringTable.Get(498)).transform;
         isChange = true;
         isAdd = false;
         isBallStop = false;
-        TelroDex.labScene.initCameraPosition1 = new Vector3(0f, 1.0f, -1.5f);
+        Lab3D.labScene.initCameraPosition1 = new Vector3(0f, 1.0f, -1.5f);
         isStop = true;
         isRemeber = false;
         isRefushLine = false;
@@ -221,7 +220,7 @@ public partial class phy_gao_079 : MonoBehaviour
         targetPos = yanShiQi.position;
         targetRot = yanShiQi.rotation;
 
-        TelroDex.labScene.initLookAtPosition1 = new Vector3(0, 0.6f, 0);
+        Lab3D.labScene.initLookAtPosition1 = new Vector3(0, 0.6f, 0);
         angle02 = 0;
         againButton = canvas.Find(StringTable.Get(35754)).GetComponent<Button>();
         vragainButton = vrcanvas.Find(StringTable.Get(35754)).GetComponent<Button>();
@@ -305,7 +304,7 @@ public partial class phy_gao_079 : MonoBehaviour
 
         // Layer 8 together with mouseState 1 marks the object clicked this frame. The layer is
         // reset to 0 afterwards so that one click is handled only once.
-        if (jishi.layer == 8 && TelroDex.mouseState == 1)
+        if (jishi.layer == 8 && Lab3D.mouseState == 1)
         {
             if (isStart && angleLater != 0)
             {
@@ -331,8 +330,8 @@ public partial class phy_gao_079 : MonoBehaviour
                         isRemeber = false;
                         isStart = false;
                         isStop = true;
-                        startButton.GetComponentInChildren<Text>().text = TelroDex.languagesDic[StringTable.Get(39990)];
-                        vrStartButton.GetComponentInChildren<Text>().text = TelroDex.languagesDic[StringTable.Get(39990)];
+                        startButton.GetComponentInChildren<Text>().text = Lab3D.languagesDic[StringTable.Get(39990)];
+                        vrStartButton.GetComponentInChildren<Text>().text = Lab3D.languagesDic[StringTable.Get(39990)];
                         smallBallDir.GetComponent<SphereCollider>().enabled = true;
                     }
                     else
@@ -341,8 +340,8 @@ public partial class phy_gao_079 : MonoBehaviour
                         isStart = true;
                         isStop = false;
                         isChange = true;
-                        startButton.GetComponentInChildren<Text>().text = TelroDex.languagesDic[StringTable.Get(45756)];
-                        vrStartButton.GetComponentInChildren<Text>().text = TelroDex.languagesDic[StringTable.Get(45756)];
+                        startButton.GetComponentInChildren<Text>().text = Lab3D.languagesDic[StringTable.Get(45756)];
+                        vrStartButton.GetComponentInChildren<Text>().text = Lab3D.languagesDic[StringTable.Get(45756)];
                         // Gravity is enabled and the constraints are lifted only here and in
                         // OnStartButtonClick. The bob stays frozen while being dragged.
                         smallBall.GetComponent<Rigidbody>().useGravity = true;
@@ -359,7 +358,7 @@ public partial class phy_gao_079 : MonoBehaviour
             ShowLine.UseObj = null;
         }
 
-        if (guiling.layer == 8 && TelroDex.mouseState == 1)
+        if (guiling.layer == 8 && Lab3D.mouseState == 1)
         {
             // Resetting the stopwatch is refused while timing is running or a measurement is still
             // pending.
@@ -412,7 +411,7 @@ public partial class phy_gao_079 : MonoBehaviour
         }
 
         bool ballReleased = false;
-        if (smallBallDir.gameObject.layer == 8 && TelroDex.mouseState == 1)
+        if (smallBallDir.gameObject.layer == 8 && Lab3D.mouseState == 1)
         {
             if (!isCeliang)
             {
@@ -516,7 +515,7 @@ public partial class phy_gao_079 : MonoBehaviour
 
         if (!ballReleased)
         {
-            if (gangzhichi.layer == 8 && TelroDex.mouseState == 1)
+            if (gangzhichi.layer == 8 && Lab3D.mouseState == 1)
             {
                 // The ruler can't be attached or removed while timing is running or a measurement
                 // is pending.
@@ -749,7 +748,7 @@ public partial class phy_gao_079 : MonoBehaviour
             if (yanShiQi.tag == StringTable.Get(150))
             {
                 yanShiQi.tag = StringTable.Get(36152);
-                TelroDex.UpdatePlayerAndPlayerControl();
+                Lab3D.UpdatePlayerAndPlayerControl();
                 yanShiQi.position = targetPos;
                 yanShiQi.rotation = targetRot;
             }
@@ -763,7 +762,7 @@ public partial class phy_gao_079 : MonoBehaviour
             if (yanShiQi.tag == StringTable.Get(150))
             {
                 yanShiQi.tag = StringTable.Get(36152);
-                TelroDex.UpdatePlayerAndPlayerControl();
+                Lab3D.UpdatePlayerAndPlayerControl();
                 yanShiQi.position = targetPos;
                 yanShiQi.rotation = targetRot;
             }
@@ -771,10 +770,10 @@ public partial class phy_gao_079 : MonoBehaviour
         else if (yanShiQi.tag == StringTable.Get(36152))
         {
             yanShiQi.tag = StringTable.Get(150);
-            TelroDex.UpdatePlayerAndPlayerControl();
+            Lab3D.UpdatePlayerAndPlayerControl();
         }
 
-        if (isSelectLookMove && TelroDex.mouseState != 1)
+        if (isSelectLookMove && Lab3D.mouseState != 1)
         {
             yanShiQi.gameObject.layer = 0;
             // The viewer eases back towards its saved pose and snaps once it is within 0.001. This
@@ -788,7 +787,7 @@ public partial class phy_gao_079 : MonoBehaviour
                 isSelectLookMove = false;
             }
         }
-        if (yanShiQi.gameObject.layer == 8 && TelroDex.mouseState == 1)
+        if (yanShiQi.gameObject.layer == 8 && Lab3D.mouseState == 1)
         {
             isSelectLookMove = true;
         }
@@ -798,7 +797,7 @@ public partial class phy_gao_079 : MonoBehaviour
     {
         // Any click while the marker image is visible hides it after 0.5 s. Because this is
         // checked every physics step, several coroutines may be started for one click.
-        if (TelroDex.mouseState == 1 && !TelroDex.isMouseCtrlButton)
+        if (Lab3D.mouseState == 1 && !Lab3D.isMouseCtrlButton)
         {
             if (phy_gao_079_MoveImage.instance.image.activeSelf)
             {
@@ -830,8 +829,8 @@ public partial class phy_gao_079 : MonoBehaviour
             isStop = false;
             isRemeber = true;
             isChange = true;
-            startButton.GetComponentInChildren<Text>().text = TelroDex.languagesDic[StringTable.Get(45756)];
-            vrStartButton.GetComponentInChildren<Text>().text = TelroDex.languagesDic[StringTable.Get(45756)];
+            startButton.GetComponentInChildren<Text>().text = Lab3D.languagesDic[StringTable.Get(45756)];
+            vrStartButton.GetComponentInChildren<Text>().text = Lab3D.languagesDic[StringTable.Get(45756)];
             smallBall.GetComponent<Rigidbody>().useGravity = true;
             smallBall.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
             jishi.GetComponent<Animation>().Play();
@@ -854,8 +853,8 @@ public partial class phy_gao_079 : MonoBehaviour
                     isClear = true;
                 }
             }
-            startButton.GetComponentInChildren<Text>().text = TelroDex.languagesDic[StringTable.Get(39990)];
-            vrStartButton.GetComponentInChildren<Text>().text = TelroDex.languagesDic[StringTable.Get(39990)];
+            startButton.GetComponentInChildren<Text>().text = Lab3D.languagesDic[StringTable.Get(39990)];
+            vrStartButton.GetComponentInChildren<Text>().text = Lab3D.languagesDic[StringTable.Get(39990)];
         }
     }
 
@@ -889,91 +888,91 @@ public partial class phy_gao_079 : MonoBehaviour
 
     public void BuZhouYi()
     {
-        TiShiCtrl.instance.BuZhouMess(TelroDex.languagesDic[StringTable.Get(36244)], TelroDex.languagesDic[StringTable.Get(36254)]);   
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[StringTable.Get(36244)], Lab3D.languagesDic[StringTable.Get(36254)]);   
     }
 
     public void BuZhouEr()
     {
-        TiShiCtrl.instance.BuZhouMess(TelroDex.languagesDic[StringTable.Get(36268)], TelroDex.languagesDic[StringTable.Get(36278)]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[StringTable.Get(36268)], Lab3D.languagesDic[StringTable.Get(36278)]);
     }
 
     public void BuZhouSan()
     {
-        TiShiCtrl.instance.BuZhouMess(TelroDex.languagesDic[StringTable.Get(36292)],TelroDex.languagesDic[StringTable.Get(36302)]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[StringTable.Get(36292)],Lab3D.languagesDic[StringTable.Get(36302)]);
     }
 
     public void BuZhouSi()
     {
-        TiShiCtrl.instance.BuZhouMess(TelroDex.languagesDic[StringTable.Get(36316)], TelroDex.languagesDic[StringTable.Get(36326)]);
+        TiShiCtrl.instance.BuZhouMess(Lab3D.languagesDic[StringTable.Get(36316)], Lab3D.languagesDic[StringTable.Get(36326)]);
     }
 
     private static void TiShiMiaoBiaoGuiLing()
     {
-        TiShiCtrl.instance.TiShiMess(TelroDex.languagesDic[StringTable.Get(78132)], 3);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[StringTable.Get(78132)], 3);
     }
 
     private static void TiShiDianJiTingZhi()
     {
-        TiShiCtrl.instance.TiShiMess(TelroDex.languagesDic[StringTable.Get(64788)], 5);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[StringTable.Get(64788)], 5);
     }
 
     private static void TiShiBuNengGuiLing()
     {
-        TiShiCtrl.instance.TiShiMess(TelroDex.languagesDic[StringTable.Get(78148)], 5);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[StringTable.Get(78148)], 5);
     }
     private static void TiShiXianJiLu()
     {
-        TiShiCtrl.instance.TiShiMess(TelroDex.languagesDic[StringTable.Get(78164)], 2);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[StringTable.Get(78164)], 2);
     }
 
     private static void TiShiJuLu()
     {
-        TiShiCtrl.instance.TiShiMess(TelroDex.languagesDic[StringTable.Get(78178)], 5);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[StringTable.Get(78178)], 5);
     }
 
     private static void TiShiBuNengCeLiang()
     {
-        TiShiCtrl.instance.TiShiMess(TelroDex.languagesDic[StringTable.Get(78190)], 3);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[StringTable.Get(78190)], 3);
     }
 
     public static void TiShiXianCeLiang()
     {
-        TiShiCtrl.instance.TiShiMess(TelroDex.languagesDic[StringTable.Get(78206)], 2);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[StringTable.Get(78206)], 2);
     }
 
     public static void TiShiTianXieWeiZhiCuoWu()
     {
-        TiShiCtrl.instance.TiShiMess(TelroDex.languagesDic[StringTable.Get(78220)], 3);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[StringTable.Get(78220)], 3);
     }
 
     public static void TiShiXianChangGuDing()
     {
-        TiShiCtrl.instance.TiShiMess(TelroDex.languagesDic[StringTable.Get(78240)], 3);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[StringTable.Get(78240)], 3);
     }
 
     public static void TiShiShuRuZhengQueXianChang()
     {
-        TiShiCtrl.instance.TiShiMess(TelroDex.languagesDic[StringTable.Get(78256)], 3);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[StringTable.Get(78256)], 3);
     }
 
     public static void TiShiXianXuanZe()
     {
-        TiShiCtrl.instance.TiShiMess(TelroDex.languagesDic[StringTable.Get(78276)], 3);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[StringTable.Get(78276)], 3);
     }
 
     public static void TiShiWuFaShanChu()
     {
-        TiShiCtrl.instance.TiShiMess(TelroDex.languagesDic[StringTable.Get(78290)], 4);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[StringTable.Get(78290)], 4);
     }
 
     public static void TiShiWuXuShanChu()
     {
-        TiShiCtrl.instance.TiShiMess(TelroDex.languagesDic[StringTable.Get(78306)], 4);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[StringTable.Get(78306)], 4);
     }
 
     public static void TiShiWuFaNiHe()
     {
-        TiShiCtrl.instance.TiShiMess(TelroDex.languagesDic[StringTable.Get(78322)], 4);
+        TiShiCtrl.instance.TiShiMess(Lab3D.languagesDic[StringTable.Get(78322)], 4);
     }
 
     public void OnApplicationQuit()
