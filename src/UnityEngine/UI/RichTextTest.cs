@@ -163,20 +163,20 @@ public class RichTextTest :Text
 
         cachedTextGenerator.Populate(text, generationSettings);
 
-        Vector2 zero = Vector2.zero;
+        Vector2 shift = Vector2.zero;
 
         rect = rectTransform.rect;
         // Anchor pivot comes from fontData when set, otherwise from this component's alignment.
         Vector2 textAnchorPivot = Text.GetTextAnchorPivot(this.fontData != null ? this.fontData.alignment : alignment);
-        Vector2 vector2 = new Vector2(Mathf.Lerp(rect.xMin, rect.xMax, textAnchorPivot.x), Mathf.Lerp(rect.yMin, rect.yMax, textAnchorPivot.y));
+        Vector2 refPoint = new Vector2(Mathf.Lerp(rect.xMin, rect.xMax, textAnchorPivot.x), Mathf.Lerp(rect.yMin, rect.yMax, textAnchorPivot.y));
         // Sub-pixel remainder of the anchor point. When it is non-zero, glyphs are only scaled and
         // offset, and no script or sign adjustment is applied.
-        Vector2 pixelOffset = PixelAdjustPoint(vector2) - vector2;
+        Vector2 pixelOffset = PixelAdjustPoint(refPoint) - refPoint;
 
         IList<UIVertex> verts = cachedTextGenerator.verts;
         float unitsPerPixel = 1f / pixelsPerUnit;
         // Loops stop four vertices short of the full count, so the last quad is never emitted.
-        int num3 = verts.Count - 4;
+        int vertCount = verts.Count - 4;
 
         toFill.Clear();
 
@@ -184,16 +184,16 @@ public class RichTextTest :Text
 
         if (pixelOffset != Vector2.zero)
         {
-            for (int i = 0; i < num3; i++)
+            for (int i = 0; i < vertCount; i++)
             {
                 // Corner index 0 to 3 within the current quad, e.g. vertex 9 is corner 1 of quad
                 // 2.
-                int num5 = i & 3;
-                m_TempVerts[num5] = verts[i];
-                m_TempVerts[num5].position *= unitsPerPixel;
-                m_TempVerts[num5].position.x += pixelOffset.x;
-                m_TempVerts[num5].position.y += pixelOffset.y;
-                if (num5 == 3)
+                int tempVertsIndex = i & 3;
+                m_TempVerts[tempVertsIndex] = verts[i];
+                m_TempVerts[tempVertsIndex].position *= unitsPerPixel;
+                m_TempVerts[tempVertsIndex].position.x += pixelOffset.x;
+                m_TempVerts[tempVertsIndex].position.y += pixelOffset.y;
+                if (tempVertsIndex == 3)
                 {
                     toFill.AddUIVertexQuad(m_TempVerts);
                 }
@@ -201,11 +201,11 @@ public class RichTextTest :Text
         }
         else
         {
-            for (int l = 0; l < num3; l++)
+            for (int l = 0; l < vertCount; l++)
             {
-                int num5 = l & 3;
-                m_TempVerts[num5] = verts[l];
-                m_TempVerts[num5].position *= unitsPerPixel;
+                int tempVertsIndex = l & 3;
+                m_TempVerts[tempVertsIndex] = verts[l];
+                m_TempVerts[tempVertsIndex].position *= unitsPerPixel;
 
                 bool isSup = false;
                 bool isSub = false;
@@ -220,7 +220,7 @@ public class RichTextTest :Text
                         // Each script character pulls itself and every following glyph left by
                         // fontSize / 6. Integer division applies, so fontSize 32 gives 5. The
                         // shift adds up along the line.
-                        zero -= new Vector2((float) (fontSize / 6), 0);
+                        shift -= new Vector2((float) (fontSize / 6), 0);
                     }
                     isSup = true;
                     break;
@@ -231,7 +231,7 @@ public class RichTextTest :Text
                     if (l / 4 != sub[w]) continue;
                     if (l % 4 == 0)
                     {
-                        zero -= new Vector2((float) (fontSize / 6), 0);
+                        shift -= new Vector2((float) (fontSize / 6), 0);
                     }
                     isSub = true;
                     break;
@@ -242,7 +242,7 @@ public class RichTextTest :Text
                     if (l / 4 != plus[x]) continue;
                     if (l % 4 == 0)
                     {
-                        zero -= new Vector2((float) (fontSize / 6), 0);
+                        shift -= new Vector2((float) (fontSize / 6), 0);
                     }
                     isPlus = true;
                     break;
@@ -253,7 +253,7 @@ public class RichTextTest :Text
                     if (l / 4 != minus[y]) continue;
                     if (l % 4 == 0)
                     {
-                        zero -= new Vector2((float) (fontSize / 6), 0);
+                        shift -= new Vector2((float) (fontSize / 6), 0);
                     }
                     isMinus = true;
                     break;
@@ -266,7 +266,7 @@ public class RichTextTest :Text
                     for (int k = 0; k < lines.Count; k++)
                     {
                         if ((l / 4) != lines[k].startCharIdx) continue;
-                        zero = Vector2.zero;
+                        shift = Vector2.zero;
                     }
                 }
 
@@ -276,97 +276,97 @@ public class RichTextTest :Text
                 {
                     if (l % 4 == 1)
                     {
-                        m_TempVerts[num5].position.x -= fontSize / 6;
-                        m_TempVerts[num5].position.y += fontSize / 10f;
+                        m_TempVerts[tempVertsIndex].position.x -= fontSize / 6;
+                        m_TempVerts[tempVertsIndex].position.y += fontSize / 10f;
                     }
                     else if (l % 4 == 2)
                     {
-                        m_TempVerts[num5].position.y += fontSize / 3;
-                        m_TempVerts[num5].position.x -= fontSize / 6;
+                        m_TempVerts[tempVertsIndex].position.y += fontSize / 3;
+                        m_TempVerts[tempVertsIndex].position.x -= fontSize / 6;
                     }
                     else if (l % 4 == 3)
                     {
-                        m_TempVerts[num5].position.y += fontSize / 3;
+                        m_TempVerts[tempVertsIndex].position.y += fontSize / 3;
                     }
 
                     // Adds the running shift plus fontSize / 6. This cancels the glyph's own
                     // decrement applied earlier in this same step, so the glyph is pulled in only
                     // by earlier scripts. With fontSize 30 and one earlier script, the net shift
                     // is -5.
-                    m_TempVerts[num5].position.x += zero.x + (fontSize / 6);
+                    m_TempVerts[tempVertsIndex].position.x += shift.x + (fontSize / 6);
                 }
                 else if (isSub)
                 {
                     if (l % 4 == 0)
                     {
-                        m_TempVerts[num5].position.y -= fontSize / 3;
+                        m_TempVerts[tempVertsIndex].position.y -= fontSize / 3;
                     }
                     else if (l % 4 == 1)
                     {
-                        m_TempVerts[num5].position.y -= fontSize / 3;
-                        m_TempVerts[num5].position.x -= fontSize / 6;
+                        m_TempVerts[tempVertsIndex].position.y -= fontSize / 3;
+                        m_TempVerts[tempVertsIndex].position.x -= fontSize / 6;
                     }
                     else if (l % 4 == 2)
                     {
-                        m_TempVerts[num5].position.x -= fontSize / 6;
+                        m_TempVerts[tempVertsIndex].position.x -= fontSize / 6;
                     }
 
-                    m_TempVerts[num5].position.x += zero.x + (fontSize / 6);
+                    m_TempVerts[tempVertsIndex].position.x += shift.x + (fontSize / 6);
                 }
                 else if (isPlus)
                 {
                     if (l % 4 == 0)
                     {
-                        m_TempVerts[num5].position.y += fontSize / 10f;
+                        m_TempVerts[tempVertsIndex].position.y += fontSize / 10f;
                     }
                     else if (l % 4 == 1)
                     {
-                        m_TempVerts[num5].position.x -= fontSize / 5;
-                        m_TempVerts[num5].position.y += fontSize / 10f;
+                        m_TempVerts[tempVertsIndex].position.x -= fontSize / 5;
+                        m_TempVerts[tempVertsIndex].position.y += fontSize / 10f;
                     }
                     else if (l % 4 == 2)
                     {
-                        m_TempVerts[num5].position.y += fontSize / 3.5f;
-                        m_TempVerts[num5].position.x -= fontSize / 5;
+                        m_TempVerts[tempVertsIndex].position.y += fontSize / 3.5f;
+                        m_TempVerts[tempVertsIndex].position.x -= fontSize / 5;
                     }
                     else if (l % 4 == 3)
                     {
-                        m_TempVerts[num5].position.y += fontSize / 3.5f;
+                        m_TempVerts[tempVertsIndex].position.y += fontSize / 3.5f;
                     }
 
-                    m_TempVerts[num5].position.x += zero.x + (fontSize / 6);
+                    m_TempVerts[tempVertsIndex].position.x += shift.x + (fontSize / 6);
                 }
                 else if (isMinus)
                 {
                     if (l % 4 == 0)
                     {
-                        m_TempVerts[num5].position.y += fontSize / 5;
+                        m_TempVerts[tempVertsIndex].position.y += fontSize / 5;
                     }
                     else if (l % 4 == 1)
                     {
-                        m_TempVerts[num5].position.x -= fontSize / 5;
-                        m_TempVerts[num5].position.y += fontSize / 5;
+                        m_TempVerts[tempVertsIndex].position.x -= fontSize / 5;
+                        m_TempVerts[tempVertsIndex].position.y += fontSize / 5;
                     }
                     else if (l % 4 == 2)
                     {
-                        m_TempVerts[num5].position.y += fontSize / 5;
-                        m_TempVerts[num5].position.x -= fontSize / 5;
+                        m_TempVerts[tempVertsIndex].position.y += fontSize / 5;
+                        m_TempVerts[tempVertsIndex].position.x -= fontSize / 5;
                     }
                     else if (l % 4 == 3)
                     {
-                        m_TempVerts[num5].position.y += fontSize / 5;
+                        m_TempVerts[tempVertsIndex].position.y += fontSize / 5;
                     }
 
-                    m_TempVerts[num5].position.x += zero.x + (fontSize / 6);
+                    m_TempVerts[tempVertsIndex].position.x += shift.x + (fontSize / 6);
                 }
                 else
                 {
                     // Ordinary glyphs take only the accumulated shift from earlier script
                     // characters on this line.
-                    m_TempVerts[num5].position.x += zero.x;
+                    m_TempVerts[tempVertsIndex].position.x += shift.x;
                 }
 
-                if (num5 == 3)
+                if (tempVertsIndex == 3)
                 {
                     toFill.AddUIVertexQuad(m_TempVerts);
                 }
