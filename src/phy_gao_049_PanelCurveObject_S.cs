@@ -1018,10 +1018,10 @@ public class phy_gao_049_PanelCurveObject_S : MonoBehaviour {
         }
 
         //按钮处理
-        ((Button)gmeButtonSetting.GetComponent<Button>()).interactable = false;
-        ((Button)gmeButtonRecord.GetComponent<Button>()).interactable = false;
-        ((Button)gmeButtonPause.GetComponent<Button>()).interactable = true;
-        ((Button)gmeButtonStop.GetComponent<Button>()).interactable = true;
+        gmeButtonSetting.GetComponent<Button>().interactable = false;
+        gmeButtonRecord.GetComponent<Button>().interactable = false;
+        gmeButtonPause.GetComponent<Button>().interactable = true;
+        gmeButtonStop.GetComponent<Button>().interactable = true;
 
         //开始
         if (labObjCurve.iRecordState == 0) {
@@ -1053,9 +1053,9 @@ public class phy_gao_049_PanelCurveObject_S : MonoBehaviour {
     /// Switches between recording and paused, and swaps the button text.
     /// </summary>
     public void OnButtonPauseClick() {
-        ((Button)gmeButtonRecord.GetComponent<Button>()).interactable = false;
-        ((Button)gmeButtonPause.GetComponent<Button>()).interactable = true;
-        ((Button)gmeButtonStop.GetComponent<Button>()).interactable = true;
+        gmeButtonRecord.GetComponent<Button>().interactable = false;
+        gmeButtonPause.GetComponent<Button>().interactable = true;
+        gmeButtonStop.GetComponent<Button>().interactable = true;
 
         //暂停
         if (labObjCurve.iRecordState == 1) {
@@ -1073,10 +1073,10 @@ public class phy_gao_049_PanelCurveObject_S : MonoBehaviour {
     }
 
     public void OnButtonStopClick() {
-        ((Button)gmeButtonSetting.GetComponent<Button>()).interactable = true;
-        ((Button)gmeButtonRecord.GetComponent<Button>()).interactable = true;
-        ((Button)gmeButtonPause.GetComponent<Button>()).interactable = false;
-        ((Button)gmeButtonStop.GetComponent<Button>()).interactable = false;
+        gmeButtonSetting.GetComponent<Button>().interactable = true;
+        gmeButtonRecord.GetComponent<Button>().interactable = true;
+        gmeButtonPause.GetComponent<Button>().interactable = false;
+        gmeButtonStop.GetComponent<Button>().interactable = false;
 
         // Stop keeps the recorded data. The next Record from state 0 clears it.
         if (labObjCurve.iRecordState == 1 || labObjCurve.iRecordState == 2) {

@@ -1236,10 +1236,10 @@ public class phy_gao_076_PanelCurveObject_S : MonoBehaviour
         {
             return;
         }
-        ((Button)gmeButtonSetting.GetComponent<Button>()).interactable = false;
-        ((Button)gmeButtonRecord.GetComponent<Button>()).interactable = false;
-        ((Button)gmeButtonPause.GetComponent<Button>()).interactable = true;
-        ((Button)gmeButtonStop.GetComponent<Button>()).interactable = true;
+        gmeButtonSetting.GetComponent<Button>().interactable = false;
+        gmeButtonRecord.GetComponent<Button>().interactable = false;
+        gmeButtonPause.GetComponent<Button>().interactable = true;
+        gmeButtonStop.GetComponent<Button>().interactable = true;
         // 则开始记录数据
         if (labObjCurve.iRecordState == 0)
         {
@@ -1273,9 +1273,9 @@ public class phy_gao_076_PanelCurveObject_S : MonoBehaviour
     // 暂停或继续读数据
     public void OnButtonPauseClick()
     {
-        ((Button)gmeButtonRecord.GetComponent<Button>()).interactable = false;
-        ((Button)gmeButtonPause.GetComponent<Button>()).interactable = true;
-        ((Button)gmeButtonStop.GetComponent<Button>()).interactable = true;
+        gmeButtonRecord.GetComponent<Button>().interactable = false;
+        gmeButtonPause.GetComponent<Button>().interactable = true;
+        gmeButtonStop.GetComponent<Button>().interactable = true;
         // 正在记录,则需要暂停
         if (labObjCurve.iRecordState == 1)
         {
@@ -1297,10 +1297,10 @@ public class phy_gao_076_PanelCurveObject_S : MonoBehaviour
     // 停止记录数据
     public void OnButtonStopClick()
     {
-        ((Button)gmeButtonSetting.GetComponent<Button>()).interactable = true;
-        ((Button)gmeButtonRecord.GetComponent<Button>()).interactable = true;
-        ((Button)gmeButtonPause.GetComponent<Button>()).interactable = false;
-        ((Button)gmeButtonStop.GetComponent<Button>()).interactable = false;
+        gmeButtonSetting.GetComponent<Button>().interactable = true;
+        gmeButtonRecord.GetComponent<Button>().interactable = true;
+        gmeButtonPause.GetComponent<Button>().interactable = false;
+        gmeButtonStop.GetComponent<Button>().interactable = false;
         // Returning to 0 means the next Record click clears the time curves and starts over.
         if ((labObjCurve.iRecordState == 1) || (labObjCurve.iRecordState == 2))
         {

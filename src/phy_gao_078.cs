@@ -139,8 +139,8 @@ public partial class phy_gao_078 : MonoBehaviour
         targetPos = yanShiQi1.position;
         Lab3D.currentSceneNotesName = "phy_gao_078*advance";
 
-        ((TextMesh) TextChangeIn.GetChild(0).GetComponent<TextMesh>()).text = Lab3D.languagesDic["ball1Tx"];
-        ((TextMesh) TextChangeOut.GetChild(0).GetComponent<TextMesh>()).text = Lab3D.languagesDic["ball1Tx"];
+        TextChangeIn.GetChild(0).GetComponent<TextMesh>().text = Lab3D.languagesDic["ball1Tx"];
+        TextChangeOut.GetChild(0).GetComponent<TextMesh>().text = Lab3D.languagesDic["ball1Tx"];
 
         targetRot = yanShiQi1.rotation;
 
@@ -162,10 +162,10 @@ public partial class phy_gao_078 : MonoBehaviour
         // Setting the twin slider raises its own onValueChanged handler. This matches the other
         // slider pairs and relies on Unity UI not firing when the value is unchanged.
         mSlider.value = f;
-        ((Rigidbody)ballIn.GetComponent<Rigidbody>()).useGravity = false;
-        ((Rigidbody)ballIn.GetComponent<Rigidbody>()).velocity = Vector3.zero;
-        ((Rigidbody)ballOut.GetComponent<Rigidbody>()).useGravity = false;
-        ((Rigidbody)ballOut.GetComponent<Rigidbody>()).velocity = Vector3.zero;
+        ballIn.GetComponent<Rigidbody>().useGravity = false;
+        ballIn.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        ballOut.GetComponent<Rigidbody>().useGravity = false;
+        ballOut.GetComponent<Rigidbody>().velocity = Vector3.zero;
     }
     private void MSliderChange(float f)
     {
@@ -174,10 +174,10 @@ public partial class phy_gao_078 : MonoBehaviour
         ballIn.localScale = Vector3.one * 0.02f * f;
 
         vrmSlider.value = f;
-        ((Rigidbody)ballIn.GetComponent<Rigidbody>()).useGravity = false;
-        ((Rigidbody)ballIn.GetComponent<Rigidbody>()).velocity = Vector3.zero;
-        ((Rigidbody)ballOut.GetComponent<Rigidbody>()).useGravity = false;
-        ((Rigidbody)ballOut.GetComponent<Rigidbody>()).velocity = Vector3.zero;
+        ballIn.GetComponent<Rigidbody>().useGravity = false;
+        ballIn.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        ballOut.GetComponent<Rigidbody>().useGravity = false;
+        ballOut.GetComponent<Rigidbody>().velocity = Vector3.zero;
     }
     private void LSliderChange(float f)
     {
@@ -187,10 +187,10 @@ public partial class phy_gao_078 : MonoBehaviour
         ((Joint)ballIn.parent.parent.GetComponent<HingeJoint>()).connectedAnchor = new Vector3(0, 25 * f / mSlider.value, 0);
 
         vrlSlider.value = f;
-        ((Rigidbody)ballIn.GetComponent<Rigidbody>()).useGravity = false;
-        ((Rigidbody)ballIn.GetComponent<Rigidbody>()).velocity = Vector3.zero;
-        ((Rigidbody)ballOut.GetComponent<Rigidbody>()).useGravity = false;
-        ((Rigidbody)ballOut.GetComponent<Rigidbody>()).velocity = Vector3.zero;
+        ballIn.GetComponent<Rigidbody>().useGravity = false;
+        ballIn.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        ballOut.GetComponent<Rigidbody>().useGravity = false;
+        ballOut.GetComponent<Rigidbody>().velocity = Vector3.zero;
     }
     private void VRLSliderChange(float f)
     {
@@ -200,10 +200,10 @@ public partial class phy_gao_078 : MonoBehaviour
         ((Joint)ballIn.parent.parent.GetComponent<HingeJoint>()).connectedAnchor = new Vector3(0, 25 * f / mSlider.value, 0);
 
         lSlider.value = f;
-        ((Rigidbody)ballIn.GetComponent<Rigidbody>()).useGravity = false;
-        ((Rigidbody)ballIn.GetComponent<Rigidbody>()).velocity = Vector3.zero;
-        ((Rigidbody)ballOut.GetComponent<Rigidbody>()).useGravity = false;
-        ((Rigidbody)ballOut.GetComponent<Rigidbody>()).velocity = Vector3.zero;
+        ballIn.GetComponent<Rigidbody>().useGravity = false;
+        ballIn.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        ballOut.GetComponent<Rigidbody>().useGravity = false;
+        ballOut.GetComponent<Rigidbody>().velocity = Vector3.zero;
     }
     private void VRCSliderChange(float f)
     {
@@ -213,10 +213,10 @@ public partial class phy_gao_078 : MonoBehaviour
         hangUpOutChild.localEulerAngles = new Vector3(0, f * 30, 0);
 
         cSlider.value = f;
-        ((Rigidbody)ballIn.GetComponent<Rigidbody>()).useGravity = false;
-        ((Rigidbody)ballIn.GetComponent<Rigidbody>()).velocity = Vector3.zero;
-        ((Rigidbody)ballOut.GetComponent<Rigidbody>()).useGravity = false;
-        ((Rigidbody)ballOut.GetComponent<Rigidbody>()).velocity = Vector3.zero;
+        ballIn.GetComponent<Rigidbody>().useGravity = false;
+        ballIn.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        ballOut.GetComponent<Rigidbody>().useGravity = false;
+        ballOut.GetComponent<Rigidbody>().velocity = Vector3.zero;
     }
     private void CSliderChange(float f)
     {
@@ -227,10 +227,10 @@ public partial class phy_gao_078 : MonoBehaviour
         // so the bobs face the same way after the pivots turn.
         ballIn.localEulerAngles = new Vector3(-90, 0, 0);
         ballOut.localEulerAngles = new Vector3(-90, 0, 0);
-        ((Rigidbody)ballIn.GetComponent<Rigidbody>()).useGravity = false;
-        ((Rigidbody)ballIn.GetComponent<Rigidbody>()).velocity = Vector3.zero;
-        ((Rigidbody)ballOut.GetComponent<Rigidbody>()).useGravity = false;
-        ((Rigidbody)ballOut.GetComponent<Rigidbody>()).velocity = Vector3.zero;
+        ballIn.GetComponent<Rigidbody>().useGravity = false;
+        ballIn.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        ballOut.GetComponent<Rigidbody>().useGravity = false;
+        ballOut.GetComponent<Rigidbody>().velocity = Vector3.zero;
     }
     private void Update()
     {
@@ -543,28 +543,28 @@ public partial class phy_gao_078 : MonoBehaviour
         if (isStart)
         {
             startTime = 0;
-            ((Rigidbody)ballIn.GetComponent<Rigidbody>()).useGravity = true;
-            ((Rigidbody)ballOut.GetComponent<Rigidbody>()).useGravity = true;
+            ballIn.GetComponent<Rigidbody>().useGravity = true;
+            ballOut.GetComponent<Rigidbody>().useGravity = true;
 
-            ((Rigidbody)ballIn.GetComponent<Rigidbody>()).constraints = RigidbodyConstraints.None;
-            ((Rigidbody)ballOut.GetComponent<Rigidbody>()).constraints = RigidbodyConstraints.None;
+            ballIn.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+            ballOut.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
 
-            ((Rigidbody)ballIn.GetComponent<Rigidbody>()).velocity = Vector3.zero;
-            ((Rigidbody)ballOut.GetComponent<Rigidbody>()).velocity = Vector3.zero;
+            ballIn.GetComponent<Rigidbody>().velocity = Vector3.zero;
+            ballOut.GetComponent<Rigidbody>().velocity = Vector3.zero;
 
             releaseButtonText.text = Lab3D.languagesDic["restartText"];
             vrreleaseButtonText.text = Lab3D.languagesDic["restartText"];
         }
         else
         {
-            ((Rigidbody)ballIn.GetComponent<Rigidbody>()).useGravity = false;
-            ((Rigidbody)ballOut.GetComponent<Rigidbody>()).useGravity = false;
+            ballIn.GetComponent<Rigidbody>().useGravity = false;
+            ballOut.GetComponent<Rigidbody>().useGravity = false;
 
-            ((Rigidbody)ballIn.GetComponent<Rigidbody>()).velocity = Vector3.zero;
-            ((Rigidbody)ballOut.GetComponent<Rigidbody>()).velocity = Vector3.zero;
+            ballIn.GetComponent<Rigidbody>().velocity = Vector3.zero;
+            ballOut.GetComponent<Rigidbody>().velocity = Vector3.zero;
 
-            ((Rigidbody)ballIn.GetComponent<Rigidbody>()).constraints = RigidbodyConstraints.FreezeAll;
-            ((Rigidbody)ballOut.GetComponent<Rigidbody>()).constraints = RigidbodyConstraints.FreezeAll;
+            ballIn.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
+            ballOut.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 
             releaseButtonText.text = Lab3D.languagesDic["releaseButtonText"];
             vrreleaseButtonText.text = Lab3D.languagesDic["releaseButtonText"];

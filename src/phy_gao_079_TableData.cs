@@ -186,37 +186,37 @@ public class phy_gao_079_TableData : MonoBehaviour
             {
                 // Length shown = connectedAnchor.y * 2 - 1. Column 2 shows y * 2, and column 4
                 // shows sqrt(y * 2). For example, y = 0.75 gives 0.50, 1.50 and 1.22.
-                phy_gao_079.instance.lengths.Add(((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2 - 1);
-                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(num).GetChild(1).GetChild(0).GetComponent<InputField>().text = (((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2 - 1).ToString("0.00");
-                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(num).GetChild(2).GetChild(0).GetComponent<InputField>().text = (((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2).ToString("0.00");
-                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(num).GetChild(4).GetChild(0).GetComponent<InputField>().text = Mathf.Sqrt(((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2).ToString("0.00");
+                phy_gao_079.instance.lengths.Add(phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2 - 1);
+                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(num).GetChild(1).GetChild(0).GetComponent<InputField>().text = (phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2 - 1).ToString("0.00");
+                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(num).GetChild(2).GetChild(0).GetComponent<InputField>().text = (phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2).ToString("0.00");
+                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(num).GetChild(4).GetChild(0).GetComponent<InputField>().text = Mathf.Sqrt(phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2).ToString("0.00");
             }
             else
             {
                 // This writes to the lengths entry for the first deleted row, while the cells use
                 // remeberNum. Update has already set remeberNum to numClears[0].
-                phy_gao_079.instance.lengths[phy_gao_079.instance.numClears[0]] = ((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2 - 1;
-                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(1).GetChild(0).GetComponent<InputField>().text = (((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2 - 1).ToString("0.00");
-                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(2).GetChild(0).GetComponent<InputField>().text = (((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2).ToString("0.00");
-                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(4).GetChild(0).GetComponent<InputField>().text = Mathf.Sqrt(((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2).ToString("0.00");
+                phy_gao_079.instance.lengths[phy_gao_079.instance.numClears[0]] = phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2 - 1;
+                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(1).GetChild(0).GetComponent<InputField>().text = (phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2 - 1).ToString("0.00");
+                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(2).GetChild(0).GetComponent<InputField>().text = (phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2).ToString("0.00");
+                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(4).GetChild(0).GetComponent<InputField>().text = Mathf.Sqrt(phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2).ToString("0.00");
             }
         }
         else
         {
             if (phy_gao_079.instance.numClears.Count > 0)
             {
-                phy_gao_079.instance.lengths[phy_gao_079.instance.numClears[0]] = ((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2 - 1;
-                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(1).GetChild(0).GetComponent<InputField>().text = (((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2 - 1).ToString("0.00");
-                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(2).GetChild(0).GetComponent<InputField>().text = (((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2).ToString("0.00");
-                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(4).GetChild(0).GetComponent<InputField>().text = Mathf.Sqrt(((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2).ToString("0.00");
+                phy_gao_079.instance.lengths[phy_gao_079.instance.numClears[0]] = phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2 - 1;
+                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(1).GetChild(0).GetComponent<InputField>().text = (phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2 - 1).ToString("0.00");
+                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(2).GetChild(0).GetComponent<InputField>().text = (phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2).ToString("0.00");
+                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(4).GetChild(0).GetComponent<InputField>().text = Mathf.Sqrt(phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2).ToString("0.00");
                 num = phy_gao_079.instance.lengths.Count;
             }
             else
             {
-                phy_gao_079.instance.lengths[phy_gao_079.instance.remeberNum] = ((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2 - 1;
-                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(1).GetChild(0).GetComponent<InputField>().text = (((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2 - 1).ToString("0.00");
-                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(2).GetChild(0).GetComponent<InputField>().text = (((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2).ToString("0.00");
-                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(4).GetChild(0).GetComponent<InputField>().text = Mathf.Sqrt(((HingeJoint)phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>()).connectedAnchor.y * 2).ToString("0.00");
+                phy_gao_079.instance.lengths[phy_gao_079.instance.remeberNum] = phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2 - 1;
+                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(1).GetChild(0).GetComponent<InputField>().text = (phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2 - 1).ToString("0.00");
+                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(2).GetChild(0).GetComponent<InputField>().text = (phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2).ToString("0.00");
+                transform.GetChild(2).GetChild(0).GetChild(0).GetChild(phy_gao_079.instance.remeberNum).GetChild(4).GetChild(0).GetComponent<InputField>().text = Mathf.Sqrt(phy_gao_079.instance.smallBall.parent.parent.GetComponent<HingeJoint>().connectedAnchor.y * 2).ToString("0.00");
             }
         }
 
@@ -460,8 +460,8 @@ public class phy_gao_079_TableData : MonoBehaviour
         gameObject.transform.localScale = new Vector3(1, 1f, 1);
         gameObject.transform.GetChild(0).GetChild(0).GetComponent<InputField>().text = numLine.ToString();
 
-        RectTransform transform2 = (RectTransform)gameObject.transform.parent.GetComponent<RectTransform>();
-        Rect rect = (Rect)gameObject.transform.parent.GetComponent<RectTransform>().rect;
+        RectTransform transform2 = gameObject.transform.parent.GetComponent<RectTransform>();
+        Rect rect = gameObject.transform.parent.GetComponent<RectTransform>().rect;
         transform2.sizeDelta = new Vector2(rect.width + 36, 79);
         gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y, 0);
         numLine++;

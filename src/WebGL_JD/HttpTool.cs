@@ -118,7 +118,7 @@ namespace WebGL_JD
                 uwr.SetRequestHeader("Content-Type", "application/json");
 
                 uwr.downloadHandler = new DownloadHandlerBuffer();
-                uwr.uploadHandler = (UploadHandler)new UploadHandlerRaw(jsonToSend);
+                uwr.uploadHandler = new UploadHandlerRaw(jsonToSend);
                 yield return uwr.SendWebRequest();
                 if (uwr.responseCode == 200)
                 {
