@@ -453,17 +453,17 @@ public class phy_gao_079_TableData : MonoBehaviour
 
     public void OnAddButtonlick()
     {
-        GameObject gameObject = Instantiate(lines);
+        GameObject row = Instantiate(lines);
         // The new row is placed under the row container. The container is widened by 36 units and
         // its height is set to 79.
-        gameObject.transform.parent = this.transform.GetChild(2).GetChild(0).GetChild(0);
-        gameObject.transform.localScale = new Vector3(1, 1f, 1);
-        gameObject.transform.GetChild(0).GetChild(0).GetComponent<InputField>().text = numLine.ToString();
+        row.transform.parent = this.transform.GetChild(2).GetChild(0).GetChild(0);
+        row.transform.localScale = new Vector3(1, 1f, 1);
+        row.transform.GetChild(0).GetChild(0).GetComponent<InputField>().text = numLine.ToString();
 
-        RectTransform transform2 = gameObject.transform.parent.GetComponent<RectTransform>();
-        Rect rect = gameObject.transform.parent.GetComponent<RectTransform>().rect;
-        transform2.sizeDelta = new Vector2(rect.width + 36, 79);
-        gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y, 0);
+        RectTransform rowContainer = row.transform.parent.GetComponent<RectTransform>();
+        Rect rect = row.transform.parent.GetComponent<RectTransform>().rect;
+        rowContainer.sizeDelta = new Vector2(rect.width + 36, 79);
+        row.transform.localPosition = new Vector3(row.transform.localPosition.x, row.transform.localPosition.y, 0);
         numLine++;
         // One curve point is added per row and starts at -10000, "no point", so curveDatas[i]
         // stays paired with row i.

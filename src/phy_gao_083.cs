@@ -1183,36 +1183,36 @@ public partial class phy_gao_083 : MonoBehaviour
                 {
                     // This inverts the scaling in SetXiaFeng: the handle offset is turned back
                     // into the plate scale and then into the slider value, clamped to 0..1.
-                    float temp = (14 - (leftDir.position.x - go_DangBan2.transform.position.x) / 3 / 0.01f) / 1.2f;
-                    if (temp <= 0)
+                    float sliderValue = (14 - (leftDir.position.x - go_DangBan2.transform.position.x) / 3 / 0.01f) / 1.2f;
+                    if (sliderValue <= 0)
                     {
                         SetXiaFeng(0);
                     }
-                    else if (temp >= 1)
+                    else if (sliderValue >= 1)
                     {
                         SetXiaFeng(1);
                     }
                     else
                     {
-                        SetXiaFeng(temp);
+                        SetXiaFeng(sliderValue);
                     }
                 }
                 else if (state_Machine == MachineType.Point)
                 {
                     // This is the inverse of the handle placement in the mouseState 0 branch,
                     // clamped to 0..1.
-                    float temp = ((go_ZhangAiWu.transform.position.x - leftDir.position.x) / 0.021f - 0.6f) / 1.2f;
-                    if (temp <= 0)
+                    float sliderValue = ((go_ZhangAiWu.transform.position.x - leftDir.position.x) / 0.021f - 0.6f) / 1.2f;
+                    if (sliderValue <= 0)
                     {
                         SetZhangAiWu(0);
                     }
-                    else if (temp >= 1)
+                    else if (sliderValue >= 1)
                     {
                         SetZhangAiWu(1);
                     }
                     else
                     {
-                        SetZhangAiWu(temp);
+                        SetZhangAiWu(sliderValue);
                     }
                 }
             }
@@ -1220,34 +1220,34 @@ public partial class phy_gao_083 : MonoBehaviour
             {
                 if (state_Machine == MachineType.Line)
                 {
-                    float temp2000 = (14 - (go_DangBan1.transform.position.x - rightDir.position.x) / 3 / 0.01f) / 1.2f;
-                    if (temp2000 <= 0)
+                    float sliderValue = (14 - (go_DangBan1.transform.position.x - rightDir.position.x) / 3 / 0.01f) / 1.2f;
+                    if (sliderValue <= 0)
                     {
                         SetXiaFeng(0);
                     }
-                    else if (temp2000 >= 1)
+                    else if (sliderValue >= 1)
                     {
                         SetXiaFeng(1);
                     }
                     else
                     {
-                        SetXiaFeng(temp2000);
+                        SetXiaFeng(sliderValue);
                     }
                 }
                 else if (state_Machine == MachineType.Point)
                 {
-                    float temp2000 = ((rightDir.position.x - go_ZhangAiWu.transform.position.x) / 0.021f - 0.6f) / 1.2f;
-                    if (temp2000 <= 0)
+                    float sliderValue = ((rightDir.position.x - go_ZhangAiWu.transform.position.x) / 0.021f - 0.6f) / 1.2f;
+                    if (sliderValue <= 0)
                     {
                         SetZhangAiWu(0);
                     }
-                    else if (temp2000 >= 1)
+                    else if (sliderValue >= 1)
                     {
                         SetZhangAiWu(1);
                     }
                     else
                     {
-                        SetZhangAiWu(temp2000);
+                        SetZhangAiWu(sliderValue);
                     }
                 }
             }
