@@ -623,30 +623,30 @@ public partial class phy_gao_045 : MonoBehaviour
         suDu.transform.GetChild(0).GetComponent<Text>().text = string.Format(Lab3D.languagesDic["yaogun_37"] + "{0}", (int)curSpeed);
         suDuVR.transform.GetChild(0).GetComponent<Text>().text = string.Format(Lab3D.languagesDic["yaogun_37"] + "{0}", (int)curSpeed);
 
-        Vector3 vector3 = new Vector3(0, 0, 0);
+        Vector3 knobAngles = new Vector3(0, 0, 0);
 
         if (curSpeed >= 0 && curSpeed < 50)
         {
-            vector3.z = -45 + curSpeed / 50 * 75;
+            knobAngles.z = -45 + curSpeed / 50 * 75;
         }
         else if (curSpeed >= 50 && curSpeed < 100)
         {
-            vector3.z = 30 + (curSpeed - 50) / 50 * 40;
+            knobAngles.z = 30 + (curSpeed - 50) / 50 * 40;
         }
         else if (curSpeed >= 100 && curSpeed < 150)
         {
-            vector3.z = 70 + (curSpeed - 100) / 50 * 40;
+            knobAngles.z = 70 + (curSpeed - 100) / 50 * 40;
         }
         else if (curSpeed >= 150 && curSpeed < 200)
         {
-            vector3.z = 110 + (curSpeed - 150) / 50 * 40;
+            knobAngles.z = 110 + (curSpeed - 150) / 50 * 40;
         }
         else if (curSpeed >= 200 && curSpeed <= 250)
         {
-            vector3.z = 150 + (curSpeed - 200) / 50 * 75;
+            knobAngles.z = 150 + (curSpeed - 200) / 50 * 75;
         }
 
-        jiaSuKaiGuan.localEulerAngles = vector3;
+        jiaSuKaiGuan.localEulerAngles = knobAngles;
 
         CheckState();
 
@@ -800,12 +800,12 @@ public partial class phy_gao_045 : MonoBehaviour
         qiangDu.transform.GetChild(0).GetComponent<Text>().text = string.Format(Lab3D.languagesDic["yaogun_15"] + "{0}" + "T", curQiangDu / 100f);
         qiangDuVR.transform.GetChild(0).GetComponent<Text>().text = string.Format(Lab3D.languagesDic["yaogun_15"] + "{0}" + "T", curQiangDu / 100f);
 
-        Vector3 vector3 = Vector3.zero;
+        Vector3 knobAngles = Vector3.zero;
         // Uses the unsnapped value, so a field raised to 10 still shows the knob at the position
         // the user dragged to.
-        vector3.z = -30 + value;
+        knobAngles.z = -30 + value;
 
-        qiangDuKaiGuan.localEulerAngles = vector3;
+        qiangDuKaiGuan.localEulerAngles = knobAngles;
 
         CheckState();
 
@@ -917,22 +917,22 @@ public partial class phy_gao_045 : MonoBehaviour
         fangXiang.value = value;
         fangXiangVR.value = value;
 
-        Vector3 vector3 = Vector3.zero;
+        Vector3 knobAngles = Vector3.zero;
         switch (value)
         {
             case -1:
-                vector3.x = 20;
+                knobAngles.x = 20;
                 break;
             case 0:
-                vector3.x = 0;
+                knobAngles.x = 0;
                 break;
             case 1:
-                vector3.x = -20;
+                knobAngles.x = -20;
                 break;
             default:
                 break;
         }
-        fangXiangKaiGuan.localEulerAngles = vector3;
+        fangXiangKaiGuan.localEulerAngles = knobAngles;
 
         CheckState();
         Lab3D.isMouseCtrlButton = true;

@@ -36,15 +36,15 @@ public partial class phy_gao_107_Ball : MonoBehaviour
 		// proximity is ignored.
 		if (isXiFu && xiFuTra == null)
 		{
-			Vector3 vector = base.transform.position - upCiTieTra.position;
-			if (vector.magnitude < 0.07f)
+			Vector3 offset = base.transform.position - upCiTieTra.position;
+			if (offset.magnitude < 0.07f)
 			{
 				xiFuTra = upCiTieTra;
 			}
 			else
 			{
-				vector = base.transform.position - downCiTieTra.position;
-				if (vector.magnitude < 0.07f)
+				offset = base.transform.position - downCiTieTra.position;
+				if (offset.magnitude < 0.07f)
 				{
 					xiFuTra = downCiTieTra;
 				}
@@ -52,8 +52,8 @@ public partial class phy_gao_107_Ball : MonoBehaviour
 				{
 					// The right magnet uses a tighter 0.03 radius than the 0.07 used for up and
 					// down.
-					vector = base.transform.position - rightCiTieTra.position;
-					if (vector.magnitude < 0.03f)
+					offset = base.transform.position - rightCiTieTra.position;
+					if (offset.magnitude < 0.03f)
 					{
 						xiFuTra = rightCiTieTra;
 					}
