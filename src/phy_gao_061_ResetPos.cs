@@ -30,9 +30,8 @@ public partial class phy_gao_061_ResetPos : MonoBehaviour
         // remaining gap, slowing near the end.
         this.transform.position = Vector3.Lerp(this.transform.position, this.resetPos, this.traMoveSpeed * Time.deltaTime);
         this.transform.localRotation = Quaternion.Lerp(this.transform.localRotation, Quaternion.identity, this.traMoveSpeed * Time.deltaTime);
-        Vector3 vector = this.transform.position - this.resetPos;
         // Stop once within 0.0001 units; the rotation may still be easing slightly then.
-        if (vector.magnitude < 0.0001f)
+        if ((this.transform.position - this.resetPos).magnitude < 0.0001f)
         {
             this.isSelectLookMove = false;
         }
