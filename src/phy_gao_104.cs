@@ -765,35 +765,35 @@ public class phy_gao_104 : MonoBehaviour
             return;
         }
 
-        bool flag = false;
+        bool changed = false;
 
         // Refresh is called only when some bound changes by 0.001 or more, which avoids redundant
         // refreshes.
         if (Mathf.Abs(tc.max.x - xMax) >= 0.001f)
         {
-            flag = true;
+            changed = true;
             tc.max.x = xMax;
         }
 
         if (Mathf.Abs(tc.max.y - yMax) >= 0.001f)
         {
             tc.max.y = yMax;
-            flag = true;
+            changed = true;
         }
 
         if (Mathf.Abs(tc.min.x - xMin) >= 0.001f)
         {
             tc.min.x = xMin;
-            flag = true;
+            changed = true;
         }
 
         if (Mathf.Abs(tc.min.y - yMin) >= 0.001f)
         {
             tc.min.y = yMin;
-            flag = true;
+            changed = true;
         }
 
-        if (flag)
+        if (changed)
         {
             tc.Refresh();
         }
