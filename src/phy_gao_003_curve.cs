@@ -53,10 +53,10 @@ public class phy_gao_003_curve : MonoBehaviour
         // passes fOldTime by more than the step.
         if (labCurveTable.iRecordState == 1)
         {
-            fRecordTime = (float)Lab3D.fTimeUpdate - fStartRecordTime;
+            fRecordTime = Lab3D.fTimeUpdate - fStartRecordTime;
             LabObjectCurve.Curve.CurveData data = new LabObjectCurve.Curve.CurveData();
             data.fTime = fRecordTime;
-            if ((float)Lab3D.fTimeUpdate - fOldTime > fStepTimeForRecord)
+            if (Lab3D.fTimeUpdate - fOldTime > fStepTimeForRecord)
             {
                 for (int i = 0; i < labCurveTable.curves.Count; i++)
                 {
@@ -103,7 +103,7 @@ public class phy_gao_003_curve : MonoBehaviour
                     labCurveTable.curves[i].curveDatas.Add(data);
                 }
                 ReFreshCurveBL();
-                fOldTime = (float)Lab3D.fTimeUpdate;
+                fOldTime = Lab3D.fTimeUpdate;
             }
 
             ReFreshCurveTable();
@@ -310,18 +310,18 @@ public class phy_gao_003_curve : MonoBehaviour
             case 0:
                 {
                     labCurveTable.iRecordState = 1;
-                    fStartRecordTime = (float)Lab3D.fTimeUpdate;
+                    fStartRecordTime = Lab3D.fTimeUpdate;
                     break;
                 }
             case 1:
                 {
                     labCurveTable.iRecordState = 2;
-                    fPauseRecordTime = (float)Lab3D.fTimeUpdate;
+                    fPauseRecordTime = Lab3D.fTimeUpdate;
                     break;
                 }
             case 2:
                 {
-                    float addTime = (float)Lab3D.fTimeUpdate - fPauseRecordTime;
+                    float addTime = Lab3D.fTimeUpdate - fPauseRecordTime;
                     labCurveTable.iRecordState = 1;
                     fStartRecordTime += addTime;
                     break;
@@ -337,12 +337,12 @@ public class phy_gao_003_curve : MonoBehaviour
             case 1:
                 {
                     labCurveTable.iRecordState = 2;
-                    fPauseRecordTime = (float)Lab3D.fTimeUpdate;
+                    fPauseRecordTime = Lab3D.fTimeUpdate;
                     break;
                 }
             case 2:
                 {
-                    float addTime = (float)Lab3D.fTimeUpdate - fPauseRecordTime;
+                    float addTime = Lab3D.fTimeUpdate - fPauseRecordTime;
                     labCurveTable.iRecordState = 1;
                     fStartRecordTime += addTime;
                     break;
