@@ -124,12 +124,12 @@ public partial class phy_gao_006 : MonoBehaviour
         vrguangHuaSliderText.text = Lab3D.languagesDic["接触面优劣"];
         vrguiDaoSliderText.text = Lab3D.languagesDic["阻力大小"];
         cuCaoSliderText.text = Lab3D.languagesDic["自然状态之一"];
-        ((Text)pictureButton.transform.GetChild(0).GetComponent<Text>()).text = Lab3D.languagesDic["显示图片"];
+        pictureButton.transform.GetChild(0).GetComponent<Text>().text = Lab3D.languagesDic["显示图片"];
         vrPictureButtonText.text = Lab3D.languagesDic["显示图片"];
         guangHuaSliderText.text = Lab3D.languagesDic["接触面优劣"];
         releaseText.text = Lab3D.languagesDic["释放小球"];
         vrHelpLineButtonText.text = Lab3D.languagesDic["显示辅助线"];
-        ((Text)helpLineButton.transform.GetChild(0).GetComponent<Text>()).text = Lab3D.languagesDic["显示辅助线"];
+        helpLineButton.transform.GetChild(0).GetComponent<Text>().text = Lab3D.languagesDic["显示辅助线"];
         vrcuCaoSliderText.text = Lab3D.languagesDic["自然状态之一"];
         restartText.text = Lab3D.languagesDic["重新开始"];
         vrrestartText.text = Lab3D.languagesDic["重新开始"];
@@ -214,14 +214,14 @@ public partial class phy_gao_006 : MonoBehaviour
         if (pictureTra.gameObject.activeSelf == true)
         {
             pictureTra.gameObject.SetActive(false);
-            ((Text)pictureButton.transform.GetChild(0).GetComponent<Text>()).text = Lab3D.languagesDic["显示图片"];
+            pictureButton.transform.GetChild(0).GetComponent<Text>().text = Lab3D.languagesDic["显示图片"];
             vrPictureButtonText.text = Lab3D.languagesDic["显示图片"];
             isShowPicture = false;
         }
         else
         {
             pictureTra.gameObject.SetActive(true);
-            ((Text)pictureButton.transform.GetChild(0).GetComponent<Text>()).text = Lab3D.languagesDic["隐藏图片"];
+            pictureButton.transform.GetChild(0).GetComponent<Text>().text = Lab3D.languagesDic["隐藏图片"];
             vrPictureButtonText.text = Lab3D.languagesDic["隐藏图片"];
             isShowPicture = true;
         }
@@ -388,7 +388,7 @@ public partial class phy_gao_006 : MonoBehaviour
         if (helpLine.gameObject.activeSelf == true)
         {
             helpLine.gameObject.SetActive(false);
-            ((Text)helpLineButton.transform.GetChild(0).GetComponent<Text>()).text = Lab3D.languagesDic["显示辅助线"];
+            helpLineButton.transform.GetChild(0).GetComponent<Text>().text = Lab3D.languagesDic["显示辅助线"];
             vrHelpLineButtonText.text = Lab3D.languagesDic["显示辅助线"];
 
             isShowHelpLine = false;
@@ -396,7 +396,7 @@ public partial class phy_gao_006 : MonoBehaviour
         else
         {
             helpLine.gameObject.SetActive(true);
-            ((Text)helpLineButton.transform.GetChild(0).GetComponent<Text>()).text = Lab3D.languagesDic["隐藏辅助线"];
+            helpLineButton.transform.GetChild(0).GetComponent<Text>().text = Lab3D.languagesDic["隐藏辅助线"];
             vrHelpLineButtonText.text = Lab3D.languagesDic["隐藏辅助线"];
 
             isShowHelpLine = true;

@@ -336,9 +336,9 @@ public class phy_gao_031 : MonoBehaviour
                 GameObject go1 = Instantiate(line1Object);
                 go1.transform.parent = line1Object.transform.parent;
                 go1.name = (maxData - 1).ToString();
-                ((Transform)go1.GetComponent<RectTransform>()).localScale = Vector3.one;
+                go1.GetComponent<RectTransform>().localScale = Vector3.one;
                 go1.GetComponent<RectTransform>().anchoredPosition = new Vector3(line1Object.GetComponent<RectTransform>().anchoredPosition.x + 31 * (maxData - 10), line1Object.GetComponent<RectTransform>().anchoredPosition.y);
-                ((Transform)go1.GetComponent<RectTransform>()).localPosition = new Vector3(((Transform)go1.GetComponent<RectTransform>()).localPosition.x, ((Transform)go1.GetComponent<RectTransform>()).localPosition.y, 0);
+                go1.GetComponent<RectTransform>().localPosition = new Vector3(go1.GetComponent<RectTransform>().localPosition.x, go1.GetComponent<RectTransform>().localPosition.y, 0);
                 // Only the header row shows the column number, starting from 1; the voltage and
                 // current cells start blank.
                 go1.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = maxData.ToString();
@@ -346,17 +346,17 @@ public class phy_gao_031 : MonoBehaviour
                 GameObject go2 = Instantiate(line2Object);
                 go2.transform.parent = line2Object.transform.parent;
                 go2.name = (maxData - 1).ToString();
-                ((Transform)go2.GetComponent<RectTransform>()).localScale = Vector3.one;
+                go2.GetComponent<RectTransform>().localScale = Vector3.one;
                 go2.GetComponent<RectTransform>().anchoredPosition = new Vector3(line2Object.GetComponent<RectTransform>().anchoredPosition.x + 31 * (maxData - 10), line2Object.GetComponent<RectTransform>().anchoredPosition.y);
-                ((Transform)go2.GetComponent<RectTransform>()).localPosition = new Vector3(((Transform)go2.GetComponent<RectTransform>()).localPosition.x, ((Transform)go2.GetComponent<RectTransform>()).localPosition.y, 0);
+                go2.GetComponent<RectTransform>().localPosition = new Vector3(go2.GetComponent<RectTransform>().localPosition.x, go2.GetComponent<RectTransform>().localPosition.y, 0);
                 go2.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "";
 
                 GameObject go3 = Instantiate(line3Object);
                 go3.transform.parent = line3Object.transform.parent;
                 go3.name = (maxData - 1).ToString();
-                ((Transform)go3.GetComponent<RectTransform>()).localScale = Vector3.one;
+                go3.GetComponent<RectTransform>().localScale = Vector3.one;
                 go3.GetComponent<RectTransform>().anchoredPosition = new Vector3(line3Object.GetComponent<RectTransform>().anchoredPosition.x + 31 * (maxData - 10), line3Object.GetComponent<RectTransform>().anchoredPosition.y);
-                ((Transform)go3.GetComponent<RectTransform>()).localPosition = new Vector3(((Transform)go3.GetComponent<RectTransform>()).localPosition.x, ((Transform)go3.GetComponent<RectTransform>()).localPosition.y, 0);
+                go3.GetComponent<RectTransform>().localPosition = new Vector3(go3.GetComponent<RectTransform>().localPosition.x, go3.GetComponent<RectTransform>().localPosition.y, 0);
                 go3.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "";
 
                 biaoContent.GetComponent<RectTransform>().sizeDelta = new Vector2(biaoContent.GetComponent<RectTransform>().sizeDelta.x + 31, biaoContent.GetComponent<RectTransform>().sizeDelta.y);
