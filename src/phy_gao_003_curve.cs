@@ -235,7 +235,7 @@ public class phy_gao_003_curve : MonoBehaviour
                     float angle = Math3D.XYToRad(x1 - x, y1 - y);
                     gme.GetComponent<RectTransform>().anchoredPosition = new Vector3((x + x1) * 0.5f, (y + y1) * 0.5f);
                     gme.GetComponent<RectTransform>().sizeDelta = new Vector2(Mathf.Sqrt((x - x1) * (x - x1) + (y - y1) * (y - y1)), 1.3f);
-                    gme.transform.Rotate(0, 0, angle * 57.29578f);
+                    gme.transform.Rotate(0, 0, angle * Mathf.Rad2Deg);
 
 
 

@@ -263,13 +263,13 @@ public class phy_gao_013_PanelCurveObject_S : MonoBehaviour {
                         // 1.3 px thick. For a step of (30, 40) the length is 50.
                         len = Mathf.Sqrt(px * px + py * py);
                         // XYToRad is in Math3D, which is not in this file; its result is treated
-                        // as radians, and 57.29578 is 180/π to turn it into degrees for Rotate.
+                        // as radians, and Mathf.Rad2Deg turns it into degrees for Rotate.
                         pr = Math3D.XYToRad(px, py);
                         gme.GetComponent<RectTransform>().sizeDelta = new Vector2(len, 1.3f);
                         // The rotation is reset first because Rotate adds to the current rotation
                         // and the prefab may already be turned.
                         gme.transform.localRotation = Quaternion.identity;
-                        gme.transform.Rotate(0f, 0f, pr * 57.29578f);
+                        gme.transform.Rotate(0f, 0f, pr * Mathf.Rad2Deg);
                     }
                     gme.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                     //线的位置
@@ -497,7 +497,7 @@ public class phy_gao_013_PanelCurveObject_S : MonoBehaviour {
                         // Here the world rotation is reset, unlike the live path, which resets
                         // localRotation.
                         gme.transform.rotation = Quaternion.identity;
-                        gme.transform.Rotate(0f, 0f, prId * 57.29578f);
+                        gme.transform.Rotate(0f, 0f, prId * Mathf.Rad2Deg);
                     }
                     gme.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                     gme.GetComponent<RectTransform>().anchoredPosition = new Vector3((x + ax) * 0.5f, (y + ay) * 0.5f);
@@ -587,7 +587,7 @@ public class phy_gao_013_PanelCurveObject_S : MonoBehaviour {
                         lenId = Mathf.Sqrt(px * px + py * py);
                         prId = Math3D.XYToRad(px, py);
                         gme.transform.rotation = Quaternion.identity;
-                        gme.transform.Rotate(0f, 0f, prId * 57.29578f);
+                        gme.transform.Rotate(0f, 0f, prId * Mathf.Rad2Deg);
                     }
                     gme.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                     gme.GetComponent<RectTransform>().sizeDelta = new Vector2(lenId, 1.3f);

@@ -348,7 +348,7 @@ public class phy_gao_014 : MonoBehaviour
 
 		jiantouV.gameObject.SetActive(true);
 		// The arrow angle comes from the glass speed as x and the block speed as y, then is
-		// converted to degrees by 57.29578.
+		// converted to degrees by Mathf.Rad2Deg.
 		float ra = Math3D.XYToRad(phy_gao_014_Glass.instance.rigid.velocity.magnitude, phy_gao_014_Block.instance.rigid.velocity.magnitude);
 		if (glassState == 1 && blockCanMove) {
 			// In hard glass with a moving block, the direction is fixed at 0.1253 : 0.1 and the
@@ -360,7 +360,7 @@ public class phy_gao_014 : MonoBehaviour
 			// a glass speed of 0.2 gives 5·√0.05 ≈ 1.12.
 			jiantouV.GetChild(0).localScale = new Vector3(5 * Mathf.Sqrt(phy_gao_014_Glass.instance.rigid.velocity.magnitude * phy_gao_014_Glass.instance.rigid.velocity.magnitude + 0.01f), 1, 1);
 		}
-		jiantouV.rotation = Quaternion.Euler(0, 0, ra * 57.29578f);
+		jiantouV.rotation = Quaternion.Euler(0, 0, ra * Mathf.Rad2Deg);
 		jiantouV.GetChild(1).rotation = Quaternion.identity;
 		jiantouV.GetChild(1).localPosition = new Vector3(7*(jiantouV.GetChild(0).localScale.x), 1, 1);
     }

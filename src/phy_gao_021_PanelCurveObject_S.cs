@@ -292,7 +292,7 @@ public class phy_gao_021_PanelCurveObject_S : MonoBehaviour
                     deltaX = x - lastX;
                     deltaY = y - lastY;
                     // Each segment is one stretched image. Its length is the distance, it is
-                    // rotated by the direction angle in degrees (57.29578 per radian), and it is
+                    // rotated by the direction angle in degrees (Mathf.Rad2Deg per radian), and it is
                     // centred on the midpoint. For example, from (0,0) to (30,40) it is 50 long,
                     // at about 53.13°, centred at (15,20).
                     dis = Mathf.Sqrt(deltaX * deltaX + deltaY * deltaY);
@@ -300,7 +300,7 @@ public class phy_gao_021_PanelCurveObject_S : MonoBehaviour
 
                     gmeTemp.GetComponent<RectTransform>().sizeDelta = new Vector2(dis, 1.3f);
                     gmeTemp.transform.rotation = Quaternion.identity;
-                    gmeTemp.transform.Rotate(0f, 0f, rad * 57.29578f);
+                    gmeTemp.transform.Rotate(0f, 0f, rad * Mathf.Rad2Deg);
                     gmeTemp.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                     gmeTemp.GetComponent<RectTransform>().anchoredPosition = new Vector2((x + lastX) * 0.5f, (y + lastY) * 0.5f);
                     gmeTemp.transform.localPosition = new Vector3(gmeTemp.transform.localPosition.x, gmeTemp.transform.localPosition.y, 0f);
@@ -664,7 +664,7 @@ public class phy_gao_021_PanelCurveObject_S : MonoBehaviour
 
                     gmeTemp.GetComponent<RectTransform>().sizeDelta = new Vector2(dis, 1.3f);
                     gmeTemp.transform.localRotation = Quaternion.identity;
-                    gmeTemp.transform.Rotate(0f, 0f, rad * 57.29578f);
+                    gmeTemp.transform.Rotate(0f, 0f, rad * Mathf.Rad2Deg);
                     gmeTemp.GetComponent<Image>().color = labObjCurve.curves[0].colFront;
                     gmeTemp.GetComponent<RectTransform>().anchoredPosition = new Vector3((x + lastX) * 0.5f, (y + lastY) * 0.5f);
                     gmeTemp.transform.localPosition = new Vector3(gmeTemp.transform.localPosition.x, gmeTemp.transform.localPosition.y, 0f);
@@ -717,7 +717,7 @@ public class phy_gao_021_PanelCurveObject_S : MonoBehaviour
                 rad = Math3D.XYToRad(1f * labObjCurve.fScalePixelX / labObjCurve.fScaleX, slope * labObjCurve.fScalePixelY / labObjCurve.fScaleY);
                 gmeTemp.GetComponent<RectTransform>().sizeDelta = new Vector2(1000f, 1.3f);
                 gmeTemp.transform.localRotation = Quaternion.identity;
-                gmeTemp.transform.Rotate(0f, 0f, rad * 57.29578f);
+                gmeTemp.transform.Rotate(0f, 0f, rad * Mathf.Rad2Deg);
                 gmeTemp.GetComponent<Image>().color = labObjCurve.curves[intIndexChild].colFront;
                 // With the pivot at the left end, the fixed 1000-unit bar grows only from its
                 // anchor point in the direction of the slope.
@@ -859,7 +859,7 @@ public class phy_gao_021_PanelCurveObject_S : MonoBehaviour
                     rad = Math3D.XYToRad(deltaX, deltaY);
 
                     gmeTemp.transform.rotation = Quaternion.identity;
-                    gmeTemp.transform.Rotate(0f, 0f, rad * 57.29578f);
+                    gmeTemp.transform.Rotate(0f, 0f, rad * Mathf.Rad2Deg);
                     gmeTemp.GetComponent<Image>().color = labObjCurve.curves[intIndexChild].colFront;
                     gmeTemp.GetComponent<RectTransform>().sizeDelta = new Vector2(dis, 1.3f);
                     gmeTemp.GetComponent<RectTransform>().anchoredPosition = new Vector3((x + lastX) * 0.5f, (y + lastY) * 0.5f);

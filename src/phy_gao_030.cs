@@ -293,10 +293,10 @@ public partial class phy_gao_030 : MonoBehaviour
                     LineSinX = 0;
                 }
                 LineSinX += Time.deltaTime * gmeSliderX.value * speed;
-                // LineSinX is scaled by 180 and divided by 57.29578 (degrees per radian), so
+                // LineSinX is scaled by 180 and divided by Mathf.Rad2Deg (degrees per radian), so
                 // LineSinX = 2 is one full sine period; e.g. LineSinX = 0.5 gives 90 degrees, so
                 // sin = 1 and the slider reads 3.
-                SliderLeftOrRight.value = Mathf.Sin(LineSinX * 180 / 57.29578f) * 3;
+                SliderLeftOrRight.value = Mathf.Sin(LineSinX * 180 / Mathf.Rad2Deg) * 3;
                 SliderLeftOrRight.interactable = false;
                 if (!gmeSliderX.gameObject.activeSelf)
                 {
@@ -343,7 +343,7 @@ public partial class phy_gao_030 : MonoBehaviour
                     LineSinY = 0;
                 }
                 LineSinY += Time.deltaTime * gmeSliderY.value * speed;
-                SliderUpOrDown.value = Mathf.Sin(LineSinY * 180 / 57.29578f) * 3;
+                SliderUpOrDown.value = Mathf.Sin(LineSinY * 180 / Mathf.Rad2Deg) * 3;
                 SliderUpOrDown.interactable = false;
                 if (!gmeSliderY.gameObject.activeSelf)
                 {
