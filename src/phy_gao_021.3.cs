@@ -217,23 +217,23 @@ public partial class phy_gao_021 : MonoBehaviour
     {
         // The prefab itself is used as the print head position, so each copy starts where the
         // timer needle sits.
-        GameObject gameObject = Instantiate(Point);
-        gameObject.transform.localScale = new Vector3(0.001f, 0.00002f, 0.001f);
-        gameObject.transform.SetParent(PaperTape.transform);
-        gameObject.transform.position = Point.transform.position;
-        gameObject.transform.localEulerAngles = new Vector3(0, 270, 0);
-        gameObject.GetComponent<PointIndexCtrl021>().PointIndex = PointIndex;
+        GameObject dot = Instantiate(Point);
+        dot.transform.localScale = new Vector3(0.001f, 0.00002f, 0.001f);
+        dot.transform.SetParent(PaperTape.transform);
+        dot.transform.position = Point.transform.position;
+        dot.transform.localEulerAngles = new Vector3(0, 270, 0);
+        dot.GetComponent<PointIndexCtrl021>().PointIndex = PointIndex;
         if (MethordIsChange == false)
         {
-            gameObject.GetComponent<PointIndexCtrl021>().PointText.transform.parent.GetComponent<RectTransform>().anchoredPosition = new Vector2(-6.5f, -1f);
+            dot.GetComponent<PointIndexCtrl021>().PointText.transform.parent.GetComponent<RectTransform>().anchoredPosition = new Vector2(-6.5f, -1f);
         }
         // The first dot is raised slightly so the starting point stands out on the tape.
         if (PointIndex == 0)
         {
-            gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, 0.00035f, gameObject.transform.localPosition.z);
+            dot.transform.localPosition = new Vector3(dot.transform.localPosition.x, 0.00035f, dot.transform.localPosition.z);
         }
-        PointList.Add(gameObject);
-        gameObject.SetActive(true);
+        PointList.Add(dot);
+        dot.SetActive(true);
         PointIndex++;
     }
 

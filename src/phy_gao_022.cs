@@ -767,30 +767,30 @@ public partial class phy_gao_022 : MonoBehaviour
 		}
 		// Each dot is a clone of the template "n" under the stand. Its name therefore ends in
 		// "(Clone)", and Update matches clicks on that name.
-		GameObject gameObject = Object.Instantiate(Point);
-		gameObject.transform.localScale = new Vector3(0.001f, 2E-05f, 0.001f);
-		gameObject.transform.SetParent(PaperTape.transform);
+		GameObject dot = Object.Instantiate(Point);
+		dot.transform.localScale = new Vector3(0.001f, 2E-05f, 0.001f);
+		dot.transform.SetParent(PaperTape.transform);
 		// The dot is placed at a fixed world point under the timer, then flattened onto the tape's
 		// local plane. Its spacing along the tape comes only from how far the tape has fallen
 		// between strikes.
-		gameObject.transform.position = new Vector3(1.4935f, 0.35f, 0.0029f);
-		gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y, 0f);
+		dot.transform.position = new Vector3(1.4935f, 0.35f, 0.0029f);
+		dot.transform.localPosition = new Vector3(dot.transform.localPosition.x, dot.transform.localPosition.y, 0f);
 		// PointIndex is the dot's order on the tape. Selection rules in Update compare these
 		// indices, not positions.
-		gameObject.transform.GetComponent<PointIndexCtrl>().PointIndex = PointIndex;
-		PointList.Add(gameObject);
-		gameObject.SetActive(true);
+		dot.transform.GetComponent<PointIndexCtrl>().PointIndex = PointIndex;
+		PointList.Add(dot);
+		dot.SetActive(true);
 		// The first dot gets its own vertical offset on the tape.
 		if (PointIndex == 0f)
 		{
-			gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, -0.00012f, gameObject.transform.localPosition.z);
+			dot.transform.localPosition = new Vector3(dot.transform.localPosition.x, -0.00012f, dot.transform.localPosition.z);
 		}
 		PointIndex += 1f;
-		if (gameObject.transform.localPosition.x <= -0.19f)
+		if (dot.transform.localPosition.x <= -0.19f)
 		{
-			gameObject.transform.Find("Text").GetComponent<Text>().fontSize = 60;
-			gameObject.transform.Find("Text").transform.localPosition = new Vector3(-332f, -32f, 0f);
-			gameObject.transform.Find("Text").transform.GetComponent<Text>().fontSize = 50;
+			dot.transform.Find("Text").GetComponent<Text>().fontSize = 60;
+			dot.transform.Find("Text").transform.localPosition = new Vector3(-332f, -32f, 0f);
+			dot.transform.Find("Text").transform.GetComponent<Text>().fontSize = 50;
 		}
 		// The following steps only run on a release that randomised an extra start velocity
 		// (RandomIndex 1 or 2). Only then are clustered dots added.
@@ -816,23 +816,23 @@ public partial class phy_gao_022 : MonoBehaviour
 			WrongNum = Random.Range(2, 4);
 			for (int i = 1; i < WrongNum; i++)
 			{
-				GameObject gameObject2 = Object.Instantiate(gameObject);
-				gameObject2.transform.SetParent(PaperTape.transform);
-				gameObject2.transform.localEulerAngles = gameObject.transform.localEulerAngles;
-				gameObject2.transform.localPosition = PointList[(int)PointIndex - 1].transform.localPosition + new Vector3(Random.Range(0.0002f, 0.0007f), 0f, 0f);
+				GameObject extraDot = Object.Instantiate(dot);
+				extraDot.transform.SetParent(PaperTape.transform);
+				extraDot.transform.localEulerAngles = dot.transform.localEulerAngles;
+				extraDot.transform.localPosition = PointList[(int)PointIndex - 1].transform.localPosition + new Vector3(Random.Range(0.0002f, 0.0007f), 0f, 0f);
 				// Clones take consecutive indices, so the cluster shifts every later dot's index.
 				// The front-section check in Update adds WrongNum to its limit of 4 for that
 				// reason.
-				gameObject2.transform.GetComponent<PointIndexCtrl>().PointIndex = PointIndex;
-				PointList.Add(gameObject2);
+				extraDot.transform.GetComponent<PointIndexCtrl>().PointIndex = PointIndex;
+				PointList.Add(extraDot);
 				PointIndex += 1f;
-				if (gameObject2.transform.localPosition.x <= -0.18f)
+				if (extraDot.transform.localPosition.x <= -0.18f)
 				{
-					gameObject2.transform.Find("Text").GetComponent<Text>().fontSize = 60;
-					gameObject2.transform.Find("Text").transform.localPosition = new Vector3(-300f, -32f, 0f);
-					gameObject2.transform.Find("Text").transform.GetComponent<Text>().fontSize = 50;
+					extraDot.transform.Find("Text").GetComponent<Text>().fontSize = 60;
+					extraDot.transform.Find("Text").transform.localPosition = new Vector3(-300f, -32f, 0f);
+					extraDot.transform.Find("Text").transform.GetComponent<Text>().fontSize = 50;
 				}
-				gameObject2.transform.localPosition = new Vector3(gameObject2.transform.localPosition.x, -0.0001f, gameObject2.transform.localPosition.z);
+				extraDot.transform.localPosition = new Vector3(extraDot.transform.localPosition.x, -0.0001f, extraDot.transform.localPosition.z);
 			}
 			// Labels of the crowded cluster dots are raised by different amounts so they do not
 			// overlap. The offsets are 80 for one extra dot, and 80 and 150 for two.
@@ -855,20 +855,20 @@ public partial class phy_gao_022 : MonoBehaviour
 		WrongNum = Random.Range(2, 4);
 		for (int j = 1; j < WrongNum; j++)
 		{
-			GameObject gameObject3 = Object.Instantiate(gameObject);
-			gameObject3.transform.SetParent(PaperTape.transform);
-			gameObject3.transform.localEulerAngles = gameObject.transform.localEulerAngles;
-			gameObject3.transform.localPosition = PointList[(int)PointIndex - 1].transform.localPosition + new Vector3(Random.Range(0.001f, 0.002f), 0f, 0f);
-			gameObject3.transform.GetComponent<PointIndexCtrl>().PointIndex = PointIndex;
-			PointList.Add(gameObject3);
+			GameObject extraDot = Object.Instantiate(dot);
+			extraDot.transform.SetParent(PaperTape.transform);
+			extraDot.transform.localEulerAngles = dot.transform.localEulerAngles;
+			extraDot.transform.localPosition = PointList[(int)PointIndex - 1].transform.localPosition + new Vector3(Random.Range(0.001f, 0.002f), 0f, 0f);
+			extraDot.transform.GetComponent<PointIndexCtrl>().PointIndex = PointIndex;
+			PointList.Add(extraDot);
 			PointIndex += 1f;
-			if (gameObject3.transform.localPosition.x <= -0.18f)
+			if (extraDot.transform.localPosition.x <= -0.18f)
 			{
-				gameObject3.transform.Find("Text").GetComponent<Text>().fontSize = 60;
-				gameObject3.transform.Find("Text").transform.localPosition = new Vector3(-300f, -32f, 0f);
-				gameObject3.transform.Find("Text").transform.GetComponent<Text>().fontSize = 50;
+				extraDot.transform.Find("Text").GetComponent<Text>().fontSize = 60;
+				extraDot.transform.Find("Text").transform.localPosition = new Vector3(-300f, -32f, 0f);
+				extraDot.transform.Find("Text").transform.GetComponent<Text>().fontSize = 50;
 			}
-			gameObject3.transform.localPosition = new Vector3(gameObject3.transform.localPosition.x, -0.0001f, gameObject3.transform.localPosition.z);
+			extraDot.transform.localPosition = new Vector3(extraDot.transform.localPosition.x, -0.0001f, extraDot.transform.localPosition.z);
 		}
 		if (WrongNum == 2f)
 		{
