@@ -25,13 +25,12 @@ public class phy_gao_032_MoveImag : MonoBehaviour
         phy_gao_032.instance.image.SetActive(true);
         phy_gao_032.instance.image.transform.position = base.transform.parent.GetChild(2).transform.position;
 
-        // This local hides the static num. If the text does not parse, num is 0, so clearNum
-        // becomes -1.
-        int num = 0;
-        int.TryParse(base.transform.GetChild(0).GetComponent<InputField>().text, out num);
+        // If the text does not parse, stage is 0, so clearNum becomes -1.
+        int stage = 0;
+        int.TryParse(base.transform.GetChild(0).GetComponent<InputField>().text, out stage);
 
         // The typed stage is 1-based; clearNum is 0-based.
-        phy_gao_032.instance.clearNum = num - 1;
+        phy_gao_032.instance.clearNum = stage - 1;
 
         phy_gao_032.instance.canClick = false;
 

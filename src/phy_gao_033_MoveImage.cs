@@ -28,10 +28,10 @@ public class phy_gao_033_MoveImage : MonoBehaviour
         {
             phy_gao_033.instance.image.SetActive(true);
         }
-        int i;
-        int.TryParse(transform.GetChild(0).GetComponent<InputField>().text, out i);
+        int row;
+        int.TryParse(transform.GetChild(0).GetComponent<InputField>().text, out row);
         // The row label is 1-based while clearNum is a list index.
-        phy_gao_033.instance.clearNum = i-1;
+        phy_gao_033.instance.clearNum = row-1;
         phy_gao_033.instance.image.transform.position = transform.parent.GetChild(2).transform.position;
         phy_gao_033.instance.canClick = false;
     }
