@@ -328,13 +328,13 @@ public partial class phy_gao_025_SupportLine : MonoBehaviour
         line_Ren.Add(line_lin);
         // The end of the arc moves down the string as more lines are drawn: 0.05 along it at
         // first, then 0.07 and 0.09 as textIndex grows by 0.01 each time.
-        Vector3 vector = Vector3.Lerp(xuanguaqiu.position, base.transform.position, 0.05f + textIndex * 2f);
+        Vector3 arcEnd = Vector3.Lerp(xuanguaqiu.position, base.transform.position, 0.05f + textIndex * 2f);
         controlPoints[0] = new Vector3(line_fd.transform.position.x, line_fd.transform.position.y - 0.02f - textIndex, line_fd.transform.position.z);
         // The middle control point sits halfway between the start and end, then drops a further
         // 0.02 plus textIndex below the start; this pulls the arc's middle down so the curve bows
         // instead of lying straight.
-        controlPoints[1] = new Vector3((line_fd.transform.position.x + vector.x) / 2f, (line_fd.transform.position.y - 0.04f - textIndex + vector.y) / 2f, (line_fd.transform.position.z + vector.z) / 2f);
-        controlPoints[2] = new Vector3(vector.x, vector.y, vector.z);
+        controlPoints[1] = new Vector3((line_fd.transform.position.x + arcEnd.x) / 2f, (line_fd.transform.position.y - 0.04f - textIndex + arcEnd.y) / 2f, (line_fd.transform.position.z + arcEnd.z) / 2f);
+        controlPoints[2] = new Vector3(arcEnd.x, arcEnd.y, arcEnd.z);
         // Must equal LineSize + 1, because Subline writes positions 0 through LineSize.
         line.SetVertexCount(21);
         line.material = material[index];
@@ -342,14 +342,14 @@ public partial class phy_gao_025_SupportLine : MonoBehaviour
         var line_f = Instantiate(lineRenderer);
         line_f.transform.SetParent(tiejiatai);
         line_renderers.Add(line_f);
-        var textIndex2 = Instantiate(textPre, new Vector3(controlPoints[0].x, controlPoints[0].y, controlPoints[0].z)
+        var labelObj = Instantiate(textPre, new Vector3(controlPoints[0].x, controlPoints[0].y, controlPoints[0].z)
             , base.transform.rotation);
-        text = textIndex2.GetComponent<TextMesh>();
+        text = labelObj.GetComponent<TextMesh>();
         text.color = material[index].color;
         text.text = base.gameObject.GetComponent<phy_gao_025_Xiaoqiu>().max_angle.ToString();
-        textIndex2.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+        labelObj.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
         text.transform.SetParent(tiejiatai);
-        textPrefeb.Add(textIndex2);
+        textPrefeb.Add(labelObj);
         // These five lists are filled in the same order on every call and are read by one shared
         // index, lineNum, in Update, so they must stay the same length. ClearLines empties all of
         // them together.
@@ -366,8 +366,8 @@ public partial class phy_gao_025_SupportLine : MonoBehaviour
         // 0.05; this must match the 21 vertices set on the renderer before this call.
         for (int j = 0; j <= LineSize; j++)
         {
-            float num = (float)j / (float)LineSize;
-            Vector3 point = CalculateCubicBezierPoint(num, controlPoints[0], controlPoints[1], controlPoints[2]);
+            float t = (float)j / (float)LineSize;
+            Vector3 point = CalculateCubicBezierPoint(t, controlPoints[0], controlPoints[1], controlPoints[2]);
             line.SetPosition(j, point);
         }
     }
@@ -378,9 +378,9 @@ public partial class phy_gao_025_SupportLine : MonoBehaviour
     /// </summary>
     private Vector3 CalculateCubicBezierPoint(float t, Vector3 p0, Vector3 p1, Vector3 p2)
     {
-        float num = 1f - t;
-        float num2 = t * t;
-        return num * num * p0 + 2f * num * t * p1 + num2 * p2;
+        float oneMinusT = 1f - t;
+        float tSquared = t * t;
+        return oneMinusT * oneMinusT * p0 + 2f * oneMinusT * t * p1 + tSquared * p2;
     }
 
     /// <summary>
