@@ -321,8 +321,7 @@ public partial class phy_gao_025_SupportLine : MonoBehaviour
         line_fd.transform.SetParent(tiejiatai);
         lineRen.material = material[index];
         lineRen.SetPosition(0, xuanguaqiu.position);
-        Vector3 vector1 = Vector3.Lerp(xuanguaqiu.position, base.transform.position, 0.4f);
-        lineRen.SetPosition(1, vector1);
+        lineRen.SetPosition(1, Vector3.Lerp(xuanguaqiu.position, base.transform.position, 0.4f));
         var line_lin = Instantiate(lineRend);
         line_lin.transform.SetParent(tiejiatai);
         line_Ren.Add(line_lin);
