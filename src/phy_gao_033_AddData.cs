@@ -35,14 +35,14 @@ public class phy_gao_033_AddData : MonoBehaviour
             phy_gao_033.TiShiXianCeShuJu();
             return;
         }
-        float sum = 0;
-        int num = 0;
+        float resistanceValue = 0;
+        int row = 0;
         int i = 0;
-        // A failed parse leaves sum at 0, so non-numeric text is rejected by the check below like
-        // zero or negatives.
-        float.TryParse(GetComponent<InputField>().text, out sum);
-        int.TryParse(transform.parent.parent.GetChild(0).GetChild(0).GetComponent<InputField>().text, out num);
-        if (sum <= 0)
+        // A failed parse leaves resistanceValue at 0, so non-numeric text is rejected by the check
+        // below like zero or negatives.
+        float.TryParse(GetComponent<InputField>().text, out resistanceValue);
+        int.TryParse(transform.parent.parent.GetChild(0).GetChild(0).GetComponent<InputField>().text, out row);
+        if (resistanceValue <= 0)
         {
             phy_gao_033.TiShiZhengQueShuZhi();
             GetComponent<InputField>().text = "";
@@ -50,7 +50,7 @@ public class phy_gao_033_AddData : MonoBehaviour
         }
 
         // Rows must be filled in order: any earlier row with zero resistance blocks this one.
-        for (i = 0; i < num - 1; i++)
+        for (i = 0; i < row - 1; i++)
         {
             if (phy_gao_033.instance.resistance[i] == 0)
             {
@@ -60,25 +60,25 @@ public class phy_gao_033_AddData : MonoBehaviour
             }
         }
 
-        phy_gao_033.instance.resistance[num - 1] = sum;
-        phy_gao_033.instance.lengths[num - 1] = phy_gao_033.instance.length;
+        phy_gao_033.instance.resistance[row - 1] = resistanceValue;
+        phy_gao_033.instance.lengths[row - 1] = phy_gao_033.instance.length;
         // Area is stored scaled by 1e8 for display, while resistivity divides by the same factor;
         // e.g. seare 2e-8 shows as 2.00.
-        phy_gao_033.instance.areas[num - 1] = phy_gao_033.instance.seare * 100000000f;
-        phy_gao_033.instance.impurity[num - 1] = phy_gao_033.instance.length / phy_gao_033.instance.seare / 100000000f;
+        phy_gao_033.instance.areas[row - 1] = phy_gao_033.instance.seare * 100000000f;
+        phy_gao_033.instance.impurity[row - 1] = phy_gao_033.instance.length / phy_gao_033.instance.seare / 100000000f;
 
         // Child 1 to 4 of each row hold resistance, length, area and resistivity in that order.
-        InputField input1 = phy_gao_033.instance.connect.transform.GetChild(num - 1).GetChild(1).GetChild(0).GetComponent<InputField>();
-        input1.text = phy_gao_033.instance.resistance[num - 1].ToString("f2");
+        InputField input1 = phy_gao_033.instance.connect.transform.GetChild(row - 1).GetChild(1).GetChild(0).GetComponent<InputField>();
+        input1.text = phy_gao_033.instance.resistance[row - 1].ToString("f2");
 
-        InputField input2 = phy_gao_033.instance.connect.transform.GetChild(num - 1).GetChild(2).GetChild(0).GetComponent<InputField>();
-        input2.text = phy_gao_033.instance.lengths[num - 1].ToString("f2");
+        InputField input2 = phy_gao_033.instance.connect.transform.GetChild(row - 1).GetChild(2).GetChild(0).GetComponent<InputField>();
+        input2.text = phy_gao_033.instance.lengths[row - 1].ToString("f2");
 
-        InputField ipout2 = phy_gao_033.instance.connect.transform.GetChild(num - 1).GetChild(3).GetChild(0).GetComponent<InputField>();
-        ipout2.text = phy_gao_033.instance.areas[num - 1].ToString("f2");
+        InputField ipout2 = phy_gao_033.instance.connect.transform.GetChild(row - 1).GetChild(3).GetChild(0).GetComponent<InputField>();
+        ipout2.text = phy_gao_033.instance.areas[row - 1].ToString("f2");
 
-        InputField ipout4 = phy_gao_033.instance.connect.transform.GetChild(num - 1).GetChild(4).GetChild(0).GetComponent<InputField>();
-        ipout4.text = phy_gao_033.instance.impurity[num - 1].ToString("f2");
+        InputField ipout4 = phy_gao_033.instance.connect.transform.GetChild(row - 1).GetChild(4).GetChild(0).GetComponent<InputField>();
+        ipout4.text = phy_gao_033.instance.impurity[row - 1].ToString("f2");
 
         phy_gao_033.instance.refushTable = true;
     }
