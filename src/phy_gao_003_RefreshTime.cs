@@ -20,9 +20,9 @@ public class phy_gao_003_RefreshTime : MonoBehaviour
     /// </summary>
     public void OnRefreshTime(string s)
     {
-        float tmp = 0;
-        float.TryParse(transform.GetComponent<InputField>().text, out tmp);
-        if (tmp != 0)
+        float time = 0;
+        float.TryParse(transform.GetComponent<InputField>().text, out time);
+        if (time != 0)
         {
             for (int j = 0; j < 10; j++)
             {

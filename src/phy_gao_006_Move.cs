@@ -49,23 +49,23 @@ public class phy_gao_006_Move : MonoBehaviour
 		}
 		// Above by more than 0.01 plays the track backward (-1), below by more than 0.005 plays it
 		// forward (1); the band between is where it stops and bakes once.
-		Vector3 vector;
+		Vector3 drift;
 		if (base.transform.position.y - rightYiDong.position.y > 0.01f)
 		{
 			// A ball left of x = -0.15 goes back to originalPosition, otherwise to resetPosition,
 			// and only if it has drifted more than 0.06 from that spot.
 			if (phy_gao_006_BallCtrl.instance.transform.position.x < -0.15f)
 			{
-				vector = phy_gao_006_BallCtrl.instance.transform.position - phy_gao_006_BallCtrl.instance.originalPosition;
-				if (vector.magnitude > 0.06f)
+				drift = phy_gao_006_BallCtrl.instance.transform.position - phy_gao_006_BallCtrl.instance.originalPosition;
+				if (drift.magnitude > 0.06f)
 				{
 					phy_gao_006_BallCtrl.instance.transform.position = phy_gao_006_BallCtrl.instance.originalPosition;
 				}
 			}
 			if (phy_gao_006_BallCtrl.instance.transform.position.x >= -0.15f)
 			{
-				vector = phy_gao_006_BallCtrl.instance.transform.position - phy_gao_006_BallCtrl.instance.resetPosition;
-				if (vector.magnitude > 0.06f)
+				drift = phy_gao_006_BallCtrl.instance.transform.position - phy_gao_006_BallCtrl.instance.resetPosition;
+				if (drift.magnitude > 0.06f)
 				{
 					phy_gao_006_BallCtrl.instance.transform.position = phy_gao_006_BallCtrl.instance.resetPosition;
 				}
@@ -82,16 +82,16 @@ public class phy_gao_006_Move : MonoBehaviour
 		{
 			if (phy_gao_006_BallCtrl.instance.transform.position.x < -0.15f)
 			{
-				vector = phy_gao_006_BallCtrl.instance.transform.position - phy_gao_006_BallCtrl.instance.originalPosition;
-				if (vector.magnitude > 0.06f)
+				drift = phy_gao_006_BallCtrl.instance.transform.position - phy_gao_006_BallCtrl.instance.originalPosition;
+				if (drift.magnitude > 0.06f)
 				{
 					phy_gao_006_BallCtrl.instance.transform.position = phy_gao_006_BallCtrl.instance.originalPosition;
 				}
 			}
 			if (phy_gao_006_BallCtrl.instance.transform.position.x >= -0.15f)
 			{
-				vector = phy_gao_006_BallCtrl.instance.transform.position - phy_gao_006_BallCtrl.instance.resetPosition;
-				if (vector.magnitude > 0.06f)
+				drift = phy_gao_006_BallCtrl.instance.transform.position - phy_gao_006_BallCtrl.instance.resetPosition;
+				if (drift.magnitude > 0.06f)
 				{
 					phy_gao_006_BallCtrl.instance.transform.position = phy_gao_006_BallCtrl.instance.resetPosition;
 				}

@@ -68,18 +68,18 @@ public class phy_gao_009_Move : MonoBehaviour
 				}
 				dir.position = new Vector3(dir.position.x, dir.position.y, 0f);
 				anim.transform.GetComponent<Rigidbody>().useGravity = false;
-				Vector3 vector = dir.position - anim.transform.GetChild(1).GetChild(0).position;
+				Vector3 tipOffset = dir.position - anim.transform.GetChild(1).GetChild(0).position;
 				// This is a dead band of ±rongChaZhi around the tip. Inside it the animation
 				// stops, and outside it the animation runs toward the target.
-				if (vector.y <= rongChaZhi && vector.y >= 0f - rongChaZhi)
+				if (tipOffset.y <= rongChaZhi && tipOffset.y >= 0f - rongChaZhi)
 				{
 					anim.SetFloat(DyyVDbaRvM1YfIq9il.KX0HrYNeb(41426), 0f);
 				}
-				else if (vector.y > rongChaZhi)
+				else if (tipOffset.y > rongChaZhi)
 				{
 					anim.SetFloat(DyyVDbaRvM1YfIq9il.KX0HrYNeb(41426), 0f - playSpeed);
 				}
-				else if (vector.y < 0f - rongChaZhi)
+				else if (tipOffset.y < 0f - rongChaZhi)
 				{
 					anim.SetFloat(DyyVDbaRvM1YfIq9il.KX0HrYNeb(41426), playSpeed);
 					// Downward playback halts once the tip's local Y falls below -0.068.
@@ -117,16 +117,16 @@ public class phy_gao_009_Move : MonoBehaviour
 		{
 			rongChaZhi = 0.0003f;
 		}
-		float num = cubeDown.position.y - anim.transform.GetChild(1).GetChild(0).position.y;
-		if (num <= rongChaZhi && num >= 0f - rongChaZhi)
+		float tipGap = cubeDown.position.y - anim.transform.GetChild(1).GetChild(0).position.y;
+		if (tipGap <= rongChaZhi && tipGap >= 0f - rongChaZhi)
 		{
 			anim.SetFloat(DyyVDbaRvM1YfIq9il.KX0HrYNeb(41426), 0f);
 		}
-		else if (num > rongChaZhi)
+		else if (tipGap > rongChaZhi)
 		{
 			anim.SetFloat(DyyVDbaRvM1YfIq9il.KX0HrYNeb(41426), 0f - playSpeed);
 		}
-		else if (num < 0f - rongChaZhi)
+		else if (tipGap < 0f - rongChaZhi)
 		{
 			anim.SetFloat(DyyVDbaRvM1YfIq9il.KX0HrYNeb(41426), playSpeed);
 		}

@@ -108,24 +108,24 @@ public class phy_gao_024_YanDianQi : MonoBehaviour
             {
                 // 没有接触,进行验电
                 var distance = (bang.transform.position - jinShuQiu.position).magnitude;
-                var num = 0;
+                var markerCount = 0;
                 // Charge markers show only inside [minDistance, maxDistance]. Closer than
                 // minDistance nothing is redrawn, so the last display stays.
                 if (distance >= minDistance && distance <= maxDistance)
                 {
                     // 更新显示
-                    num = (int)((maxDistance - distance) / length * 5f) + 1;
-                    ShowChild(upFu, num);
+                    markerCount = (int)((maxDistance - distance) / length * 5f) + 1;
+                    ShowChild(upFu, markerCount);
                     // At the full five markers on upFu, the leaves show four each, not five.
-                    if (num == 5)
+                    if (markerCount == 5)
                     {
                         ShowChild(leftZheng, 4);
                         ShowChild(rightZheng, 4);
                     }
                     else
                     {
-                        ShowChild(leftZheng, num);
-                        ShowChild(rightZheng, num);
+                        ShowChild(leftZheng, markerCount);
+                        ShowChild(rightZheng, markerCount);
                     }
                     // The leaves open linearly up to 30 degrees at minDistance. The 60 clamp only
                     // matters outside that range.

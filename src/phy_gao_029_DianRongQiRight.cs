@@ -359,9 +359,9 @@ public class phy_gao_029_DianRongQiRight : MonoBehaviour
     {
         if (other.transform.name == "dianji(Clone)")
         {
-            float num = other.transform.position.y;
+            float height = other.transform.position.y;
             // Contact only counts when the electrode's height is between 0.1287 and 0.3926.
-            if (num >= 0.1287f && num <= 0.3926f)
+            if (height >= 0.1287f && height <= 0.3926f)
             {
                 doesJieChu = true;
             }
