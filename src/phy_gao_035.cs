@@ -138,16 +138,16 @@ public class phy_gao_035 : MonoBehaviour
 
 
     /// <summary>
-    /// Zero-adjust offsets for Rx1K (x), Rx100 (y), Rx10 (z) and Rx1 (w), in knob clicks. The zero
+    /// Zero-adjust offsets for the Rx1K, Rx100, Rx10 and Rx1 ranges, in knob clicks. The zero
     /// knob shifts all four together, so each range starts out of zero by a different amount.
     /// </summary>
-    int x;
+    int zeroOffsetRx1K;
 
-    int y;
+    int zeroOffsetRx100;
 
-    int z;
+    int zeroOffsetRx10;
 
-    int w;
+    int zeroOffsetRx1;
 
 
 
@@ -264,7 +264,7 @@ public class phy_gao_035 : MonoBehaviour
     /// Probe hookup: 0 means at least one clip is loose, 1 means both are on the same terminal, 2
     /// means they are on different terminals.
     /// </summary>
-    int num;
+    int probeHookup;
 
     float voltage;
 
@@ -414,7 +414,7 @@ public class phy_gao_035 : MonoBehaviour
 
         isChange02 = false;
 
-        num = 0;
+        probeHookup = 0;
 
         // This copies the Inspector value of dianzuB, because the line that sets dianzuB to 8 runs
         // after it.
@@ -426,13 +426,13 @@ public class phy_gao_035 : MonoBehaviour
 
         // Starting zero offsets. With these, Rx1K starts at 1 + 0.003 × 10 = 1.03, and Rx1 starts
         // at 1 − 0.03 = 0.97.
-        x = 10;
+        zeroOffsetRx1K = 10;
 
-        y = 3;
+        zeroOffsetRx100 = 3;
 
-        z = -3;
+        zeroOffsetRx10 = -3;
 
-        w = -10;
+        zeroOffsetRx1 = -10;
 
 
 
@@ -890,7 +890,7 @@ public class phy_gao_035 : MonoBehaviour
 
             {
 
-                num = 1;
+                probeHookup = 1;
 
             }
 
@@ -898,7 +898,7 @@ public class phy_gao_035 : MonoBehaviour
 
             {
 
-                num = 2;
+                probeHookup = 2;
 
             }
 
@@ -908,13 +908,13 @@ public class phy_gao_035 : MonoBehaviour
 
         {
 
-            num = 0;
+            probeHookup = 0;
 
         }
 
 
 
-        switch (num)
+        switch (probeHookup)
 
         {
 
@@ -1012,7 +1012,7 @@ public class phy_gao_035 : MonoBehaviour
 
                             // A zero offset on Rx10, Rx100 or Rx1K counts as zeroed on that range,
                             // and the "range too large" hint is shown there.
-                            if ((xuanNiuGear == XuanNiuGear.Rx10 && z == 0) || (xuanNiuGear == XuanNiuGear.Rx100 && y == 0) || (xuanNiuGear == XuanNiuGear.Rx1K && x == 0))
+                            if ((xuanNiuGear == XuanNiuGear.Rx10 && zeroOffsetRx10 == 0) || (xuanNiuGear == XuanNiuGear.Rx100 && zeroOffsetRx100 == 0) || (xuanNiuGear == XuanNiuGear.Rx1K && zeroOffsetRx1K == 0))
 
                             {
 
@@ -1692,9 +1692,9 @@ public class phy_gao_035 : MonoBehaviour
 
             {
 
-                GameObject temp;
+                GameObject hitObject;
 
-                temp = hit.collider.gameObject;
+                hitObject = hit.collider.gameObject;
 
 
 
@@ -1708,11 +1708,11 @@ public class phy_gao_035 : MonoBehaviour
 
 
 
-                if (temp.name.StartsWith("dianzu"))
+                if (hitObject.name.StartsWith("dianzu"))
 
                 {
 
-                    temp.transform.GetChild(0).GetComponent<MeshRenderer>().sharedMaterial = yellow;
+                    hitObject.transform.GetChild(0).GetComponent<MeshRenderer>().sharedMaterial = yellow;
 
                 }
 
@@ -2213,7 +2213,7 @@ public class phy_gao_035 : MonoBehaviour
                 // range keeps its own zero error.
                 fTiaoLing = 1f;
 
-                fTiaoLing += 0.003f * x;
+                fTiaoLing += 0.003f * zeroOffsetRx1K;
 
                 TiShiEYuJiaDuanJie();
 
@@ -2227,7 +2227,7 @@ public class phy_gao_035 : MonoBehaviour
 
                 fTiaoLing = 1f;
 
-                fTiaoLing += 0.003f * y;
+                fTiaoLing += 0.003f * zeroOffsetRx100;
 
                 TiShiEYuJiaDuanJie();
 
@@ -2241,7 +2241,7 @@ public class phy_gao_035 : MonoBehaviour
 
                 fTiaoLing = 1f;
 
-                fTiaoLing += 0.003f * z;
+                fTiaoLing += 0.003f * zeroOffsetRx10;
 
                 TiShiEYuJiaDuanJie();
 
@@ -2255,7 +2255,7 @@ public class phy_gao_035 : MonoBehaviour
 
                 fTiaoLing = 1f;
 
-                fTiaoLing += 0.003f * w;
+                fTiaoLing += 0.003f * zeroOffsetRx1;
 
                 TiShiEYuJiaDuanJie();
 
@@ -2495,7 +2495,7 @@ public class phy_gao_035 : MonoBehaviour
 
                 fTiaoLing = 1f;
 
-                fTiaoLing += 0.003f * w;
+                fTiaoLing += 0.003f * zeroOffsetRx1;
 
                 TiShiEYuJiaDuanJie();
 
@@ -2509,7 +2509,7 @@ public class phy_gao_035 : MonoBehaviour
 
                 fTiaoLing = 1f;
 
-                fTiaoLing += 0.003f * z;
+                fTiaoLing += 0.003f * zeroOffsetRx10;
 
                 TiShiEYuJiaDuanJie();
 
@@ -2523,7 +2523,7 @@ public class phy_gao_035 : MonoBehaviour
 
                 fTiaoLing = 1f;
 
-                fTiaoLing += 0.003f * y;
+                fTiaoLing += 0.003f * zeroOffsetRx100;
 
                 TiShiEYuJiaDuanJie();
 
@@ -2537,7 +2537,7 @@ public class phy_gao_035 : MonoBehaviour
 
                 fTiaoLing = 1f;
 
-                fTiaoLing += 0.003f * x;
+                fTiaoLing += 0.003f * zeroOffsetRx1K;
 
                 TiShiEYuJiaDuanJie();
 
@@ -2576,13 +2576,13 @@ public class phy_gao_035 : MonoBehaviour
 
             {
 
-                x--;
+                zeroOffsetRx1K--;
 
-                y--;
+                zeroOffsetRx100--;
 
-                z--;
+                zeroOffsetRx10--;
 
-                w--;
+                zeroOffsetRx1--;
 
                 // Each step also turns the zero knob model by 5 degrees.
                 gmeXuanNiuOuMuTiaoLing.transform.localEulerAngles = new Vector3(339.2137f, -180, gmeXuanNiuOuMuTiaoLing.transform.localEulerAngles.z - 5);
@@ -2611,13 +2611,13 @@ public class phy_gao_035 : MonoBehaviour
 
             {
 
-                x++;
+                zeroOffsetRx1K++;
 
-                y++;
+                zeroOffsetRx100++;
 
-                z++;
+                zeroOffsetRx10++;
 
-                w++;
+                zeroOffsetRx1++;
 
                 gmeXuanNiuOuMuTiaoLing.transform.localEulerAngles = new Vector3(339.2137f, -180, gmeXuanNiuOuMuTiaoLing.transform.localEulerAngles.z + 5);
 
