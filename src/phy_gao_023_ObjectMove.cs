@@ -66,66 +66,56 @@ public class phy_gao_023_ObjectMove : MonoBehaviour
             // at most 0.2613, so the gauge moves to x=1.2613.
             if (distanceDQ <= 0.2613f)
             {
-                float a = 0.2613f;
                 // Only x changes here. Y and z keep their current values.
-                qidianji.transform.position = new Vector3(daotiRight.transform.position.x + a, qidianji.transform.position.y, qidianji.transform.position.z);
+                qidianji.transform.position = new Vector3(daotiRight.transform.position.x + 0.2613f, qidianji.transform.position.y, qidianji.transform.position.z);
             }
             if (daotiDistance <= 0.0343f)
             {
-                float b = 0.0343f;
-                daotiLeft.transform.position = new Vector3(daotiRight.transform.position.x - b, daotiLeft.transform.position.y, daotiLeft.transform.position.z);
+                daotiLeft.transform.position = new Vector3(daotiRight.transform.position.x - 0.0343f, daotiLeft.transform.position.y, daotiLeft.transform.position.z);
             }
             if (distanceDQudianqi <= 0.06608f)
             {
-                float c = 0.06608f;
-                qudianqi.transform.position = new Vector3(daotiRight.transform.position.x + c, qudianqi.transform.position.y, qudianqi.transform.position.z);
+                qudianqi.transform.position = new Vector3(daotiRight.transform.position.x + 0.06608f, qudianqi.transform.position.y, qudianqi.transform.position.z);
             }
         }
         else if (isLeft)
         {
             if (daotiDistance <= 0.0343f)
             {
-                float d = 0.0343f;
-                daotiRight.transform.position = new Vector3(daotiLeft.transform.position.x + d, daotiRight.transform.position.y, daotiRight.transform.position.z);
+                daotiRight.transform.position = new Vector3(daotiLeft.transform.position.x + 0.0343f, daotiRight.transform.position.y, daotiRight.transform.position.z);
             }
             if (distanceDQ <= 0.2613f)
             {
-                float f = 0.2613f;
-                qidianji.transform.position = new Vector3(daotiRight.transform.position.x + f, qidianji.transform.position.y, qidianji.transform.position.z);
+                qidianji.transform.position = new Vector3(daotiRight.transform.position.x + 0.2613f, qidianji.transform.position.y, qidianji.transform.position.z);
             }
             if (distanceDQudianqi <= 0.06608f)
             {
-                float g = 0.06608f;
-                qudianqi.transform.position = new Vector3(daotiRight.transform.position.x + g, qudianqi.transform.position.y, qudianqi.transform.position.z);
+                qudianqi.transform.position = new Vector3(daotiRight.transform.position.x + 0.06608f, qudianqi.transform.position.y, qudianqi.transform.position.z);
             }
         }
         else if (isQudianqi)
         {
             if (distanceDQudianqi <= 0.06608f)
             {
-                float h = 0.06608f;
                 // The pickup drags the right end behind it. The left end is then placed from the
                 // right end's new position.
-                daotiRight.transform.position = new Vector3(qudianqi.transform.position.x - h, daotiRight.transform.position.y, daotiRight.transform.position.z);
+                daotiRight.transform.position = new Vector3(qudianqi.transform.position.x - 0.06608f, daotiRight.transform.position.y, daotiRight.transform.position.z);
             }
             if (daotiDistance <= 0.0343f)
             {
-                float i = 0.0343f;
-                daotiLeft.transform.position = new Vector3(daotiRight.transform.position.x - i, daotiLeft.transform.position.y, daotiLeft.transform.position.z);
+                daotiLeft.transform.position = new Vector3(daotiRight.transform.position.x - 0.0343f, daotiLeft.transform.position.y, daotiLeft.transform.position.z);
             }
         }
         else if (isQidianji)
         {
             if (distanceDQ <= 0.2613f)
             {
-                float j = 0.2613f;
                 // The start gauge drags the right end, which in turn drags the left end.
-                daotiRight.transform.position = new Vector3(qidianji.transform.position.x - j, daotiRight.transform.position.y, daotiRight.transform.position.z);
+                daotiRight.transform.position = new Vector3(qidianji.transform.position.x - 0.2613f, daotiRight.transform.position.y, daotiRight.transform.position.z);
             }
             if (daotiDistance <= 0.0343f)
             {
-                float k = 0.0343f;
-                daotiLeft.transform.position = new Vector3(daotiRight.transform.position.x - k, daotiLeft.transform.position.y, daotiLeft.transform.position.z);
+                daotiLeft.transform.position = new Vector3(daotiRight.transform.position.x - 0.0343f, daotiLeft.transform.position.y, daotiLeft.transform.position.z);
             }
         }
     }
