@@ -377,9 +377,9 @@ public partial class phy_gao_006 : MonoBehaviour
 
         // One yellow marker is left at each release point, under virtualBallTra, and is cleared on
         // the next drop from a new spot.
-        GameObject g = Instantiate(virtualYellowBall);
-        g.transform.SetParent(virtualBallTra);
-        g.transform.position = phy_gao_006_BallCtrl.instance.transform.position;
+        GameObject marker = Instantiate(virtualYellowBall);
+        marker.transform.SetParent(virtualBallTra);
+        marker.transform.position = phy_gao_006_BallCtrl.instance.transform.position;
     }
 
     //显示辅助线

@@ -632,13 +632,13 @@ public partial class phy_gao_011 : MonoBehaviour {
         #endregion
 
         #region 左右瞄向线
-        Vector3 a = topTorus.position - (RightMove.position + RightMove.forward * 0.15f);
+        Vector3 rightTipToTorus = topTorus.position - (RightMove.position + RightMove.forward * 0.15f);
         // Only the x/y distance counts, because the strings are drawn in the board plane. The
         // 0.0044 is taken off so the line stops short of the ring.
-        distanceRightToTorus = Mathf.Sqrt(a.x * a.x + a.y * a.y) - 0.0044f;
+        distanceRightToTorus = Mathf.Sqrt(rightTipToTorus.x * rightTipToTorus.x + rightTipToTorus.y * rightTipToTorus.y) - 0.0044f;
 
-        Vector3 b = topTorus.position - (LeftMove.position + LeftMove.forward * 0.15f);
-        distanceLeftToTorus = Mathf.Sqrt(b.x * b.x + b.y * b.y) - 0.0044f;
+        Vector3 leftTipToTorus = topTorus.position - (LeftMove.position + LeftMove.forward * 0.15f);
+        distanceLeftToTorus = Mathf.Sqrt(leftTipToTorus.x * leftTipToTorus.x + leftTipToTorus.y * leftTipToTorus.y) - 0.0044f;
 
         if (isLeftLookAt)
         {

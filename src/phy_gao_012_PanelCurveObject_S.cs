@@ -325,8 +325,8 @@ public class phy_gao_012_PanelCurveObject_S : MonoBehaviour
 
     public void OnScalePixelXPanelDrag()
     {
-        float tmp = Input.mousePosition.x / transform.lossyScale.x;
-        labObjCurve.fScalePixelX = fOldScalePixelX + (tmp - relativeX);
+        float mouseX = Input.mousePosition.x / transform.lossyScale.x;
+        labObjCurve.fScalePixelX = fOldScalePixelX + (mouseX - relativeX);
 
         // A lower bound of 10 pixels per division keeps the grid loops from creating a huge number
         // of lines, and it keeps the scale away from zero and negative values.
@@ -353,8 +353,8 @@ public class phy_gao_012_PanelCurveObject_S : MonoBehaviour
 
     public void OnScalePixelYPanelDrag()
     {
-        float tmp = Input.mousePosition.y / transform.lossyScale.y;
-        labObjCurve.fScalePixelY = fOldScalePixelY + (tmp - relativeY);
+        float mouseY = Input.mousePosition.y / transform.lossyScale.y;
+        labObjCurve.fScalePixelY = fOldScalePixelY + (mouseY - relativeY);
 
         if (labObjCurve.fScalePixelY < 10)
         {
