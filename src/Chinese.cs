@@ -1,4 +1,4 @@
-// Missing project class: language keys and titles of lab 089 (phy_gao_089.cs), named by their pinyin.
+// Language keys and titles of lab 089 (phy_gao_089.cs), named by their pinyin.
 // The texts are not in the code; each key holds its own name.
 public static class Chinese
 {

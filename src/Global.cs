@@ -1,4 +1,4 @@
-// Missing project class: object names, prefab paths, a layer, a tag and the save-file path used by
+// Object names, prefab paths, a layer, a tag and the save-file path used by
 // CameraMain_S.7.cs. The values are not in the code; each names an object or resource, so each holds
 // its own name (the save file is written as "strSavedFilePath" in the working folder).
 public static class Global

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Missing project class: the index of a ring image in lab 092, read from the ring nearest the
+// The index of a ring image in lab 092, read from the ring nearest the
 // cylinder (DataCtrl092.WorkOutCurrIndex). Set per ring in the scene; 0 unless set.
 public class ImageIndex092 : MonoBehaviour
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 
-// Lab3D members that callers use but no piece of Lab3D declares (notes/missing.md §4.1). Values come
+// Further Lab3D names, constants and shared state that the labs and panels read. Values come
 // from the callers where they show them; a constant that only names an object or keys a lookup holds
 // its own name.
 public static partial class Lab3D

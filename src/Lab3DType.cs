@@ -1,4 +1,4 @@
-// Missing project class (used by _DianJianDDDZ_S, _ZhiChi1m_S): values for LabObject.type; each holds its own name.
+// Values for LabObject.type (used by _DianJianDDDZ_S, _ZhiChi1m_S); each holds its own name.
 public static class Lab3DType
 {
 	public const string ButtonDianJianDDDZ = "ButtonDianJianDDDZ";

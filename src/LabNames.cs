@@ -1,4 +1,4 @@
-// Missing project class (used only by _HuoChaiHe_S): layer and link-type names. _FaMaXiang_S.UpdateTransFormForLink
+// Layer and link-type names (used only by _HuoChaiHe_S). _FaMaXiang_S.UpdateTransFormForLink
 // has the same shape with "LabObjectDrag" and "LinkByZAxis"; huochaihe095 puts its match on "LabObject".
 public class LabNames
 {

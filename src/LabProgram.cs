@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-// Missing project class: the lab's variable table (BL = 变量, variable) that curves and tables read by
+// The lab's variable table (BL = 变量, variable) that curves and tables read by
 // name (_PanelCurveObject_S.cs:117-133, _PanelTableObject_S.cs:607-613); an unknown name gives -1.
 public static class LabProgram
 {

@@ -1,4 +1,4 @@
-// Missing project class: values of the int Lab3D.mouseState. The code sets 1 on press and 0 on release
+// Values of the int Lab3D.mouseState. The code sets 1 on press and 0 on release
 // (Lab3D.cs UpdateLinkTos, JD_VR_Ctr.cs), so Up = 0 and Left = 1. UpYes/UpNo and OnlyShort/OnlyLong are read
 // where sibling labs read 0 and 1 (phy_gao_043's lever follows its handle while UpNo, snaps shut on UpYes;
 // phy_gao_081 starts on OnlyShort as phy_gao_077 on 0, and its VR branch, where JD_VR_Ctr sets only 0 and 1,

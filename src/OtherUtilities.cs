@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// Missing project namespace (using at phy_gao_002.6.cs:6): the two helpers lab 002 calls from it,
-// declared from their call sites.
+// The two helpers lab 002 (phy_gao_002) calls from this namespace, declared from their call sites.
 namespace OtherUtilities
 {
     public static class ShiYiTu

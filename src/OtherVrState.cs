@@ -1,5 +1,5 @@
-// Missing project types (namespace API, used only by _CanvasBlackboard_S): which outside VR interface the build
-// serves. This build is the simulation software itself.
+// Which outside VR interface the build serves (namespace API, used only by _CanvasBlackboard_S).
+// This build is the simulation software itself.
 namespace API
 {
 	public enum OtherVrInterface

@@ -1,5 +1,4 @@
-// Missing project class (namespace TcFramework, used only by _FenBu_S): names of the statistics step
-// panels. Instance021.cs:104-105 finds its _FenBu_S pair by the same shape of lookup with the first three
+// Names of the statistics step panels (namespace TcFramework, used only by _FenBu_S). Instance021.cs:104-105 finds its _FenBu_S pair by the same shape of lookup with the first three
 // names; the step names, seen nowhere else, hold their own names.
 namespace TcFramework
 {
