@@ -63,7 +63,7 @@ public partial class CameraMain_S : MonoBehaviour
         // A lab lets go of the object it was handed by putting it on layer 0 (049's desk reset).
         else if (ShowLine.UseObj != null && (ShowLine.UseObj != gmeHeld || gmeHeld.layer != 0) && Lab3D.mouseState == MouseState.Left && (tmpMouseX != tmpOldMouseX || tmpMouseY != tmpOldMouseY))
         {
-            // The plane that constrained drags move along (the "TCControlPlane" prefab, CameraMain_S.4.cs:194).
+            // The plane that constrained drags move along (the "TCControlPlane" prefab that ClearAll creates).
             if (TCControlPlane == null)
             {
                 TCControlPlane = GameObject.Find("TCControlPlane");

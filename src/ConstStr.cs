@@ -1,6 +1,6 @@
 // Names compared with hit objects, tags, layers and Lab3D.showModel/typeOf3D
-// (CameraMain_S.4.cs). Untagged is Unity's built-in tag; the others only name a layer, link type or
-// display mode, so each holds its own name.
+// (CameraMain_S.MoveGameObjectByMouse, ClearAll, UpdateShowModel). Untagged is Unity's built-in tag; the
+// others only name a layer, link type or display mode, so each holds its own name.
 public static class ConstStr
 {
     public const string GROUNDCHECK = "GROUNDCHECK";

@@ -1,6 +1,6 @@
-// Object names, prefab paths, a layer, a tag and the save-file path used by
-// CameraMain_S.7.cs. The values are not in the code; each names an object or resource, so each holds
-// its own name (the save file is written as "strSavedFilePath" in the working folder).
+// Object names, prefab paths, a layer, a tag and the save-file path used by CameraMain_S's panel and button
+// handlers. The values are not in the code; each names an object or resource, so each holds its own name
+// (the save file is written as "strSavedFilePath" in the working folder).
 public static class Global
 {
     public const string strGmePanelQJXButtons = "strGmePanelQJXButtons";

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// The camera rig controller on lab 100's main camera (phy_gao_100.cs ChangeViewPos):
+// The camera rig controller on lab 100's main camera (phy_gao_100.ChangeViewPos):
 // the pose the camera is moved to, the rig object that follows it and the rotation it starts from.
 public class HandheldCameraController : MonoBehaviour
 {

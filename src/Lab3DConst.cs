@@ -9,8 +9,8 @@ using System.Runtime.CompilerServices;
 public static partial class Lab3D
 {
     // the generic curve panel tests the same places with "点"/"线" and "左上"/"右上"/"左下"/"右下"
-    // (_PanelCurveObject_S.cs:168-220, 459-526); lab 009 compares its twin code with "PosW"
-    // (phy_gao_009_PanelCurveObject_S.cs:352 and :448)
+    // (_PanelCurveObject_S.Update and ReFreshCurveList); lab 009 compares its twin code with "PosW"
+    // (phy_gao_009_PanelCurveObject_S.ReFreshCurveTable and ReFreshCurveBL)
     public static string DrawType_Dot = "点";
     public static string DrawType_Line = "线";
     public static string ShowWhere_Left_Up = "左上";
@@ -40,7 +40,7 @@ public static partial class Lab3D
     public static int iTrailLength;
     public static float fManualOffsetX;
     public static float fManualOffsetY;
-    // frames per second a recording step assumes (1 / FPS s, phy_gao_075_PanelCurveObject_S.cs:107): this host's fixed rate
+    // frames per second a recording step assumes (1 / FPS s, phy_gao_075_PanelCurveObject_S.fStepTimeForRecord): this host's fixed rate
     public static float FPS = 60f;
 
     public enum eMouseState { }
@@ -56,7 +56,7 @@ public static partial class Lab3D
         return ((MemberExpression)expression.Body).Member.Name;
     }
 
-    // string literals of phy_gao_034.cs held in fields: object names and language keys hold their own names;
+    // string literals of phy_gao_034 held in fields: object names and language keys hold their own names;
     // TempString268 is the number format of the meter readings (ToString), so a plain two-decimal format
     public static readonly TempStrings instance = new TempStrings();
     public class TempStrings

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 // The lab's variable table (BL = 变量, variable) that curves and tables read by
-// name (_PanelCurveObject_S.cs:117-133, _PanelTableObject_S.cs:607-613); an unknown name gives -1.
+// name (_PanelCurveObject_S.Update, _PanelTableObject_S.OnButtonRecordClick); an unknown name gives -1.
 public static class LabProgram
 {
     public class BL

@@ -1,4 +1,4 @@
-// The drag mode held in Lab3D.TranslateControl.type (CameraMain_S.4.cs):
+// The drag mode held in Lab3D.TranslateControl.type (CameraMain_S.MoveGameObjectByMouse):
 // RL along the camera plane at the object's depth, PL in the control plane, SL/L along lineBegin-lineEnd.
 public enum LineType
 {

@@ -12,7 +12,7 @@ namespace OtherUtilities
 
     public static class ZhuoJi_YunSu_S1
     {
-        // Speed multiplier of the accelerated run (phy_gao_002.6.cs:355); nothing sets it, so it stays 1.
+        // Speed multiplier of the accelerated run (phy_gao_002.HuaKuai_MoveJiaSu); nothing sets it, so it stays 1.
         public static float current_multiple = 1f;
     }
 }

@@ -1,6 +1,6 @@
 /// <summary>
-/// Strings of the home catalogue's note tabs, arrows and Close button (_CanvasHomeTongBu_S_.cs). Where the
-/// neighbouring pieces show the same role, the value is theirs (_CanvasHomeTongBu_S.6.cs, .5.cs); a name that
+/// Strings of the home catalogue's note tabs, arrows and Close button (_CanvasHomeTongBu_S). Where other
+/// parts of that class show the same role, the value is theirs; a name that
 /// only keys a lookup holds its own name.
 /// </summary>
 public static class Phy_Large_Labs

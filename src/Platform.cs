@@ -1,4 +1,4 @@
-// The running platform (Instance087.cs:40). Nothing here sets it, so it stays
+// The running platform (Instance087.Update). Nothing here sets it, so it stays
 // the desktop value 0, which is not the two-player VR value.
 public static class Platform
 {

@@ -1,5 +1,6 @@
-// Names of the statistics step panels (namespace TcFramework, used only by _FenBu_S). Instance021.cs:104-105 finds its _FenBu_S pair by the same shape of lookup with the first three
-// names; the step names, seen nowhere else, hold their own names.
+// Names of the statistics step panels (namespace TcFramework, used only by _FenBu_S). Instance021.Awake
+// finds its _FenBu_S pair by the same shape of lookup with the first three names; the step names, seen
+// nowhere else, hold their own names.
 namespace TcFramework
 {
 	public static class R
