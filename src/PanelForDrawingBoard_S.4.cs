@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
-using UVector3 = UnityEngine.Vector3;
 using StringTable = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
 
 public partial class PanelForDrawingBoard_S : MonoBehaviour {
@@ -29,17 +28,17 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
             // that parent removes the whole item at once.
             GameObject gmeParentTemp = new GameObject(StringTable.KX0HrYNeb(8840) + drawObj.iNumber);
             gmeParentTemp.transform.SetParent(gmePanelForDrawingBoard_Paint.transform);
-            gmeParentTemp.transform.localPosition = UVector3.zero;
-            gmeParentTemp.transform.localScale = new UVector3(1, 1, 1);
+            gmeParentTemp.transform.localPosition = Vector3.zero;
+            gmeParentTemp.transform.localScale = new Vector3(1, 1, 1);
             drawObj.gmeParent = gmeParentTemp;
 
             // The first dot covers the start cap. The loop adds the dots at every later vertex.
-            GameObject gmeFirstDot = Instantiate(gmeImageBaseDot, UVector3.zero,
+            GameObject gmeFirstDot = Instantiate(gmeImageBaseDot, Vector3.zero,
                 UnityEngine.Quaternion.identity);
             gmeFirstDot.transform.SetParent(drawObj.gmeParent.transform);
             gmeFirstDot.transform.localPosition = drawObj.penDots[0];
             gmeFirstDot.transform.localScale =
-                new UVector3(2 * drawObj.fWidth, 2 * drawObj.fWidth, 1);
+                new Vector3(2 * drawObj.fWidth, 2 * drawObj.fWidth, 1);
             gmeFirstDot.GetComponent<Image>().color = drawObj.col;
             gmeFirstDot.SetActive(true);
 
@@ -51,14 +50,14 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
                 float fDegree = fRad * Mathf.Rad2Deg;
 
                 if (drawObj.strLineType == StringTable.KX0HrYNeb(8854)) {
-                    GameObject gmeImage = Instantiate(gmeImageBaseFull, UVector3.zero,
+                    GameObject gmeImage = Instantiate(gmeImageBaseFull, Vector3.zero,
                         UnityEngine.Quaternion.identity);
                     gmeImage.transform.SetParent(drawObj.gmeParent.transform);
                     gmeImage.transform.localPosition = (vct2Start + vct2End) / 2;
                     gmeImage.GetComponent<Image>().color = drawObj.col;
                     gmeImage.SetActive(true);
-                    gmeImage.transform.localScale = new UVector3(fDistance, drawObj.fWidth, 1);
-                    gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                    gmeImage.transform.localScale = new Vector3(fDistance, drawObj.fWidth, 1);
+                    gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                 }
                 else if (drawObj.strLineType == StringTable.KX0HrYNeb(8866)) {
                     // Dash phase in units of one dash period. The first half of each period is ink
@@ -80,51 +79,51 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
                         // and length 5, the width is 5/(1+0.3-0.8)*0.3 = 3, centred 1.5 back from
                         // the end.
                         if (iStart != iEnd) {
-                            GameObject gmeImage = Instantiate(gmeImageBaseFull, UVector3.zero,
+                            GameObject gmeImage = Instantiate(gmeImageBaseFull, Vector3.zero,
                                 UnityEngine.Quaternion.identity);
                             gmeImage.transform.SetParent(drawObj.gmeParent.transform);
-                            gmeImage.transform.localPosition = new UVector3(
+                            gmeImage.transform.localPosition = new Vector3(
                                 vct2End.x - fBrokenWithWidth * fEndRest / 2 * Mathf.Cos(fRad),
                                 vct2End.y - fBrokenWithWidth * fEndRest / 2 * Mathf.Sin(fRad), 0);
                             gmeImage.GetComponent<Image>().color = drawObj.col;
                             gmeImage.SetActive(true);
-                            gmeImage.transform.localScale = new UVector3(
+                            gmeImage.transform.localScale = new Vector3(
                                 fDistance / (1 + fEndRest - fStartRest) * fEndRest, drawObj.fWidth, 1);
-                            gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                            gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                         }
                         else if (fEndRest <= 0.5f) {
-                            GameObject gmeImage = Instantiate(gmeImageBaseFull, UVector3.zero,
+                            GameObject gmeImage = Instantiate(gmeImageBaseFull, Vector3.zero,
                                 UnityEngine.Quaternion.identity);
                             gmeImage.transform.SetParent(drawObj.gmeParent.transform);
                             gmeImage.transform.localPosition = (vct2Start + vct2End) / 2;
                             gmeImage.GetComponent<Image>().color = drawObj.col;
                             gmeImage.SetActive(true);
-                            gmeImage.transform.localScale = new UVector3(fDistance, drawObj.fWidth, 1);
-                            gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                            gmeImage.transform.localScale = new Vector3(fDistance, drawObj.fWidth, 1);
+                            gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                         }
                         else if (fStartRest < 0.5f) {
-                            GameObject gmeImage = Instantiate(gmeImageBaseFull, UVector3.zero,
+                            GameObject gmeImage = Instantiate(gmeImageBaseFull, Vector3.zero,
                                 UnityEngine.Quaternion.identity);
                             gmeImage.transform.SetParent(drawObj.gmeParent.transform);
-                            gmeImage.transform.localPosition = new UVector3(
+                            gmeImage.transform.localPosition = new Vector3(
                                 vct2Start.x + fBrokenWithWidth * (0.5f - fStartRest) / 2 * Mathf.Cos(fRad),
                                 vct2Start.y + fBrokenWithWidth * (0.5f - fStartRest) / 2 * Mathf.Sin(fRad), 0);
                             gmeImage.GetComponent<Image>().color = drawObj.col;
                             gmeImage.SetActive(true);
-                            gmeImage.transform.localScale = new UVector3(
+                            gmeImage.transform.localScale = new Vector3(
                                 fDistance / (fEndRest - fStartRest) * (0.5f - fStartRest), drawObj.fWidth, 1);
-                            gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                            gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                         }
                     }
                     else {
-                        GameObject gmeImage = Instantiate(gmeImageBaseHalf, UVector3.zero,
+                        GameObject gmeImage = Instantiate(gmeImageBaseHalf, Vector3.zero,
                             UnityEngine.Quaternion.identity);
                         gmeImage.transform.SetParent(drawObj.gmeParent.transform);
                         gmeImage.transform.localPosition = (vct2Start + vct2End) / 2;
                         gmeImage.GetComponent<Image>().color = drawObj.col;
                         gmeImage.SetActive(true);
-                        gmeImage.transform.localScale = new UVector3(fDistance + 0, drawObj.fWidth, 1);
-                        gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                        gmeImage.transform.localScale = new Vector3(fDistance + 0, drawObj.fWidth, 1);
+                        gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                         // Each segment gets its own material copy, so its texture offset does not
                         // shift the dashes of the other segments that share the prefab material.
                         Material mat = new Material(gmeImage.GetComponent<Image>().material);
@@ -149,12 +148,12 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
                 // Solid strokes get a round dot of diameter 2*fWidth at every vertex. This hides
                 // the gaps between rectangle pieces when the direction changes.
                 if (drawObj.strLineType == StringTable.KX0HrYNeb(8854)) {
-                    GameObject gmeImageDot = Instantiate(gmeImageBaseDot, UVector3.zero,
+                    GameObject gmeImageDot = Instantiate(gmeImageBaseDot, Vector3.zero,
                         UnityEngine.Quaternion.identity);
                     gmeImageDot.transform.SetParent(drawObj.gmeParent.transform);
                     gmeImageDot.transform.localPosition = vct2End;
                     gmeImageDot.transform.localScale =
-                        new UVector3(2 * drawObj.fWidth, 2 * drawObj.fWidth, 1);
+                        new Vector3(2 * drawObj.fWidth, 2 * drawObj.fWidth, 1);
                     gmeImageDot.GetComponent<Image>().color = drawObj.col;
                     gmeImageDot.SetActive(true);
                 }
@@ -166,8 +165,8 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
             drawObj.fLengthAll = 0;
             GameObject gmeParentTemp = new GameObject(StringTable.KX0HrYNeb(8840) + drawObj.iNumber);
             gmeParentTemp.transform.SetParent(gmePanelForDrawingBoard_Paint.transform);
-            gmeParentTemp.transform.localPosition = UVector3.zero;
-            gmeParentTemp.transform.localScale = new UVector3(1, 1, 1);
+            gmeParentTemp.transform.localPosition = Vector3.zero;
+            gmeParentTemp.transform.localScale = new Vector3(1, 1, 1);
             drawObj.gmeParent = gmeParentTemp;
 
             // This branch uses the same segment layout but no joint dots. Dashed segments here
@@ -180,24 +179,24 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
                                 Mathf.Rad2Deg;
 
                 if (drawObj.strLineType == StringTable.KX0HrYNeb(8854)) {
-                    GameObject gmeImage = Instantiate(gmeImageBaseFull, UVector3.zero,
+                    GameObject gmeImage = Instantiate(gmeImageBaseFull, Vector3.zero,
                         UnityEngine.Quaternion.identity);
                     gmeImage.transform.SetParent(drawObj.gmeParent.transform);
                     gmeImage.transform.localPosition = (vct2Start + vct2End) / 2;
                     gmeImage.GetComponent<Image>().color = drawObj.col;
                     gmeImage.SetActive(true);
-                    gmeImage.transform.localScale = new UVector3(fDistance, drawObj.fWidth, 1);
-                    gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                    gmeImage.transform.localScale = new Vector3(fDistance, drawObj.fWidth, 1);
+                    gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                 }
                 else if (drawObj.strLineType == StringTable.KX0HrYNeb(8866)) {
-                    GameObject gmeImage = Instantiate(gmeImageBaseHalf, UVector3.zero,
+                    GameObject gmeImage = Instantiate(gmeImageBaseHalf, Vector3.zero,
                         UnityEngine.Quaternion.identity);
                     gmeImage.transform.SetParent(drawObj.gmeParent.transform);
                     gmeImage.transform.localPosition = (vct2Start + vct2End) / 2;
                     gmeImage.GetComponent<Image>().color = drawObj.col;
                     gmeImage.SetActive(true);
-                    gmeImage.transform.localScale = new UVector3(fDistance + 0, drawObj.fWidth, 1);
-                    gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                    gmeImage.transform.localScale = new Vector3(fDistance + 0, drawObj.fWidth, 1);
+                    gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                     Material mat = new Material(gmeImage.GetComponent<Image>().material);
                     mat.mainTextureScale = new Vector2(fDistance / fBrokenWithWidth, 1);
                     int iCount = (int) (drawObj.fLengthAll / fBrokenWithWidth);
@@ -216,8 +215,8 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
             drawObj.fLengthAll = 0;
             GameObject gmeParentTemp = new GameObject(StringTable.KX0HrYNeb(8840) + drawObj.iNumber);
             gmeParentTemp.transform.SetParent(gmePanelForDrawingBoard_Paint.transform);
-            gmeParentTemp.transform.localPosition = UVector3.zero;
-            gmeParentTemp.transform.localScale = new UVector3(1, 1, 1);
+            gmeParentTemp.transform.localPosition = Vector3.zero;
+            gmeParentTemp.transform.localScale = new Vector3(1, 1, 1);
             drawObj.gmeParent = gmeParentTemp;
 
             for (int i = 1; i < drawObj.penDots.Count; i++) {
@@ -236,24 +235,24 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
                                 Mathf.Rad2Deg;
 
                 if (drawObj.strLineType == StringTable.KX0HrYNeb(8854)) {
-                    GameObject gmeImage = Instantiate(gmeImageBaseFull, UVector3.zero,
+                    GameObject gmeImage = Instantiate(gmeImageBaseFull, Vector3.zero,
                         UnityEngine.Quaternion.identity);
                     gmeImage.transform.SetParent(drawObj.gmeParent.transform);
                     gmeImage.transform.localPosition = (vct2Start + vct2End) / 2;
                     gmeImage.GetComponent<Image>().color = drawObj.col;
                     gmeImage.SetActive(true);
-                    gmeImage.transform.localScale = new UVector3(fDistance, drawObj.fWidth, 1);
-                    gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                    gmeImage.transform.localScale = new Vector3(fDistance, drawObj.fWidth, 1);
+                    gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                 }
                 else if (drawObj.strLineType == StringTable.KX0HrYNeb(8866)) {
-                    GameObject gmeImage = Instantiate(gmeImageBaseHalf, UVector3.zero,
+                    GameObject gmeImage = Instantiate(gmeImageBaseHalf, Vector3.zero,
                         UnityEngine.Quaternion.identity);
                     gmeImage.transform.SetParent(drawObj.gmeParent.transform);
                     gmeImage.transform.localPosition = (vct2Start + vct2End) / 2;
                     gmeImage.GetComponent<Image>().color = drawObj.col;
                     gmeImage.SetActive(true);
-                    gmeImage.transform.localScale = new UVector3(fDistance + 0, drawObj.fWidth, 1);
-                    gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                    gmeImage.transform.localScale = new Vector3(fDistance + 0, drawObj.fWidth, 1);
+                    gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                     Material mat = new Material(gmeImage.GetComponent<Image>().material);
                     mat.mainTextureScale = new Vector2(fDistance / fBrokenWithWidth, 1);
                     int iCount = (int) (drawObj.fLengthAll / fBrokenWithWidth);
@@ -262,7 +261,7 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
                     gmeImage.GetComponent<Image>().material = mat;
                 }
 
-                GameObject gmeImageArrow = Instantiate(gmeImageBaseArrow, UVector3.zero,
+                GameObject gmeImageArrow = Instantiate(gmeImageBaseArrow, Vector3.zero,
                     UnityEngine.Quaternion.identity);
                 gmeImageArrow.transform.SetParent(drawObj.gmeParent.transform);
                 gmeImageArrow.transform.localPosition = vct2Arrow;
@@ -271,9 +270,9 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
                 // The head grows more slowly than the pen width. A width of 8 gives 1.2*8^0.3,
                 // about 2.24.
                 gmeImageArrow.transform.localScale =
-                    new UVector3(1.2f * Mathf.Pow(drawObj.fWidth, 0.3f),
+                    new Vector3(1.2f * Mathf.Pow(drawObj.fWidth, 0.3f),
                         1.2f * Mathf.Pow(drawObj.fWidth, 0.3f), 1);
-                gmeImageArrow.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                gmeImageArrow.transform.eulerAngles = new Vector3(0, 0, fDegree);
 
                 // The recorded length is the shortened shaft, not the full distance to the tip.
                 drawObj.penLengths.Add(fDistance);
@@ -286,8 +285,8 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
             drawObj.fLengthAll = 0;
             GameObject gmeParentTemp = new GameObject(StringTable.KX0HrYNeb(8840) + drawObj.iNumber);
             gmeParentTemp.transform.SetParent(gmePanelForDrawingBoard_Paint.transform);
-            gmeParentTemp.transform.localPosition = UVector3.zero;
-            gmeParentTemp.transform.localScale = new UVector3(1, 1, 1);
+            gmeParentTemp.transform.localPosition = Vector3.zero;
+            gmeParentTemp.transform.localScale = new Vector3(1, 1, 1);
             drawObj.gmeParent = gmeParentTemp;
 
             // penDots must hold at least four corners. The fourth side wraps back to the first
@@ -300,7 +299,7 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
                                 Mathf.Rad2Deg;
 
                 if (drawObj.strLineType == StringTable.KX0HrYNeb(8854)) {
-                    GameObject gmeImage = Instantiate(gmeImageBaseFull, UVector3.zero,
+                    GameObject gmeImage = Instantiate(gmeImageBaseFull, Vector3.zero,
                         UnityEngine.Quaternion.identity);
                     gmeImage.transform.SetParent(drawObj.gmeParent.transform);
                     gmeImage.transform.localPosition = (vct2Start + vct2End) / 2;
@@ -309,19 +308,19 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
                     // Each side is lengthened by fWidth, half a width past each corner, so the
                     // corners are filled without dots.
                     gmeImage.transform.localScale =
-                        new UVector3(fDistance + drawObj.fWidth, drawObj.fWidth, 1);
-                    gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                        new Vector3(fDistance + drawObj.fWidth, drawObj.fWidth, 1);
+                    gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                 }
                 else if (drawObj.strLineType == StringTable.KX0HrYNeb(8866)) {
-                    GameObject gmeImage = Instantiate(gmeImageBaseHalf, UVector3.zero,
+                    GameObject gmeImage = Instantiate(gmeImageBaseHalf, Vector3.zero,
                         UnityEngine.Quaternion.identity);
                     gmeImage.transform.SetParent(drawObj.gmeParent.transform);
                     gmeImage.transform.localPosition = (vct2Start + vct2End) / 2;
                     gmeImage.GetComponent<Image>().color = drawObj.col;
                     gmeImage.SetActive(true);
                     gmeImage.transform.localScale =
-                        new UVector3(fDistance + drawObj.fWidth, drawObj.fWidth, 1);
-                    gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                        new Vector3(fDistance + drawObj.fWidth, drawObj.fWidth, 1);
+                    gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                     Material mat = new Material(gmeImage.GetComponent<Image>().material);
                     mat.mainTextureScale = new Vector2(fDistance / fBrokenWithWidth, 1);
                     int iCount = (int) (drawObj.fLengthAll / fBrokenWithWidth);
@@ -341,8 +340,8 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
         else if (strType == StringTable.KX0HrYNeb(8806)) {
             GameObject gmeParentTemp = new GameObject(StringTable.KX0HrYNeb(8840) + drawObj.iNumber);
             gmeParentTemp.transform.SetParent(gmePanelForDrawingBoard_Paint.transform);
-            gmeParentTemp.transform.localPosition = UVector3.zero;
-            gmeParentTemp.transform.localScale = new UVector3(1, 1, 1);
+            gmeParentTemp.transform.localPosition = Vector3.zero;
+            gmeParentTemp.transform.localScale = new Vector3(1, 1, 1);
             drawObj.gmeParent = gmeParentTemp;
 
             // The outline is approximated by 120 straight segments built from the rectangle's
@@ -365,14 +364,14 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
                 float fDegree = fRad * Mathf.Rad2Deg;
 
                 if (drawObj.strLineType == StringTable.KX0HrYNeb(8854)) {
-                    GameObject gmeImage = Instantiate(gmeImageBaseFull, UVector3.zero,
+                    GameObject gmeImage = Instantiate(gmeImageBaseFull, Vector3.zero,
                         UnityEngine.Quaternion.identity);
                     gmeImage.transform.SetParent(drawObj.gmeParent.transform);
                     gmeImage.transform.localPosition = (vct2Start + vct2End) / 2;
                     gmeImage.GetComponent<Image>().color = drawObj.col;
                     gmeImage.SetActive(true);
-                    gmeImage.transform.localScale = new UVector3(fDistance, drawObj.fWidth, 1);
-                    gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                    gmeImage.transform.localScale = new Vector3(fDistance, drawObj.fWidth, 1);
+                    gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                 }
                 else if (drawObj.strLineType == StringTable.KX0HrYNeb(8866)) {
                     float fStart = drawObj.fLengthAll / fBrokenWithWidth;
@@ -386,30 +385,30 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
                     // case for a segment lying wholly in a gap.
                     if (fEnd - fStart < 1) {
                         if (iStart != iEnd) {
-                            GameObject gmeImage = Instantiate(gmeImageBaseFull, UVector3.zero,
+                            GameObject gmeImage = Instantiate(gmeImageBaseFull, Vector3.zero,
                                 UnityEngine.Quaternion.identity);
                             gmeImage.transform.SetParent(drawObj.gmeParent.transform);
-                            gmeImage.transform.localPosition = new UVector3(
+                            gmeImage.transform.localPosition = new Vector3(
                                 vct2End.x - fBrokenWithWidth * fEndRest / 2 * Mathf.Cos(fRad),
                                 vct2End.y - fBrokenWithWidth * fEndRest / 2 * Mathf.Sin(fRad), 0);
                             gmeImage.GetComponent<Image>().color = drawObj.col;
                             gmeImage.SetActive(true);
-                            gmeImage.transform.localScale = new UVector3(
+                            gmeImage.transform.localScale = new Vector3(
                                 fDistance / (1 + fEndRest - fStartRest) * fEndRest, drawObj.fWidth, 1);
-                            gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                            gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                         }
                         else if (fEndRest <= 0.5f) {
-                            GameObject gmeImage = Instantiate(gmeImageBaseFull, UVector3.zero,
+                            GameObject gmeImage = Instantiate(gmeImageBaseFull, Vector3.zero,
                                 UnityEngine.Quaternion.identity);
                             gmeImage.transform.SetParent(drawObj.gmeParent.transform);
                             gmeImage.transform.localPosition = (vct2Start + vct2End) / 2;
                             gmeImage.GetComponent<Image>().color = drawObj.col;
                             gmeImage.SetActive(true);
-                            gmeImage.transform.localScale = new UVector3(fDistance, drawObj.fWidth, 1);
-                            gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                            gmeImage.transform.localScale = new Vector3(fDistance, drawObj.fWidth, 1);
+                            gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                         }
                         else if (fStartRest >= 0.5f) {
-                            GameObject gmeImage = Instantiate(gmeImageBaseFull, UVector3.zero,
+                            GameObject gmeImage = Instantiate(gmeImageBaseFull, Vector3.zero,
                                 UnityEngine.Quaternion.identity);
                             gmeImage.transform.SetParent(drawObj.gmeParent.transform);
                             gmeImage.transform.localPosition = (vct2Start + vct2End) / 2;
@@ -419,28 +418,28 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
                             gmeImage.SetActive(true);
                         }
                         else {
-                            GameObject gmeImage = Instantiate(gmeImageBaseFull, UVector3.zero,
+                            GameObject gmeImage = Instantiate(gmeImageBaseFull, Vector3.zero,
                                 UnityEngine.Quaternion.identity);
                             gmeImage.transform.SetParent(drawObj.gmeParent.transform);
-                            gmeImage.transform.localPosition = new UVector3(
+                            gmeImage.transform.localPosition = new Vector3(
                                 vct2Start.x + fBrokenWithWidth * (0.5f - fStartRest) / 2 * Mathf.Cos(fRad),
                                 vct2Start.y + fBrokenWithWidth * (0.5f - fStartRest) / 2 * Mathf.Sin(fRad), 0);
                             gmeImage.GetComponent<Image>().color = drawObj.col;
                             gmeImage.SetActive(true);
-                            gmeImage.transform.localScale = new UVector3(
+                            gmeImage.transform.localScale = new Vector3(
                                 fDistance / (fEndRest - fStartRest) * (0.5f - fStartRest), drawObj.fWidth, 1);
-                            gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                            gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                         }
                     }
                     else {
-                        GameObject gmeImage = Instantiate(gmeImageBaseHalf, UVector3.zero,
+                        GameObject gmeImage = Instantiate(gmeImageBaseHalf, Vector3.zero,
                             UnityEngine.Quaternion.identity);
                         gmeImage.transform.SetParent(drawObj.gmeParent.transform);
                         gmeImage.transform.localPosition = (vct2Start + vct2End) / 2;
                         gmeImage.GetComponent<Image>().color = drawObj.col;
                         gmeImage.SetActive(true);
-                        gmeImage.transform.localScale = new UVector3(fDistance + 0, drawObj.fWidth, 1);
-                        gmeImage.transform.eulerAngles = new UVector3(0, 0, fDegree);
+                        gmeImage.transform.localScale = new Vector3(fDistance + 0, drawObj.fWidth, 1);
+                        gmeImage.transform.eulerAngles = new Vector3(0, 0, fDegree);
                         Material mat = new Material(gmeImage.GetComponent<Image>().material);
                         mat.mainTextureScale = new Vector2(fDistance / fBrokenWithWidth, 1);
                         int iCount = (int) (drawObj.fLengthAll / fBrokenWithWidth);
@@ -454,12 +453,12 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
                 drawObj.fLengthAll += fDistance;
 
                 if (drawObj.strLineType == StringTable.KX0HrYNeb(8854)) {
-                    GameObject gmeImageDot = Instantiate(gmeImageBaseDot, UVector3.zero,
+                    GameObject gmeImageDot = Instantiate(gmeImageBaseDot, Vector3.zero,
                         UnityEngine.Quaternion.identity);
                     gmeImageDot.transform.SetParent(drawObj.gmeParent.transform);
                     gmeImageDot.transform.localPosition = vct2End;
                     gmeImageDot.transform.localScale =
-                        new UVector3(2 * drawObj.fWidth, 2 * drawObj.fWidth, 1);
+                        new Vector3(2 * drawObj.fWidth, 2 * drawObj.fWidth, 1);
                     gmeImageDot.GetComponent<Image>().color = drawObj.col;
                     gmeImageDot.SetActive(true);
                 }
@@ -471,18 +470,18 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour {
         else if (strType == StringTable.KX0HrYNeb(626)) {
             GameObject gmeParentTemp = new GameObject(StringTable.KX0HrYNeb(8840) + drawObj.iNumber);
             gmeParentTemp.transform.SetParent(gmePanelForDrawingBoard_Paint.transform);
-            gmeParentTemp.transform.localPosition = UVector3.zero;
-            gmeParentTemp.transform.localScale = new UVector3(1, 1, 1);
+            gmeParentTemp.transform.localPosition = Vector3.zero;
+            gmeParentTemp.transform.localScale = new Vector3(1, 1, 1);
             drawObj.gmeParent = gmeParentTemp;
 
             // The label is an input-field prefab placed at vct2Start. Its inner Text child takes
             // the colour and font size.
-            GameObject gmeText = Instantiate(gmeInputField, UVector3.zero,
+            GameObject gmeText = Instantiate(gmeInputField, Vector3.zero,
                 UnityEngine.Quaternion.identity);
             gmeText.name = StringTable.KX0HrYNeb(8882);
             gmeText.transform.SetParent(drawObj.gmeParent.transform);
             gmeText.transform.localPosition = drawObj.vct2Start;
-            gmeText.transform.localScale = new UVector3(1, 1, 1);
+            gmeText.transform.localScale = new Vector3(1, 1, 1);
             gmeText.SetActive(true);
             Lab3D.GetChildGameObjectByName(gmeText, StringTable.KX0HrYNeb(626)).GetComponent<Text>()
                 .color = drawObj.col;
