@@ -75,7 +75,7 @@ public partial class GuangXianCtrl : MonoBehaviour
 				// Snell's law with the first surface entered from air: the refracted angle is
 				// asin(sin(incident) / ZSL), in degrees. For example, a 30° incidence with ZSL 1.5
 				// gives asin(0.5 / 1.5), about 19.47°.
-				num = Mathf.Asin(Mathf.Sin(Vector3.Angle(normal, this.hit.normal) * 0.017453292f) / ZSL) * 57.29578f;
+				num = Mathf.Asin(Mathf.Sin(Vector3.Angle(normal, this.hit.normal) * Mathf.Deg2Rad) / ZSL) * Mathf.Rad2Deg;
 				this.Angle_R = Vector3.Angle(normal, this.hit.normal);
 				this.Angle_Z = num;
 				// The ray is bent toward the inward normal by the incident angle minus the
@@ -85,7 +85,7 @@ public partial class GuangXianCtrl : MonoBehaviour
 				// its length. Starting from the incoming direction (-normal), it rotates toward
 				// -hit.normal by the computed deviation, which gives the refracted direction
 				// inside the block.
-				this.inDirection = Vector3.RotateTowards(-normal, -this.hit.normal, this.angle * 0.017453292f, 0f);
+				this.inDirection = Vector3.RotateTowards(-normal, -this.hit.normal, this.angle * Mathf.Deg2Rad, 0f);
 				// The next ray starts 0.0001 past the hit point along the old ray. Starting
 				// exactly on the surface would make the next Raycast report the same face again.
 				this.Ray_star = this.ray.GetPoint(Vector3.Distance(this.JiGuangClone[this.JiGuangNumber].transform.position, this.hit.point) + 0.0001f);
@@ -109,8 +109,8 @@ public partial class GuangXianCtrl : MonoBehaviour
 				{
 					// These directions bisect the incident and refracted angles. The arc's middle
 					// control point sits on them.
-					this.AngleRay_R = Vector3.RotateTowards(normal, this.OldNormal, Vector3.Angle(normal, this.OldNormal) * 0.017453292f / 2f, 0f);
-					this.AngleRay_F = Vector3.RotateTowards(this.inDirection, -this.OldNormal, num / 2f * 0.017453292f, 0f);
+					this.AngleRay_R = Vector3.RotateTowards(normal, this.OldNormal, Vector3.Angle(normal, this.OldNormal) * Mathf.Deg2Rad / 2f, 0f);
+					this.AngleRay_F = Vector3.RotateTowards(this.inDirection, -this.OldNormal, num / 2f * Mathf.Deg2Rad, 0f);
 					this.Normal_Ray = new Ray(this.Hit_Point, this.OldNormal);
 					this.R_Half_Ray = new Ray(this.Hit_Point, this.AngleRay_R);
 					this.R_Ray = new Ray(this.Hit_Point, normal);
@@ -266,15 +266,15 @@ public partial class GuangXianCtrl : MonoBehaviour
 			this.JiGuangClone[this.JiGuangNumber].transform.localScale = new Vector3(this.scale, this.scale, this.length);
 			// Inside the block, the incidence is measured between the reversed travel direction
 			// and the exit face's normal.
-			incidentSin = Mathf.Sin(Vector3.Angle(-this.inDirection, this.hit.normal) * 0.017453292f);
+			incidentSin = Mathf.Sin(Vector3.Angle(-this.inDirection, this.hit.normal) * Mathf.Deg2Rad);
 			if (i == 1)
 			{
 				this.Angle = incidentSin;
 			}
 			// Leaving the block, Snell's law is inverted: sin(out) = n · sin(in). For example,
 			// with n = 1.5 and sin(in) = 0.5, the beam exits at asin(0.75), about 48.6°.
-			refractAngle = Mathf.Asin(incidentSin * ZSL) * 57.29578f;
-			this.angle = refractAngle - Mathf.Asin(incidentSin) * 57.29578f;
+			refractAngle = Mathf.Asin(incidentSin * ZSL) * Mathf.Rad2Deg;
+			this.angle = refractAngle - Mathf.Asin(incidentSin) * Mathf.Rad2Deg;
 			this.R_Ray = new Ray(this.hit.point, -this.inDirection);
 			// When n·sin is exactly 1, neither branch runs. inDirection then keeps its old value
 			// and IsQuanFanShe keeps the value from the previous pass.
@@ -288,16 +288,16 @@ public partial class GuangXianCtrl : MonoBehaviour
 					// Turning by 180° − 2·incidence toward the normal mirrors the direction about
 					// the face, which gives the reflected ray. For example, a 50° incidence turns
 					// the ray by 80°.
-					this.inDirection = Vector3.RotateTowards(this.inDirection, this.hit.normal, (180f - 2f * Vector3.Angle(-this.inDirection, this.hit.normal)) * 0.017453292f, 0f);
-					this.AngleRay_R = Vector3.RotateTowards(-this.inDirection, this.hit.normal, (2f * (90f - Mathf.Asin(incidentSin) * 57.29578f) + Mathf.Asin(incidentSin) * 57.29578f / 2f) * 0.017453292f, 0f);
-					this.AngleRay_F = Vector3.RotateTowards(this.inDirection, this.hit.normal, Mathf.Asin(incidentSin) * 57.29578f / 2f * 0.017453292f, 0f);
+					this.inDirection = Vector3.RotateTowards(this.inDirection, this.hit.normal, (180f - 2f * Vector3.Angle(-this.inDirection, this.hit.normal)) * Mathf.Deg2Rad, 0f);
+					this.AngleRay_R = Vector3.RotateTowards(-this.inDirection, this.hit.normal, (2f * (90f - Mathf.Asin(incidentSin) * Mathf.Rad2Deg) + Mathf.Asin(incidentSin) * Mathf.Rad2Deg / 2f) * Mathf.Deg2Rad, 0f);
+					this.AngleRay_F = Vector3.RotateTowards(this.inDirection, this.hit.normal, Mathf.Asin(incidentSin) * Mathf.Rad2Deg / 2f * Mathf.Deg2Rad, 0f);
 				}
 				else
 				{
 					this.IsQuanFanShe = false;
-					this.inDirection = Vector3.RotateTowards(this.inDirection, this.hit.normal, this.angle * 0.017453292f, 0f);
-					this.AngleRay_R = Vector3.RotateTowards(-this.inDirection, this.hit.normal, (Mathf.Asin(incidentSin) * 57.29578f / 2f + this.angle) * 0.017453292f, 0f);
-					this.AngleRay_F = Vector3.RotateTowards(this.inDirection, -this.hit.normal, refractAngle / 2f * 0.017453292f, 0f);
+					this.inDirection = Vector3.RotateTowards(this.inDirection, this.hit.normal, this.angle * Mathf.Deg2Rad, 0f);
+					this.AngleRay_R = Vector3.RotateTowards(-this.inDirection, this.hit.normal, (Mathf.Asin(incidentSin) * Mathf.Rad2Deg / 2f + this.angle) * Mathf.Deg2Rad, 0f);
+					this.AngleRay_F = Vector3.RotateTowards(this.inDirection, -this.hit.normal, refractAngle / 2f * Mathf.Deg2Rad, 0f);
 					if (SceneManager.GetActiveScene().name == "phy_gao_088")
 					{
 						if (this.JiGuangClone[200] == null)
@@ -315,7 +315,7 @@ public partial class GuangXianCtrl : MonoBehaviour
 						// below turns the beam toward the normal by twice this, which gives the
 						// partial reflection drawn on a separate object.
 						this.rusheangle = Vector3.Angle(this.JiGuangClone[this.JiGuangNumber].transform.forward, this.hit.normal) - 90f;
-						this.indirection = Vector3.RotateTowards(this.JiGuangClone[this.JiGuangNumber].transform.forward, this.hit.normal, this.rusheangle * 2f * 0.017453292f, 0f);
+						this.indirection = Vector3.RotateTowards(this.JiGuangClone[this.JiGuangNumber].transform.forward, this.hit.normal, this.rusheangle * 2f * Mathf.Deg2Rad, 0f);
 						this.Newray = new Ray(this.hit.point, this.indirection);
 						this.JiGuangClone[200].transform.LookAt(this.Newray.GetPoint(1f));
 						this.JiGuangClone[200].transform.localScale = new Vector3(this.scale, this.scale, 1000f);
@@ -412,7 +412,7 @@ public partial class GuangXianCtrl : MonoBehaviour
 				{
 					this.R_Text[this.FZXNumber].transform.forward = this.hit.point - this.R_Text[this.FZXNumber].transform.position;
 				}
-				this.R_text[this.FZXNumber].text = (Mathf.Asin(incidentSin) * 57.29578f).ToString(StringTable.KX0HrYNeb(16428)) + StringTable.KX0HrYNeb(34464);
+				this.R_text[this.FZXNumber].text = (Mathf.Asin(incidentSin) * Mathf.Rad2Deg).ToString(StringTable.KX0HrYNeb(16428)) + StringTable.KX0HrYNeb(34464);
 				this.AngleLine_F[this.FZXNumber] = GameObject.Find(this.gmeObjMain.name + StringTable.KX0HrYNeb(16436) + this.FZXNumber.ToString());
 				if (this.AngleLine_F[this.FZXNumber] == null)
 				{
@@ -456,7 +456,7 @@ public partial class GuangXianCtrl : MonoBehaviour
 				}
 				if (this.IsQuanFanShe)
 				{
-					this.F_text[this.FZXNumber].text = (Mathf.Asin(incidentSin) * 57.29578f).ToString(StringTable.KX0HrYNeb(16428)) + StringTable.KX0HrYNeb(34464);
+					this.F_text[this.FZXNumber].text = (Mathf.Asin(incidentSin) * Mathf.Rad2Deg).ToString(StringTable.KX0HrYNeb(16428)) + StringTable.KX0HrYNeb(34464);
 				}
 				else
 				{
@@ -722,7 +722,7 @@ public partial class GuangXianCtrl : MonoBehaviour
 	{
 		if (this.Angle_R != 0f && this.Angle_Z != 0f)
 		{
-			return Mathf.Sin(this.Angle_R * 0.017453292f) / Mathf.Sin(this.Angle_Z * 0.017453292f);
+			return Mathf.Sin(this.Angle_R * Mathf.Deg2Rad) / Mathf.Sin(this.Angle_Z * Mathf.Deg2Rad);
 		}
 		return 0f;
 	}
@@ -744,7 +744,7 @@ public partial class GuangXianCtrl : MonoBehaviour
 		{
 			return angle * 2f;
 		}
-		float num = Mathf.Asin(1f / n) * 57.29578f;
+		float num = Mathf.Asin(1f / n) * Mathf.Rad2Deg;
 		// If n is 1 or less, Asin(1/n) is not a valid critical angle, so the result is undefined.
 		// If the critical angle is exactly 30°, this divides by zero.
 		return 60f + (angle - 30f) * (195f / (num - 30f));
