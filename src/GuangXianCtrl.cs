@@ -36,7 +36,7 @@ public partial class GuangXianCtrl : MonoBehaviour
 	public void ZheSheLine(float ZSL, Vector3 StarPos)
 	{
 		Vector3 normal;
-		float num;
+		float entryRefractAngle;
 		float distance;
 		float incidentSin;
 		float refractAngle;
@@ -75,12 +75,12 @@ public partial class GuangXianCtrl : MonoBehaviour
 				// Snell's law with the first surface entered from air: the refracted angle is
 				// asin(sin(incident) / ZSL), in degrees. For example, a 30° incidence with ZSL 1.5
 				// gives asin(0.5 / 1.5), about 19.47°.
-				num = Mathf.Asin(Mathf.Sin(Vector3.Angle(normal, this.hit.normal) * Mathf.Deg2Rad) / ZSL) * Mathf.Rad2Deg;
+				entryRefractAngle = Mathf.Asin(Mathf.Sin(Vector3.Angle(normal, this.hit.normal) * Mathf.Deg2Rad) / ZSL) * Mathf.Rad2Deg;
 				this.Angle_R = Vector3.Angle(normal, this.hit.normal);
-				this.Angle_Z = num;
+				this.Angle_Z = entryRefractAngle;
 				// The ray is bent toward the inward normal by the incident angle minus the
 				// refracted angle. With 30° in and 19.47° out, the turn is about 10.53°.
-				this.angle = Vector3.Angle(normal, this.hit.normal) - num;
+				this.angle = Vector3.Angle(normal, this.hit.normal) - entryRefractAngle;
 				// RotateTowards with a maxMagnitudeDelta of 0 turns the direction without changing
 				// its length. Starting from the incoming direction (-normal), it rotates toward
 				// -hit.normal by the computed deviation, which gives the refracted direction
@@ -110,7 +110,7 @@ public partial class GuangXianCtrl : MonoBehaviour
 					// These directions bisect the incident and refracted angles. The arc's middle
 					// control point sits on them.
 					this.AngleRay_R = Vector3.RotateTowards(normal, this.OldNormal, Vector3.Angle(normal, this.OldNormal) * Mathf.Deg2Rad / 2f, 0f);
-					this.AngleRay_F = Vector3.RotateTowards(this.inDirection, -this.OldNormal, num / 2f * Mathf.Deg2Rad, 0f);
+					this.AngleRay_F = Vector3.RotateTowards(this.inDirection, -this.OldNormal, entryRefractAngle / 2f * Mathf.Deg2Rad, 0f);
 					this.Normal_Ray = new Ray(this.Hit_Point, this.OldNormal);
 					this.R_Half_Ray = new Ray(this.Hit_Point, this.AngleRay_R);
 					this.R_Ray = new Ray(this.Hit_Point, normal);
@@ -642,9 +642,9 @@ public partial class GuangXianCtrl : MonoBehaviour
 	/// </summary>
 	private Vector3 CalculateCubicBezierPoint(float t, Vector3 p0, Vector3 p1, Vector3 p2)
 	{
-		float num = 1f - t;
-		float num2 = t * t;
-		return num * num * p0 + 2f * num * t * p1 + num2 * p2;
+		float u = 1f - t;
+		float tt = t * t;
+		return u * u * p0 + 2f * u * t * p1 + tt * p2;
 	}
 
 	public void FZXOFF_ON()
@@ -744,10 +744,10 @@ public partial class GuangXianCtrl : MonoBehaviour
 		{
 			return angle * 2f;
 		}
-		float num = Mathf.Asin(1f / n) * Mathf.Rad2Deg;
+		float criticalAngle = Mathf.Asin(1f / n) * Mathf.Rad2Deg;
 		// If n is 1 or less, Asin(1/n) is not a valid critical angle, so the result is undefined.
 		// If the critical angle is exactly 30°, this divides by zero.
-		return 60f + (angle - 30f) * (195f / (num - 30f));
+		return 60f + (angle - 30f) * (195f / (criticalAngle - 30f));
 	}
 
 	private GameObject ParentGamobj;
