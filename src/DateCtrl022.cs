@@ -345,8 +345,7 @@ public class DateCtrl022 : MonoBehaviour
         this.List_DongNeng.Add(gameObject.transform.Find(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(48420)).GetComponent<InputField>());
         this.List_ShiNeng.Add(gameObject.transform.Find(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(48444)).GetComponent<InputField>());
         // Until the fifth step is done, the recorded column tracks the newest column.
-        bool buZhouFive = Instance022.instance.BuZhouFive;
-        if (!buZhouFive)
+        if (!Instance022.instance.BuZhouFive)
         {
             this.RecordAddText = this.Index - 2;
         }
@@ -360,8 +359,7 @@ public class DateCtrl022 : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void DeletBtn()
     {
-        bool flag = Instance022.instance.RecordDeletIndex == -1;
-        if (flag)
+        if (Instance022.instance.RecordDeletIndex == -1)
         {
             phy_gao_022.TiShiXuanZhongQingChuShuJu();
         }
@@ -390,14 +388,12 @@ public class DateCtrl022 : MonoBehaviour
         this.Scrollbar_Horizontal.GetComponent<RectTransform>().sizeDelta = new Vector2(this.Table.GetComponent<RectTransform>().rect.width * 2f, this.Scrollbar_Horizontal.GetComponent<RectTransform>().rect.height);
         this.Image.GetComponent<RectTransform>().sizeDelta = new Vector2(this.Table.GetComponent<RectTransform>().rect.width, this.Image.GetComponent<RectTransform>().rect.height);
         // The content is only moved when it is already scrolled off zero.
-        bool flag = this.Content.transform.GetComponent<RectTransform>().anchoredPosition.x != 0f && this.Scrollbar_Horizontal_Scrollbar.value != 0f;
-        if (flag)
+        if (this.Content.transform.GetComponent<RectTransform>().anchoredPosition.x != 0f && this.Scrollbar_Horizontal_Scrollbar.value != 0f)
         {
             // 215 + 31 * (Index - 4) is taken as the width of the content. Example: Index 6 gives
             // 277. Once the panel is wide enough, the content's left offset is pulled back so its
             // right edge meets the table's right edge.
-            bool flag2 = this.PanelMain.GetComponent<RectTransform>().rect.width >= 215 + 31 * (this.Index - 4) + this.Content.transform.GetComponent<RectTransform>().anchoredPosition.x;
-            if (flag2)
+            if (this.PanelMain.GetComponent<RectTransform>().rect.width >= 215 + 31 * (this.Index - 4) + this.Content.transform.GetComponent<RectTransform>().anchoredPosition.x)
             {
                 this.Content.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(this.Table.GetComponent<RectTransform>().rect.width - (float)(215 + 31 * (this.Index - 4)), 0f);
             }
@@ -414,9 +410,8 @@ public class DateCtrl022 : MonoBehaviour
     {
         // Column 0 has no previous entry in List_JuLi, so JuLi_0 (click point 0) serves as the
         // earlier point.
-        bool flag = Index == 0 && this.List_JuLi[Index + 1].text != "" && this.JuLi_0.text != "";
         float result;
-        if (flag)
+        if (Index == 0 && this.List_JuLi[Index + 1].text != "" && this.JuLi_0.text != "")
         {
             result = (float.Parse(this.List_JuLi[Index + 1].text) - float.Parse(this.JuLi_0.text)) / (0.04f * Instance022.instance._phy_gao_022.SelectPointJianGe);
         }
@@ -424,8 +419,7 @@ public class DateCtrl022 : MonoBehaviour
         {
             // If either neighbour is blank, the speed is 0 rather than a parse failure. This only
             // protects columns above 0.
-            bool flag2 = this.List_JuLi[Index + 1].text == "" || this.List_JuLi[Index - 1].text == "";
-            if (flag2)
+            if (this.List_JuLi[Index + 1].text == "" || this.List_JuLi[Index - 1].text == "")
             {
                 result = 0f;
             }
