@@ -316,34 +316,34 @@ public class DateCtrl022 : MonoBehaviour
     {
         this.Index++;
         this.Table__PanelShow_S.fMaxWidth += 31f;
-        RectTransform component = this.Table.GetComponent<RectTransform>();
+        RectTransform tableRect = this.Table.GetComponent<RectTransform>();
         Rect rect = this.Table.transform.GetComponent<RectTransform>().rect;
         // Only the width is kept; the table height is set to 139.
-        component.sizeDelta = new Vector2(rect.width, 139f);
-        RectTransform component2 = this.Content.transform.GetComponent<RectTransform>();
+        tableRect.sizeDelta = new Vector2(rect.width, 139f);
+        RectTransform contentRect = this.Content.transform.GetComponent<RectTransform>();
         rect = this.Content.transform.GetComponent<RectTransform>().rect;
         float width = rect.width + 31f;
         rect = this.Content.transform.GetComponent<RectTransform>().rect;
-        component2.sizeDelta = new Vector2(width, rect.height);
-        GameObject gameObject = Object.Instantiate<GameObject>(Resources.Load(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(53758)) as GameObject);
-        gameObject.transform.name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(48366);
-        gameObject.transform.Find(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(626)).GetComponent<Text>().text = this.Index.ToString();
-        gameObject.transform.parent = this.Content.transform;
-        gameObject.transform.localScale = Vector3.one;
+        contentRect.sizeDelta = new Vector2(width, rect.height);
+        GameObject column = Object.Instantiate<GameObject>(Resources.Load(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(53758)) as GameObject);
+        column.transform.name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(48366);
+        column.transform.Find(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(626)).GetComponent<Text>().text = this.Index.ToString();
+        column.transform.parent = this.Content.transform;
+        column.transform.localScale = Vector3.one;
         // Columns are placed 31 apart. The column with Index 5 sits at UI_PosX, so Index 7 sits at
         // UI_PosX + 62.
-        gameObject.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(this.UI_PosX + (float)(31 * (this.Index - 5)), 32f);
-        gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y, 0f);
+        column.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(this.UI_PosX + (float)(31 * (this.Index - 5)), 32f);
+        column.transform.localPosition = new Vector3(column.transform.localPosition.x, column.transform.localPosition.y, 0f);
         // While collected data is shown, the new column's cells are left as they come from the
         // prefab.
         if (!this.IsRecordData)
         {
-            this.AddText(gameObject);
+            this.AddText(column);
         }
-        this.List_JuLi.Add(gameObject.transform.Find(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(48388)).GetComponent<InputField>());
-        this.List_SuDu.Add(gameObject.transform.Find(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(48404)).GetComponent<InputField>());
-        this.List_DongNeng.Add(gameObject.transform.Find(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(48420)).GetComponent<InputField>());
-        this.List_ShiNeng.Add(gameObject.transform.Find(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(48444)).GetComponent<InputField>());
+        this.List_JuLi.Add(column.transform.Find(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(48388)).GetComponent<InputField>());
+        this.List_SuDu.Add(column.transform.Find(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(48404)).GetComponent<InputField>());
+        this.List_DongNeng.Add(column.transform.Find(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(48420)).GetComponent<InputField>());
+        this.List_ShiNeng.Add(column.transform.Find(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(48444)).GetComponent<InputField>());
         // Until the fifth step is done, the recorded column tracks the newest column.
         if (!Instance022.instance.BuZhouFive)
         {
