@@ -58,11 +58,11 @@ public class InputFieldMagnger : MonoBehaviour, UnityEngine.EventSystems.IPointe
 		{
 			if (this.lastInputField != ShowLine.InstanceInputField)
 			{
-                foreach (Transform transform in ShowLine.InstanceInputField.transform)
+                foreach (Transform child in ShowLine.InstanceInputField.transform)
                 {
-                    if (transform.gameObject.name == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(2974))
+                    if (child.gameObject.name == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(2974))
                     {
-                        transform.gameObject.gameObject.SetActive(false);
+                        child.gameObject.gameObject.SetActive(false);
                     }
                 }
 				// The named hint child is shown again on the field that lost focus only when that
@@ -74,10 +74,10 @@ public class InputFieldMagnger : MonoBehaviour, UnityEngine.EventSystems.IPointe
 					{
 	                    while (enumerator2.MoveNext())
 	                    {
-	                        Transform transform2 = (Transform)enumerator2.Current;
-	                        if (transform2.gameObject.name == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(2974))
+	                        Transform child = (Transform)enumerator2.Current;
+	                        if (child.gameObject.name == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(2974))
 	                        {
-	                            transform2.gameObject.gameObject.SetActive(true);
+	                            child.gameObject.gameObject.SetActive(true);
 	                        }
 	                    }
 					}

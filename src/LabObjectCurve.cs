@@ -237,8 +237,8 @@ public class LabObjectCurve : LabObject
 		// Curves already held are discarded so the loaded list matches the file exactly.
 		curves.Clear();
 		// This count limits the loop, so a zero or negative value loads no curves.
-		int num = br.ReadInt32();
-		for (int i = 0; i < num; i++)
+		int curveCount = br.ReadInt32();
+		for (int i = 0; i < curveCount; i++)
 		{
 			Curve curve = new Curve();
 			curve.strShowName = br.ReadString();
@@ -253,8 +253,8 @@ public class LabObjectCurve : LabObject
 			curve.colFront = new UnityEngine.Color(r, g, b, a);
 			curve.isShow = br.ReadBoolean();
 			curve.curveDatas.Clear();
-			int num2 = br.ReadInt32();
-			for (int j = 0; j < num2; j++)
+			int dataCount = br.ReadInt32();
+			for (int j = 0; j < dataCount; j++)
 			{
 				Curve.CurveData curveData = new Curve.CurveData();
 				curveData.fTime = br.ReadSingle();

@@ -30,11 +30,11 @@ public class NVIDIAMouse : MonoBehaviour
         {
             return;
         }
-        if (Physics.Raycast(gameObject.GetComponent<Camera>().ScreenPointToRay(Input.mousePosition), out RaycastHit b))
+        if (Physics.Raycast(gameObject.GetComponent<Camera>().ScreenPointToRay(Input.mousePosition), out RaycastHit hit))
         {
-            Vector3 temp = gameObject.GetComponent<Camera>().WorldToScreenPoint(b.point);
-            biaojil.transform.position = gameObject.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, temp.z));
-            d1 = Vector3.Distance(gameObject.transform.position, b.point);
+            Vector3 hitScreenPos = gameObject.GetComponent<Camera>().WorldToScreenPoint(hit.point);
+            biaojil.transform.position = gameObject.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, hitScreenPos.z));
+            d1 = Vector3.Distance(gameObject.transform.position, hit.point);
             if (d0 == 0f)
             {
                 return;
