@@ -364,12 +364,12 @@ public class ReadData2 : MonoBehaviour
 		{
 			return;
 		}
-		float num = float.Parse(CLZ_Down_IF.text);
+		float reading = float.Parse(CLZ_Down_IF.text);
 		float sum = float.Parse(ZSBF_IF.text) + float.Parse(XSBF_IF.text);
 		// Both values are compared through their default string form, so an entry equal to the sum
 		// as a float passes this check even when its decimal places differ; the next check governs
 		// the digits.
-		if (num.ToString() != sum.ToString())
+		if (reading.ToString() != sum.ToString())
 		{
 			phy_gao_046.TiShiCeLiangZhiYouWu();
 			readdata.IfWrongReturn(CLZ_Down_IF);
