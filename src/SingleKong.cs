@@ -1,4 +1,4 @@
-// Missing project class: a shared value of type T, fetched through GetInstance() (phy_gao_098_LeftBall.cs).
+// A shared value of type T, fetched through GetInstance() (phy_gao_098_LeftBall.cs).
 // Nothing in the code sets it, so it holds default(T).
 namespace RobustFsm.Interface
 {

@@ -1,4 +1,4 @@
-// Missing project class: language keys of lab 106 (phy_gao_106.cs). The texts are not in the code;
+// Language keys of lab 106 (phy_gao_106.cs). The texts are not in the code;
 // each key holds its own name.
 public static class StaticDic
 {

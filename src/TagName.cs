@@ -1,4 +1,4 @@
-// Missing project class: the language keys of lab 049 (phy_gao_049.cs ChangeLanguage, record/show buttons,
+// The language keys of lab 049 (phy_gao_049.cs ChangeLanguage, record/show buttons,
 // steps; also its title and notes names). Each only keys Lab3D.languagesDic, so each holds its own name.
 public static class TagName
 {

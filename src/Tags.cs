@@ -1,4 +1,4 @@
-// Missing project class: the tags lab 045 swaps on its apparatus box (phy_gao_045.cs Update). untag is
+// The tags lab 045 swaps on its apparatus box (phy_gao_045.cs Update). untag is
 // Unity's built-in "Untagged"; the other only names a tag, so it holds its own name.
 public static class Tags
 {

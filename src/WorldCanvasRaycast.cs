@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// Missing project class (used by 91 files, only through `enabled`): the raycaster of a world-space
-// canvas, switched on in VR where the canvas's GraphicRaycaster is switched off. No VR pointer here.
+// The raycaster of a world-space canvas, switched on in VR where the canvas's GraphicRaycaster is
+// switched off; the labs use only its `enabled`. No VR pointer here.
 public class WorldCanvasRaycast : MonoBehaviour
 {
 }

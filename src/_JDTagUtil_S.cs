@@ -1,4 +1,4 @@
-// Missing project class (used by _JDHighLightObjSingleLabs_S): tag names; the players carry Unity's built-in
+// Tag names used by _JDHighLightObjSingleLabs_S; the players carry Unity's built-in
 // "Player" tag (Lab3D.UpdatePlayerAndPlayerControl finds them by it).
 public static class _JDTagUtil_S
 {

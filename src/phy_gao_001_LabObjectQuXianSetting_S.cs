@@ -1,4 +1,4 @@
-// Missing project class: names of the curve panel's child objects and the curve setting values
+// Names of the curve panel's child objects and the curve setting values
 // (曲线设置) used by phy_gao_001_PanelCurveObject_S. Names only need to match among themselves;
 // strDataSourceTable is the source phy_gao_001_QuXianSetting gives its curve ("Manual"), and
 // OnButtonClearClick deletes children starting with "Curve" and "Point" (the script-drawn dots/lines).

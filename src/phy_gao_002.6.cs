@@ -579,8 +579,8 @@ public partial class phy_gao_002 : MonoBehaviour {
         }
     }
 
-    // Lost members, declared from their call sites: the timer start of the coarse/uniform runs, the
-    // travel-time annotation, and the sample list of the YunSu2 diagram (no code sets FunBuState.YunSu2).
+    // The timer start of the coarse/uniform runs, the travel-time annotation, and the sample list of
+    // the YunSu2 diagram (no code sets FunBuState.YunSu2).
     void OpenAndStarCountTime()
     {
         StartCoroutine(CountTime());
