@@ -230,9 +230,9 @@ public class phy_gao_036_PanelCurveObject_S : MonoBehaviour
                     rad = Math3D.XYToRad(lengthWidth, lengthHeight);
                     gmePanelLine.GetComponent<RectTransform>().sizeDelta = new Vector2(lengthSum, 1.3f);
                     gmePanelLine.transform.rotation = Quaternion.identity;
-                    // 57.29578 converts radians to degrees (180/π), which is what Transform.Rotate
+                    // Mathf.Rad2Deg converts radians to degrees (180/π), which is what Transform.Rotate
                     // takes.
-                    gmePanelLine.transform.Rotate(0, 0, rad * 57.29578f);
+                    gmePanelLine.transform.Rotate(0, 0, rad * Mathf.Rad2Deg);
                     gmePanelLine.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                     // The line is placed at the midpoint of its two ends, so that after rotation
                     // it reaches from one point to the other.
@@ -458,7 +458,7 @@ public class phy_gao_036_PanelCurveObject_S : MonoBehaviour
                     rad = Math3D.XYToRad(lengthWidth, lengthHeight);
                     gmePanelTableLine.GetComponent<RectTransform>().sizeDelta = new Vector2(lengthSum, 1.3f);
                     gmePanelTableLine.transform.localRotation = Quaternion.identity;
-                    gmePanelTableLine.transform.Rotate(0, 0, rad * 57.29578f);
+                    gmePanelTableLine.transform.Rotate(0, 0, rad * Mathf.Rad2Deg);
                     gmePanelTableLine.GetComponent<Image>().color = labObjCurve.curves[count].colFront;
                     gmePanelTableLine.GetComponent<RectTransform>().anchoredPosition = new Vector2((fPosDisplayX1 + fPosDisplayX2) * 0.5f, (fPosDisplayY1 + fPosDisplayY2) * 0.5f);
                     gmePanelTableLine.transform.localPosition = new Vector3(gmePanelTableLine.transform.localPosition.x, gmePanelTableLine.transform.localPosition.y, 0f);
@@ -546,7 +546,7 @@ public class phy_gao_036_PanelCurveObject_S : MonoBehaviour
                     float lengthSum = Mathf.Sqrt(lengthWidth * lengthWidth + lengthHeight * lengthHeight);
                     float rad = Math3D.XYToRad(lengthWidth, lengthHeight);
                     gmePanelLine.transform.rotation = Quaternion.identity;
-                    gmePanelLine.transform.Rotate(0, 0, rad * 57.29578f);
+                    gmePanelLine.transform.Rotate(0, 0, rad * Mathf.Rad2Deg);
                     gmePanelLine.GetComponent<Image>().color = labObjCurve.curves[count].colFront;
                     gmePanelLine.GetComponent<RectTransform>().sizeDelta = new Vector2(lengthSum, 1.3f);
                     gmePanelLine.GetComponent<RectTransform>().anchoredPosition = new Vector2((fPosDisplayX + fPosDisplay0X) * 0.5f, (fPosDisplayY + fPosDisplay0Y) * 0.5f);

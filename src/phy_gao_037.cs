@@ -901,13 +901,13 @@ public partial class phy_gao_037 : MonoBehaviour
         // when the field is flipped. If cha is 0, Angle keeps its previous value.
         if ((cha > 0 && !CiChangDirectionIsChange) || (cha < 0 && CiChangDirectionIsChange))
         {
-            // 57.29578 converts radians to degrees. Mathf.Asin returns NaN when |F / (m * 9.8)|
+            // Mathf.Rad2Deg converts radians to degrees. Mathf.Asin returns NaN when |F / (m * 9.8)|
             // exceeds 1.
-            Angle = Mathf.Asin(F_Ampere / (DaoXianMass * 9.8f)) * 57.29578f;
+            Angle = Mathf.Asin(F_Ampere / (DaoXianMass * 9.8f)) * Mathf.Rad2Deg;
         }
         else if (cha != 0)
         {
-            Angle = -Mathf.Asin(F_Ampere / (DaoXianMass * 9.8f)) * 57.29578f;
+            Angle = -Mathf.Asin(F_Ampere / (DaoXianMass * 9.8f)) * Mathf.Rad2Deg;
             // Only this direction is capped, at the same 7.8 degrees as the swing clamp.
             if (Angle >= 7.8)
             {

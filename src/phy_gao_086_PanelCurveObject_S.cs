@@ -210,13 +210,13 @@ public class phy_gao_086_PanelCurveObject_S : MonoBehaviour
                 float deltaX = x2 - x;
                 float deltaY = y2 - y;
                 // A segment is a thin image stretched to the point distance and turned to the
-                // segment angle. For example, deltaX 30 and deltaY 40 give len 50. 57.29578
+                // segment angle. For example, deltaX 30 and deltaY 40 give len 50. Mathf.Rad2Deg
                 // converts radians to degrees.
                 float len = Mathf.Sqrt(deltaX * deltaX + deltaY * deltaY);
                 float radian = Math3D.XYToRad(deltaX, deltaY);
                 gme2.GetComponent<RectTransform>().sizeDelta = new Vector2(len, 1.3f);
                 gme2.transform.localRotation = Quaternion.identity;
-                gme2.transform.Rotate(0, 0, radian * 57.29578f);
+                gme2.transform.Rotate(0, 0, radian * Mathf.Rad2Deg);
                 gme2.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                 // The image pivot is assumed to be its centre, so the segment is placed at the
                 // midpoint of its two ends.
@@ -445,7 +445,7 @@ public class phy_gao_086_PanelCurveObject_S : MonoBehaviour
             // This sets world rotation, not local, so the panel's own rotation is not added on
             // top.
             gme2.transform.rotation = Quaternion.identity;
-            gme2.transform.Rotate(0, 0, radian * 57.29578f);
+            gme2.transform.Rotate(0, 0, radian * Mathf.Rad2Deg);
             gme2.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
 
             // intercept = mean F - slope * mean x, with both means taken over goodData - 1.
@@ -546,7 +546,7 @@ public class phy_gao_086_PanelCurveObject_S : MonoBehaviour
                     float radian = Math3D.XYToRad(deltaX, deltaY);
 
                     gme.transform.localRotation = Quaternion.identity;//重置
-                    gme.transform.Rotate(0, 0, radian * 57.29578f);
+                    gme.transform.Rotate(0, 0, radian * Mathf.Rad2Deg);
                     gme.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                     gme.GetComponent<RectTransform>().sizeDelta = new Vector2(len, 1.3f);
                     gme.GetComponent<RectTransform>().anchoredPosition = new Vector3((x2 + x) * 0.5f, (y2 + y) * 0.5f);

@@ -429,17 +429,17 @@ public class phy_gao_088 : MonoBehaviour
         if (JiGuangBi.transform.localEulerAngles.y >= 180)
         {
             // Puts the laser just past the critical angle on this side: asin(1/N) in degrees,
-            // 57.29578 per radian, plus 0.1. For N = 1.5 that is about -41.81 + 0.1 = -41.71
+            // Mathf.Rad2Deg per radian, plus 0.1. For N = 1.5 that is about -41.81 + 0.1 = -41.71
             // degrees, stored by Unity as about 318.29, so the next call still takes this branch.
             JiGuangBi.transform.localEulerAngles = new Vector3(0, -Mathf.Asin(1 / (_BanYuanBoliZhuan.GetComponent<ZheSheLv_S>().N))
-                * 57.29578f + 0.1f, 0);
+                * Mathf.Rad2Deg + 0.1f, 0);
         }
         else
         {
             // Mirror of the branch above, 0.1 degrees under the critical angle, about 41.71 for N
             // = 1.5. Asin returns NaN if N is below 1.
             JiGuangBi.transform.localEulerAngles = new Vector3(0, Mathf.Asin(1 / (_BanYuanBoliZhuan.GetComponent<ZheSheLv_S>().N))
-                * 57.29578f - 0.1f, 0);
+                * Mathf.Rad2Deg - 0.1f, 0);
         }
     }
     #endregion

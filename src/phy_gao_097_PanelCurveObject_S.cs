@@ -284,14 +284,14 @@ public class phy_gao_097_PanelCurveObject_S : MonoBehaviour
                             float dx = x2 - x1;
                             float dy = y2 - y1;
                             float distance = Mathf.Sqrt(dx * dx + dy * dy);
-                            // The angle comes back in radians; it is multiplied by 57.29578
+                            // The angle comes back in radians; it is multiplied by Mathf.Rad2Deg
                             // (180/π) below because Rotate takes degrees.
                             float fAngle = Math3D.XYToRad(dx, dy);                  //计算相邻数据点的偏转角度
 
                             //设定线段粗度和长度
                             gmeCurLine.GetComponent<RectTransform>().sizeDelta = new Vector2(distance, 1.3f);
                             gmeCurLine.transform.localRotation = Quaternion.identity;
-                            gmeCurLine.transform.Rotate(0, 0, fAngle * 57.29578f);
+                            gmeCurLine.transform.Rotate(0, 0, fAngle * Mathf.Rad2Deg);
                             gmeCurLine.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                             gmeCurLine.GetComponent<RectTransform>().anchoredPosition =
                                 new Vector2((x2 + x1) * 0.5f, (y2 + y1) * 0.5f);
@@ -574,7 +574,7 @@ public class phy_gao_097_PanelCurveObject_S : MonoBehaviour
                     //设定线段粗度和长度
                     gmeCurveLine.GetComponent<RectTransform>().sizeDelta = new Vector2(distance, 1.3f);
                     gmeCurveLine.transform.localRotation = Quaternion.identity;
-                    gmeCurveLine.transform.Rotate(0, 0, fAngle * 57.29578f);
+                    gmeCurveLine.transform.Rotate(0, 0, fAngle * Mathf.Rad2Deg);
                     gmeCurveLine.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                     gmeCurveLine.GetComponent<RectTransform>().anchoredPosition =
                         new Vector2((x + xPre) * 0.5f, (y + yPre) * 0.5f);
@@ -691,7 +691,7 @@ public class phy_gao_097_PanelCurveObject_S : MonoBehaviour
                     float fAngle = Math3D.XYToRad(dx, dy);                          //计算相邻数据点的偏转角度
 
                     gmeCurveLineBl.transform.localRotation = Quaternion.identity;
-                    gmeCurveLineBl.transform.Rotate(0, 0, fAngle * 57.29578f);
+                    gmeCurveLineBl.transform.Rotate(0, 0, fAngle * Mathf.Rad2Deg);
                     gmeCurveLineBl.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
 
                     //设定线段粗度和长度
