@@ -204,11 +204,11 @@ public partial class CameraMain_S : MonoBehaviour
     {
         isPanelBottomShowed = true;
 
-        GameObject gameObject = GameObject.Find(Global.strImagePBManualControlHide);
+        GameObject gmeHide = GameObject.Find(Global.strImagePBManualControlHide);
         GameObject gme = GameObject.Find(Global.strImagePBManualControlShow);
         // The two images swap places: one moves on screen at y 37 and the other off screen at y
         // -100.
-        gameObject.GetComponent<Image>().rectTransform.anchoredPosition = new Vector2(0, -100);
+        gmeHide.GetComponent<Image>().rectTransform.anchoredPosition = new Vector2(0, -100);
         gme.GetComponent<Image>().rectTransform.anchoredPosition = new Vector2(0, 37);
         Lab3D.isMouseCtrlButton = true;
 
@@ -219,9 +219,9 @@ public partial class CameraMain_S : MonoBehaviour
     {
         GameObject gme = null;
         isPanelBottomShowed = false;
-        GameObject gameObject = GameObject.Find(Global.strImagePBManualControlHide);
+        GameObject gmeHide = GameObject.Find(Global.strImagePBManualControlHide);
         gme = GameObject.Find(Global.strImagePBManualControlShow);
-        gameObject.GetComponent<Image>().rectTransform.anchoredPosition = new Vector2(0, 37);
+        gmeHide.GetComponent<Image>().rectTransform.anchoredPosition = new Vector2(0, 37);
         gme.GetComponent<Image>().rectTransform.anchoredPosition = new Vector2(0, -100);
         Lab3D.isMouseCtrlButton = true;
     }

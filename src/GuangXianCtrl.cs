@@ -533,8 +533,8 @@ public partial class GuangXianCtrl : MonoBehaviour
 			{
 				// The ZheSheLv_S component is taken from the collider's parent. This throws if the
 				// parent or the component is missing.
-				GameObject gameObject = this.hit.collider.gameObject.transform.parent.gameObject;
-				this.ObjZheSheLv_S = gameObject.GetComponent<ZheSheLv_S>();
+				GameObject hitParent = this.hit.collider.gameObject.transform.parent.gameObject;
+				this.ObjZheSheLv_S = hitParent.GetComponent<ZheSheLv_S>();
 				this.N = this.ObjZheSheLv_S.N;
 				this.ZheSheLine(this.N, base.gameObject.transform.position);
 			}

@@ -159,7 +159,7 @@ public partial class huochaihe095 : MonoBehaviour
 				if (linkedTo.linkType == "坐标移动")
 				{
 					this.labObj.gmeObj.GetComponent<Rigidbody>().isKinematic = true;
-					GameObject gameObject = Lab3D.FindLabObjectByGuid(linkedTo.guid).gmeObj;
+					GameObject target = Lab3D.FindLabObjectByGuid(linkedTo.guid).gmeObj;
 					Vector3 vector;
 					this.labObj.gmeObj.transform.position = (vector = linkedTo.linkByProperty.position + linkedTo.relativePosition);
 					this.labObj.gmeObj.transform.position = vector;
@@ -167,7 +167,7 @@ public partial class huochaihe095 : MonoBehaviour
 					// the offset.
 					if (this.labObj.linkedTos.Count == 1 || Lab3D.FindLabObjectByGuid(linkedTo.guid).type == "点位")
 					{
-						this.labObj.gmeObj.transform.position = new Vector3(this.labObj.gmeObj.transform.position.x, this.labObj.gmeObj.transform.position.y, gameObject.transform.position.z);
+						this.labObj.gmeObj.transform.position = new Vector3(this.labObj.gmeObj.transform.position.x, this.labObj.gmeObj.transform.position.y, target.transform.position.z);
 					}
 				}
 				// A self link type of "坐标移动" stops after the first resolved link.
