@@ -353,7 +353,7 @@ public class DataCtrl018 : MonoBehaviour
         Content.GetComponent<RectTransform>().sizeDelta = new Vector2
             (Content.transform.GetComponent<RectTransform>().rect.width + 31, Content.transform.GetComponent<RectTransform>().rect.height);
 
-        GameObject _InstantiateLeft = Instantiate(Resources.Load("S1_Panel") as GameObject) as GameObject;
+        GameObject _InstantiateLeft = Instantiate(Resources.Load("S1_Panel") as GameObject);
         _InstantiateLeft.transform.name = "Count";
         _InstantiateLeft.transform.Find("Text").GetComponent<Text>().text = Index.ToString();
         // Setting parent directly keeps the world transform, so scale and rotation are reset on

@@ -332,7 +332,7 @@ public class DateCtrl022 : MonoBehaviour
         column.transform.localScale = Vector3.one;
         // Columns are placed 31 apart. The column with Index 5 sits at UI_PosX, so Index 7 sits at
         // UI_PosX + 62.
-        column.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(this.UI_PosX + (float)(31 * (this.Index - 5)), 32f);
+        column.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(this.UI_PosX + 31 * (this.Index - 5), 32f);
         column.transform.localPosition = new Vector3(column.transform.localPosition.x, column.transform.localPosition.y, 0f);
         // While collected data is shown, the new column's cells are left as they come from the
         // prefab.
@@ -395,7 +395,7 @@ public class DateCtrl022 : MonoBehaviour
             // right edge meets the table's right edge.
             if (this.PanelMain.GetComponent<RectTransform>().rect.width >= 215 + 31 * (this.Index - 4) + this.Content.transform.GetComponent<RectTransform>().anchoredPosition.x)
             {
-                this.Content.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(this.Table.GetComponent<RectTransform>().rect.width - (float)(215 + 31 * (this.Index - 4)), 0f);
+                this.Content.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(this.Table.GetComponent<RectTransform>().rect.width - (215 + 31 * (this.Index - 4)), 0f);
             }
         }
     }

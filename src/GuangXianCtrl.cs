@@ -620,7 +620,7 @@ public partial class GuangXianCtrl : MonoBehaviour
 		for (int i = 0; i <= this.LineSize; i++)
 		{
 			// t runs from 0 to 1 over LineSize steps, both ends included.
-			float t = (float)i / (float)this.LineSize;
+			float t = i / (float)this.LineSize;
 			Vector3 position = this.CalculateCubicBezierPoint(t, this.controlPoints_R[0], this.controlPoints_R[1], this.controlPoints_R[2]);
 			this.AngleLineRenderer_R[this.FZXNumber].SetPosition(i, position);
 		}
@@ -630,7 +630,7 @@ public partial class GuangXianCtrl : MonoBehaviour
 	{
 		for (int i = 0; i <= this.LineSize; i++)
 		{
-			float t = (float)i / (float)this.LineSize;
+			float t = i / (float)this.LineSize;
 			Vector3 position = this.CalculateCubicBezierPoint(t, this.controlPoints_F[0], this.controlPoints_F[1], this.controlPoints_F[2]);
 			this.AngleLineRenderer_F[this.FZXNumber].SetPosition(i, position);
 		}

@@ -476,7 +476,7 @@ public partial class GuangXianCtrl088 : MonoBehaviour
         // Fills LineSize + 1 = 301 points, so the renderer's position count must be at least 301.
         for (j = 0; j <= LineSize; j++)
         {
-            t = (float)j / (float)LineSize;
+            t = j / (float)LineSize;
 
 
             Vector3 Hangele = CalculateCubicBezierPoint(t, controlPoints_R[k], controlPoints_R[k + 1], controlPoints_R[k + 2]);
@@ -493,7 +493,7 @@ public partial class GuangXianCtrl088 : MonoBehaviour
 
         for (j = 0; j <= LineSize; j++)
         {
-            t = (float)j / (float)LineSize;
+            t = j / (float)LineSize;
 
             Vector3 Hangele = CalculateCubicBezierPoint(t, controlPoints_F[k], controlPoints_F[k + 1], controlPoints_F[k + 2]);
 

@@ -61,8 +61,8 @@ public class _PanelCurveObjectSetting_S : MonoBehaviour
         inputFieldStrY.text = labObjCurve.strY;
         inputFieldScaleX.text = labObjCurve.fScaleX.ToString();
         inputFieldScaleY.text = labObjCurve.fScaleY.ToString();
-        ((Graphic)imageBGColor).color = labObjCurve.colBG;
-        ((Graphic)imageFrontColor).color = labObjCurve.colFront;
+        imageBGColor.color = labObjCurve.colBG;
+        imageFrontColor.color = labObjCurve.colFront;
         toggleIsDrawLine.isOn = labObjCurve.isShowGrid;
         toggleIsDrawSubLine.isOn = labObjCurve.isShowSubGrid;
 
@@ -340,7 +340,7 @@ public class _PanelCurveObjectSetting_S : MonoBehaviour
             dropdownDrawType.value = 2;
         }
 
-        ((Graphic)imageDrawColor).color = curves[i].colFront;
+        imageDrawColor.color = curves[i].colFront;
     }
 
     /// <summary>
@@ -357,12 +357,12 @@ public class _PanelCurveObjectSetting_S : MonoBehaviour
             if (gmeContent.transform.GetChild(i).gameObject == gme)
             {
                 index = i;
-                ((Graphic)gme.GetComponent<Image>()).color = new Color(0.9764706f, 0.78039217f, 0.6117647f);
+                gme.GetComponent<Image>().color = new Color(0.9764706f, 0.78039217f, 0.6117647f);
                 SetSelectedIndex(i);
             }
             else
             {
-                ((Graphic)gmeContent.transform.GetChild(i).gameObject.GetComponent<Image>()).color = new Color(0.93333334f, 0.93333334f, 0.93333334f);
+                gmeContent.transform.GetChild(i).gameObject.GetComponent<Image>().color = new Color(0.93333334f, 0.93333334f, 0.93333334f);
             }
         }
 
@@ -421,11 +421,11 @@ public class _PanelCurveObjectSetting_S : MonoBehaviour
 
         // Alpha is kept at no less than 0.01 before the color is stored. The swatch image is
         // updated too, so it shows the stored value.
-        if (((Graphic)imageDrawColor).color.a < 0.01f)
+        if (imageDrawColor.color.a < 0.01f)
         {
-            ((Graphic)imageDrawColor).color = new Color(((Graphic)imageDrawColor).color.r, ((Graphic)imageDrawColor).color.g, ((Graphic)imageDrawColor).color.b, 0.01f);
+            imageDrawColor.color = new Color(imageDrawColor.color.r, imageDrawColor.color.g, imageDrawColor.color.b, 0.01f);
         }
-        curve.colFront = ((Graphic)imageDrawColor).color;
+        curve.colFront = imageDrawColor.color;
 
         curves.Add(curve);
 
@@ -527,11 +527,11 @@ public class _PanelCurveObjectSetting_S : MonoBehaviour
             curves[index].strDrawType = "PointLine";
         }
 
-        if (((Graphic)imageDrawColor).color.a < 0.01f)
+        if (imageDrawColor.color.a < 0.01f)
         {
-            ((Graphic)imageDrawColor).color = new Color(((Graphic)imageDrawColor).color.r, ((Graphic)imageDrawColor).color.g, ((Graphic)imageDrawColor).color.b, 0.01f);
+            imageDrawColor.color = new Color(imageDrawColor.color.r, imageDrawColor.color.g, imageDrawColor.color.b, 0.01f);
         }
-        curves[index].colFront = ((Graphic)imageDrawColor).color;
+        curves[index].colFront = imageDrawColor.color;
 
         // Content选中项重命名.
         Lab3D.GetChildGameObjectByName(gmeContent.transform.GetChild(index).gameObject, "Text").GetComponent<Text>().text = inputFieldOneName.text;
@@ -583,18 +583,18 @@ public class _PanelCurveObjectSetting_S : MonoBehaviour
         }
 
         // Background and foreground alpha are kept at no less than 0.01 before they are stored.
-        if (((Graphic)imageBGColor).color.a < 0.01f)
+        if (imageBGColor.color.a < 0.01f)
         {
-            ((Graphic)imageBGColor).color = new Color(((Graphic)imageBGColor).color.r, ((Graphic)imageBGColor).color.g, ((Graphic)imageBGColor).color.b, 0.01f);
+            imageBGColor.color = new Color(imageBGColor.color.r, imageBGColor.color.g, imageBGColor.color.b, 0.01f);
         }
 
-        if (((Graphic)imageFrontColor).color.a < 0.01f)
+        if (imageFrontColor.color.a < 0.01f)
         {
-            ((Graphic)imageFrontColor).color = new Color(((Graphic)imageFrontColor).color.r, ((Graphic)imageFrontColor).color.g, ((Graphic)imageFrontColor).color.b, 0.01f);
+            imageFrontColor.color = new Color(imageFrontColor.color.r, imageFrontColor.color.g, imageFrontColor.color.b, 0.01f);
         }
 
-        labObjCurve.colBG = ((Graphic)imageBGColor).color;
-        labObjCurve.colFront = ((Graphic)imageFrontColor).color;
+        labObjCurve.colBG = imageBGColor.color;
+        labObjCurve.colFront = imageFrontColor.color;
         labObjCurve.isShowGrid = toggleIsDrawLine.isOn;
         labObjCurve.isShowSubGrid = toggleIsDrawSubLine.isOn;
 

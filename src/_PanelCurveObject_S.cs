@@ -167,7 +167,7 @@ public class _PanelCurveObject_S : MonoBehaviour
 
                     if (labObjCurve.curves[a].strDrawType.Contains("点") && labObjCurve.curves[a].isShow)
                     {
-                        gmeImgPoint = Instantiate(gmePanelBaseDot) as GameObject;
+                        gmeImgPoint = Instantiate(gmePanelBaseDot);
                         gmeImgPoint.SetActive(true);
                         // The "曲线系列" prefix is what ReFreshCurveBL looks for when it clears dots,
                         // so this prefix must stay in step with that check.
@@ -207,7 +207,7 @@ public class _PanelCurveObject_S : MonoBehaviour
 
                     if (labObjCurve.curves[a].strDrawType.Contains("点") && labObjCurve.curves[a].isShow)
                     {
-                        gmeImgPoint = Instantiate(gmePanelBaseDot) as GameObject;
+                        gmeImgPoint = Instantiate(gmePanelBaseDot);
                         gmeImgPoint.SetActive(true);
                         gmeImgPoint.name = "曲线系列" + labObjCurve.curves[a].strShowName + "元素" + 0;
                         gmeImgPoint.transform.SetParent(gmePanelBody.transform);
@@ -219,7 +219,7 @@ public class _PanelCurveObject_S : MonoBehaviour
 
                     if (labObjCurve.curves[a].strDrawType.Contains("线") && labObjCurve.curves[a].isShow)
                     {
-                        gmeLine = Instantiate(gmePanelBaseLine) as GameObject;
+                        gmeLine = Instantiate(gmePanelBaseLine);
                         gmeLine.SetActive(true);
                         // Segments are named with the sample count, while the incremental dot
                         // above is always named with element 0. Only the prefix matters for
@@ -313,7 +313,7 @@ public class _PanelCurveObject_S : MonoBehaviour
                     nowX = nowX * labObjCurve.fScalePixelX / labObjCurve.fScaleX + centerX;
                     nowY = nowY * labObjCurve.fScalePixelY / labObjCurve.fScaleY + centerY;
 
-                    gmeImgPoint = Instantiate(gmePanelBaseDot) as GameObject;
+                    gmeImgPoint = Instantiate(gmePanelBaseDot);
                     gmeImgPoint.SetActive(true);
                     gmeImgPoint.name = "曲线表格点" + labObjCurve.curves[c].strShowName + "元素" + i;
                     gmeImgPoint.transform.SetParent(gmePanelBody.transform);
@@ -325,7 +325,7 @@ public class _PanelCurveObject_S : MonoBehaviour
                     // The first point has no predecessor, so segments start at i = 1.
                     if (i > 0)
                     {
-                        gmeImgLine = Instantiate(gmePanelBaseLine) as GameObject;
+                        gmeImgLine = Instantiate(gmePanelBaseLine);
                         gmeImgLine.SetActive(true);
                         gmeImgLine.name = "曲线表格线" + labObjCurve.curves[c].strShowName + "元素" + i;
                         gmeImgLine.transform.SetParent(gmePanelBody.transform);
@@ -401,7 +401,7 @@ public class _PanelCurveObject_S : MonoBehaviour
                     // culled.
                     if (labObjCurve.curves[b].strDrawType.Contains("点"))
                     {
-                        gmeImgPoint = Instantiate(gmePanelBaseDot) as GameObject;
+                        gmeImgPoint = Instantiate(gmePanelBaseDot);
                         gmeImgPoint.SetActive(true);
                         gmeImgPoint.name = "曲线系列" + labObjCurve.curves[b].strShowName + "元素" + k;
                         gmeImgPoint.transform.SetParent(gmePanelBody.transform);
@@ -420,7 +420,7 @@ public class _PanelCurveObject_S : MonoBehaviour
 
                     if (!isOutside && k > 0 && labObjCurve.curves[b].strDrawType.Contains("线"))
                     {
-                        gmeImgLine = Instantiate(gmePanelBaseLine) as GameObject;
+                        gmeImgLine = Instantiate(gmePanelBaseLine);
                         gmeImgLine.SetActive(true);
                         gmeImgLine.name = "曲线线段" + labObjCurve.curves[b].strShowName + "元素" + k;
                         gmeImgLine.transform.SetParent(gmePanelBody.transform);

@@ -957,11 +957,11 @@ public partial class phy_gao_001 : MonoBehaviour
                 dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isGreen = false;
                 if (dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isRed == true)
                 {
-                    ((Renderer)(dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh)).material = dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().redMat;
+                    dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh.material = dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().redMat;
                 }
                 else
                 {
-                    ((Renderer)(dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh)).material = dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
+                    dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh.material = dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
                 }
             }
         }
@@ -978,12 +978,12 @@ public partial class phy_gao_001 : MonoBehaviour
             if (instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isGreen == true)
             {
                 instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isGreen = false;
-                ((Renderer)(instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh)).material = instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
+                instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh.material = instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
             }
             if (instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isRed == true)
             {
                 instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isRed = false;
-                ((Renderer)(instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh)).material = instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
+                instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh.material = instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
             }
             if (instance.dotTra.GetChild(i).GetChild(0).gameObject.activeSelf)
             {
@@ -1051,12 +1051,12 @@ public partial class phy_gao_001 : MonoBehaviour
             if (instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isGreen == true)
             {
                 instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isGreen = false;
-                ((Renderer)(instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh)).material = instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
+                instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh.material = instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
             }
             if (instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isRed == true)
             {
                 instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isRed = false;
-                ((Renderer)(instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh)).material = instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
+                instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh.material = instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
             }
             if (dotTra.GetChild(i).GetChild(0).gameObject.activeSelf)
             {
@@ -1123,11 +1123,11 @@ public partial class phy_gao_001 : MonoBehaviour
                 instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isGreen = false;
                 if (instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isRed == true)
                 {
-                    ((Renderer)(instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh)).material = instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().redMat;
+                    instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh.material = instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().redMat;
                 }
                 else
                 {
-                    ((Renderer)(instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh)).material = instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
+                    instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh.material = instance.dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
                 }
             }
         }
@@ -1250,12 +1250,12 @@ public partial class phy_gao_001 : MonoBehaviour
             if (dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isGreen == true)
             {
                 dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isGreen = false;
-                ((Renderer)(dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh)).material = dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
+                dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh.material = dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
             }
             if (dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isRed == true)
             {
                 dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().isRed = false;
-                ((Renderer)(dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh)).material = dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
+                dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().mesh.material = dotTra.GetChild(i).GetComponent<phy_gao_001_Dot>().blackMat;
             }
             if (dotTra.GetChild(i).GetChild(0).gameObject.activeSelf)
             {

@@ -1122,7 +1122,7 @@ public class phy_gao_001_PanelCurveObject_S: MonoBehaviour
         objSetting.transform.localScale = new Vector3(Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale, Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale, Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale);
         // Screen.width / 2 is integer division before the cast, so an odd width of 1921 puts the
         // panel at 960, not 960.5.
-        objSetting.transform.position = new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2), 0f);
+        objSetting.transform.position = new Vector3(Screen.width / 2, Screen.height / 2, 0f);
         // The settings panel edits this same data object, so its changes appear here after a
         // refresh without copying anything back.
         objSetting.GetComponent<_PanelCurveObjectSetting_S>().labObjCurve = this.labObjCurve;

@@ -568,7 +568,7 @@ public class phy_gao_009_PanelCurveObject_S : MonoBehaviour {
                     // Right aligns the column as width - label width * 0.6 * 1.2 - 20. With
                     // oldWidth 400 and fMaxX 100 this gives x = 308. The 0.6 matches the label
                     // scale set on the next line.
-                    gmePanelBody.transform.GetChild(i).gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(oldWidth - fMaxX * 0.6f * 1.2f - 20, (float)(-10 - 15 * index));
+                    gmePanelBody.transform.GetChild(i).gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(oldWidth - fMaxX * 0.6f * 1.2f - 20, -10 - 15 * index);
                     // Child 1 is taken to be the label. The font is enlarged and the label scaled
                     // down, which keeps text sharp at the same size.
                     gmePanelBody.transform.GetChild(i).gameObject.transform.GetChild(1).localScale = new Vector3(0.6f, 0.6f, 0.6f);

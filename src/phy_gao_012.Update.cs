@@ -524,7 +524,7 @@ public partial class phy_gao_012 : MonoBehaviour
         // The mass shown is in grams: the car plus 0.05 kg per added weight, times 1000. For
         // example, carM 0.2 with 2 weights shows 300.
         carText.text = string.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(44188),
-            (object) ((carM + 0.05f * carGoumaNum) * 1000f));
+            (carM + 0.05f * carGoumaNum) * 1000f);
         ciShiGoumaNum = phy_gao_012_GouMa2g.gouMaNum;
     }
 }

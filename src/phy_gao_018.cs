@@ -738,7 +738,7 @@ public partial class phy_gao_018 : MonoBehaviour
         // SetPosition fails.
         for (int i = 0; i <= LineSize; i++)
         {
-            float t = (float)i / (float)LineSize;
+            float t = i / (float)LineSize;
             Vector3 bezierPoint = CalculateCubicBezierPoint(t, Pos0_θ, Pos1_θ, Pos2_θ);
             AngleLineθ.SetPosition(i, bezierPoint);
         }

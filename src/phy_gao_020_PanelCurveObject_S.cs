@@ -183,7 +183,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                         gmeCurve.transform.localRotation = Quaternion.identity;
                         // The base dot sprite is rotated 45 degrees so it shows as a diamond.
                         gmeCurve.transform.Rotate(0f, 0f, 45f);
-                        ((Graphic)gmeCurve.GetComponent<Image>()).color = labObjCurve.curves[i].colFront;
+                        gmeCurve.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                         gmeCurve.GetComponent<RectTransform>().anchoredPosition = new Vector3(x, y);
                     }
                 }
@@ -222,7 +222,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                         gmeCurve.transform.localScale = new Vector3(1f, 1f, 1f);
                         gmeCurve.transform.localRotation = Quaternion.identity;
                         gmeCurve.transform.Rotate(0f, 0f, 45f);
-                        ((Graphic)gmeCurve.GetComponent<Image>()).color = labObjCurve.curves[i].colFront;
+                        gmeCurve.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                         gmeCurve.GetComponent<RectTransform>().anchoredPosition = new Vector3(x2, y2);
                     }
 
@@ -260,7 +260,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                         gmeCurve.GetComponent<RectTransform>().sizeDelta = new Vector2(length, 1.3f);
                         gmeCurve.transform.localRotation = Quaternion.identity;
                         gmeCurve.transform.Rotate(0f, 0f, radz * Mathf.Rad2Deg);   //转角度
-                        ((Graphic)gmeCurve.GetComponent<Image>()).color = labObjCurve.curves[i].colFront;
+                        gmeCurve.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                         gmeCurve.GetComponent<RectTransform>().anchoredPosition = new Vector3((x1 + x2) * 0.5f, (y1 + y2) * 0.5f);
                         // Setting anchoredPosition can leave a non-zero z. It is cleared so the
                         // segment stays in the body's plane.
@@ -463,7 +463,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                         gmeCurve.GetComponent<RectTransform>().sizeDelta = new Vector2(distance, 1.3f);
                         gmeCurve.transform.localRotation = Quaternion.identity;
                         gmeCurve.transform.Rotate(0f, 0f, radz * Mathf.Rad2Deg);   //转角度
-                        ((Graphic)gmeCurve.GetComponent<Image>()).color = labObjCurve.curves[j].colFront;
+                        gmeCurve.GetComponent<Image>().color = labObjCurve.curves[j].colFront;
                         gmeCurve.GetComponent<RectTransform>().anchoredPosition = new Vector3((x1 + x2) * 0.5f, (y1 + y2) * 0.5f);
                         gmeCurve.transform.localPosition = new Vector3(gmeCurve.transform.localPosition.x, gmeCurve.transform.localPosition.y, 0f);
                     }
@@ -547,7 +547,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                     gmeCurve.transform.localScale = new Vector3(1f, 1f, 1f);
                     gmeCurve.transform.localRotation = Quaternion.identity;
                     gmeCurve.transform.Rotate(0f, 0f, 45f);
-                    ((Graphic)gmeCurve.GetComponent<Image>()).color = labObjCurve.curves[i].colFront;
+                    gmeCurve.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                     gmeCurve.GetComponent<RectTransform>().anchoredPosition = new Vector3(x2, y2);
                 }
 
@@ -586,7 +586,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                     radz = Math3D.XYToRad(xx, yy);
                     gmeCurve.transform.localRotation = Quaternion.identity;
                     gmeCurve.transform.Rotate(0f, 0f, radz * Mathf.Rad2Deg);
-                    ((Graphic)gmeCurve.GetComponent<Image>()).color = labObjCurve.curves[i].colFront;
+                    gmeCurve.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                     gmeCurve.GetComponent<RectTransform>().sizeDelta = new Vector2(distance, 1.3f);
                     gmeCurve.GetComponent<RectTransform>().anchoredPosition = new Vector3((x2 + x1) * 0.5f, (y2 + y1) * 0.5f);
                     gmeCurve.transform.localPosition = new Vector3(gmeCurve.transform.localPosition.x, gmeCurve.transform.localPosition.y, 0f);
@@ -636,7 +636,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                 // -25, -40 and so on.
                 gmeTitle.GetComponent<RectTransform>().anchoredPosition = new Vector2(4f, -10 - i * 15);
                 Lab3D.GetChildGameObjectByName(gmeTitle, "lblIsShowName").GetComponent<Text>().text = labObjCurve.curves[i].strShowName;
-                ((Graphic)Lab3D.GetChildGameObjectByName(gmeTitle, "lblIsShowName").GetComponent<Text>()).color = labObjCurve.curves[i].colFront;
+                Lab3D.GetChildGameObjectByName(gmeTitle, "lblIsShowName").GetComponent<Text>().color = labObjCurve.curves[i].colFront;
                 gmeTitle.GetComponent<Toggle>().isOn = labObjCurve.curves[i].isShow;
             }
         }
@@ -655,7 +655,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                 gmeTitle.transform.localScale = gmeToggleIsShow.transform.localScale;
                 gmeTitle.GetComponent<RectTransform>().anchoredPosition = new Vector2(4f, 0f);
                 Lab3D.GetChildGameObjectByName(gmeTitle, "lblIsShowName").GetComponent<Text>().text = labObjCurve.curves[i].strShowName;
-                ((Graphic)Lab3D.GetChildGameObjectByName(gmeTitle, "lblIsShowName").GetComponent<Text>()).color = labObjCurve.curves[i].colFront;
+                Lab3D.GetChildGameObjectByName(gmeTitle, "lblIsShowName").GetComponent<Text>().color = labObjCurve.curves[i].colFront;
                 gmeTitle.GetComponent<Toggle>().isOn = labObjCurve.curves[i].isShow;
                 fX = Lab3D.GetChildGameObjectByName(gmeTitle, "lblIsShowName").GetComponent<Text>().preferredWidth;
                 if (fX > fMaxX)
@@ -694,7 +694,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                 // Bottom-left rows stack upward from 10 units above the bottom edge.
                 gmeTitle.GetComponent<RectTransform>().anchoredPosition = new Vector2(4f, -oldHeight + 10f + 15 * i);
                 Lab3D.GetChildGameObjectByName(gmeTitle, "lblIsShowName").GetComponent<Text>().text = labObjCurve.curves[i].strShowName;
-                ((Graphic)Lab3D.GetChildGameObjectByName(gmeTitle, "lblIsShowName").GetComponent<Text>()).color = labObjCurve.curves[i].colFront;
+                Lab3D.GetChildGameObjectByName(gmeTitle, "lblIsShowName").GetComponent<Text>().color = labObjCurve.curves[i].colFront;
                 gmeTitle.GetComponent<Toggle>().isOn = labObjCurve.curves[i].isShow;
             }
         }
@@ -711,7 +711,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                 gmeTitle.transform.localScale = gmeToggleIsShow.transform.localScale;
                 gmeTitle.GetComponent<RectTransform>().anchoredPosition = new Vector2(4f, 0f);
                 Lab3D.GetChildGameObjectByName(gmeTitle, "lblIsShowName").GetComponent<Text>().text = labObjCurve.curves[i].strShowName;
-                ((Graphic)Lab3D.GetChildGameObjectByName(gmeTitle, "lblIsShowName").GetComponent<Text>()).color = labObjCurve.curves[i].colFront;
+                Lab3D.GetChildGameObjectByName(gmeTitle, "lblIsShowName").GetComponent<Text>().color = labObjCurve.curves[i].colFront;
                 gmeTitle.GetComponent<Toggle>().isOn = labObjCurve.curves[i].isShow;
                 fX = Lab3D.GetChildGameObjectByName(gmeTitle, "lblIsShowName").GetComponent<Text>().preferredWidth;
                 if (fX > fMaxX)
@@ -744,15 +744,15 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
         bool bIsDraw;
         string strName;
 
-        ((Graphic)gmePanelX.GetComponent<Image>()).color = labObjCurve.colFront;
-        ((Graphic)gmePanelXCross.GetComponent<Image>()).color = labObjCurve.colFront;
-        ((Graphic)gmePixelScaleX.GetComponent<Image>()).color = labObjCurve.colFront;
-        ((Graphic)textX).color = labObjCurve.colFront;
+        gmePanelX.GetComponent<Image>().color = labObjCurve.colFront;
+        gmePanelXCross.GetComponent<Image>().color = labObjCurve.colFront;
+        gmePixelScaleX.GetComponent<Image>().color = labObjCurve.colFront;
+        textX.color = labObjCurve.colFront;
         textX.text = labObjCurve.strX;
-        ((Graphic)gmePanelY.GetComponent<Image>()).color = labObjCurve.colFront;
-        ((Graphic)gmePanelYCross.GetComponent<Image>()).color = labObjCurve.colFront;
-        ((Graphic)gmePixelScaleY.GetComponent<Image>()).color = labObjCurve.colFront;
-        ((Graphic)textY).color = labObjCurve.colFront;
+        gmePanelY.GetComponent<Image>().color = labObjCurve.colFront;
+        gmePanelYCross.GetComponent<Image>().color = labObjCurve.colFront;
+        gmePixelScaleY.GetComponent<Image>().color = labObjCurve.colFront;
+        textY.color = labObjCurve.colFront;
         textY.text = labObjCurve.strY;
         // Each stretch handle sits one division from the origin along its axis, so dragging it
         // sets the pixels per division directly.
@@ -832,7 +832,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                         gmeXScaleSub.SetActive(true);
                         gmeXScaleSub.transform.SetParent(gmePanelXSub.transform.parent);
                         gmeXScaleSub.transform.localScale = new Vector3(1f, 0.3f, 1f);
-                        ((Graphic)gmeXScaleSub.GetComponent<Image>()).color = new Color(labObjCurve.colFront.r, labObjCurve.colFront.g, labObjCurve.colFront.b, 0.125f);
+                        gmeXScaleSub.GetComponent<Image>().color = new Color(labObjCurve.colFront.r, labObjCurve.colFront.g, labObjCurve.colFront.b, 0.125f);
                         // Minor lines are tenths of a division, so j runs from 1 to 9 and the
                         // tenth would land on the next major line.
                         gmeXScaleSub.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, labObjCurve.fScalePixelY * i - labObjCurve.fScalePixelY / 10f * j);
@@ -849,7 +849,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                 gmeXScale.SetActive(true);
                 gmeXScale.transform.SetParent(gmePanelXSub.transform.parent);
                 gmeXScale.transform.localScale = new Vector3(1f, 0.5f, 1f);
-                ((Graphic)gmeXScale.GetComponent<Image>()).color = new Color(labObjCurve.colFront.r, labObjCurve.colFront.g, labObjCurve.colFront.b, 0.25f);
+                gmeXScale.GetComponent<Image>().color = new Color(labObjCurve.colFront.r, labObjCurve.colFront.g, labObjCurve.colFront.b, 0.25f);
                 gmeXScale.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, labObjCurve.fScalePixelY * i);
                 gmeXScale.GetComponent<RectTransform>().sizeDelta = new Vector2(fWidth, 1f);
             }
@@ -861,7 +861,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                 gmeXScaleDot.SetActive(true);
                 gmeXScaleDot.transform.SetParent(gmePanelXSub.transform.parent);
                 gmeXScaleDot.transform.localScale = new Vector3(1f, 1f, 1f);
-                ((Graphic)gmeXScaleDot.GetComponent<Image>()).color = labObjCurve.colFront;
+                gmeXScaleDot.GetComponent<Image>().color = labObjCurve.colFront;
                 gmeXScaleDot.GetComponent<RectTransform>().anchoredPosition = new Vector2(centerX + 1f, labObjCurve.fScalePixelY * i);
             }
 
@@ -876,7 +876,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                     gmeXScaleSub.SetActive(true);
                     gmeXScaleSub.transform.SetParent(gmePanelXSub.transform.parent);
                     gmeXScaleSub.transform.localScale = new Vector3(1f, 0.3f, 1f);
-                    ((Graphic)gmeXScaleSub.GetComponent<Image>()).color = new Color(labObjCurve.colFront.r, labObjCurve.colFront.g, labObjCurve.colFront.b, 0.125f);
+                    gmeXScaleSub.GetComponent<Image>().color = new Color(labObjCurve.colFront.r, labObjCurve.colFront.g, labObjCurve.colFront.b, 0.125f);
                     gmeXScaleSub.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, labObjCurve.fScalePixelY * i + labObjCurve.fScalePixelY / 10f * j);
                     gmeXScaleSub.GetComponent<RectTransform>().sizeDelta = new Vector2(fWidth, 1f);
                 }
@@ -892,7 +892,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
             // Numbers use the centred body coordinates: -fHeight/2 moves them into the
             // bottom-based position of textYNumber, and the -9 lines the text up with its tick.
             gmeYNumber.GetComponent<RectTransform>().anchoredPosition = new Vector2(-4f, -fHeight / 2f - 9f + centerY + labObjCurve.fScalePixelY * i);
-            ((Graphic)gmeYNumber.GetComponent<Text>()).color = labObjCurve.colFront;
+            gmeYNumber.GetComponent<Text>().color = labObjCurve.colFront;
             // The label is the division index times the value per division. For example, i = -3
             // with fScaleY 0.5 gives "-1.5".
             gmeYNumber.GetComponent<Text>().text = (i * labObjCurve.fScaleY).ToString();
@@ -916,7 +916,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                         gmeYScaleSub.SetActive(true);
                         gmeYScaleSub.transform.SetParent(gmePanelYSub.transform.parent);
                         gmeYScaleSub.transform.localScale = new Vector3(0.3f, 1f, 1f);
-                        ((Graphic)gmeYScaleSub.GetComponent<Image>()).color = new Color(labObjCurve.colFront.r, labObjCurve.colFront.g, labObjCurve.colFront.b, 0.125f);
+                        gmeYScaleSub.GetComponent<Image>().color = new Color(labObjCurve.colFront.r, labObjCurve.colFront.g, labObjCurve.colFront.b, 0.125f);
                         gmeYScaleSub.GetComponent<RectTransform>().anchoredPosition = new Vector2(labObjCurve.fScalePixelX * i - labObjCurve.fScalePixelX / 10f * j, 0f);
                         gmeYScaleSub.GetComponent<RectTransform>().sizeDelta = new Vector2(1f, fHeight);
                     }
@@ -930,7 +930,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                 gmeYScale.SetActive(true);
                 gmeYScale.transform.SetParent(gmePanelYSub.transform.parent);
                 gmeYScale.transform.localScale = new Vector3(0.5f, 1f, 1f);
-                ((Graphic)gmeYScale.GetComponent<Image>()).color = new Color(labObjCurve.colFront.r, labObjCurve.colFront.g, labObjCurve.colFront.b, 0.25f);
+                gmeYScale.GetComponent<Image>().color = new Color(labObjCurve.colFront.r, labObjCurve.colFront.g, labObjCurve.colFront.b, 0.25f);
                 gmeYScale.GetComponent<RectTransform>().anchoredPosition = new Vector2(labObjCurve.fScalePixelX * i, 0f);
                 gmeYScale.GetComponent<RectTransform>().sizeDelta = new Vector2(1f, fHeight);
             }
@@ -942,7 +942,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                 gmeYScaleDot.SetActive(true);
                 gmeYScaleDot.transform.SetParent(gmePanelYSub.transform.parent);
                 gmeYScaleDot.transform.localScale = new Vector3(1f, 1f, 1f);
-                ((Graphic)gmeYScaleDot.GetComponent<Image>()).color = labObjCurve.colFront;
+                gmeYScaleDot.GetComponent<Image>().color = labObjCurve.colFront;
                 gmeYScaleDot.GetComponent<RectTransform>().anchoredPosition = new Vector2(labObjCurve.fScalePixelX * i, centerY + 1f);
             }
 
@@ -955,7 +955,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                     gmeYScaleSub.SetActive(true);
                     gmeYScaleSub.transform.SetParent(gmePanelYSub.transform.parent);
                     gmeYScaleSub.transform.localScale = new Vector3(0.3f, 1f, 1f);
-                    ((Graphic)gmeYScaleSub.GetComponent<Image>()).color = new Color(labObjCurve.colFront.r, labObjCurve.colFront.g, labObjCurve.colFront.b, 0.125f);
+                    gmeYScaleSub.GetComponent<Image>().color = new Color(labObjCurve.colFront.r, labObjCurve.colFront.g, labObjCurve.colFront.b, 0.125f);
                     gmeYScaleSub.GetComponent<RectTransform>().anchoredPosition = new Vector2(labObjCurve.fScalePixelX * i + labObjCurve.fScalePixelX / 10f * j, 0f);
                     gmeYScaleSub.GetComponent<RectTransform>().sizeDelta = new Vector2(1f, fHeight);
                 }
@@ -971,7 +971,7 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
                 gmeXNumber.transform.SetParent(textXNumber.transform.parent);
                 gmeXNumber.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
                 gmeXNumber.GetComponent<RectTransform>().anchoredPosition = new Vector2(-fWidth / 2f + centerX + labObjCurve.fScalePixelX * i, -4f);
-                ((Graphic)gmeXNumber.GetComponent<Text>()).color = labObjCurve.colFront;
+                gmeXNumber.GetComponent<Text>().color = labObjCurve.colFront;
                 gmeXNumber.GetComponent<Text>().text = (i * labObjCurve.fScaleX).ToString();
             }
         }
@@ -994,10 +994,10 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
             return;
         }
 
-        ((Selectable)gmeButtonSetting.GetComponent<Button>()).interactable = false;
-        ((Selectable)gmeButtonRecord.GetComponent<Button>()).interactable = false;
-        ((Selectable)gmeButtonPause.GetComponent<Button>()).interactable = true;
-        ((Selectable)gmeButtonStop.GetComponent<Button>()).interactable = true;
+        gmeButtonSetting.GetComponent<Button>().interactable = false;
+        gmeButtonRecord.GetComponent<Button>().interactable = false;
+        gmeButtonPause.GetComponent<Button>().interactable = true;
+        gmeButtonStop.GetComponent<Button>().interactable = true;
 
         // A fresh recording clears only the time-based curves. "2DXY" data is kept. The redraw
         // removes the old dots and lines before sampling starts.
@@ -1030,9 +1030,9 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
 
     public void OnButtonPauseClick()
     {
-        ((Selectable)gmeButtonRecord.GetComponent<Button>()).interactable = false;
-        ((Selectable)gmeButtonPause.GetComponent<Button>()).interactable = true;
-        ((Selectable)gmeButtonStop.GetComponent<Button>()).interactable = true;
+        gmeButtonRecord.GetComponent<Button>().interactable = false;
+        gmeButtonPause.GetComponent<Button>().interactable = true;
+        gmeButtonStop.GetComponent<Button>().interactable = true;
 
         // The pause button toggles between state 1 and state 2. In state 0 it only changes which
         // buttons are enabled.
@@ -1053,10 +1053,10 @@ public class phy_gao_020_PanelCurveObject_S : MonoBehaviour
 
     public void OnButtonStopClick()
     {
-        ((Selectable)gmeButtonSetting.GetComponent<Button>()).interactable = true;
-        ((Selectable)gmeButtonRecord.GetComponent<Button>()).interactable = true;
-        ((Selectable)gmeButtonPause.GetComponent<Button>()).interactable = false;
-        ((Selectable)gmeButtonStop.GetComponent<Button>()).interactable = false;
+        gmeButtonSetting.GetComponent<Button>().interactable = true;
+        gmeButtonRecord.GetComponent<Button>().interactable = true;
+        gmeButtonPause.GetComponent<Button>().interactable = false;
+        gmeButtonStop.GetComponent<Button>().interactable = false;
         // Stopping keeps the recorded data. The next record press from state 0 clears it.
         if (labObjCurve.iRecordState == 1 || labObjCurve.iRecordState == 2)
         {

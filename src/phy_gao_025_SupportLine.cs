@@ -365,7 +365,7 @@ public partial class phy_gao_025_SupportLine : MonoBehaviour
         // 0.05; this must match the 21 vertices set on the renderer before this call.
         for (int j = 0; j <= LineSize; j++)
         {
-            float t = (float)j / (float)LineSize;
+            float t = j / (float)LineSize;
             Vector3 point = CalculateCubicBezierPoint(t, controlPoints[0], controlPoints[1], controlPoints[2]);
             line.SetPosition(j, point);
         }

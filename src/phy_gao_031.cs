@@ -301,8 +301,8 @@ public class phy_gao_031 : MonoBehaviour
             phy_gao_031_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[ceLiangNum].fDataX = dengPaoV;
             phy_gao_031_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas[ceLiangNum].fDataY = dengPaoI;
 
-            ((Component)biaoContent.GetChild(1).GetChild(ceLiangNum).GetChild(0).GetChild(1)).GetComponent<UnityEngine.UI.Text>().text = string.Format(alneVikSM2.GetText(36188), dengPaoV);
-            ((Component)biaoContent.GetChild(2).GetChild(ceLiangNum).GetChild(0).GetChild(1)).GetComponent<UnityEngine.UI.Text>().text = string.Format(alneVikSM2.GetText(36188), dengPaoI);
+            biaoContent.GetChild(1).GetChild(ceLiangNum).GetChild(0).GetChild(1).GetComponent<UnityEngine.UI.Text>().text = string.Format(alneVikSM2.GetText(36188), dengPaoV);
+            biaoContent.GetChild(2).GetChild(ceLiangNum).GetChild(0).GetChild(1).GetComponent<UnityEngine.UI.Text>().text = string.Format(alneVikSM2.GetText(36188), dengPaoI);
 
             ceLiangNum++;
             goodData++;
@@ -426,7 +426,7 @@ public class phy_gao_031 : MonoBehaviour
         // index clearInt.
         for (int i = 1; i < biaoContent.childCount; i++)
         {
-            ((Component)biaoContent.GetChild(i).GetChild(clearInt).GetChild(0).GetChild(1)).GetComponent<UnityEngine.UI.Text>().text = "";
+            biaoContent.GetChild(i).GetChild(clearInt).GetChild(0).GetChild(1).GetComponent<UnityEngine.UI.Text>().text = "";
         }
 
         // Only a strictly positive pair lowers the count. A zero-volt point that was counted as
@@ -467,7 +467,7 @@ public class phy_gao_031 : MonoBehaviour
         {
             for (int j = 0; j < biaoContent.GetChild(i).childCount; j++)
             {
-                ((Component)biaoContent.GetChild(i).GetChild(j).GetChild(0).GetChild(1)).GetComponent<UnityEngine.UI.Text>().text = "";
+                biaoContent.GetChild(i).GetChild(j).GetChild(0).GetChild(1).GetComponent<UnityEngine.UI.Text>().text = "";
             }
         }
         ceLiangNum = 0;

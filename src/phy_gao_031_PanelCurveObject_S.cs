@@ -822,7 +822,7 @@ private void ReFreshGrid()
         GameObject gmeLine;
         GameObject gmeNumber;
 
-        ((Graphic)gmePanelX.GetComponent<Image>()).color = labObjCurve.colFront;
+        gmePanelX.GetComponent<Image>().color = labObjCurve.colFront;
         gmePanelXCross.GetComponent<Image>().color = labObjCurve.colFront;
         gmePixelScaleX.GetComponent<Image>().color = labObjCurve.colFront;
         textX.color = labObjCurve.colFront;

@@ -187,7 +187,7 @@ public class phy_gao_035_FenBu : MonoBehaviour
 	{
 		// Each step row is taken as 60 units tall with four rows visible (180 + 60). With 6 steps
 		// and value 0.5, Content moves up (360 - 180) * 0.5 = 90.
-		Content.anchoredPosition = new Vector2(Content.anchoredPosition.x, (float)(Content.childCount * 60 - 180) * gmeScrollbar.value);
+		Content.anchoredPosition = new Vector2(Content.anchoredPosition.x, (Content.childCount * 60 - 180) * gmeScrollbar.value);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

@@ -613,7 +613,7 @@ public class phy_gao_049_PanelCurveObject_S : MonoBehaviour {
 		//添加新的列表元素，左上
 		if(labObjCurve.strShowWhere == "列表模式") {
 			for(int i = 0; i<labObjCurve.curves.Count; i++) {
-				GameObject gme = (GameObject)Instantiate(gmeToggleIsShow, Vector3.zero, gmeToggleIsShow.transform.rotation);
+				GameObject gme = Instantiate(gmeToggleIsShow, Vector3.zero, gmeToggleIsShow.transform.rotation);
 				gme.SetActive(true);
 				gme.name = "IsShowToggle_" + labObjCurve.curves[i].strShowName;
 				gme.transform.SetParent(gmeToggleIsShow.transform.parent);
@@ -631,7 +631,7 @@ public class phy_gao_049_PanelCurveObject_S : MonoBehaviour {
 		if(labObjCurve.strShowWhere == "右侧列表模式") {
             float fbc = 0f;
 			for(int i = 0; i<labObjCurve.curves.Count; i++) {
-				GameObject gme = (GameObject)Instantiate(gmeToggleIsShow, Vector3.zero, gmeToggleIsShow.transform.rotation);
+				GameObject gme = Instantiate(gmeToggleIsShow, Vector3.zero, gmeToggleIsShow.transform.rotation);
 				gme.SetActive(true);
 				gme.name = "IsShowToggle_" + labObjCurve.curves[i].strShowName;
 				gme.transform.SetParent(gmeToggleIsShow.transform.parent);
@@ -671,7 +671,7 @@ public class phy_gao_049_PanelCurveObject_S : MonoBehaviour {
 		//添加新的列表元素，左下
 		if(labObjCurve.strShowWhere == "表格模式") {
 			for(int i = 0; i<labObjCurve.curves.Count; i++) {
-				GameObject gme = (GameObject)Instantiate(gmeToggleIsShow, Vector3.zero, gmeToggleIsShow.transform.rotation);
+				GameObject gme = Instantiate(gmeToggleIsShow, Vector3.zero, gmeToggleIsShow.transform.rotation);
 				gme.SetActive(true);
 				gme.name = "IsShowToggle_" + labObjCurve.curves[i].strShowName;
 				gme.transform.SetParent(gmeToggleIsShow.transform.parent);
@@ -689,7 +689,7 @@ public class phy_gao_049_PanelCurveObject_S : MonoBehaviour {
         if (labObjCurve.strShowWhere == "右侧表格模式") {
             float fbc = 0f;
 			for(int i = 0; i<labObjCurve.curves.Count; i++) {
-				GameObject gme = (GameObject)Instantiate(gmeToggleIsShow, Vector3.zero, gmeToggleIsShow.transform.rotation);
+				GameObject gme = Instantiate(gmeToggleIsShow, Vector3.zero, gmeToggleIsShow.transform.rotation);
 				gme.SetActive(true);
 				gme.name = "IsShowToggle_" + labObjCurve.curves[i].strShowName;
 				gme.transform.SetParent(gmeToggleIsShow.transform.parent);

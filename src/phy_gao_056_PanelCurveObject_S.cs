@@ -1234,7 +1234,7 @@ public class phy_gao_056_PanelCurveObject_S : MonoBehaviour
         {
             GameObject prefabPanelCurveObject_Setting = Resources.Load("Prefab/_Prefabs_2.9/Resources/PanelCurveObject_Setting") as GameObject;  //加载预制体
             GameObject gmePanelCurveObject_Setting;
-            gmePanelCurveObject_Setting = (GameObject)Instantiate(prefabPanelCurveObject_Setting, Vector3.zero, Quaternion.identity);
+            gmePanelCurveObject_Setting = Instantiate(prefabPanelCurveObject_Setting, Vector3.zero, Quaternion.identity);
             gmePanelCurveObject_Setting.name = "PanelCurveObject_Setting";
             gmePanelCurveObject_Setting.transform.SetParent(mInstance.transform);
             // Scaled by the ratio of the base form scale to the current one, so that it keeps the

@@ -142,12 +142,12 @@ public class phy_gao_075 : MonoBehaviour
             canvasTB.localScale = new Vector3(0.0035f, 0.0035f, 0.0035f);
             if (CameraMain_S.IsChange)
             {
-                (canvasTB.GetComponent<GraphicRaycaster>() as GraphicRaycaster).enabled = false;
+                canvasTB.GetComponent<GraphicRaycaster>().enabled = false;
                 (canvasTB.GetComponent<WorldCanvasRaycast>()).enabled = true;
             }
             else
             {
-                (canvasTB.GetComponent<GraphicRaycaster>() as GraphicRaycaster).enabled = true;
+                canvasTB.GetComponent<GraphicRaycaster>().enabled = true;
                 (canvasTB.GetComponent<WorldCanvasRaycast>()).enabled = false;
             }
         }

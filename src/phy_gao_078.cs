@@ -184,7 +184,7 @@ public partial class phy_gao_078 : MonoBehaviour
         ballIn.localPosition = new Vector3(0, 0, 0.5f * f);
         ballIn.GetChild(0).transform.localScale = new Vector3(1, f, 1) / (ballIn.localScale.x /0.02f);
 
-        ((Joint)ballIn.parent.parent.GetComponent<HingeJoint>()).connectedAnchor = new Vector3(0, 25 * f / mSlider.value, 0);
+        ballIn.parent.parent.GetComponent<HingeJoint>().connectedAnchor = new Vector3(0, 25 * f / mSlider.value, 0);
 
         vrlSlider.value = f;
         ballIn.GetComponent<Rigidbody>().useGravity = false;
@@ -197,7 +197,7 @@ public partial class phy_gao_078 : MonoBehaviour
         ballIn.localPosition = new Vector3(0, 0, 0.5f * f);
         ballIn.GetChild(0).transform.localScale = new Vector3(1, f, 1) / (ballIn.localScale.x / 0.02f);
 
-        ((Joint)ballIn.parent.parent.GetComponent<HingeJoint>()).connectedAnchor = new Vector3(0, 25 * f / mSlider.value, 0);
+        ballIn.parent.parent.GetComponent<HingeJoint>().connectedAnchor = new Vector3(0, 25 * f / mSlider.value, 0);
 
         lSlider.value = f;
         ballIn.GetComponent<Rigidbody>().useGravity = false;

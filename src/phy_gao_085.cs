@@ -999,9 +999,9 @@ public partial class phy_gao_085 : MonoBehaviour {
 		int[,] options = { { 2, 5, 76, 15 }, { 4, 4, 80, 16 },
 			{ 6, 3, 88, 18 }, { 8, 2, 69, 22 }, { 10, 1, 54, 33 }
 		};
-		Vector3 center = new Vector3((float)posA.x, 0, (float)posA.y),
-		center_B = new Vector3((float)posB.x, 0,
-		(float)posB.y);
+		Vector3 center = new Vector3(posA.x, 0, posA.y),
+		center_B = new Vector3(posB.x, 0,
+		posB.y);
 		float h, radius_B, j = 0f, k = 0f, l = 0f;
 		Vector3 point = Vector3.zero;
 		for (int i = 0; i < 5; i++) {

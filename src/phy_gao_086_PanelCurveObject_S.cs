@@ -1039,7 +1039,7 @@ public class phy_gao_086_PanelCurveObject_S : MonoBehaviour
             gmeCurveObjectDialog.transform.SetParent(gme.transform);
             // The dialog scale cancels the form scale, so the dialog appears at its base size.
             gmeCurveObjectDialog.transform.localScale = new Vector3(Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale, Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale, Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale);
-            gmeCurveObjectDialog.transform.position = new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2), 0);
+            gmeCurveObjectDialog.transform.position = new Vector3(Screen.width / 2, Screen.height / 2, 0);
 
             gmeCurveObjectDialog.GetComponent<_PanelCurveObjectSetting_S>().labObjCurve = this.labObjCurve;
             gmeCurveObjectDialog.GetComponent<_PanelCurveObjectSetting_S>().gmePanelCurveObject = this.gameObject;

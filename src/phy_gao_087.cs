@@ -468,7 +468,7 @@ public class phy_gao_087 : MonoBehaviour
             IsChanging = false;
 
             JgbCylinder.transform.localScale = new Vector3(0.1f, 0.05f, 0.1f);
-            ((Renderer)JgbCylinder.GetComponent<MeshRenderer>()).material.color = new Color(123f / 255f, 0, 0);
+            JgbCylinder.GetComponent<MeshRenderer>().material.color = new Color(123f / 255f, 0, 0);
         }
         else
         {
@@ -481,7 +481,7 @@ public class phy_gao_087 : MonoBehaviour
             IsChanging = false;
 
             JgbCylinder.transform.localScale = new Vector3(0.1f, 0.02f, 0.1f);
-            ((Renderer)JgbCylinder.GetComponent<MeshRenderer>()).material.color = Color.red;
+            JgbCylinder.GetComponent<MeshRenderer>().material.color = Color.red;
         }
     }
 

@@ -1292,7 +1292,7 @@ public partial class phy_gao_092 : MonoBehaviour
             {
                 return;
             }
-            FollowMoveObj = Instantiate(CopyObj) as GameObject;
+            FollowMoveObj = Instantiate(CopyObj);
             FollowMoveObj.name = CopyObj.name;
             FollowMoveObj.SetActive(true);
             MeasureSetObjActive(false);
@@ -1479,7 +1479,7 @@ public partial class phy_gao_092 : MonoBehaviour
         }
         else
         {
-            FollowMoveObj = Instantiate(CopyObj) as GameObject;
+            FollowMoveObj = Instantiate(CopyObj);
             if (CopyObj.name == "TuTouJing")
             {
                 Obj_TuTouJingNewText.SetActive(false);

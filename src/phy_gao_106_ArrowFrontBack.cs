@@ -67,7 +67,7 @@ public class phy_gao_106_ArrowFrontBack : MonoBehaviour
             back.position = new Vector3(0, 0.1f, Mathf.Lerp(back.position.z, 0.2f, speed * Time.deltaTime));
             front.localScale = new Vector3(2, 2, Mathf.Lerp(front.localScale.z, 2, speed * Time.deltaTime));
             back.localScale = new Vector3(2, 2, Mathf.Lerp(back.localScale.z, 2, speed * Time.deltaTime));
-            material.color = new Color(1, Mathf.Lerp(material.color.g, (float)1, speed * Time.deltaTime), 0);
+            material.color = new Color(1, Mathf.Lerp(material.color.g, 1, speed * Time.deltaTime), 0);
             // The timer resets only when mouseState is 0, so other states keep the partial fill.
             addForceTime = 0;
             red.localScale = new Vector3(redRadius, Mathf.Lerp(red.localScale.y, 0.05f, speed * Time.deltaTime), redRadius);

@@ -78,7 +78,7 @@ public class shaobeileidandaoshui : MonoBehaviour
         }
         else
         {
-            ((Renderer)transform.GetComponent<MeshRenderer>()).enabled = false;
+            transform.GetComponent<MeshRenderer>().enabled = false;
             // Once done, the mesh is hidden and all eight points go back to the 0 to 2 cube, and
             // the tag change stops further updates.
             ffd2X2X2.pt[ffd2X2X2.GridIndex(0, 0, 0)] = new Vector3(0f, 0f, 0f);

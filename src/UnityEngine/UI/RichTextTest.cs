@@ -220,7 +220,7 @@ public class RichTextTest :Text
                         // Each script character pulls itself and every following glyph left by
                         // fontSize / 6. Integer division applies, so fontSize 32 gives 5. The
                         // shift adds up along the line.
-                        shift -= new Vector2((float) (fontSize / 6), 0);
+                        shift -= new Vector2(fontSize / 6, 0);
                     }
                     isSup = true;
                     break;
@@ -231,7 +231,7 @@ public class RichTextTest :Text
                     if (l / 4 != sub[w]) continue;
                     if (l % 4 == 0)
                     {
-                        shift -= new Vector2((float) (fontSize / 6), 0);
+                        shift -= new Vector2(fontSize / 6, 0);
                     }
                     isSub = true;
                     break;
@@ -242,7 +242,7 @@ public class RichTextTest :Text
                     if (l / 4 != plus[x]) continue;
                     if (l % 4 == 0)
                     {
-                        shift -= new Vector2((float) (fontSize / 6), 0);
+                        shift -= new Vector2(fontSize / 6, 0);
                     }
                     isPlus = true;
                     break;
@@ -253,7 +253,7 @@ public class RichTextTest :Text
                     if (l / 4 != minus[y]) continue;
                     if (l % 4 == 0)
                     {
-                        shift -= new Vector2((float) (fontSize / 6), 0);
+                        shift -= new Vector2(fontSize / 6, 0);
                     }
                     isMinus = true;
                     break;
