@@ -19,8 +19,8 @@ public partial class PanelForDrawingBoard_S : MonoBehaviour
         }
 
         fLossyScaleOld = base.transform.parent.lossyScale.x;
-        fCanvasWidthOld = transform.parent.gameObject.GetComponent<RectTransform>().rect.width;
-        fCanvasHeightOld = transform.parent.gameObject.GetComponent<RectTransform>().rect.height;
+        fCanvasWidthOld = base.transform.parent.gameObject.GetComponent<RectTransform>().rect.width;
+        fCanvasHeightOld = base.transform.parent.gameObject.GetComponent<RectTransform>().rect.height;
         // Canvas width over height, e.g. 1920 by 1080 gives about 1.78; a zero height yields
         // infinity or NaN rather than an exception.
         fBiLiXYOld = fCanvasWidthOld / fCanvasHeightOld;

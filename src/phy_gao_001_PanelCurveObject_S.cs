@@ -1120,8 +1120,8 @@ public class phy_gao_001_PanelCurveObject_S: MonoBehaviour
         // Scale is the base form scale over the current one, so if the current scale is twice the
         // base the panel is drawn at 0.5 to keep the same on-screen size.
         objSetting.transform.localScale = new Vector3(Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale, Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale, Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale);
-        // Screen.width / 2 is integer division before the cast, so an odd width of 1921 puts the
-        // panel at 960, not 960.5.
+        // Screen.width / 2 is integer division before the conversion to float, so an odd
+        // width of 1921 puts the panel at 960, not 960.5.
         objSetting.transform.position = new Vector3(Screen.width / 2, Screen.height / 2, 0f);
         // The settings panel edits this same data object, so its changes appear here after a
         // refresh without copying anything back.

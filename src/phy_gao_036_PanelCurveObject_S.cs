@@ -230,8 +230,8 @@ public class phy_gao_036_PanelCurveObject_S : MonoBehaviour
                     rad = Math3D.XYToRad(lengthWidth, lengthHeight);
                     gmePanelLine.GetComponent<RectTransform>().sizeDelta = new Vector2(lengthSum, 1.3f);
                     gmePanelLine.transform.rotation = Quaternion.identity;
-                    // Mathf.Rad2Deg converts radians to degrees (180/π), which is what Transform.Rotate
-                    // takes.
+                    // Mathf.Rad2Deg converts radians to degrees (180/π), which is what
+                    // Transform.Rotate takes.
                     gmePanelLine.transform.Rotate(0, 0, rad * Mathf.Rad2Deg);
                     gmePanelLine.GetComponent<Image>().color = labObjCurve.curves[i].colFront;
                     // The line is placed at the midpoint of its two ends, so that after rotation

@@ -901,8 +901,8 @@ public partial class phy_gao_037 : MonoBehaviour
         // when the field is flipped. If cha is 0, Angle keeps its previous value.
         if ((cha > 0 && !CiChangDirectionIsChange) || (cha < 0 && CiChangDirectionIsChange))
         {
-            // Mathf.Rad2Deg converts radians to degrees. Mathf.Asin returns NaN when |F / (m * 9.8)|
-            // exceeds 1.
+            // Mathf.Rad2Deg converts radians to degrees. Mathf.Asin returns NaN when
+            // |F / (m * 9.8)| exceeds 1.
             Angle = Mathf.Asin(F_Ampere / (DaoXianMass * 9.8f)) * Mathf.Rad2Deg;
         }
         else if (cha != 0)
