@@ -107,7 +107,7 @@ public partial class phy_gao_002 : MonoBehaviour
                     break;
 
                 case FunBuState.YuanLi:
-                    FuWei_YunSu();
+                    FuWei_YuanLi();
                     break;
 
                 case FunBuState.CuTiao:

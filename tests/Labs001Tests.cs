@@ -66,6 +66,24 @@ public class Labs001Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	[Fact]
+	public void Lab002_GliderClickedAfterPrincipleRun_ResetsLikeTheButton()
+	{
+		Lab.Boot("phy_gao_002");
+		Host.RunFrames(30);
+		var lab = phy_gao_002.instance;
+		Lab.Run("click Canvas/FenBu2", "wait 150", "click Canvas/PlayAndStop", "wait 300");
+		for (int i = 0; i < 4; i++) Lab.Run("click Canvas/PlayAndStop", "wait 300");
+		Assert.Equal(phy_gao_002.HuaKuaiState.Stop, lab.state_HuaKuai);
+		Assert.True(lab.panel_ShiYiTu.GetChild(12).gameObject.activeSelf);
+		// The principle step's reset also clears the diagram of the run.
+		Lab.Run("mouse go_HuaKuai", "wait 200");
+		AtStart002(lab, lab.go_HandPush, "推动");
+		Assert.False(lab.panel_ShiYiTu.GetChild(12).gameObject.activeSelf);
+		Assert.False(lab.panel_ShiYiTu.GetChild(3).gameObject.activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
 	// After a reset the glider waits at its run's start with its hand, the button showing the next action.
 	static void AtStart002(phy_gao_002 lab, GameObject hand, string label)
 	{
