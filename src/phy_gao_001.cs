@@ -916,16 +916,15 @@ public partial class phy_gao_001 : MonoBehaviour
                         else
                         {
                             // Near the end of the tape the far offset runs past the last dot, so
-                            // the last dot is used and the time is worked out from offset 1
-                            // instead.
+                            // the last dot is used and the time is its index gap to the near
+                            // dot times 0.02 s.
                             distanceTem = dotTra.GetChild(dotTra.childCount - 1).localPosition.x - dotTra.GetChild(i + ceLiangDianOffset[0]).localPosition.x;
-                            timeTem = 0.02f * (1 - ceLiangDianOffset[0]);
+                            timeTem = 0.02f * (dotTra.childCount - 1 - i - ceLiangDianOffset[0]);
                         }
                         tem.GetChild(2).GetChild(row + 1).GetChild(0).GetComponent<InputField>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(137)], distanceTem);
                         tem.GetChild(3).GetChild(row + 1).GetChild(0).GetComponent<InputField>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(138)], timeTem);
-                        // Velocity is always divided by 0.04, two dot intervals, even when timeTem
-                        // differs.
-                        tem.GetChild(4).GetChild(row + 1).GetChild(0).GetChild(1).GetComponent<Text>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(137)], distanceTem / 0.04f);
+                        // Velocity is the distance over the row's own time.
+                        tem.GetChild(4).GetChild(row + 1).GetChild(0).GetChild(1).GetComponent<Text>().text = string.Format(Lab3D.languagesDic[vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(137)], distanceTem / timeTem);
                     }
                     row++;
                 }
