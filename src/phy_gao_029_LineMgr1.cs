@@ -89,9 +89,13 @@ public partial class phy_gao_029_LineMgr1 : MonoBehaviour
 
 	private void StopMovingLeft()
 	{
-		// Pulls the handle back onto the clip, since while snapped the clip ignores the handle.
+		// Pulls the handle back onto the clip, since while snapped the clip ignores the handle;
+		// the handle leaves layer 8 and the shared drag target is cleared, so the next press
+		// picks another object.
 		leftMove.position = leftJiaZi.position;
 		leftMove.rotation = leftJiaZi.rotation;
+		leftMove.gameObject.layer = 0;
+		ShowLine.UseObj = null;
 	}
 
 	public void EnterUp()
