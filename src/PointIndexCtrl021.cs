@@ -43,7 +43,8 @@ public class PointIndexCtrl021 : MonoBehaviour {
 	void Update () {
 
 		if (Input.GetMouseButtonUp(0) || ShowLine.TriggerReleasedThisFrame) {
-			if (RuleObj.layer != LayerMask.NameToLayer("Point"))
+			// A ruler already snapped (on the Point layer) is left where it is.
+			if (RuleObj.layer == LayerMask.NameToLayer("Point"))
 			{
 				return;
 			}
