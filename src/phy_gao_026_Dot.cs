@@ -28,10 +28,11 @@ public class phy_gao_026_Dot : MonoBehaviour {
 	void Update () {
         if (phy_gao_026.instance.speedSlider.value > 0)
         {
-            // With both clamps locked, only the "dxy1" setup moves the dot; every other setup
-            // returns before the per-setup checks below.
+            // With both clamps locked, only the "dxy1" setup moves the dot here; "ptdj", which
+            // needs both clamps, goes on to its own check below, and every other setup returns.
             if (phy_gao_026.instance.jiaZiZheng.GetComponent<phy_gao_026_JiaZi>().isLock
-                    && phy_gao_026.instance.jiaZiFu.GetComponent<phy_gao_026_JiaZi>().isLock)
+                    && phy_gao_026.instance.jiaZiFu.GetComponent<phy_gao_026_JiaZi>().isLock
+                    && phy_gao_026.instance.showObj.name != "ptdj")
             {
                 if (phy_gao_026.instance.showObj.name == "dxy1")
                 { }
