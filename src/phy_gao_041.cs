@@ -67,15 +67,15 @@ public partial class phy_gao_041 : MonoBehaviour
         restartText.text = Lab3D.languagesDic["cz"];
         // The desktop and VR dropdowns are each given both option texts here, and their caption is
         // set to option 0.
-        dropDown.options[0] = new Dropdown.OptionData(Lab3D.languagesDic["tx"]);
-        vrdropDown.options[1] = new Dropdown.OptionData(Lab3D.languagesDic["yx"]);
+        dropDown.options[0] = new Dropdown.OptionData(Lab3D.languagesDic["yx"]);
+        vrdropDown.options[1] = new Dropdown.OptionData(Lab3D.languagesDic["tx"]);
         vrrestartText.text = Lab3D.languagesDic["cz"];
         vronBtnTx.text = Lab3D.languagesDic["dy1"];
 
-        dropDown.transform.GetChild(0).GetComponent<Text>().text = Lab3D.languagesDic["tx"];
-        vrdropDown.transform.GetChild(0).GetComponent<Text>().text = Lab3D.languagesDic["tx"];
-        vrdropDown.options[0] = new Dropdown.OptionData(Lab3D.languagesDic["tx"]);
-        dropDown.options[1] = new Dropdown.OptionData(Lab3D.languagesDic["yx"]);
+        dropDown.transform.GetChild(0).GetComponent<Text>().text = Lab3D.languagesDic["yx"];
+        vrdropDown.transform.GetChild(0).GetComponent<Text>().text = Lab3D.languagesDic["yx"];
+        vrdropDown.options[0] = new Dropdown.OptionData(Lab3D.languagesDic["yx"]);
+        dropDown.options[1] = new Dropdown.OptionData(Lab3D.languagesDic["tx"]);
     }
     void Start()
     {

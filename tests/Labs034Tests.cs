@@ -219,9 +219,15 @@ public class Labs034Tests
 		Assert.Equal("dy", lab.startText.text);
 		Assert.Equal(270f, lab.left.localEulerAngles.y, 3);
 		Assert.Equal(90f, lab.right.localEulerAngles.y, 3);
+		// The chosen option names the connection the coils show: opposite (yx) at start, same (tx) once picked.
+		Assert.False(lab.isTongXiang);
+		Assert.Contains("WorldCanvas/dropDown [Dropdown]: " + Lab3D.languagesDic["yx"] + "\n", Host.Dump());
+		Assert.Equal(Lab3D.languagesDic["yx"], lab.dropDown.transform.GetChild(0).GetComponent<Text>().text);
 		Lab.Run("dropdown WorldCanvas/dropDown 1", "wait 45");
 		Assert.True(lab.isTongXiang);
 		Assert.Equal(1, lab.vrdropDown.value);
+		Assert.Contains("WorldCanvas/dropDown [Dropdown]: " + Lab3D.languagesDic["tx"] + "\n", Host.Dump());
+		Assert.Contains("WorldCanvasVr/vrdropDown [Dropdown]: " + Lab3D.languagesDic["tx"] + "\n", Host.Dump());
 		Assert.Equal(90f, lab.left.localEulerAngles.y, 3);
 		Assert.Equal(270f, lab.right.localEulerAngles.y, 3);
 		Assert.Equal(0, Host.ExceptionCount);
