@@ -249,8 +249,8 @@ public class phy_gao_057 : MonoBehaviour
     /// </summary>
     public void ChangeLanguage()
     {
-        restartText.text = Lab3D.languagesDic["phy_gao_057_10"];
-        vrrestartText.text = Lab3D.languagesDic["phy_gao_057_10"];
+        restartText.text = Lab3D.languagesDic["重置场景"];
+        vrrestartText.text = Lab3D.languagesDic["重置场景"];
         switchButton.transform.GetChild(0).GetComponent<Text>().text = Lab3D.languagesDic["common_011"];
         switchButtonVR.transform.GetChild(0).GetComponent<Text>().text = Lab3D.languagesDic["common_011"];
         kaiGuanSdTx.text = Lab3D.languagesDic["phy_gao_057_14"];

@@ -150,6 +150,9 @@ public class Labs050Tests
 		Lab.Boot("phy_gao_057");
 		Host.RunFrames(30);
 		var lab = phy_gao_057.instance;
+		// The restart buttons carry the restart caption its twin lab 058 uses, not step four's instruction.
+		Assert.Equal(Lab3D.languagesDic["重置场景"], lab.restartText.text);
+		Assert.Equal(Lab3D.languagesDic["重置场景"], lab.vrrestartText.text);
 		Lab.Run("slider Canvas/dianYuanSlider 1", "click Canvas/switchButton", "wait 40");
 		Assert.True(lab.doesTongDian);   // BiHeKaiGuan closed the switch again and freed the controls
 		Lab.Run("slider Canvas/dianYuanSlider 1", "wait 40", "slider Canvas/kaiGuanSlider 1", "wait 30");
