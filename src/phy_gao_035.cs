@@ -438,6 +438,16 @@ public class phy_gao_035 : MonoBehaviour
 
         dianzuB = 8f;
 
+        // Battery of the bulb circuit: above the DV2.5 range and at most 100 mA through the 58 ohms
+        // of the current step, so DV10 and DA100 are the ranges the steps ask for. The voltmeter's
+        // resistance cancels out of the needle (voltage / range), but must not be zero.
+        voltage = 3f;
+
+        r_V = 10000f;
+
+        // The starting range (OFF) gets its full-scale current before the first needle update.
+        UpdateData();
+
         text.SetActive(false);
 
 

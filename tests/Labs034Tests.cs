@@ -47,6 +47,27 @@ public class Labs034Tests
 	}
 
 	[Fact]
+	public void Lab035_StepOne_DV10AcrossTheBulb_ReadsTheBattery()
+	{
+		Lab.Boot("phy_gao_035");
+		Host.RunFrames(30);
+		var lab = phy_gao_035.instance;
+		// OFF -> DA100 -> DA10 -> DA1 -> DV2.5 -> DV10
+		Lab.Run("mouse phy_gao_035/turnLeft", "wait 20", "mouse phy_gao_035/turnLeft", "wait 20", "mouse phy_gao_035/turnLeft", "wait 20");
+		Lab.Run("mouse phy_gao_035/turnLeft", "wait 20", "mouse phy_gao_035/turnLeft", "wait 20");
+		Assert.Equal(phy_gao_035.XuanNiuGear.DV10, lab.xuanNiuGear);
+		Lab.Run("hold jiazi01", "pullw -0.1 0 0 5", "release", "wait 20", "hold jiazi02", "pullw 0.005 0 0 5", "release", "wait 2");
+		Lab.Run("hold kaiguan01", "pullw 0 -0.05 0 4", "release", "wait 2");
+		Assert.True(lab.isClose01);
+		Assert.Equal(2, lab.fenbuPC.UpOrDown);
+		Assert.Contains("phy_gao_035/text [TextMesh]: 3.00V\n", Host.Dump());
+		// The needle reads voltage / range: 51.4 - 0.3 * 102.8 = 20.56 degrees.
+		Lab.Run("wait 120");
+		Assert.Equal(20.56f, lab.zhi_zhen.transform.localEulerAngles.z, 0.1f);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
+	[Fact]
 	public void Lab035_StepTwo_MeterInTheGapOnDA100_LightsTheBulb()
 	{
 		Lab.Boot("phy_gao_035");
@@ -61,8 +82,8 @@ public class Labs034Tests
 		Lab.Run("hold kaiguan01", "pullw 0 -0.05 0 4", "release", "wait 2");   // dragged down: shut
 		Assert.True(lab.isClose01);
 		Assert.True(lab.lightP.activeSelf);
-		// voltage / dianzu * 1000 with dianzu 8 + 50; the battery voltage is set nowhere, so 0.
-		Assert.Contains("phy_gao_035/text [TextMesh]: 0.00mA\n", Host.Dump());
+		// voltage / dianzu * 1000 with dianzu 8 + 50 and the 3 V battery: inside DA100's 100 mA.
+		Assert.Contains("phy_gao_035/text [TextMesh]: 51.72mA\n", Host.Dump());
 		Assert.Equal(2, lab.fenbuPC.UpOrDown);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
