@@ -208,6 +208,14 @@ public class Labs034Tests
 		Lab.Run("wait 40");
 		Assert.Equal(1f, lab.kaiGuan.value);
 		Assert.Equal(0f, needle.targetDeg);
+		// Supply off and on again with the switch closed: the switch opens, recloses 0.5 s later, and the reversal works again.
+		Lab.Run("slider AllObj/Canvas/slider_DianYuan 0", "slider AllObj/Canvas/slider_DianYuan 1");
+		Assert.Equal(0f, lab.kaiGuan.value);
+		Lab.Run("wait 40");
+		Assert.Equal(1f, lab.kaiGuan.value);
+		Lab.Run("click AllObj/Canvas/ChangeBtn", "wait 40");
+		Assert.Equal(1f, lab.kaiGuan.value);
+		Assert.Equal(180f, needle.targetDeg);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
