@@ -45,6 +45,9 @@ public class HomeTests
 		{
 			Lab.Run("click CanvasHomeTongBu/PanelNote/gmeButton" + tabs[i]);
 			Assert.EndsWith("\nphy_gao_039 " + (i + 1), Host.Find("gmeTextNote").GetComponent<Text>().text);
+			// the pointer left the last tab for this one: only this tab's label stays white
+			for (int j = 0; j < tabs.Length; j++)
+				Assert.Equal(j == i, Host.Find("PanelNote/gmeButton" + tabs[j] + "/#626").GetComponent<Text>().color == Color.white);
 		}
 		Assert.Equal(0, Host.ExceptionCount);
 	}
