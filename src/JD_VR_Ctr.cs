@@ -1027,13 +1027,13 @@ public partial class JD_VR_Ctr : MonoBehaviour
             Vector3 endPosition = GetTimePosition(endTime);
             SetPostion(index, startPosition, endPosition);
             startTime += segmentTime + segmentBreak;
-            // Dashes stop at the impact time. HideLine then disables the remaining renderers left
-            // over from a longer arc in an earlier frame.
+            index++;
+            // Dashes stop at the impact time, the dash just drawn included. HideLine then disables
+            // the remaining renderers left over from a longer arc in an earlier frame.
             if (startTime > hitTime)
             {
                 break;
             }
-            index++;
         }
         HideLine(index);
     }
