@@ -36,9 +36,9 @@ public class _JDHighLightObjSingleLabs_S : MonoBehaviour
                 for (int i = 0; i < playerBlue.Length; i++)
                     if (!playerBlue[i].GetComponent<Highlighter>())
                         playerBlue[i].AddComponent<Highlighter>().enabled = false;
-                // Both passes look up the same tag, so the second finds components already added
-                // and adds nothing.
-                playerBlue2 = GameObject.FindGameObjectsWithTag(_JDTagUtil_S.player);
+                // The second pass takes the player controllers, the objects that
+                // Lab3D.UpdatePlayerAndPlayerControl finds by the "LabObject" tag.
+                playerBlue2 = GameObject.FindGameObjectsWithTag("LabObject");
                 for (int i = 0; i < playerBlue2.Length; i++)
                     if (!playerBlue2[i].GetComponent<Highlighter>())
                         playerBlue2[i].AddComponent<Highlighter>().enabled = false;
