@@ -15,10 +15,10 @@ public class ArcEffectCtrl : MonoBehaviour
     private GameObject WallImageLeft;
 
     /// <summary>
-    /// Never assigned here, so both timers start from and reset to whatever this holds, making each
-    /// stage appear after about Value seconds.
+    /// The interval between stages: both timers start from and reset to it, so each stage appears
+    /// about 0.2 s after the one before.
     /// </summary>
-    private float Value;
+    private float Value = 0.2f;
     private float PerTime;//自己控制时间间隔
     private float P_PerTime;
     public int i;

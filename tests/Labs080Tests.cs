@@ -285,6 +285,23 @@ public class Labs080Tests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	// Leaving the band hides the screen readings; back in a band they come back one stage every 0.2 s (ArcEffectCtrl.Value).
+	[Fact]
+	public void Lab091_SlitBackInBand_ScreenReadingsComeBackInStages()
+	{
+		Lab.Boot("phy_gao_091");
+		Host.RunFrames(5);
+		var arc = Host.Find("phy_gao_091").GetComponent<ArcEffectCtrl>();
+		Lab.Run("mouse GuangXueYanShiYi/SwicthObj", "wait 30", "mouse GuangXueYanShiYi/SwicthObj", "wait 2", "slider Canvas/Slider_Z 2390",
+			"slider Canvas/Slider_Z 2400", "slider Canvas/Slider_Z 2000", "slider Canvas/Slider_Z 2390", "slider Canvas/Slider_Z 2400", "wait 30");
+		Assert.InRange(arc.z, 1, 3);
+		Assert.False(arc.ListLeftList[6].activeSelf);
+		Lab.Run("wait 120");
+		Assert.Equal(7, arc.z);
+		Assert.True(arc.ListLeftList[6].activeSelf && arc.ListUpImage[0].activeSelf);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
 	// The fringe spacing is 3535 * wavelength / 20000000 for the 0.20 mm slit (red, 700 nm); the knob moves the measuring head to
 	// 0.0154 * value / 100 - 0.01.
 	[Fact]
