@@ -90,11 +90,21 @@ public class _PanelCurveObjectSetting_S : MonoBehaviour
             dropdownListShow.value = 4;
         }
 
-        // The panel edits its own list and only writes it back to labObjCurve.curves in
-        // OnButtonOKClick, so the chart's list is left unchanged until then.
+        // The panel edits its own list of copies and only writes it back to labObjCurve.curves in
+        // OnButtonOKClick, so the chart's curves are left unchanged until then. A copy keeps the
+        // curve's sample list, so samples recorded meanwhile stay with it.
         for (i = 0; i < labObjCurve.curves.Count; i++)
         {
-            curves.Add(labObjCurve.curves[i]);
+            LabObjectCurve.Curve curve = new LabObjectCurve.Curve();
+            curve.strShowName = labObjCurve.curves[i].strShowName;
+            curve.strDataSourceType = labObjCurve.curves[i].strDataSourceType;
+            curve.strNameX = labObjCurve.curves[i].strNameX;
+            curve.strNameY = labObjCurve.curves[i].strNameY;
+            curve.strDrawType = labObjCurve.curves[i].strDrawType;
+            curve.colFront = labObjCurve.curves[i].colFront;
+            curve.isShow = labObjCurve.curves[i].isShow;
+            curve.curveDatas = labObjCurve.curves[i].curveDatas;
+            curves.Add(curve);
         }
 
         // Destroy is deferred to the end of the frame, so childCount stays fixed during this loop
@@ -483,8 +493,8 @@ public class _PanelCurveObjectSetting_S : MonoBehaviour
 
         isModified = true;
 
-        // Changes apply to the selected curve in place, and the matching row label is renamed to
-        // match.
+        // Changes apply to the panel's copy of the selected curve in place, and the matching row
+        // label is renamed to match.
         curves[index].strShowName = inputFieldOneName.text;
 
         if (dropdownDataSource.value == 0)

@@ -1012,8 +1012,8 @@ public class _PanelCurveObject_S : MonoBehaviour
             // size.
             gmeTemp.transform.localScale = new Vector3(Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale, Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale, Lab3D.PanelFormScaleBase / Lab3D.PanelFormScale);
             gmeTemp.transform.position = new Vector3(Screen.width / 2, Screen.height / 2, 0);
-            // The settings panel shares this labObjCurve, so its edits apply directly to this
-            // plot.
+            // The settings panel shares this labObjCurve, so the edits it saves on OK apply
+            // directly to this plot.
             gmeTemp.GetComponent<_PanelCurveObjectSetting_S>().labObjCurve = this.labObjCurve;
             gmeTemp.GetComponent<_PanelCurveObjectSetting_S>().gmePanelCurveObject = this.gameObject;
         }

@@ -25,6 +25,24 @@ public class ToolsTests
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
+	[Fact]
+	public void CurveSettings_ModifiedCurve_ReachesTheChartOnlyOnOk()
+	{
+		Lab.Boot("phy_gao_010");
+		Lab.Run("wait 30", "click gmeButtonSetting", "wait 2");
+		var chart = phy_gao_010_DataSetting.instance.panelSetting.labObjCurve;
+		string name = chart.curves[0].strShowName;
+		var samples = chart.curves[0].curveDatas;
+		// A refused OK (bad X scale) leaves the chart's curve as it was.
+		Lab.Run("input 曲线变量设置面板/inputFieldOneName renamed", "click 曲线变量设置面板/ButtonModify", "input 曲线变量设置面板/inputFieldScaleX abc",
+			"click 曲线变量设置面板/ButtonOK", "wait 2");
+		Assert.Equal(name, chart.curves[0].strShowName);
+		Lab.Run("input 曲线变量设置面板/inputFieldScaleX 1", "click 曲线变量设置面板/ButtonOK", "wait 2");
+		Assert.Equal("renamed", chart.curves[0].strShowName);
+		Assert.Same(samples, chart.curves[0].curveDatas);
+		Assert.Equal(0, Host.ExceptionCount);
+	}
+
 	static LabObjectTable TableWithColumnsAndRows(string name)
 	{
 		Lab.Boot("_PanelTableObject_S"); // tables of earlier boots stay in Lab3D.labObjs (no OnDestroy): each test names its own
