@@ -63,10 +63,10 @@ public class _JDHighLightObjMgr_S : MonoBehaviour
     /// </summary>
     public static void SetHighLightBlueObjs(GameObject[] obj)
     {
-        // Replacing the set only disables the old highlighters and keeps them in the list, so they
-        // stay tracked, are still updated each frame and come back on with OpenHighLightBlueObjs.
+        // Replacing the set disables the old highlighters and drops them from the list, so
+        // OpenHighLightBlueObjs brings back only the new set.
         if (curHighLightBlue.Count > 0)
-            CloseHighLightBlueObjs();
+            ClearHighLightBlueObjs();
 
         for (int i = 0; i < obj.Length; i++)
             AddHighLightBlueObj(obj[i]);
@@ -78,7 +78,7 @@ public class _JDHighLightObjMgr_S : MonoBehaviour
     public static void SetHighLightBlueObjs(GameObject obj)
     {
         if (curHighLightBlue.Count > 0)
-            CloseHighLightBlueObjs();
+            ClearHighLightBlueObjs();
 
         AddHighLightBlueObj(obj);
     }
@@ -144,9 +144,9 @@ public class _JDHighLightObjMgr_S : MonoBehaviour
     /// </summary>
     public static void SetHighLightYellowObjs(GameObject[] obj)
     {
-        // As with blue, old yellow highlighters are disabled but stay in the list.
+        // As with blue, old yellow highlighters are disabled and dropped from the list.
         if (curHighLightYellow.Count > 0)
-            CloseHighLightYellowObjs();
+            ClearHighLightYellowObjs();
 
         for (int i = 0; i < obj.Length; i++)
             AddHighLightYellowObj(obj[i]);
@@ -158,7 +158,7 @@ public class _JDHighLightObjMgr_S : MonoBehaviour
     public static void SetHighLightYellowObjs(GameObject obj)
     {
         if (curHighLightYellow.Count > 0)
-            CloseHighLightYellowObjs();
+            ClearHighLightYellowObjs();
 
         AddHighLightYellowObj(obj);
     }
