@@ -103,10 +103,10 @@ public class phy_gao_056 : MonoBehaviour
         vrkuaiText.text = Lab3D.languagesDic["快"];
         zuoCeDianShuaText.text = Lab3D.languagesDic["左侧点刷"];
         vrzuoCeDianShuaText.text = Lab3D.languagesDic["左侧点刷"];
-        zuoCeNeiCeText.text = Lab3D.languagesDic["右测内侧"];
-        vrzuoCeNeiCeText.text = Lab3D.languagesDic["右测内侧"];
-        zuoCeWaiCeText.text = Lab3D.languagesDic["右测外侧"];
-        vrzuoCeWaiCeText.text = Lab3D.languagesDic["右测外侧"];
+        zuoCeNeiCeText.text = Lab3D.languagesDic["左测内侧"];
+        vrzuoCeNeiCeText.text = Lab3D.languagesDic["左测内侧"];
+        zuoCeWaiCeText.text = Lab3D.languagesDic["左测外侧"];
+        vrzuoCeWaiCeText.text = Lab3D.languagesDic["左测外侧"];
         youCeDianShuaText.text = Lab3D.languagesDic["右侧点刷"];
         vryouCeDianShuaText.text = Lab3D.languagesDic["右侧点刷"];
         youCeNeiCeText.text = Lab3D.languagesDic["右测内侧"];

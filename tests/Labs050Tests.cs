@@ -120,7 +120,10 @@ public class Labs050Tests
 		Assert.True(lab.rightLight.gameObject.activeSelf);
 		Assert.False(lab.leftLight.gameObject.activeSelf);
 		Assert.Equal(8 * Mathf.Sin(45 * Mathf.Deg2Rad), lab.rightLight.GetChild(0).GetComponent<Light>().intensity, 3);
-		Assert.Contains("MessageBuZhou/err1 [Text]: 拖动滑竿2，", Host.Dump());
+		string dump = Host.Dump();
+		Assert.Contains("MessageBuZhou/err1 [Text]: 拖动滑竿2，", dump);
+		Assert.Contains("phy_gao_056/zuoCeNeiCeText [Text]: 左测内侧\n", dump);   // each side's inner/outer labels name their own side
+		Assert.Contains("phy_gao_056/vrzuoCeWaiCeText [Text]: 左测外侧\n", dump);
 		Lab.Run("click WorldCanvasText/RecordButton", "wait 2");   // samples (time, 0.5·sin angle) at 22.5° a frame
 		var data = phy_gao_056_DataSetting.instance.panelSetting.labObjCurve.curves[0].curveDatas;
 		Assert.Equal(3, data.Count);
