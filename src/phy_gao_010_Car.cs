@@ -282,6 +282,7 @@ public partial class phy_gao_010_Car : MonoBehaviour
 				oldMouseASpeedsI++;
 				oldMouseASpeedsI %= oldMouseASpeeds.Length;
 				int count = 0;
+				aSpeed = 0f;
 				for (int i = 0; i < oldMouseASpeeds.Length; i++)
 				{
 					if (oldMouseASpeeds[i] > -1f)
@@ -289,10 +290,10 @@ public partial class phy_gao_010_Car : MonoBehaviour
 						aSpeed += oldMouseASpeeds[i];
 						count++;
 					}
-					if (count != 0)
-					{
-						aSpeed /= count;
-					}
+				}
+				if (count != 0)
+				{
+					aSpeed /= count;
 				}
 				if (mouseSpeed != 0f)
 				{
@@ -320,6 +321,7 @@ public partial class phy_gao_010_Car : MonoBehaviour
 				oldMouseASpeedsI++;
 				oldMouseASpeedsI %= oldMouseASpeeds.Length;
 				int count = 0;
+				aSpeed = 0f;
 				for (int i = 0; i < oldMouseASpeeds.Length; i++)
 				{
 					if (oldMouseASpeeds[i] >= 0f)
@@ -327,10 +329,10 @@ public partial class phy_gao_010_Car : MonoBehaviour
 						aSpeed += oldMouseASpeeds[i];
 						count++;
 					}
-					if (count != 0)
-					{
-						aSpeed /= count;
-					}
+				}
+				if (count != 0)
+				{
+					aSpeed /= count;
 				}
 				if (mouseSpeed != 0f)
 				{

@@ -367,6 +367,9 @@ public class Labs001Tests
 		Lab.Run("hold djz1", "pullw -0.79 0 0 10", "release", "wait 2");
 		Assert.True(Host.Find("djz1").GetComponent<phy_gao_010_GouMa>().onTheCar);
 		Assert.Equal("质量:0.35kg \r\n摩擦力:1.65N", phy_gao_010_Car.instance.fritiontext.text);
+		// The scale pulled and then held still: its speed no longer changes, so the averaged acceleration is 0.
+		Lab.Run("hold tanHuang", "pullw 0.08 0 0 8", "wait 10");
+		Assert.Equal(0f, phy_gao_010_Car.instance.aSpeed);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 }
