@@ -69,6 +69,7 @@ public class TiShiCtrl : MonoBehaviour
         _MessageBuZhou = GameObject.Find("canvasTB/第一层/MessageBuZhou");
         Text_buzhou = _MessageBuZhou.transform.Find("err1").GetComponent<Text>();
         Text_message = _MessageBuZhou.transform.Find("Text").GetComponent<Text>();
+        singleWord = Text_message.fontSize;
         scrollView = _MessageBuZhou.transform.Find("Scroll View").transform;
         content = scrollView.Find("Viewport/Content");
         contentText = content.GetChild(0).GetComponent<Text>();

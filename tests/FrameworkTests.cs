@@ -16,6 +16,8 @@ public class FrameworkTests
 		string dump = Host.Dump();
 		Assert.Contains("canvasTB/第一层/MessageBuZhou/err1 [Text]: BuZhouYi_Title", dump);
 		Assert.Contains("canvasTB/第一层/MessageBuZhou/Text [Text]: BuZhouYi_Content", dump);
+		// The panel is 100 wide plus one font size for each character of the text's longest line.
+		Assert.Equal(100f + TiShiCtrl.instance.Text_message.fontSize * "BuZhouYi_Content".Length, TiShiCtrl.instance._MessageBuZhou.GetComponent<RectTransform>().sizeDelta.x);
 		Assert.Equal(0, Host.ExceptionCount);
 	}
 
